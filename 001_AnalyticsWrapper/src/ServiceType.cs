@@ -1,0 +1,13 @@
+namespace AnalyticsWrapper
+{
+    /// <summary>
+    /// The integer values follow declaration order, starting at zero.
+    /// </summary>
+    public enum ServiceType : int
+    {
+        HockeyApp,
+        FireBase,
+        None
+
+    }
+}

@@ -1,0 +1,16 @@
+using Spring.Comms.Android;
+using Spring.Graphics.Sprites;
+using Spring.UI.Templates;
+
+namespace Spring.UI.Themes
+{
+    /// <summary>
+    /// A default value is SIMPLE, since it comes first with value zero.
+    /// </summary>
+    public enum UIButtonStyle
+    {
+        SIMPLE,
+        SIMPLEOUTLINE,
+        NINE_SLICE
+    }
+}

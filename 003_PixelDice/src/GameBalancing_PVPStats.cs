@@ -1,0 +1,10 @@
+namespace PixelDice
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class GameBalancing_PVPStats
+    {
+      
+    }
+}

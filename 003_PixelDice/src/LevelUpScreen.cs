@@ -1,0 +1,39 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using SEngine.Wav_Tools;
+using SEngine.Display;
+using SEngine.Graphics;
+
+namespace PixelDice
+{
+	internal class LevelUpScreen
+	{
+		/// <summary>
+		/// A value of -1 means no level was gained for that portrait.
+		/// </summary>
+		int[] LevelsGainedByPortraitID;
+		public bool LevelUpScreenShouldBeSkipped;
+
+		public LevelUpScreen (PartyPortraits partyportraits)
+		{
+			this.LevelUpScreenShouldBeSkipped = true;
+			this.LevelsGainedByPortraitID = new int[partyportraits.LocationObjects.Length];
+			for(int i = 0; i < this.LevelsGainedByPortraitID.Length; i ++)
+				this.LevelsGainedByPortraitID[i] = -1;
+		}
+
+		public void IncreaseLevel (int Index, int NumberOfLevelsEarned)
+		{
+			this.LevelUpScreenShouldBeSkipped = false;
+			// Starting from -1, the first increase stores one less than the levels earned. For
+			// example, gaining 2 stores 1.
+			this.LevelsGainedByPortraitID [Index] += NumberOfLevelsEarned;
+		}
+
+		public void SetUpLevelUpScreen ()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using PixelDice.Overworld;
+using PixelDice.Overworld.BuildingUpgradeMenus;
+
+namespace PixelDice
+{
+    class MonsterCatcher
+    {
+        /// <summary>
+        /// Static, so one value is shared across the whole game.
+        /// </summary>
+        internal static int MonsterCatcherUpgadeLevelLevel;
+    }
+}

@@ -1,0 +1,14 @@
+namespace PixelDice.Overworld.PathFindingInfo
+{
+	/// <summary>
+	/// Empty placeholder with no members.
+	/// </summary>
+	class PathFindingSetUpManager
+	{
+			
+		public PathFindingSetUpManager ()
+		{
+			
+		}
+	}
+}

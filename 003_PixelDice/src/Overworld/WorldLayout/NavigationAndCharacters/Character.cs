@@ -1,0 +1,14 @@
+namespace PixelDice.Overworld.WorldLayout.NavigationAndCharacters
+{
+	/// <summary>
+	/// Empty placeholder with no members.
+	/// </summary>
+	class Character
+	{
+					
+		public Character ()
+		{
+			
+		}
+	}
+}

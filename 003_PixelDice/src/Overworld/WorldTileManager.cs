@@ -1,0 +1,14 @@
+namespace PixelDice.Overworld
+{
+	/// <summary>
+	/// Empty placeholder with no members.
+	/// </summary>
+	class WorldTileManager
+	{
+			
+		public WorldTileManager ()
+		{
+			
+		}
+	}
+}

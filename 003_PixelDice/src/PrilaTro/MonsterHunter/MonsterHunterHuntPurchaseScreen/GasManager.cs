@@ -1,0 +1,18 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+using PrilaTro.Dungeon;
+using PrilaTro.Metrics;
+namespace PrilaTro.MonsterHunter.MonsterHunterHuntPurchaseScreen
+{
+	internal class GasManager
+	{
+		/// <summary>
+		/// Field only; the constructor sets nothing up.
+		/// </summary>
+		private BackOKButton AddGassButton;
+		public GasManager()
+		{
+		}
+	}
+}

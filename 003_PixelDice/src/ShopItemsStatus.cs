@@ -1,0 +1,10 @@
+namespace PixelDice
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class ShopItemsStatus
+    {
+
+    }
+}

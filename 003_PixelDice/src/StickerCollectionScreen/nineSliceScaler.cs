@@ -1,0 +1,9 @@
+namespace PixelDice.StickerCollectionScreen
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class nineSliceScaler
+    {
+    }
+}

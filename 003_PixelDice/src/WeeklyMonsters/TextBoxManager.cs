@@ -1,0 +1,117 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+using PixelDice.ShopInterirors;
+using SEngine;
+using SEngine.Localization;
+namespace PixelDice.WeeklyMonsters
+{
+	internal class TextBoxManager
+	{
+		private ShopTextBox shoptextbox;
+		private Vector2 ShopBoxOffset;
+		public TextBoxManager()
+		{
+			this.ShopBoxOffset = new Vector2(0f, 50f);
+		}
+		/// <summary>
+		/// Picks one of seven waiting messages. Rnd.Next(0, 8) returns 0 to 7, and both 0 and 7
+		/// fall through to the default text, so the default appears twice as often.
+		/// </summary>
+		public void SetForServerWaiting(SpriteFont GameFont)
+		{
+			int num = Game1.Rnd.Next(0, 8);
+			string S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT);
+			switch (num)
+			{
+			case 1:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_2);
+				break;
+			case 2:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_3);
+				break;
+			case 3:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_4);
+				break;
+			case 4:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_5);
+				break;
+			case 5:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_6);
+				break;
+			case 6:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_7);
+				break;
+			}
+			this.NewTextBox(S, GameFont);
+		}
+		public void SetForChoosingMonster(SpriteFont GameFont)
+		{
+			// Next(0, 14) returns 0 to 13, so each of the fourteen texts is equally likely.
+			int num = Game1.Rnd.Next(0, 14);
+			string S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT);
+			switch (num)
+			{
+			case 1:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_2);
+				break;
+			case 2:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_3);
+				break;
+			case 3:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_4);
+				break;
+			case 4:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_5);
+				break;
+			case 5:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_6);
+				break;
+			case 6:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_7);
+				break;
+			case 7:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_8);
+				break;
+			case 8:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_9);
+				break;
+			case 9:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_10);
+				break;
+			case 10:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_11);
+				break;
+			case 11:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_12);
+				break;
+			case 12:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_13);
+				break;
+			case 13:
+				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_14);
+				break;
+			}
+			this.NewTextBox(S, GameFont);
+		}
+		private void NewTextBox(string S, SpriteFont GameFont)
+		{
+			this.shoptextbox = new ShopTextBox(GameFont, S, false);
+		}
+		/// <summary>
+		/// Call one of the Set methods first; until then shoptextbox is null.
+		/// </summary>
+		public void UpdateTextBoxManager(float DeltaTime, Vector2[] MultiTouchTapArray, Player localplayer)
+		{
+			this.shoptextbox.UpdateShopTextBox(DeltaTime, MultiTouchTapArray, localplayer);
+		}
+		public void DrawTextBoxManager(SpriteBatch pointspritebatchtoplayer, SpriteFont GameFont, Vector2 Offset, Texture2D HUDSheet)
+		{
+			// The box is always drawn 50 lower than the caller's offset.
+			this.shoptextbox.DrawShopTextBox(pointspritebatchtoplayer, GameFont, Offset + this.ShopBoxOffset, HUDSheet);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace SEngine
+{
+    class ButtonEnum
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SEngine.Buttons
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class GenericIconPageCycler
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace SEngine.Input.Switch
+{
+    public enum HandheldActivationType
+    {
+        Single,
+        Dual
+    }
+}

@@ -1,0 +1,9 @@
+namespace SEngine.Social
+{
+    /// <summary>
+    /// Declares the type only; it has no fields or methods.
+    /// </summary>
+    class ScreenShot
+    {
+    }
+}

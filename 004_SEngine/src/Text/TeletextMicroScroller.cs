@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+
+namespace SEngine.Text
+{
+	/// <summary>
+	/// Shows a paragraph one page of lines at a time and scrolls with a lerp to the next page when
+	/// the current page is complete.
+	/// </summary>
+	internal class TeletextMicroScroller
+	{
+		public TeletextMicroScroller(int _LinesPerPage, int _TotalLinesInThisParagraph, bool _AutoScroll = false, float _HoldBeforeAutoScroll = -1f)
+		{
+			AutoScroll = _AutoScroll;
+			LinesPerPage = _LinesPerPage;
+			TotalLinesInThisParagraph = _TotalLinesInThisParagraph;
+			// UpdateToThisLine is the exclusive upper line index that may be drawn or updated at
+			// the moment. It never exceeds the total number of lines.
+			UpdateToThisLine = Math.Min(LinesPerPage, TotalLinesInThisParagraph);
+			BaseFirstLine = 0;
+			Lerper = new LerpHandler_Float();
+			HoldBeforeAutoScroll = _HoldBeforeAutoScroll;
+		}
+
+		public void AddLines(int NumberOfLines)
+		{
+			TotalLinesInThisParagraph += NumberOfLines;
+			UpdateToThisLine = Math.Min(LinesPerPage, TotalLinesInThisParagraph);
+		}
+
+		public bool IsOnFinalLine()
+		{
+			return UpdateToThisLine >= TotalLinesInThisParagraph;
+		}
+
+		public void IncreaseLinesPerPage(int NewMax)
+		{
+			LinesPerPage = NewMax;
+			throw new Exception("NOT DONE");
+		}
+
+		public void TryToAutoCompleteThisPage(List<TeleText> teletext, ref int ActiveLine, ref bool ParagraphComplete)
+		{
+			bool flag = true;
+			for (int i = 0; i < UpdateToThisLine; i++)
+			{
+				if (!teletext[i].IsComplete)
+				{
+					flag = false;
+				}
+			}
+			if (flag)
+			{
+				int num = BaseFirstLine + LinesPerPage;
+				// Clamping keeps the last page full. For example, 10 lines at 4 per page gives
+				// pages starting at 0, 4 and then 6 rather than 8.
+				if (num > TotalLinesInThisParagraph - LinesPerPage)
+				{
+					num = TotalLinesInThisParagraph - LinesPerPage;
+				}
+				BaseFirstLine = num;
+				UpdateToThisLine = num + LinesPerPage;
+				if (UpdateToThisLine > TotalLinesInThisParagraph)
+				{
+					UpdateToThisLine = TotalLinesInThisParagraph;
+				}
+				Lerper.SetLerp(false, 0f, (float)num, 3f, true);
+				ActiveLine = BaseFirstLine;
+			}
+			else
+			{
+				// While a scroll is still moving, only lines already visible are completed. The
+				// count shrinks by the rounded-up remaining scroll distance.
+				int num2 = UpdateToThisLine;
+				if (Lerper.Value != Lerper.TargetValue)
+				{
+					GetMax(ref num2);
+				}
+				for (int j = 0; j < num2; j++)
+				{
+					teletext[j].SetLineComplete();
+				}
+				ActiveLine = UpdateToThisLine - 1;
+			}
+			// ActiveLine ends up at the first incomplete line. The paragraph is complete only when
+			// every line is complete.
+			bool flag2 = true;
+			for (int k = 0; k < teletext.Count; k++)
+			{
+				if (!teletext[k].IsComplete)
+				{
+					flag2 = false;
+					ActiveLine = k;
+					break;
+				}
+			}
+			if (flag2)
+			{
+				ParagraphComplete = true;
+			}
+		}
+
+		public void UpdateTeletextMicroScroller(float DeltaTime, ref int Max, List<TeleText> teletext, ref int ActiveLine, ref bool ParagraphComplete)
+		{
+			Lerper.UpdateLerpHandler(DeltaTime);
+			Max = UpdateToThisLine;
+			if (Lerper.Value != Lerper.TargetValue)
+			{
+				GetMax(ref Max);
+			}
+			if (AutoScroll)
+			{
+				int num = BaseFirstLine + LinesPerPage;
+				if (num > TotalLinesInThisParagraph - LinesPerPage)
+				{
+					num = TotalLinesInThisParagraph - LinesPerPage;
+				}
+				// Auto-scroll waits until the last line of the current page is complete and more
+				// lines exist. It then holds for HoldBeforeAutoScroll seconds before turning the
+				// page.
+				if (ActiveLine > 0 && num - 1 >= 0 && teletext[num - 1].IsComplete && UpdateToThisLine < teletext.Count)
+				{
+					HoldBeforeAutoScrollTimer += DeltaTime;
+					if (HoldBeforeAutoScrollTimer >= HoldBeforeAutoScroll)
+					{
+						HoldBeforeAutoScrollTimer = 0f;
+						TryToAutoCompleteThisPage(teletext, ref ActiveLine, ref ParagraphComplete);
+					}
+				}
+			}
+		}
+
+		private void GetMax(ref int Max)
+		{
+			Max -= (int)Math.Ceiling((double)(Lerper.TargetValue - Lerper.Value));
+		}
+
+		public float GetThisLineAlpha(int LineIndex)
+		{
+			// Lines scrolled above the top fade out completely.
+			if ((float)LineIndex < Lerper.Value)
+			{
+				return 0f;
+			}
+			return 1f;
+		}
+
+		public Microsoft.Xna.Framework.Vector2 GetOffset(float LineHeight)
+		{
+			return new Microsoft.Xna.Framework.Vector2(0f, Lerper.Value * -LineHeight);
+		}
+
+		public int LinesPerPage;
+
+		private int TotalLinesInThisParagraph;
+
+		private int BaseFirstLine;
+
+		private int UpdateToThisLine;
+
+		private LerpHandler_Float Lerper;
+
+		private bool AutoScroll;
+
+		private float HoldBeforeAutoScroll;
+
+		private float HoldBeforeAutoScrollTimer;
+	}
+}

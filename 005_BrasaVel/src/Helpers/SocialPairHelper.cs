@@ -1,0 +1,8 @@
+using Spring.Comms;
+
+namespace BrasaVel.Helpers
+{
+	internal class SocialPairHelper
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using Spring.Comms;
+
+namespace BrasaVel.Inbox
+{
+	public class PollInboxResponse : DataPacket
+	{
+	}
+
+	class PollInbox
+	{
+		public PollInbox()
+		{
+		}
+	}
+}

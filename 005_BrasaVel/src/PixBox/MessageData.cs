@@ -1,0 +1,14 @@
+namespace BrasaVel.PixBox
+{
+    /// <summary>
+    /// Empty message placeholder.
+    /// </summary>
+    class MessageData
+    {
+        public MessageData()
+        {
+
+        }
+
+    }
+}

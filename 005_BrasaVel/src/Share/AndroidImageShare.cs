@@ -1,0 +1,11 @@
+namespace BrasaVel.Share
+{
+    /// <summary>
+    /// This has no members. Sharemanager only creates it.
+    /// </summary>
+    class AndroidImageShare
+    {
+        
+        public AndroidImageShare(){}
+    }
+}

@@ -1,0 +1,9 @@
+namespace BrasaVel
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class SocialInitialization
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Spring.Comms.Core.GameEvents
+{
+    /// <summary>
+    /// Count follows the two real score kinds and is not a score kind.
+    /// </summary>
+    public enum Ev_ScoreType
+    {
+        Personalbest = 0,
+        Additive = 1,
+        Count=2
+    }
+}

@@ -1,0 +1,153 @@
+using System.Collections.Generic;
+using Spring.DataBinding.Data;
+using Spring.Comms.Interface;
+using System.Threading;
+
+namespace Spring.Comms.Response
+{
+    public class CheckPixBoxInboxResponseHandler : ClientResponseHandler<GetPixBoxInboxResponse>
+    {
+        /// <summary>
+        /// A null PMSG means the inbox is empty. The handler waits and polls again, which blocks
+        /// its thread for mPixBoxCheckTime.
+        /// </summary>
+        public override void HandleResponse(GetPixBoxInboxResponse inResponse)
+        {
+            if (inResponse.PMSG == null)
+            {
+                System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+                SpringCommManager.Singleton.CheckInbox();
+                return;
+            }
+            else
+            {
+                List<string> CheckedIDS = new List<string>();
+
+                for (int i = 0; i < inResponse.PMSG.Count; i++)
+                {
+                    PixPackage pixPack = inResponse.PMSG[i];
+
+                    // handled is worked out across all listeners but never read. The whole batch
+                    // is confirmed whatever the listeners return.
+                    bool handled = true;
+
+                    foreach (SpringPixBoxInteface s in SpringPixBoxIntefaceManager.Singleton.PixBoxList)
+                    {
+                        handled &= s.MsgRecieved(pixPack);
+                    }
+                }
+                // Confirming sends the batch back to the server. Its response handler then
+                // restarts the inbox poll.
+                SpringCommManager.Singleton.ConfirmPackage(inResponse.PMSG);
+            }
+        }
+
+        /// <summary>
+        /// Does not poll again after a failed inbox check, so the inbox loop ends here, unlike the
+        /// outbox loop.
+        /// </summary>
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+            //Nothing here
+        }
+    }
+
+    public class CheckPixBoxOutboxResponseHandler : ClientResponseHandler<CheckPixBoxOutboxResponse>
+    {
+        public override void HandleResponse(CheckPixBoxOutboxResponse inResponse)
+        {
+            if (inResponse.PMSG == null)
+            {
+                System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+                SpringCommManager.Singleton.CheckOutbox();
+                return;
+            }
+            else
+            {
+                
+                SpringCommManager.Singleton.ConfirmOutbox(inResponse.PMSG);
+            }
+        }
+
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+            // Keeps the outbox poll going after a failure by waiting and checking again.
+            System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+            SpringCommManager.Singleton.CheckOutbox();
+        }
+    }
+
+
+
+    public class ConfirmPixBoxInboxResponseHandler : ClientResponseHandler<ConfirmPixBoxInboxResponse>
+    {
+        /// <summary>
+        /// Success and failure both restart the inbox poll after the check interval.
+        /// </summary>
+        public override void HandleResponse(ConfirmPixBoxInboxResponse inResponse)
+        {
+            System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+            SpringCommManager.Singleton.CheckInbox();
+        }
+
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+            System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+            SpringCommManager.Singleton.CheckInbox();
+        }
+    }
+
+    public class ConfirmPixBoxOutboxResponseHandler : ClientResponseHandler<ConfirmPixBoxOutboxResponse>
+    {
+        /// <summary>
+        /// Success and failure both restart the outbox poll after the check interval.
+        /// </summary>
+        public override void HandleResponse(ConfirmPixBoxOutboxResponse inResponse)
+        {
+            System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+            SpringCommManager.Singleton.CheckOutbox();
+        }
+
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+            System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+            SpringCommManager.Singleton.CheckOutbox();
+        }
+    }
+
+    public class ConfirmProcessPixBoxRequestResponseHandler : ClientResponseHandler<ConfirmProcessPixBoxRequestResponse>
+    {
+        public override void HandleResponse(ConfirmProcessPixBoxRequestResponse inResponse)
+        {
+        }
+
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+        }
+    }
+
+    public class ProcessPixBoxRequestResponseHandler : ClientResponseHandler<ProcessPixBoxRequestResponse>
+    {
+        public override void HandleResponse(ProcessPixBoxRequestResponse inResponse)
+        {
+
+        }
+
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+
+        }
+    }
+
+
+    public class SendPixBoxConvoPackResponseHandler : ClientResponseHandler<SendPixBoxConvoPackResponse>
+    {
+        public override void HandleResponse(SendPixBoxConvoPackResponse inResponse)
+        {
+        }
+
+        public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
+        {
+        }
+    }
+}

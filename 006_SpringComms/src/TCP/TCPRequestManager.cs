@@ -1,0 +1,9 @@
+namespace Spring.Comms.TCP
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class TCPRequestManager
+    {
+    }
+}

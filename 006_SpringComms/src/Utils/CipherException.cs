@@ -1,0 +1,11 @@
+using System;
+
+namespace Spring.Comms.Utils
+{
+    public class CipherException : Exception
+    {
+        public CipherException()
+            : base()
+        { }
+    }
+}

@@ -1,0 +1,14 @@
+namespace TRC_Helper.ControllerUI.InputConfig
+{
+   /// <summary>
+   /// Holds OpenControllerConfig.
+   /// </summary>
+   class ConfigViewer
+    {
+
+        internal static void OpenControllerConfig()
+        {
+        }
+
+    }
+}
