@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using ServerCommunication;
 using System.IO;
-using ExoticsCore;
 using Spring.DataBinding;
 using Spring.DataBinding.Data;
-using Spring.DataBinding.Common;
 
 namespace Spring.DataBinding.Workers
 {
