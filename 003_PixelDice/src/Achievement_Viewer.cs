@@ -6,8 +6,6 @@ using System.Linq;
 using SEngine;
 using SEngine.Localization;
 using PixelDice;
-using SEngine.HardwareIndependent.Input;
-using SEngine.HardwareIndependent.System;
 
 namespace PixelDice
 {

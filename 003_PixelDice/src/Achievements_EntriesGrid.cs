@@ -10,7 +10,6 @@ using Microsoft.Xna.Framework.Content;
 
 
 using Spring.UI;
-using Spring.StateTemplate;
 
 namespace PixelDice 
 {

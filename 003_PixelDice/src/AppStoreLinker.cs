@@ -1,5 +1,3 @@
-using Android.App;
-using Android.Content;
 
 namespace PixelDice
 {

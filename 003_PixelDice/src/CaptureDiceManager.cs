@@ -1,12 +1,9 @@
 using System;
 using Microsoft.Xna.Framework;
 using SEngine;
-using SEngine.Data;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
-using SEngine.Quests;
-using SEngine.Shops;
 
 namespace PixelDice
 {

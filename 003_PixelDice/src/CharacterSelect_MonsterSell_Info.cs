@@ -1,7 +1,6 @@
 #region Using Statements
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Globals;
 using SEngine.Localization;
 #endregion
 

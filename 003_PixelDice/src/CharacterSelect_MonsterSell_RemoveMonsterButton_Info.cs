@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice2.Starfish;
 using SEngine;
 using SEngine.Localization;
 

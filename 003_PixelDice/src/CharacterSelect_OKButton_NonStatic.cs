@@ -1,21 +1,12 @@
 using SEngine;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input.Touch;
-using SEngine.InputMethods;
-using SEngine.Language;
 using SEngine.Localization;
-using SEngine.Memory;
-using SEngine.Network_Handling;
 using SEngine.Particles;
-using SEngine.UI;
-using SEngine.UI.Buttons;
-using SEngine.UI.Sliders;
-using SEngine.UI.Text;
 
 namespace PixelDice
 {

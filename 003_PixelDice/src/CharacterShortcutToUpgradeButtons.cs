@@ -2,14 +2,8 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI;
-using SEngine.Game;
-using SEngine.Miscellaneous;
 using SEngine.Localization;
 using PixelDice.Leaderboards;
-using PixelDice.PowerUps;
-using PixelDice.Shop;
-using PixelDice.Precursors;
-using PixelDice.Steam;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 

@@ -1,18 +1,12 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using SEngine.Utility.Core;
 using SEngine.Input;
 using SEngine.Localization;
-using SEngine.Graphics.Text;
-using SEngine.IAP;
-using SEngine.Audio;
-using SEngine.Graphics;
 
 using SEngine;
 

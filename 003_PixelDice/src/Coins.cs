@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Input;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PixelDice.HUDandSplash.HUD;
 using PixelDice.RiskyDice;
 
 namespace PixelDice

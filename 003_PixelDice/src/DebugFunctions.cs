@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using System.Linq;
 using Microsoft.Xna.Framework.Input;
-using SEngine.Data;
-using SEngine.Serialization;
 using SEngine;
 using System.Runtime;
 

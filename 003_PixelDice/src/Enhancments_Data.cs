@@ -8,10 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 
 using SEngine;
-using SEngine.Apps;
-using SEngine.Components;
-using SEngine.Networking;
-using SEngine.Serialization;
 
 namespace PixelDice
 {

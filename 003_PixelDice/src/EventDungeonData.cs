@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Spring.DataStructures;
 using Microsoft.Xna.Framework;
-using Spring.Algos;
 
 namespace PixelDice
 {

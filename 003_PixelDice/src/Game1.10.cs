@@ -1,29 +1,12 @@
 #region Using Statements
-using AmazonAWS;
 using AnalyticsWrapper;
-using Java.Nio.FileNio;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using PixelDice.Autobattle;
-using PixelDice.DailyReward;
-using PixelDice.PlayerBattle;
 using PixelDice.PVP_Criticals;
-using SEngine.Input.Keyboard;
-using SEngine.UI.Controls;
-using SEngine.UI.Dialogs;
-using SEngine.UI.Events;
-using SEngine.UI.Renderers;
-using SocialManager;
-using SocialManager.Matchmaking;
-using SocialManager.Objects;
-using Spring.Comms.Tcp;
-using Squared.Tiled;
-using Squared.Tiled.Pipeline;
 using System;
 using System.Collections.Generic;
 

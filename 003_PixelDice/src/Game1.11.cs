@@ -1,25 +1,12 @@
 using System;
 using System.Linq;
-using AnalyticsWrapper_Android;
-using Android.App;
-using Android.Content;
-using Android.Content.PM;
-using Android.Media;
-using Android.OS;
-using Android.Preferences;
-using Android.Provider;
-using Android.Util;
-using Android.Views;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SEngine;
-using SEngine.Rendering.Effects.ScreenEffects;
-using SEngine.UI;
 
 namespace PixelDice
 {

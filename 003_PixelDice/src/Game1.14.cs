@@ -5,12 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Spring.Comms;
-using Spring.Comms.Json;
-using Spring.AssetLoader;
-using Spring.Data;
-using Spring.Logging;
 using Spring.UI;
-using SocialManager2._0;
 using System.Linq;
 using System.Xml.Linq;
 

@@ -2,27 +2,14 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using Java.Util;
-using Java.Sql;
 using Spring.Comms;
-using SEngine.Spring;
 using SEngine.Localization;
 using SEngine.Input;
-using SEngine.Location;
 
-using PixelDice.Comms;
 using PixelDice.Options.Languages;
-using PixelDice.Missions;
-using PixelDice.BattleShop;
-using PixelDice.Store;
-using PixelDice.Simulation;
-using PixelDice.Trade;
-using PixelDice.MainMenu;
-using PixelDice.Privacy;
 using PixelDice.CloudSaveReminder;
 
 namespace PixelDice

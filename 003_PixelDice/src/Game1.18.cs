@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using System.Collections.Generic;
-using IdlePixel.Ads;
-using IdlePixel.Serialisation;
 using Microsoft.Xna.Framework.Media;
 
 #if DESKTOP || MACOS

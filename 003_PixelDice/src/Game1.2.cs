@@ -4,66 +4,41 @@ namespace PixelDice
     using System;
 
 
-    using Android.OS;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Audio;
 
     using Microsoft.Xna.Framework.Graphics;
 
-    using Spring.Drawing;
 
-    using SRandom;
 
     using SEngine;
-    using SCores;
 
-    using SMath;
 
-    using Spring.SAction;
 
-    using SMultiTouch;
-    using SObjectEffects;
 
-    using SShapeData;
-    using SShapes;
 
-    using SCloud;
     using SpringUI;
 
-    using S3DObject;
-    using STouchInput;
-
-    using S3DObjectController;
-    using S3DObjectData;
-    using SWorlds;
-
-    using SDrawable;
-    using SPlanesObjectData;
-
-
-    using STween;
 
 
 
-    using SParticle2DEngine;
 
-    using SceneTransformation;
-    using global::Android.Media;
+
+
+
+
     using Microsoft.Xna.Framework.Input.Touch;
     using Microsoft.Xna.Framework.Content;
-    using Microsoft.Xna.Framework.Storage;
     using Microsoft.Xna.Framework.Media;
 
 
 
     using Microsoft.Xna.Framework.Input;
-    using Android.Content;
 
 
 
 
 
-    using SParticle3DEngine;
 
 
 

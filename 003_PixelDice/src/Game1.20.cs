@@ -7,15 +7,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using PixelDice.Metrics;
 using SEngine;
 using SEngine.Localization;
-using SEngine.Maths;
-using SEngine.Scenes.Factories;
-using Spring.Comms.Responses;
-using Spring.Comms.Responses.User;
-using Spring.Comms.Sockets;
-using Spring.Data.Core;
-using Spring.Driver;
-using SpringAdvert.Versions.Phone;
-using SPX;
 
 namespace PixelDice {
 	public partial class Game1 : Microsoft.Xna.Framework.Game {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using SpringIAP;
@@ -19,24 +18,15 @@ using Xamarin.Android.VungleSDK.Binding;
 
 #endif
 
-using SEngine.Ads;
-using SEngine.Scenemanagement;
 using SEngine.Events;
 
 #if !__IOS__
-using Spring.SpringSchedulerAPI;
 #endif
-using TapCore;
 
 #if !UNITY_EDITOR
-using Xamarin.iOS;
 #endif
-using PixelDice.AdPacks;
-using PixelDice.MVP7;
-using PixelDice.PixelOVen;
 using PixelDice.RiskyTower;
 using PixelDice.RiskyDice;
-using PixelDice.SpecialTourny;
 using PixelDice.Specials;
 
 namespace PixelDice

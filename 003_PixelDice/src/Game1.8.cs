@@ -3,20 +3,12 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
-using SpringAchievements;
 
 using Spring.Comms; //use system library first
-using PixelDice.PVP_SocialFunctions;
 
-using PixelDice.Tutorial;
-using PixelDice.Coins;
 using PixelDice.PVP_Criticals;
-using SpringGame.Damage_Achievements;
-using PixelDice.Items;
 
 #if !__IOS__
-using Spring.SocialManagersNS.GoogleManagers;
 #endif
 #if (__IOS__ && PLATFORM_DOMARKET)
 using Spring.MessageBargainsLib;
@@ -32,12 +24,7 @@ using AnalyticsWrapper;
 #if PLATFORM_DOMARKET
 using PixelDice.AdManagement;
 #endif
-using PixelDice.TimeSpace;
-using PixelDice.OpenIAB;
 using PixelDice.Quests;
-using PixelDice.TournamentTiers;
-using PixelDice.StateM;
-using PixelDice.UISpace.Controls;
 
 namespace PixelDice
 {

@@ -5,17 +5,10 @@ using System.IO.IsolatedStorage;
  
 using Spring.Comms;
  
-using Javax.Crypto;
-using Java.Lang;
-using Java.Util;
-using Java.IO;
  
-using Java.Math;
 
 using Microsoft.Xna.Framework;
 
-using PixelDice.DiceGame;
-using PixelDice.Tutorial;
 
  
 
@@ -37,7 +30,6 @@ using System.Windows;
 
 using SEngine.Localization;
  
-using PixelDice.Startup;
 
 
 #if HAS_SUPERFAST
@@ -50,8 +42,6 @@ using SpringIAP;
 
  
 
-using AWSCommon;
-using AWSDynamoDB;
  
 
 #if LeaderboardKiip
@@ -65,16 +55,10 @@ using Kiip.Unity_3D;
 
  
 
-using Banner;
  
 using PixelDice;
 using PixelDice.attack;
-using PixelDice.Mechanics;
  
-using PixelDice.Challenges;
-using PixelDice.OfflineMode;
-using PixelDice.OfflineMode.GameTable;
-using PixelDice.QuestPool;
 namespace PixelDice 
 { 
     public partial class Game1 : Microsoft.Xna.Framework.Game

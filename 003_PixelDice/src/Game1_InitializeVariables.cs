@@ -1,39 +1,15 @@
 using System;
-using SProsperUI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using Microsoft.Xna.Framework.Storage;
 
 
 
-using SpringAudio;
-using SpringParticles;
-using SpringInnovations;
-using SpringComms;
-using SpringInnovations.Parallax;
-using SpringInnovations.Tutorial;
-using SpringInit;
-using SpringInnovations.Input;
-using SpringShop;
-using SpringUI;
-using SpringInnovations.Hero;
-using SpringInnovations.Animation;
-using SpringInnovations.BattleScreen;
-using SpringInnovations.XML.Loading;
-using SpringLocator;
-using SpringTouch;
-using SpringInnovations.Sound;
-using SpringControllers;
-using SpringCore;
 
-using PixelDice.Networking;
-using SpringAPI;
 
 
 namespace PixelDice

@@ -1,19 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
 using static PixelDice.Game1;
-using Spring.Communication;
 using System;
-using static PixelDice.Controls.MobileController;
 using static PixelDice.Game1.InAppPurchaseObserver;
 using System.Collections.Generic;
 using PixelDice.SaleSystem;
-using static PixelDice.VirtualCurrencyManager;
-using Android.App;
-using Android.Content;
-using Android.OS;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using PixelDice.CloudSaveReminder;
 using PixelDice.Overworld;
 

@@ -1,26 +1,15 @@
 using System;
 using System.Linq;
-using SProsperUI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using Microsoft.Xna.Framework.Storage;
 
 
-using SpringInnovations;
-using SpringInnovations.Animation;
-using SpringInnovations.Input;
 using System.ComponentModel.DataAnnotations;
-using SpringParticles;
-using SpringComms;
-using SpringInnovations.BattleScreen;
-using SpringShop;
-using SpringInnovations.Tutorial;
 using SpringIAP;
 
 namespace PixelDice

@@ -2,33 +2,16 @@ namespace PixelDice
 {
 	using System;
 	using System.Collections.Generic;
-	using DBAccess;
 	using Microsoft.Xna.Framework;
 	using MonoGame.Framework.Utilities;
-	using PixelDice.CharacterCreation;
-	using PixelDice.CharacterNames;
-	using PixelDice.Custome_Controls;
-	using PixelDice.Death;
 	using PixelDice.EventDungeons;
 	using PixelDice.FreedomRoom;
 	using PixelDice.RiskyTower;
-	using PixelDice.RoundSequence;
-	using PixelDice.RoundSequence.Purchase;
-	using PixelDice.Specials.BattleSpecials;
-	using PixelDice.TrophyChest;
 	using PixelDice.PVP_UpgradeTree;
-	using SEngine.Abstracts;
-	using SEngine.Data;
-	using SEngine.Extensions;
-	using SEngine.Interfaces;
 	using SEngine.Localization;
-	using SEngine.Services;
 	using PixelDice.PVP_Mode;
-    using PixelDice.StoryModeComponents;
-	using SocialManager.GameCenter;
 	using System.Linq;
 	using SEngine;
-    using PixelDice.PVP_Mode.PingStatus;
     using PixelDice.PVP_BattleIntro;
 
 	public partial class Game1 : Microsoft.Xna.Framework.Game

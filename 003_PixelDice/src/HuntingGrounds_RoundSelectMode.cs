@@ -6,8 +6,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 using SEngine;
 using SEngine.Localization;
-using SEngine.Emitters;
-using SEngine.Dice;
 
 namespace PixelDice
 {

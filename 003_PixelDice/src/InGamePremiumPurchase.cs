@@ -3,13 +3,8 @@ using Microsoft.Xna.Framework.Graphics;
 using PixelDice.Metrics;
 using PixelDice.Overworld;
 using PixelDice.Quests;
-using PixelDice.ShopItems2;
 using SEngine;
-using SEngine.Formatting;
-using SEngine.IO.Touchscreen;
 using SEngine.Localization;
-using SEngine.LotteryDraw;
-using SEngine.UI;
 
 namespace PixelDice
 {

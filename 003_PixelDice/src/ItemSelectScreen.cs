@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Color = Microsoft.Xna.Framework.Color;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using Android.Widget;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using Android.Runtime;
 

@@ -2,9 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using SEngine.Wav_Tools;
-using SEngine.Display;
-using SEngine.Graphics;
 
 namespace PixelDice
 {

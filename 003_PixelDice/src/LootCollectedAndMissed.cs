@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SpellEngine;
-using Lerp;
 using Color = Microsoft.Xna.Framework.Color;
 
 namespace PixelDice

@@ -2,12 +2,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
-using SpringStorageAndroid;
 using SEngine;
 using Spring;
-using Spring.Device;
-using Spring.Audio;
-using SEngine.Game.Character;
 using Spring.UI;
 
 namespace PixelDice

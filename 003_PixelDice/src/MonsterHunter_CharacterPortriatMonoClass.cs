@@ -5,8 +5,6 @@ using SEngine.Localization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using PixelDice.ShopInterirors;
 namespace PixelDice
 {

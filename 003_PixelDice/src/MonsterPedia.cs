@@ -1,21 +1,8 @@
 using System;
 using SEngine;
-using SEngineEnums;
-using SEngine.Graphics;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using SEngine.Utility;
-using SEngine.Framed;
-using SEngine.Hud;
-using SEngine.Combat_Related;
-using SEngine.Audio;
-using SEngine.Util;
-using SEngine.Serialization;
-using static SEngine.Saving_and_Loading.ImageConverter;
-using SEngine.Fusion;
 using static PixelDice.DiceBuilder_FramedButtons;
-using static SEngine.MenuStatusBar;
-using Spring.UI.Controls;
 
 namespace PixelDice
 {

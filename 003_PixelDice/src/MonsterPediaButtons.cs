@@ -1,22 +1,8 @@
 using System;
 using SEngine;
-using SEngineEnums;
-using SEngine.Graphics;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using SEngine.Utility;
-using SEngine.Framed;
-using SEngine.Hud;
-using SEngine.Combat_Related;
-using SEngine.Audio;
-using SEngine.Util;
-using SEngine.Serialization;
-using static SEngine.Saving_and_Loading.ImageConverter;
-using SEngine.Fusion;
-using static SEngine.Configuration;
-using static SEngine.SEngine;
 using static PixelDice.DiceBuilder_FramedButtons;
-using Spring.UI.Controls;
 using SEngine.Localization;
 
 namespace PixelDice

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 using SEngine.Localization;
-using LitJson;
 
 namespace PixelDice
 {

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using SEngine;
 using SEngine.Localization;
 
-using SEngine.Scrolling;
 using Microsoft.Xna.Framework.Audio;
 
 using Microsoft.Xna.Framework.Media;

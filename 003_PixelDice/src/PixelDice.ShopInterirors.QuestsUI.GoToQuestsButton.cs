@@ -1,9 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
-using PixelDice.Levels.PixelDice;
 using PixelDice.Overworld;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.QuestSystems;
 
 
 namespace PixelDice

@@ -12,7 +12,7 @@ namespace PixelDice
             // flag and resumes polling.
             if (InternetIsAvailable == false)
             {
-                AldeZoUtil.InternetUtil.UpdateInternetConnectionStatus();
+                SEngine.Utils.InternetUtil.UpdateInternetConnectionStatus();
             }
         }
 

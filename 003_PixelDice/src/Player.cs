@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
-using Spring.Utilities.Input.ControllerInputMapping;
 using Spring.Comms;
 using PixelDice.Metrics;
-using SEngine.DataStructures;
 
 namespace PixelDice
 {

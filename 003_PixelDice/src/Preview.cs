@@ -3,18 +3,10 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 
-using PixelDice.Thumbsticks;
-using PixelDice.Scalev3;
-using PixelDice.BackGroundvFX;
-using PixelDice.Levelling;
-using PixelDice.HuntingGround;
 using PixelDice.Font;
-using PixelDice.BattlingnStuff;
 
-using EasyStorage;
 
 using SEngine.Localization;
 

@@ -1,5 +1,4 @@
 using System;
-using SEngine.Game;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI;

@@ -2,10 +2,8 @@ using System;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
-using Microsoft.Xna.Framework.Storage;
 using System.IO.Compression;
 using System.Dynamic;
-using SynergyManager;
 
 namespace PixelDice
 {

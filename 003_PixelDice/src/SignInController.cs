@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using SEngine;
-using SEngine.Math;
-using SEngine.Collision;
-using SEngine.Timer;
-using SEngine.Lerpers;
 using SEngine.Localization;
 
 using Microsoft.Xna.Framework;
@@ -16,11 +12,9 @@ using Spring.Comms;
 
 using BrasaVel;
 
-using XTestLibraryDLL;
 
 using PixelDice.Database;
 
-using Sparkle.LocalisationSupport;
 
 namespace PixelDice
 {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice;
 using PixelDice.attack;
-using SEngine.Data.Core_Techniques;
 using SEngine.Localization;
 
 namespace PixelDice

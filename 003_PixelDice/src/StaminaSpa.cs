@@ -1,21 +1,12 @@
-using SpriteTexture;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using SEUtils;
 using Microsoft.Xna.Framework.Input.Touch;
 using SEngine;
-using SEngine.Util;
-using SEngine.Interactables.Components;
-using MonoGame.Extended.NinePatch;
-using SEngine.Data;
-using SEngine.Interactables;
 using SEngine.Localization;
-using examp;
 using SEngine.Rendering;
 
 namespace PixelDice

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.Particles;
 using PixelDice.RiskyTower;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 

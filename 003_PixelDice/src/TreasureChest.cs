@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
 using SEngine.Localization;
-using SEngine.Tutorials;
 
 namespace PixelDice
 {

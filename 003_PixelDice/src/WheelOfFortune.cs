@@ -1,12 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
-using SEngine.Audio;
-using SEngine.Inputs;
 using SEngine.Localization;
-using SEngine.Screens;
-using TextReplacedOut;
-using PixelDice.WorldMap;
 using PixelDice.Pokemans_revealScreen;
 using PixelDice.WheelOfFortune;
 

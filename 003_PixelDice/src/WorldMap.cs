@@ -7,16 +7,9 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 using PixelDice.WorldMapNewAreaReveal;
 using PixelDice.WeeklyMonsters;
-using SEngine.UI.HelpBubbles;
-using SEngine.Graphics.Wiggling;
-using SEngine.Graphics.Pulses;
-using SEngine.Graphics.SizeFlashing;
-using SEngine.InputManagement.Buttons;
 using PixelDice.Overworld;
 using PixelDice.SpiritWorld.SpiritWorldMenu;
 using static PixelDice.Game1;
-using DiceSmashingRPG;
-using PixelDiceAlphaV6.Serialization;
 
 namespace PixelDice
 {

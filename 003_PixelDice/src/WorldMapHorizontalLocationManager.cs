@@ -1,9 +1,6 @@
 using System;
-using SpriteFontPlus;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.Overworld.OverWorldQuest;
-using SpiderGameMenuTools;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Content;
 using PixelDice.Overworld;

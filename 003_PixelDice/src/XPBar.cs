@@ -1,8 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SpriteFontPlus;
-using SportEdition.Menu.Modes.Absolute_Deprecated.ManageResources;
 
 namespace PixelDice
 {

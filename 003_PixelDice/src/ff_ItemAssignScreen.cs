@@ -1,10 +1,8 @@
 using System.Xml.Schema;
-using Android.Webkit;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Color = Microsoft.Xna.Framework.Color;
 using Microsoft.Xna.Framework;
-using Android.Widget;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 
 namespace PixelDice

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using Color = Microsoft.Xna.Framework.Color;
 using Microsoft.Xna.Framework;
-using Android.Graphics;
 
 namespace PixelDice
 {

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 using SEngine;
 using SEngine.Utils;
-using PixelDice.Shop;
 using PixelDice.ShopInterirors;
 
 namespace PixelDice.AutoHint

@@ -67,11 +67,11 @@ namespace PixelDice.Database
 					TableName = HEROPARTYTABLEX,
 					Item = new Dictionary<string, AttributeValue>()
 					{
-						{ "playerid", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(playerID,IDPASSPHASE) }},
-						{ "displayname", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(inDisplayName,PASSPHASE) }},
+						{ "playerid", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(playerID,IDPASSPHASE) }},
+						{ "displayname", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(inDisplayName,PASSPHASE) }},
 						{ "battledata", new AttributeValue { BS = battledata } },
-						{ "herotoindex", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(heroToIndex,PASSPHASE) }},
-						{ "ration", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(ration,PASSPHASE) }},
+						{ "herotoindex", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(heroToIndex,PASSPHASE) }},
+						{ "ration", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(ration,PASSPHASE) }},
 						
 						{ "version", new AttributeValue { N = Game1.MultiPlayerVersionNumber.ToString() } },
 					},
@@ -126,7 +126,7 @@ namespace PixelDice.Database
 				// The range key is "<timestamp>-<8 digits>-<encrypted id>". It sorts as text, so
 				// the timestamp must lead and keep a fixed width for the ordering to follow time.
 				// The random middle spreads rows that share a timestamp.
-				rangekey = rangekey + "-" + MakeRandomValue() + "-" + AldeZoUtil.StringCipher.Encrypt(playerID,IDPASSPHASE);
+				rangekey = rangekey + "-" + MakeRandomValue() + "-" + SEngine.Utils.StringCipher.Encrypt(playerID,IDPASSPHASE);
 				string levelstring = level.ToString();
 				var request = new PutItemRequest
 				{
@@ -135,10 +135,10 @@ namespace PixelDice.Database
 					{
 						{ "level", new AttributeValue { N = levelstring } },
 						{ "randomvalue", new AttributeValue { S = rangekey } },
-						{ "playerid", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(playerID,IDPASSPHASE) }},
-						{ "displayname", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(displayname,PASSPHASE) }},
+						{ "playerid", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(playerID,IDPASSPHASE) }},
+						{ "displayname", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(displayname,PASSPHASE) }},
 						{ "battledata", new AttributeValue { BS = battledata } },
-						{ "ration", new AttributeValue { S = AldeZoUtil.StringCipher.Encrypt(ration,PASSPHASE) }},
+						{ "ration", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(ration,PASSPHASE) }},
 						
 						{ "version", new AttributeValue { N = Game1.MultiPlayerVersionNumber.ToString() } },
 					},
@@ -200,7 +200,7 @@ namespace PixelDice.Database
                 }
                 
                 rangekey += "-" + MakeRandomValue() + "-" + 
-                                AldeZoUtil.StringCipher.Encrypt(playerID, IDPASSPHASE);
+                                SEngine.Utils.StringCipher.Encrypt(playerID, IDPASSPHASE);
 
                 UpdateItemRequest request = new UpdateItemRequest()
                 {
@@ -209,7 +209,7 @@ namespace PixelDice.Database
                     {
                         { "level",    new AttributeValue().WithN(level.ToString()) },
                         { "playerid", new AttributeValue().WithS(
-                                            AldeZoUtil.StringCipher.Encrypt(playerID, IDPASSPHASE)) }
+                                            SEngine.Utils.StringCipher.Encrypt(playerID, IDPASSPHASE)) }
                     },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>
                     {
@@ -222,7 +222,7 @@ namespace PixelDice.Database
 							"ration", 
 							new AttributeValueUpdate()
 							{ Action = "PUT", Value = new AttributeValue().WithS(
-                                					AldeZoUtil.StringCipher.Encrypt(concatRationString, PASSPHASE)) 
+                                					SEngine.Utils.StringCipher.Encrypt(concatRationString, PASSPHASE)) 
 							}
 						}
                     },
@@ -233,7 +233,7 @@ namespace PixelDice.Database
 							.WithExists(true)
 							.WithValue(
 								new AttributeValue()
-								.WithS(AldeZoUtil.StringCipher.Encrypt(playerID, IDPASSPHASE)))
+								.WithS(SEngine.Utils.StringCipher.Encrypt(playerID, IDPASSPHASE)))
 						}
                     },
                     ReturnConsumedCapacity = "TOTAL"
@@ -272,7 +272,7 @@ namespace PixelDice.Database
             try
             {
                 string rangekey = stringTimeStamp;
-                rangekey += "-" + MakeRandomValue() + "-" + AldeZoUtil.StringCipher.Encrypt(playerID, IDPASSPHASE);
+                rangekey += "-" + MakeRandomValue() + "-" + SEngine.Utils.StringCipher.Encrypt(playerID, IDPASSPHASE);
 
                 UpdateItemRequest request = new UpdateItemRequest()
                 {
@@ -281,7 +281,7 @@ namespace PixelDice.Database
 					{
 						{ "level",    new AttributeValue().WithN(level.ToString()) } ,
 						{ "playerid", new AttributeValue().WithS(
-											AldeZoUtil.StringCipher.Encrypt(playerID, IDPASSPHASE)) }
+											SEngine.Utils.StringCipher.Encrypt(playerID, IDPASSPHASE)) }
 					},
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate> 
 					{
@@ -298,7 +298,7 @@ namespace PixelDice.Database
 							new ExpectedAttributeValue().WithExists(true)
 							.WithValue(
 								new AttributeValue().WithS(
-									AldeZoUtil.StringCipher.Encrypt(playerID, IDPASSPHASE)))
+									SEngine.Utils.StringCipher.Encrypt(playerID, IDPASSPHASE)))
 						}
                     },
                     ReturnConsumedCapacity = "TOTAL"
@@ -345,7 +345,7 @@ namespace PixelDice.Database
 					},
 					{ "playerid" ,  
 						new AttributeValue().WithS(
-							AldeZoUtil.StringCipher.Encrypt(playerID,IDPASSPHASE)) 
+							SEngine.Utils.StringCipher.Encrypt(playerID,IDPASSPHASE)) 
 					}
 				},
 				ReturnConsumedCapacity = "TOTAL"
@@ -371,7 +371,7 @@ namespace PixelDice.Database
 					{
 						{ "level", new AttributeValue().WithN(level.ToString()) },
 						{ "playerid", new AttributeValue().WithS(
-							AldeZoUtil.StringCipher.Encrypt(playerid,IDPASSPHASE)) },
+							SEngine.Utils.StringCipher.Encrypt(playerid,IDPASSPHASE)) },
 					},
 				ConsistentRead = true,
 				AttributesToGet = new List<string>() {"randomvalue"},
@@ -425,7 +425,7 @@ namespace PixelDice.Database
 					Key = new Dictionary<string, AttributeValue>()
 						{
 							{ "playerid", new AttributeValue().WithS(
-							AldeZoUtil.StringCipher.Encrypt(playerid,IDPASSPHASE)) },
+							SEngine.Utils.StringCipher.Encrypt(playerid,IDPASSPHASE)) },
 						},
 					ConsistentRead = true,
 					AttributesToGet = new List<string>(){"displayname", "battledata", "playerid", "ration", "version", "herotoindex"},
@@ -441,13 +441,13 @@ namespace PixelDice.Database
 					ret.rangekey = "";
 					ret.level = level;
 					ret.memstream = response.GetItemResult.Item["battledata"].BS;
-					ret.displayname = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["displayname"].S,PASSPHASE);
-					ret.playerid = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["playerid"].S,IDPASSPHASE);
+					ret.displayname = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["displayname"].S,PASSPHASE);
+					ret.playerid = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["playerid"].S,IDPASSPHASE);
 					ret.heroration = new Dictionary<int,int>();
 					
 					ret.version = response.GetItemResult.Item["version"].N;
 					//HeroIndexPairs
-					string heroPairsString = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["herotoindex"].S,PASSPHASE);
+					string heroPairsString = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["herotoindex"].S,PASSPHASE);
 	
 					foreach(string heroIndexPairString in heroPairsString.Split('_'))
 					{
@@ -464,7 +464,7 @@ namespace PixelDice.Database
 					}
 					
 					// Unlike the main table readers, this one keeps heroes with zero rations.
-					string rationString = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["ration"].S,PASSPHASE);
+					string rationString = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["ration"].S,PASSPHASE);
 					foreach(string ration in rationString.Split('_'))
 					{
 						if (ration!=""){
@@ -550,7 +550,7 @@ namespace PixelDice.Database
 						{
 							{ "level", new AttributeValue().WithN(levelFound.ToString()) },
 							{ "playerid", new AttributeValue().WithS(
-							AldeZoUtil.StringCipher.Encrypt(playerid,IDPASSPHASE)) },
+							SEngine.Utils.StringCipher.Encrypt(playerid,IDPASSPHASE)) },
 						},
 					ConsistentRead = true,
 					AttributesToGet = new List<string>(){"displayname", "battledata", "playerid", "ration", "randomvalue", "version"},
@@ -566,12 +566,12 @@ namespace PixelDice.Database
 					ret.rangekey = response.GetItemResult.Item["randomvalue"].S;
 					ret.level = levelFound;
 					ret.memstream = response.GetItemResult.Item["battledata"].BS;
-					ret.displayname = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["displayname"].S,PASSPHASE);
-					ret.playerid = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["playerid"].S,IDPASSPHASE);
+					ret.displayname = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["displayname"].S,PASSPHASE);
+					ret.playerid = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["playerid"].S,IDPASSPHASE);
 					ret.heroration = new Dictionary<int,int>();
 					
                     ret.version = response.GetItemResult.Item["version"].N;
-                    string rationString = AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["ration"].S,PASSPHASE);
+                    string rationString = SEngine.Utils.StringCipher.Decrypt(response.GetItemResult.Item["ration"].S,PASSPHASE);
                     foreach(string ration in rationString.Split('_'))
                     {
                         if (ration!=""){
@@ -627,12 +627,12 @@ namespace PixelDice.Database
 			ret.rangekey = results[0]["randomvalue"].S; 
 			ret.level = level;
 			ret.memstream = results[0]["battledata"].BS;
-			ret.displayname = AldeZoUtil.StringCipher.Decrypt(results[0]["displayname"].S,PASSPHASE);
-			ret.playerid = AldeZoUtil.StringCipher.Decrypt(results[0]["playerid"].S,IDPASSPHASE);
+			ret.displayname = SEngine.Utils.StringCipher.Decrypt(results[0]["displayname"].S,PASSPHASE);
+			ret.playerid = SEngine.Utils.StringCipher.Decrypt(results[0]["playerid"].S,IDPASSPHASE);
 			ret.heroration = new Dictionary<int,int>();
 			if (results[0].ContainsKey("version")) ret.version = results[0]["version"].N;
 			
-			string rationString = AldeZoUtil.StringCipher.Decrypt(results[0]["ration"].S,PASSPHASE);
+			string rationString = SEngine.Utils.StringCipher.Decrypt(results[0]["ration"].S,PASSPHASE);
 			foreach(string ration in rationString.Split('_'))
 			{
 				if (ration!=""){
@@ -926,7 +926,7 @@ namespace PixelDice.Database
 			int secondCharOffset = (65 + r.Next(26)) - 1;
 			int thirdCharOffset = (65 + r.Next(26)) - 1;
 			
-			return AldeZoUtil.StringCipher.Encrypt(((char)firstCharOffset).ToString() + ((char)secondCharOffset).ToString() + ((char)thirdCharOffset).ToString(),IDPASSPHASE);
+			return SEngine.Utils.StringCipher.Encrypt(((char)firstCharOffset).ToString() + ((char)secondCharOffset).ToString() + ((char)thirdCharOffset).ToString(),IDPASSPHASE);
 		}
 	}
 }

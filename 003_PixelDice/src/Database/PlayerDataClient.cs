@@ -11,7 +11,7 @@ using Amazon.DynamoDBv2;
 using Amazon.Runtime.CredentialManagement;
 using Amazon;
 using SEngine;
-using AldeZoUtil;
+using SEngine.Utils;
 using Microsoft.Xna.Framework;
 
 namespace PixelDice.Database
@@ -48,7 +48,7 @@ namespace PixelDice.Database
                 TableName = PLAYERSAVEDATATABLENAME,
                 Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                 AttributesToGet = new List<string>() { "levelstatus" },
                 ConsistentRead = true,
@@ -107,7 +107,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
@@ -156,7 +156,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { "leveltoheroindex" },
                     ConsistentRead = true,
@@ -217,7 +217,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { "battlerecords", "version" },
                     ConsistentRead = true,
@@ -294,7 +294,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
@@ -359,7 +359,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { colSpecifier },
                     ConsistentRead = true,
@@ -410,7 +410,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                     {
@@ -589,7 +589,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { frozenColSpecifier, trophyColSpecifier, privatetrophyColSpecifier, timestampColSpecifier },
                     ConsistentRead = true,
@@ -671,7 +671,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
@@ -721,7 +721,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
@@ -769,7 +769,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { colSpecifier },
                     ConsistentRead = true,
@@ -821,7 +821,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
@@ -870,7 +870,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { timeStampColSpecifier },
                     ConsistentRead = true,
@@ -932,7 +932,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
@@ -985,7 +985,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { timeStampColSpecifier },
                     ConsistentRead = true,
@@ -1039,7 +1039,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                     {
@@ -1138,12 +1138,12 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE))}
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE))}
                 },
                     AttributeUpdates = new Dictionary<string, AttributeValueUpdate>()
                 {
                     {"endpoint",
-                        new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(endpt, PASSPHASE)) }}
+                        new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(endpt, PASSPHASE)) }}
 
                 },
                     ReturnConsumedCapacity = "TOTAL"
@@ -1182,7 +1182,7 @@ namespace PixelDice.Database
                     TableName = PLAYERSAVEDATATABLENAME,
                     Key = new Dictionary<string, AttributeValue>
                 {
-                {"playerid", new AttributeValue().WithS(AldeZoUtil.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
+                {"playerid", new AttributeValue().WithS(SEngine.Utils.StringCipher.Encrypt(playerid, IDPASSPHASE)) }
                 },
                     AttributesToGet = new List<string>() { "endpoint" },
                     ConsistentRead = true,
@@ -1199,7 +1199,7 @@ namespace PixelDice.Database
                     return "";
                 }
 
-                return AldeZoUtil.StringCipher.Decrypt(result.GetItemResult.Item["endpoint"].S, PASSPHASE);
+                return SEngine.Utils.StringCipher.Decrypt(result.GetItemResult.Item["endpoint"].S, PASSPHASE);
 
             }
             catch (AmazonDynamoDBException e)

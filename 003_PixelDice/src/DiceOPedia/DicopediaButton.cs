@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 using PixelDice;
-using PixelDice.Trainings_and_Advert_Flow;
 
 namespace PixelDice.DiceOPedia
 {

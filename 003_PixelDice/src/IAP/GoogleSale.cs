@@ -8,23 +8,16 @@ using Spring.Comms;
 
 
 using SEngine;
-using SEngine.Graphics;
 using SEngine.Input;
 using SEngine.Text;
 using Spring.UI;
-using SocialManagerAPI;
 
 
 
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using SEngine.Tutorial;
-using Spring.Data.Core;
-using Spring.Evaluation;
 using Spring.DataBinding;
-using Spring.Expressions;
 namespace PixelDice.IAP
 {
     /// <summary>

@@ -4,7 +4,6 @@ using PixelDice;
 using PixelDice.Costumes;
 using PixelDice.PVP_Mode;
 using PixelDice.ShopInterirors;
-using SpriteTelraVex;
 
 namespace PixelDice.MigrationManager
 {

@@ -3,17 +3,13 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using Spring.Purchasing;
 
 using Spring;
-using SpringDataJson;
 
-using PixelDice.CoinflipData;
 
 namespace PixelDice.MonsterHunter
 {

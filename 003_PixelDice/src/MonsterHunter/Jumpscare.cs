@@ -4,19 +4,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using SEngine.Interfaces;
-using SEngine.ActiveScreens;
-using SEngine.Renderers;
-using SEngine.Scenes;
-using SEngine.Building;
-using SEngine.Collision;
 
-using SEngine.Inputs;
-using SEngine.Levels;
-using SEngine.Maths;
 using SEngine.Particles;
 
-using SEngine.Scene_System;
 using Microsoft.Xna.Framework.Audio;
 
 
@@ -24,10 +14,7 @@ using SEngine.Text;
 
 using SEngine;
 
-using PixelDice.ItemsAndEvents;
 
-using SEngine.ContentPipeline;
-using SEngine.Animations;
 
 namespace PixelDice.MonsterHunter
 {

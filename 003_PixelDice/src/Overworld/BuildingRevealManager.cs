@@ -1,10 +1,5 @@
 using PixelDice.Overworld.MapPieceTypes;
-using PixelDice.Overworld.OverworldFunctions;
-using PixelDice.Overworld.TownRevealSetup;
-using PixelDice.PlayerStickers;
-using PixelDice.TextManager;
 using Microsoft.Xna.Framework.Graphics;
-using static PixelDice.TextManager.TM;
 
 namespace PixelDice.Overworld
 {

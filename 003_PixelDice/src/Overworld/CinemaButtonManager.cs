@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using static PixelDice.TextManager.TM;
 using PixelDice.ShopInterirors;
 using PixelDice.Overworld.MapPieceTypes;
 using PixelDice.WebBuild;

@@ -2,9 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using PixelDice.Overworld.MapPieceTypes;
-using PixelDice.TextManager;
-using static PixelDice.TextManager.TM;
-using PixelDice.PlayerWarehouse;
 using PixelDice.Overworld.OverworldAutoHintUI;
 
 namespace PixelDice.Overworld

@@ -1,7 +1,4 @@
 using Microsoft.Xna.Framework;
-using PixelDice.Advertising;
-using PixelDice.Scripts.Utility;
-using static PixelDice.TextManager.TM;
 using PixelDice.WorldMapNewAreaReveal;
 
 namespace PixelDice.Overworld

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 using PixelDice.ShopInterirors;
-using C2D;
 
 namespace PixelDice.Overworld
 {

@@ -4,13 +4,6 @@ using Microsoft.Xna.Framework.Input;
 using PixelDice.Overworld;
 using PixelDice.Overworld.MapPieceTypes;
 using PixelDice.Overworld.MapPieceTypes.Building;
-using PixelDice.Overworld.MapPieceTypes.Cave;
-using PixelDice.Overworld.MapPieceTypes.Empty;
-using PixelDice.Overworld.MapPieceTypes.GrassField;
-using PixelDice.Overworld.MapPieceTypes.Special;
-using PixelDice.Overworld.MapPieceTypes.Tree;
-using SEngine.Status;
-using SpringCore.Core;
 
 
 

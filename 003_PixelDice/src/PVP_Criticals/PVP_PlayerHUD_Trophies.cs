@@ -1,8 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.AdvancedAI;
-using PixelDice.Skills;
 
 namespace PixelDice.PVP_Criticals
 {

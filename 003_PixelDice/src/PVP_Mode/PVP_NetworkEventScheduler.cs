@@ -1,4 +1,3 @@
-using SharedLibrary.ServerNetworking;
 
 namespace PixelDice.PVP_Mode
 {

@@ -1,9 +1,7 @@
-using DiceKingdom;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using PixelDice.PVP_Mode;
-using SharedLibrary.ServerNetworking;
 
 namespace PixelDice.PVP_Mode
 {

@@ -1,10 +1,6 @@
-using SEngine.Maths;
 using Microsoft.Xna.Framework;
-using SEngine.UI;
-using SEngine.Graphics;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using PixelDice.Challenges;
 using SEngine;
 
 namespace PixelDice.PVP_UpgradeTree

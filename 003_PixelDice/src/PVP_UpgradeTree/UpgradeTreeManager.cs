@@ -1,4 +1,3 @@
-using Android.Text.Style;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

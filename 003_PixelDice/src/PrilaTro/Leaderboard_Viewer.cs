@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// Placeholder screen: fields are declared but Setup, Update and Draw have empty bodies, so the

@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// One manual topic: its list button, the explanation box shown when it is picked, and the

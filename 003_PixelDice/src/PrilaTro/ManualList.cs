@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// Holds the manual topics, switching between a scrollable button list and a horizontally paged

@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// The manual screen: intro text with portraits, the scrollable topic list, a page switcher for

@@ -2,10 +2,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 
-using Android.App;
-using Android.Content;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// Opens the e-mail flow through the Android activity as soon as Setup is called; it keeps no

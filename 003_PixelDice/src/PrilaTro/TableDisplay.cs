@@ -3,11 +3,10 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
-using PrilaTro.Social;
-using PrilaTro.IAP;
-using PrilaTro.SaleSystem;
+using PixelDice.IAP;
+using PixelDice.SaleSystem;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// Shop screen with two side-by-side tabs: five offers that swap uncut dice for gold, and six

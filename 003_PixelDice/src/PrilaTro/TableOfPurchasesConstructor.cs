@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 
-namespace PrilaTro
+namespace PixelDice
 {
     /// <summary>
     /// Owns the shop table. SetUpPurchaseTable must run before table is used, since table stays

@@ -1,16 +1,12 @@
 using System;
 using System.Linq;
-using SEngine.Maths;
 using Microsoft.Xna.Framework;
-using SEngine.UI;
-using SEngine.Graphics;
 using PixelDice.Overworld.MapPieceTypes;
 using SEngine;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice.Quests.QuestData;
 using SEngine.Localization;
 using PixelDice.Overworld;
-using PixelDice.Quests.QuestViewerScreen;
 
 namespace PixelDice.Quests
 {

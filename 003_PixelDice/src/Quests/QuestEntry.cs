@@ -3,13 +3,10 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Spring.Tutorial;
-using Spring.Common;
-using CharacterSelect;
+using static PixelDice.CharacterSelect;
 #endregion
 
 namespace PixelDice.Quests

@@ -6,8 +6,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using Spring.Common;
-using CharacterSelect;
+using static PixelDice.CharacterSelect;
 #endregion
 
 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SEngine.Maths;
 using Microsoft.Xna.Framework;
-using SEngine.UI;
-using SEngine.Graphics;
 using PixelDice.Overworld.MapPieceTypes;
 using SEngine;
 using Microsoft.Xna.Framework.Graphics;

@@ -4,32 +4,14 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using Spring.Backend;
-using PixelDice.UI.Screens;
 
 using PixelDice;
-using PixelDice.CharacterStats;
 
-using PixelDice.DiceStuff;
 using PixelDice.Quests;
 
-using PixelDice.Dungeons;
-using PixelDice.Leaderboard;
-using PixelDice.Achievements;
-using XRpgLibrary.TileEngine;
-using PixelDice.Audio_Manager;
-using PixelDice.Rituals;
-using PixelDice.Items;
-using PixelDice.Talents;
-using PixelDice.UI.Windows;
-using PixelDice.Monsters;
-using PixelDice.Cooking.Resources;
-using PixelDice.UI;
-using PixelDice.SaveSystem.Game;
 
 namespace PixelDice.SaveSystem {
 	class SaveVersion__114 {

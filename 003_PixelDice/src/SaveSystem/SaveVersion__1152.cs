@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice.SaveSystem;
 using PixelDice.Server;
-using SocialManager;
 
 namespace PixelDice.SaveSystem
 {

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using Spring.DataPersister.iOS;
-using SocialManager;
 using PixelDice.Server;
 namespace PixelDice.SaveSystem
 {

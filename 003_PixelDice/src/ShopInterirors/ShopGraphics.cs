@@ -1,17 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.AdvertismentSystem;
-using PixelDice.ShopInterirors.ArchitectsOffice;
-using PixelDice.ShopInterirors.CinemaShop;
 using PixelDice.ShopInterirors.CosPlayConventionHall;
-using PixelDice.ShopInterirors.DyeShop;
-using PixelDice.ShopInterirors.GrowthChamber;
-using PixelDice.ShopInterirors.HallOfRecords;
-using PixelDice.ShopInterirors.PhoenixUpgradeShop;
-using PixelDice.ShopInterirors.PoliceStation;
-using PixelDice.ShopInterirors.QuestHouse;
-using PixelDice.ShopInterirors.StickerMuseum;
-using PixelDice.ShopInterirors.YardSale;
 
 namespace PixelDice.ShopInterirors
 {

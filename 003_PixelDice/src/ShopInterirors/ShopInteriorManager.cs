@@ -3,11 +3,9 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using Spring.MapGrid;
 using PixelDice.ShopInterirors.CosPlayConventionHall;
 using PixelDice.ShopInterirors.DyeRoomManager;
 

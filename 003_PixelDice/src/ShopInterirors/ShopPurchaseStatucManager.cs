@@ -1,9 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SEngineGame;
-using PixelDice.GlobalButtons;
-using PixelDice.Items;
 
 namespace PixelDice.ShopInterirors
 {

@@ -1,10 +1,6 @@
-using Android.OS;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.GlobalButtons;
-using PixelDice.Items;
 using PixelDice.Overworld;
-using SEngineGame;
 using System;
 
 namespace PixelDice.ShopInterirors

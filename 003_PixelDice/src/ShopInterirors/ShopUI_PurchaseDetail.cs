@@ -1,15 +1,8 @@
-using Android.OS;
-using Android.Telecom;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.Corpus;
-using PixelDice.Creatures.NPC_Creature;
-using PixelDice.GlobalButtons;
-using PixelDice.Items;
 using PixelDice.Overworld;
 using PixelDice.Overworld.MapPieceTypes;
 using SEngine.Localization;
-using SEngineGame;
 using System;
 
 namespace PixelDice.ShopInterirors

@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.Creatures.StickerStuff;
-using SEngineGame;
 
 namespace PixelDice.ShopInterirors
 {

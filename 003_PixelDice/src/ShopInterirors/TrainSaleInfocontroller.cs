@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice.Overworld;
-using PixelDice.Levels;
 
 namespace PixelDice.ShopInterirors
 {

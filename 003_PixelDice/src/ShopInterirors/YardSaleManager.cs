@@ -1,8 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.Corpus;
-using PixelDice.Creatures.StickerStuff;
-using SEngineGame;
 
 namespace PixelDice.ShopInterirors
 {

@@ -1,10 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
-using SEngine.UI;
 
 using PixelDice.Shop_Equip;
-using PixelDice.Battle_Engine;
 
 namespace PixelDice.Shop_Equip
 {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 
-using PixelDice.Battle_Engine;
 
 namespace PixelDice.Shop_Equip
 {

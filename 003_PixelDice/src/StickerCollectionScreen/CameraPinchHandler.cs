@@ -2,19 +2,12 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using System.IO.IsolatedStorage;
 using System.Xml.Serialization;
-using Spring.SerializedData;
-using Spring.Comms.Fallback;
  
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Spring;
-using Spring.Comms.Client;
-using SocialManager.SocialSerializedData;
-using Spring.SocialSharing;
 
 using Spring.UI;
  

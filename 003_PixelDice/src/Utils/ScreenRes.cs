@@ -1,27 +1,13 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 
-using SpringIAP_Android;
-using SpringIAP_iOS;
 using Spring.Comms;
 using BrasaVel;
 using Spring.UI;
-using Spring.Store;
-using Spring.Comms.Fallback;
-using Spring.Utility;
-using Spring.Notifications;
-using Spring.Extension.Log;
-using AWSSDKSrc;
-using BrasaVel.Twitter;
-using BrasaVel.Facebook2_iOS;
-using SocialManager;
-using Spring.SAL.Settings;
-using BrasaVel.Twitter.UI;
 
 namespace PixelDice.Utils
 {

@@ -1,11 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using PixelDice.TinyDiceDungeon;
-using PixelDice.TinyDiceDungeon.WeeklyMonster_Features_ShopInteriors_etc;
 namespace PixelDice.WeeklyMonsters
 {
 	/// <summary>

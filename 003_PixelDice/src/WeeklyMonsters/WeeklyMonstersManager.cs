@@ -1,13 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using PixelDice.MonsterHunter;
 using PixelDice.PVP_Mode;
 using SEngine;
-using SEngine.SSL;
 namespace PixelDice.WeeklyMonsters
 {
 	/// <summary>

@@ -2,8 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using PixelDice.WheelOfFortune;
-using PixelDice.WorldMapIncludingBattle.Enemies;
-using PixelDice.MenuLayout;
 using SEngine;
 using SEngine.Localization;
 using System.Collections.Generic;

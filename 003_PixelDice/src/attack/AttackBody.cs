@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using PixelDice.animation;
 
 namespace PixelDice.attack
 {

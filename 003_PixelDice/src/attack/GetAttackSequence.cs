@@ -1,5 +1,3 @@
-using PixelDice.gamedata.monster;
-using PixelDice.server.objects;
 
 namespace PixelDice.attack
 {

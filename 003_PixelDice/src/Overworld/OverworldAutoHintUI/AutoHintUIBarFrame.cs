@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using C2D;
 
 namespace PixelDice.Overworld.OverworldAutoHintUI
 {

@@ -1,11 +1,8 @@
 using PixelDice.AutoHint;
-using Spring.Platform;
 using PixelDice.Overworld.MapPieceTypes.Building;
 using PixelDice.Overworld.MapPieceTypes;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
-using PixelDice.LanguageTools;
 using PixelDice.Overworld;
 using PixelDice.SaleSystem;
 using Microsoft.Xna.Framework.Input.Touch;

@@ -2,8 +2,6 @@ using PixelDice.AutoHint;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
-using PixelDice.LanguageTools;
 using PixelDice.Overworld;
 using PixelDice.SaleSystem;
 

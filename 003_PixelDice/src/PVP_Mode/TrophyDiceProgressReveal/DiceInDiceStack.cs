@@ -4,9 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
 
-using Spring.Game2D.Graphics;
 
 namespace PixelDice.PVP_Mode.TrophyDiceProgressReveal
 {

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PrilaTro.Dungeon;
-namespace PrilaTro.MigrationManager
+namespace PixelDice.MigrationManager
 {
 	/// <summary>
 	/// Staged reward screen after migration: costume, then dice, then coins, each dropping in from

@@ -1,4 +1,4 @@
-namespace PrilaTro.MigrationManager
+namespace PixelDice.MigrationManager
 {
     class MigrationManager
     {

@@ -1,9 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PrilaTro.Dungeon;
-using PrilaTro.Pokemans_revealScreen;
+using PixelDice.Pokemans_revealScreen;
 using SEngine.Localization;
-namespace PrilaTro.MonsterHunter
+namespace PixelDice.MonsterHunter
 {
 	internal class FinishButton
 	{
@@ -35,7 +34,7 @@ namespace PrilaTro.MonsterHunter
 			{
 				// Unlock checks run on the confirming press, after the monster has been given.
 				CharactersUnlockedCalculator.CheckUplockedCharacters(localplayer);
-				PrilaTro.Pokemans_revealScreen.NewHeroRevealed.CheckForNewHeroUnlocked(localplayer);
+				PixelDice.Pokemans_revealScreen.NewHeroRevealed.CheckForNewHeroUnlocked(localplayer);
 				Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroCancel);
 			}
 			this.lerper.UpdateLerpHandler(DeltaTime);

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
 using SEngine.Localization;
-namespace PrilaTro.MonsterHunter
+namespace PixelDice.MonsterHunter
 {
 	/// <summary>
 	/// The captured monster shown in the reveal; its constructor also writes the monster into the

@@ -2,7 +2,7 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
-namespace PrilaTro.MonsterHunter
+namespace PixelDice.MonsterHunter
 {
 	internal class MonsterHunter_NewMonsterReveal
 	{
@@ -70,15 +70,15 @@ namespace PrilaTro.MonsterHunter
 			// as L2.
 			if (MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir == 0 && !flag)
 			{
-				PrilaTro.Metrics.economy_transactions.SetEconomyTransaction(PrilaTro.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL0, LootType.UncutDice, this.cost, localplayer);
+				PixelDice.Metrics.economy_transactions.SetEconomyTransaction(PixelDice.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL0, LootType.UncutDice, this.cost, localplayer);
 			}
 			else if (MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir == 1 && !flag)
 			{
-				PrilaTro.Metrics.economy_transactions.SetEconomyTransaction(PrilaTro.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL1, LootType.UncutDice, this.cost, localplayer);
+				PixelDice.Metrics.economy_transactions.SetEconomyTransaction(PixelDice.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL1, LootType.UncutDice, this.cost, localplayer);
 			}
 			else
 			{
-				PrilaTro.Metrics.economy_transactions.SetEconomyTransaction(PrilaTro.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL2, LootType.UncutDice, this.cost, localplayer);
+				PixelDice.Metrics.economy_transactions.SetEconomyTransaction(PixelDice.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL2, LootType.UncutDice, this.cost, localplayer);
 			}
 			// Saved right away so the caught monster and spent dice persist even if the screen is
 			// left early.

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.MonsterHunter
+namespace PixelDice.MonsterHunter
 {
 	/// <summary>
 	/// Screen shown instead of the hunt when the hero has no free pet slot; its button leads off to

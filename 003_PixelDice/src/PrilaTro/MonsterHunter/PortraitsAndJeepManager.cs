@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.MonsterHunter
+namespace PixelDice.MonsterHunter
 {
 	internal class PortraitsAndJeepManager
 	{

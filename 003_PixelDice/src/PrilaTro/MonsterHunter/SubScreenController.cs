@@ -1,8 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PrilaTro.Dungeon;
-using PrilaTro.Overworld;
-namespace PrilaTro.MonsterHunter
+using PixelDice.Overworld;
+namespace PixelDice.MonsterHunter
 {
 	/// <summary>
 	/// Holds the back button and shows either the no-slots notice or the go-hunting screen, decided

@@ -3,11 +3,11 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using PrilaTro;
-using PrilaTro.Overworld.MapPieceTypes;
-using PrilaTro.Overworld.MapPieceTypes.Building;
+using PixelDice;
+using PixelDice.Overworld.MapPieceTypes;
+using PixelDice.Overworld.MapPieceTypes.Building;
 
-namespace PrilaTro.Overworld
+namespace PixelDice.Overworld
 {
     /// <summary>
     /// Draws the building inside the hint overlay and cross-fades a fully built copy over it when

@@ -1,12 +1,12 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using PrilaTro;
-using PrilaTro.Overworld.MapPieceTypes;
-using PrilaTro.Overworld.MapPieceTypes.Building;
+using PixelDice;
+using PixelDice.Overworld.MapPieceTypes;
+using PixelDice.Overworld.MapPieceTypes.Building;
 
 
-namespace PrilaTro.Overworld
+namespace PixelDice.Overworld
 {
     /// <summary>
     /// Panel showing how many stored building materials the player has, sliding in from the right

@@ -2,11 +2,11 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using PrilaTro;
-using PrilaTro.Overworld.MapPieceTypes;
-using PrilaTro.Overworld.MapPieceTypes.Building;
+using PixelDice;
+using PixelDice.Overworld.MapPieceTypes;
+using PixelDice.Overworld.MapPieceTypes.Building;
 
-namespace PrilaTro.Overworld
+namespace PixelDice.Overworld
 {
     /// <summary>
     /// This class is a manager class for all the hinting functions

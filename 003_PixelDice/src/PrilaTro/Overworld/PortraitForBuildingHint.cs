@@ -1,9 +1,9 @@
-using PrilaTro.Overworld.MapPieceTypes;
+using PixelDice.Overworld.MapPieceTypes;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 
-namespace PrilaTro.Overworld
+namespace PixelDice.Overworld
 {
     /// <summary>
     /// Shows the resident of a building, mirrored, at a scale of 12, sliding in from the right.
@@ -14,7 +14,7 @@ namespace PrilaTro.Overworld
         public PortraitForBuildingHint(bool BuildingIsBuilt, bool IsWaitingForReveal, MapPieceType piecetype)
         {
             ForceNewLerp();
-            DrawRect = PrilaTro.CharacterRectangles.Teacher;
+            DrawRect = PixelDice.CharacterRectangles.Teacher;
 
             // Buildings that are neither built nor waiting show the Teacher instead of their
             // resident.
@@ -27,7 +27,7 @@ namespace PrilaTro.Overworld
                     // The miner stays hidden behind the Teacher until that game flag changes.
                     if (Game1.Fature_MinerForUncutDiceHasBeenNotBeenFoundYet)
                     {
-                        DrawRect = PrilaTro.CharacterRectangles.Teacher;
+                        DrawRect = PixelDice.CharacterRectangles.Teacher;
                     }
                 }
             }

@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine.Localization;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class FreezeMoreButtons
     {

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVPBattleRecord
     {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVPBattleRecord_Manager
     {

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Timers;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVPBattleRecord_WithTime : PVPBattleRecord
     {

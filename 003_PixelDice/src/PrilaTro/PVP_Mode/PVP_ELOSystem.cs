@@ -1,6 +1,6 @@
-using PrilaTro.PVP_Mode.PVPReults;
+using PixelDice.PVP_Mode.PVPReults;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVP_ELOSystem
     {

@@ -1,8 +1,8 @@
 using System;
-using PrilaTro.PVP_Criticals;
+using PixelDice.PVP_Criticals;
 using Microsoft.Xna.Framework.Graphics;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVP_EventScheduleItem
     {

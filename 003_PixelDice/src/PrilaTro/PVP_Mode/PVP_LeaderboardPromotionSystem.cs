@@ -1,4 +1,4 @@
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVP_LeaderboardPromotionSystem
     {

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
-using PrilaTro.Database;
-using PrilaTro.Leaderboards;
+using PixelDice.Database;
+using PixelDice.Leaderboards;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 
-namespace PrilaTro.PVP_Mode
+namespace PixelDice.PVP_Mode
 {
     class PVP_NetworkEvents
     {

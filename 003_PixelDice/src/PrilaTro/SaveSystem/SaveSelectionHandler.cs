@@ -3,15 +3,15 @@ using System.IO;
 using System.IO.Compression;
 using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework;
-using PrilaTro.Server;
-using PrilaTro.Quests;
-using PrilaTro.Coppa;
+using PixelDice.Server;
+using PixelDice.Quests;
+using PixelDice.Coppa;
 #if ANDROID
 using Android.Content;
 using Java.IO;
 #endif
 
-namespace PrilaTro.SaveSystem
+namespace PixelDice.SaveSystem
 {
     class SaveSelectionHandler
     {

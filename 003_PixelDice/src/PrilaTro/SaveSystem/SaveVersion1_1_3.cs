@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using Microsoft.Xna.Framework;
-using PrilaTro.Quests;
+using PixelDice.Quests;
 
-namespace PrilaTro.SaveSystem
+namespace PixelDice.SaveSystem
 {
     class SaveVersion1_1_3
     {

@@ -1,24 +1,23 @@
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
 
-using PrilaTro.Overworld;
-using PrilaTro.AdPlayer;
+using PixelDice.Overworld;
+using PixelDice.AdPlayer;
 
 
 
-using PrilaTro.Costumes;
+using PixelDice.Costumes;
 
-namespace PrilaTro.ShopInterirors
+namespace PixelDice.ShopInterirors
 {
     /// <summary>
     /// One selectable costume tile in the changing room. Skin 0 is the hero's default look.
     /// </summary>
     class ClothingIcon : GameObject
     {
-        PrilaTro.ShopInterirors.CosplayCostumeStore.CostimeIcon costumeicon;
+        PixelDice.ShopInterirors.CosplayCostumeStore.CostimeIcon costumeicon;
         public bool Purchased;
         public bool Selected;
         public ClothingIcon(int TemplateArrayIndex, int Skin, Vector2 Location)   
@@ -32,7 +31,7 @@ namespace PrilaTro.ShopInterirors
                 Purchased = true;
             }
                 
-            costumeicon = new PrilaTro.ShopInterirors.CosplayCostumeStore.CostimeIcon(TemplateArrayIndex, Skin, false, Vector2.Zero);
+            costumeicon = new PixelDice.ShopInterirors.CosplayCostumeStore.CostimeIcon(TemplateArrayIndex, Skin, false, Vector2.Zero);
 
             // The draw origin moves to the bottom edge, and the icon is moved down by the same
             // scaled amount, so the icon does not jump on screen.
@@ -365,7 +364,7 @@ namespace PrilaTro.ShopInterirors
     {
         ShopTextBox shopinfobox;
        public BackOKButton okbutton;
-        PrilaTro.ShopInterirors.CosPlayConventionHall.CostumeQuestController costumequestcontroller;
+        PixelDice.ShopInterirors.CosPlayConventionHall.CostumeQuestController costumequestcontroller;
         LerpHandler_Float horizontallerperforscreen;
         Vector2 OffsetForFullScreen;
         public CosplayUIManager(SpriteFont GameFont, Player localplayer)
@@ -386,7 +385,7 @@ namespace PrilaTro.ShopInterirors
             // the same flag before using it.
             if (CosPlayConventionHall.CosplayInfo.SHowingTyrantIncentivisor)
             {
-                costumequestcontroller = new PrilaTro.ShopInterirors.CosPlayConventionHall.CostumeQuestController(localplayer, GameFont);
+                costumequestcontroller = new PixelDice.ShopInterirors.CosPlayConventionHall.CostumeQuestController(localplayer, GameFont);
             }
 
         }

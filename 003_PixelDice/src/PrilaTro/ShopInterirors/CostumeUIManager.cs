@@ -1,11 +1,10 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using PrilaTro.Costumes;
-using PrilaTro.ShopInterirors.CosplayCostumeStore;
-using SEngine.UI;
+using PixelDice.Costumes;
+using PixelDice.ShopInterirors.CosplayCostumeStore;
 
-namespace PrilaTro.ShopInterirors
+namespace PixelDice.ShopInterirors
 {
     /// <summary>
     /// Screen logic for the costume shop interior: a clerk text box, a back button, a costume

@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using SEngine.Abstractions;
-using SEngine.Abstractions.Status;
-namespace PrilaTro.ShopInterirors
+namespace PixelDice.ShopInterirors
 {
     /// <summary>
     /// Placeholder building interior: clerk text box and a back button only.

@@ -1,4 +1,4 @@
-namespace PrilaTro.ShopInterirors
+namespace PixelDice.ShopInterirors
 {
     class QuestInfo
     {

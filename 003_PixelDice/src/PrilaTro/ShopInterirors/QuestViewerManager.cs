@@ -2,10 +2,8 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using PrilaTro.ShopInterirors.QuestsUI;
-using SEngine.Abstractions;
-using SEngine.Abstractions.Status;
-namespace PrilaTro.ShopInterirors
+using PixelDice.ShopInterirors.QuestsUI;
+namespace PixelDice.ShopInterirors
 {
     /// <summary>
     /// Quest board screen: a random heading in the clerk box, a back button and the quest page, all

@@ -1,15 +1,14 @@
 using System;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using PrilaTro.ShopInterirors.CinemaUI;
-using PrilaTro.Costumes;
+using PixelDice.ShopInterirors.CinemaUI;
+using PixelDice.Costumes;
 
 
-namespace PrilaTro.ShopInterirors
+namespace PixelDice.ShopInterirors
 {
     /// <summary>
     /// Read-only identifiers for the ad zone and the app, kept together in one static holder.

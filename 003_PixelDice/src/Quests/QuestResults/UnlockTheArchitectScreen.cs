@@ -1,17 +1,11 @@
 using System;
-using SEngine.Maths;
 using Microsoft.Xna.Framework;
-using SEngine.UI;
-using SEngine.Graphics;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using PixelDice.Challenges;
 using SEngine;
-using PixelDice.Quests.QuestViewerScreen;
 using PixelDice.Quests.QuestData;
 
 using SEngine.Localization;
-using PixelDice.New_Hero_Unlock;
 using PixelDice;
 
 namespace PixelDice.Quests.QuestResults

@@ -1,8 +1,5 @@
 using System;
-using SEngine.Maths;
 using Microsoft.Xna.Framework;
-using SEngine.UI;
-using SEngine.Graphics;
 using PixelDice.Overworld.MapPieceTypes;
 using SEngine;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework.Graphics;
-using SEngine.Graphics.SpriteGameSheets;
 namespace PixelDice.ShopInterirors.CinemaUI
 {
     /// <summary>

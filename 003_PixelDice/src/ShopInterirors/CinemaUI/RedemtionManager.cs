@@ -1,6 +1,4 @@
 using SEngine;
-using SEngine.GameBaseObject;
-using SEngine.Graphics.SpriteGameSheets;
 using PixelDice.ShopInterirors.CinemaUI.StampSheet;
 
 namespace PixelDice.ShopInterirors.CinemaUI

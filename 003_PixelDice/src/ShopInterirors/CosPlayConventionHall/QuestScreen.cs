@@ -1,13 +1,11 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using SEngine;
 using SEngine.Localization;
 using PixelDice.Costumes;
-using PixelDice.ShopInterirors.AndroidShopOverworld;
 namespace PixelDice.ShopInterirors.CosPlayConventionHall
 {
     class QuestScreen

@@ -1,10 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice;
-using PixelDice.GlobalButtons;
-using PixelDice.Items;
 using SEngine.Localization;
-using SEngineGame;
 
 namespace PixelDice.ShopInterirors.SaleCamp
 {

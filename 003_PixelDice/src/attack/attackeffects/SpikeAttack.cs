@@ -5,7 +5,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Storage;
 
 
 namespace PixelDice.attack.attackeffects

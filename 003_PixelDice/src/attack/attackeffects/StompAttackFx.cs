@@ -10,7 +10,6 @@
 using Microsoft.Xna.Framework;
 
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Storage;
 #endregion
 
 namespace PixelDice.attack.attackeffects

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Spring.Comms.Network_Object;
 
 namespace PixelDice.attack.attackeffects
 {

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Xna.Framework;
-using Spring.Comms.Network_Object;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace PixelDice.attack.attackeffects

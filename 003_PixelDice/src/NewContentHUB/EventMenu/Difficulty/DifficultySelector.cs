@@ -1,12 +1,6 @@
-using Android.App;
-using Android.Content;
-using Android.OS;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Microsoft.Xna.Framework;
 using PixelDice.GenericUI;
-using PixelDice.TopDownMode;
 
 namespace PixelDice.NewContentHUB.EventMenu.Difficulty
 {

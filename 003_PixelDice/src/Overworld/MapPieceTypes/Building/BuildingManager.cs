@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PixelDice.Overworld.MapPieceTypes.Reveals;
 
 namespace PixelDice.Overworld.MapPieceTypes.Building
 {

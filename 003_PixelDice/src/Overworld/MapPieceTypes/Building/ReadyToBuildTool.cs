@@ -5,12 +5,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using PixelDice;
 using PixelDice.GenericUI;
-using PixelDice.Inventory;
-using PixelDice.Gamestates;
-using PixelDice.Quest;
 using PixelDice.Overworld;
 using PixelDice.Overworld.MapPieceTypes;
-using SEngine.Inventory;
 
 namespace PixelDice.Overworld.MapPieceTypes.Building
 {

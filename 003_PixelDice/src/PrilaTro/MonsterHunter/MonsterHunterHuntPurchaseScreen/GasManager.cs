@@ -1,9 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using PrilaTro.Dungeon;
-using PrilaTro.Metrics;
-namespace PrilaTro.MonsterHunter.MonsterHunterHuntPurchaseScreen
+using PixelDice.Metrics;
+namespace PixelDice.MonsterHunter.MonsterHunterHuntPurchaseScreen
 {
 	internal class GasManager
 	{

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.MonsterHunter.MonsterHunterMainScreen
+namespace PixelDice.MonsterHunter.MonsterHunterMainScreen
 {
 	internal class GasCan : GameObject
 	{

@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
-using PrilaTro.Dungeon;
-using PrilaTro.TransitionalData;
-namespace PrilaTro.MonsterHunter.MonsterRevealScreen
+namespace PixelDice.MonsterHunter.MonsterRevealScreen
 {
 	internal class GiveMonsterToPlayer
 	{

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.ShopInterirors.CryoBuilding{
+namespace PixelDice.ShopInterirors.CryoBuilding{
 	internal class CryInfo{
 		private static UniqueRandomizer randomizer;
 		/// <summary>

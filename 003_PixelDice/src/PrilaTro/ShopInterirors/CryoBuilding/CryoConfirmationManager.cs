@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.ShopInterirors.CryoBuilding{
+namespace PixelDice.ShopInterirors.CryoBuilding{
 	class CryoConfirmationManager:GameObject{
 		public bool IsActive;
 		private Shop_Purchase_CancelButtons confirmcancelbuttons;

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.ShopInterirors.CryoBuilding{
+namespace PixelDice.ShopInterirors.CryoBuilding{
 	class CryoTard:GameObject{
 		private FramedButton[]	framedbuttons;
 		private LerpHandler_Float LerperForScreen;

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-namespace PrilaTro.ShopInterirors.CryoBuilding{
+namespace PixelDice.ShopInterirors.CryoBuilding{
 	/// <summary>
 	/// Tracks one selected active monster and one selected frozen monster (-1 means none) and
 	/// derives which of freeze, unfreeze or swap applies.

@@ -3,10 +3,9 @@ using SEngine.Localization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using MonsterWars;
 using Input = Microsoft.Xna.Framework.Input;
 
-namespace PrilaTro.ShopInterirors.CryoBuilding
+namespace PixelDice.ShopInterirors.CryoBuilding
 {
     /// <summary>
     /// Full-screen overlay that plays the freeze, defrost or swap result: a backdrop fade, the

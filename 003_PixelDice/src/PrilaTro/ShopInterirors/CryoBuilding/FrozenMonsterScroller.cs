@@ -4,10 +4,8 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 
-namespace PrilaTro.ShopInterirors.CryoBuilding
+namespace PixelDice.ShopInterirors.CryoBuilding
 {
     /// <summary>
     /// Wraps FrozenMonsters for the storage screen: it slides the stats panel in and tells the

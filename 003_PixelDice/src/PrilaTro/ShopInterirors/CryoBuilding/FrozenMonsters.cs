@@ -3,11 +3,9 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using SEngine.Localization;
 
-namespace PrilaTro.ShopInterirors.CryoBuilding
+namespace PixelDice.ShopInterirors.CryoBuilding
 {
     /// <summary>
     /// Pages of icons for the stored monsters, four to a page, plus the stats of whichever icon is

@@ -4,10 +4,8 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 
-namespace PrilaTro.ShopInterirors.CryoBuilding
+namespace PixelDice.ShopInterirors.CryoBuilding
 {
     /// <summary>
     /// The active-team version of the scroller; its stats panel slides in from the left, the

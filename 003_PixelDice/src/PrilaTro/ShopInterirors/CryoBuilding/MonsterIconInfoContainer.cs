@@ -4,11 +4,9 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using SEngine.Localization;
 
-namespace PrilaTro.ShopInterirors.CryoBuilding
+namespace PixelDice.ShopInterirors.CryoBuilding
 {
     /// <summary>
     /// One paged icon, together with the stats of a single monster, for either a party slot or a
