@@ -58,7 +58,7 @@ namespace PixelDice
             }
 
             if (GameSpeedModifier.Feature_SpeedUpButtonEnabled &&
-                GameOverlayController.gameloopOverLayMode == GameLoopOverlayMode.Off &&
+                GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None &&
                 (Game1.gameroundstate != GameRoundState.GamePlayOverFromDeath &&
             Game1.gameroundstate != GameRoundState.PlayerDeadFromPoison &&
             Game1.gameroundstate != GameRoundState.PhoenixUp &&

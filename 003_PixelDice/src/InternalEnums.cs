@@ -6,65 +6,6 @@ namespace PixelDice
     {
     }
 
-    /// <summary>
-    /// Tutorial steps. Some steps are identified by being before or after a named neighbour, so
-    /// insert new members with care.
-    /// </summary>
-    public enum ActiveTutorialMode
-    {
-        None, Welcome_TheseAreTheEnemies, StopTheDice, SelectTheEnemy, PerformTheFirstAttack, AttackResults,
-        girl, story01, story02, placemonster,
-        CaptureDiceGameDemo01, CaptureTheMonsters00, CaptureTheMonsters01, CaptureTheMonsters02, CaptureTheMonsters03, CaptureTheMonsters04,
-        CaptureMonsters2,
-
-        HideCharactersAndLearnToHide_01, HideCharactersAndLearnToHide_02, HideCharactersAndLearnToHide_03,
-        HealingDice, HealthDice_RollTheDice,
-        EquipItems_01, EquipItems_02, EquipItems_03,
-        GoToTheSpa_StealEnergy01, GoToTheSpa_StealEnergy02,
-
-        GoToTheTown_go_to_open_the_menu, GoToTheTown_gotto_find_the_town, GoToTheTown_go_to_the_town,
-
-        Menu_TownRevealClickToTown, Menu_TownRevealGoBackToMap,
-        Menu_AssignMonster_TapExclaim,
-        Menu_AssignMonster01_ZoomOutToMap, Menu_AssignMonster02_GoToTown, Menu_AssignMonster03_OpenMonsterSell,
-        Menu_RevealEco_01, Menu_RevealEco_02_OpenDice, Menu_RevealEco_03_buildDiceTutorialRunning,
-        Menu_BuildDice_AssignToDiceSlot1,
-        Menu_BuildDice_AssignToDiceSlot2,
-        Menu_BuildDice_SwapToCapture,
-        Menu_BuildDice_AssignToCaptureSlot,
-        Menu_BuildDice_SwapBackToFight,
-        Menu_BuildDice_Confirm,
-        Menu_AssignDice3,
-
-        Menu_CaptureMonster01, Menu_CaptureMonster02,
-
-        Menu_SmashTheDIce_01_goToShrubHouse, Menu_SmashTheDIce_02_ChooseTheDisemboweler, Menu_SmashTheDIce_03_PlaceTheDisembowelerInTheDiceBuildScreen,
-        Menu_SmashTheDIce_04_OpenTheDisemboweler, Menu_SmashTheDIce_05_GoBackAndPlaceInFightSlot, Menu_SmashTheDIce_06_Confirm,
-        Menu_SmashTheDIce_08_UsingTheDisemboweler, Menu_SmashTheDIce_09_ItsNotShooting, Menu_SmashTheDIce_10_Shake,
-        Menu_SmashTheDIce_10_Shake2,
-        TutorialComplete,
-        //---------------------- SPECIAL AD ZONE
-        Ad1,
-        Ad2,
-        Ad3,
-        Ad4,
-        AdFree,
-        //---------------- Ultrabattle index
-        UltrabattleIndex_Start,
-        Ideal,
-        Anomoly_PreTutorial,
-        Anomoly_Warrior,
-        Anomoly_WarriorDice01,
-        Death,
-        UltrabattleIndex_End,
-        ///-----------------------BELOW THIS LINE ARE ULTRA MINI TUTORIALS
-        Ultra_Pull_Back_To_Make_A_Choice,
-
-        allcompleted
-    }
-
-    public enum DiceStatus { Get, NotPlayerOwnedButIsBuildableToUnlockADice, NotPlayerOwnedNotBuildable }
-
     public enum MonsterCatcherStageActive { NotActive, Ready2, Active, FadingOut, };
 
     public enum DiceCaptureItemState { Available, Captured, Selected, CaptureProgressTutorial, CaptureTutorial, SelectDiceTutorial, NotAvailable, NotAquired }
@@ -444,11 +385,4 @@ namespace PixelDice
         Stolen_3_pieces
     }
 
-    public enum MenuState
-    {
-        IntroScreen, TitleScreen, LevelSelect, PreBattle, HeroPerkSelect, HeroItemSelect, MonsterIslandSelect,
-        CharacterSelect, PVP, BeatenAll10, Scrolling, Results, ResultsEvilBase, OptionsPage, TitleExit
-    }
-
-    public enum OverlayMode { None, FadeToBlack, Advert, AdvertMonsters, Retire, Reset, CharCreation, CaptureGame, CaptureGameWon, CaptureGameLost,DirectCaptureGame}
 }

@@ -6,11 +6,9 @@ namespace PixelDice
 {
     static partial class MonsterData
     {
-        internal static MonsterDataObject[] monstersdataobjects{ get; set; }
 
         //==========================================================================
         //stuff for encounters etc
-        public static int[][] MonsterIndexesByLevel;
 
         /// <summary>
         /// Builds MonsterIndexesByLevel in two passes: the first counts the matches per quest so

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 namespace PixelDice.attack
 {
-    public delegate AttackSequence AttackInitSequenceHandler(SmartObject origin, SmartObject target, int attackValue, int currentPoisonVal);
-
     public static class AttackController
     {
         private static List<AttackSequence> mAttackSequences;
