@@ -1,8 +1,6 @@
 #region Using Statements
 using System.IO.IsolatedStorage;
 using SEngine;
-using Amazon.SimpleNotificationService.Model;
-using Amazon.CognitoIdentity;
 using Amazon;
 using SEngine.Localization;
 #endregion

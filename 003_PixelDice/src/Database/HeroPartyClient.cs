@@ -6,7 +6,6 @@ using PixelDice.PVP_Mode;
 
 using Amazon;
 using Amazon.DynamoDBv2;
-using Amazon.DynamoDBv2.DataModel;
 using Amazon.Runtime;
 using Amazon.DynamoDBv2.Model;
 

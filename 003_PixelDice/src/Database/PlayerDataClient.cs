@@ -5,10 +5,8 @@ using System.IO;
 using System.Security.Cryptography;
 
 using Amazon.DynamoDBv2.Model;
-using Amazon.DynamoDBv2.DocumentModel;
 using Amazon.Runtime;
 using Amazon.DynamoDBv2;
-using Amazon.Runtime.CredentialManagement;
 using Amazon;
 using SEngine;
 using AldeZoUtil;
