@@ -1,6 +1,7 @@
 #region Using Statements
 using System.IO.IsolatedStorage;
 using SEngine;
+using Amazon;
 using SEngine.Localization;
 #endregion
 
