@@ -88,6 +88,8 @@ namespace PixelDice
 		More,
 		ManageArmy,
 		FilterArmy,
-		TappedArmyMember
+		TappedArmyMember,
+		Nothing,
+		Buy
 	}
 }

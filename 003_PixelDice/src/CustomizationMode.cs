@@ -36,6 +36,10 @@ namespace PixelDice
 		/// <summary>
 		/// None comes last here, not first, so a default CustomizationMode is CharacterSelect.
 		/// </summary>
-		None
+		None,
+		Default,
+		MainMenu,
+		OverworldView,
+		PrimaryScreen
 	}
 }

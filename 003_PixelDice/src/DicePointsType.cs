@@ -14,6 +14,7 @@ namespace PixelDice
 		Quadruple=3,
 		Attack=4,
 		Poison=5,
-		Heal=6
+		Heal=6,
+		Normal=7
 	}
 }

@@ -42,7 +42,7 @@ namespace PixelDice
             // button.
             if (localplayer.Coins >= DiceShopController.DiceCostForThisDicePlan)
             {
-                DiceShopButtonSet[1] = new SEngine.FramedButton(SEngine.ButtonResult.DiceShop_BuyRecipe, new Vector2(700, Position.Y),
+                DiceShopButtonSet[1] = new PixelDice.FramedButton(PixelDice.ButtonResult.DiceShop_BuyRecipe, new Vector2(700, Position.Y),
                     false, 0, TallScale, true, 0, false, true, false, false,localplayer);
                 DiceShopButtonSet[1].SetButtonText(true, SEngine.Localization.Localization.GetText(1037),
                     DiceShopController.DiceCostForThisDicePlan + " " + SEngine.Localization.Localization.GetText(1046));
@@ -51,7 +51,7 @@ namespace PixelDice
             }
             else
             {
-                DiceShopButtonSet[1] = new SEngine.FramedButton(SEngine.ButtonResult.DiceShop_NotEnoughMoneyForRecipe, new Vector2(700, Position.Y),
+                DiceShopButtonSet[1] = new PixelDice.FramedButton(PixelDice.ButtonResult.DiceShop_NotEnoughMoneyForRecipe, new Vector2(700, Position.Y),
                    false, 0, TallScale, true, 0, false, true, false, false,localplayer);
                 DiceShopButtonSet[1].SetToError();
                 DiceShopButtonSet[1].FlashingText = true;
@@ -75,7 +75,7 @@ namespace PixelDice
 
         private void SetBackButton(Player localplayer)
         {
-            DiceShopButtonSet[0] = new SEngine.FramedButton(SEngine.ButtonResult.GoBack, new Vector2(100, PosY),
+            DiceShopButtonSet[0] = new PixelDice.FramedButton(PixelDice.ButtonResult.GoBack, new Vector2(100, PosY),
                    false, 0, 1, true, 0, false, true, false, false,localplayer);  // 0 
         }
         public void LerpOffScreen()

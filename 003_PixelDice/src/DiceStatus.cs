@@ -10,6 +10,7 @@ namespace PixelDice
 		Unlocked_PlansPurchased,
 		Unlocked_And_Built,
 		Frozen,
-		Smashed
+		Smashed,
+		NA
 	}
 }

@@ -329,7 +329,7 @@ namespace PixelDice
 						if(pressed) {
 
 						    screenfade.BeginFade(true);
-                            if (Platform_WebPlayer && !Core.SignInController.mInstance.mIsSignInToSollenex)
+                            if (Platform_WebPlayer && !SignInController.mInstance.mIsSignInToSollenex)
                             {
                                 nextgamestate = GameState.WebSignInSetUp;
                             }

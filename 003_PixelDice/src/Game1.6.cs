@@ -489,8 +489,8 @@ namespace PixelDice
             monsters = new SmartObject[0];
 
                 RiskyTowerItems.ResetTowerVariables();
-                PixelDice.RiskyDice.RiskyTowerTreasureRoom.TreasureRoosVisitied = 0;
-                PixelDice.RiskyDice.StoryCheck.RiskySToryRoomsActivated = 0;
+                PixelDice.RiskyTowerTreasureRoom.TreasureRoosVisitied = 0;
+                PixelDice.StoryCheck.RiskySToryRoomsActivated = 0;
             }
 
             overlaymode = OverlayMode.None; 

@@ -69,7 +69,7 @@ namespace PixelDice
 
             poisoneffect.UpdatePoisonDeathEffect(DeltaTime);
 
-            if (!PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.BaseGameOverlay
+            if (!PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None
                 && gameroundstate != GameRoundState.GamePlayOverFromDeath && !FreedomRoomActive && !TreasureRoomActiveNow && !StoryRoomActiveNow
                 && gameroundstate != GameRoundState.ActivateShuffle_Purchase && !InGamePremiumPurchase.PremiumPopUpActive
                 )
@@ -804,7 +804,7 @@ namespace PixelDice
                 }
                  
 
-                if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.BaseGameOverlay)
+                if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None)
                 {
                     if (PlayerKilledAnEnemy_WaitForEnemyToBeDeleted)
                     {

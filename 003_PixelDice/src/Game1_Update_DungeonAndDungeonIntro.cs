@@ -191,7 +191,7 @@ namespace PixelDice
                 
                 riskydicecontroller.DrawRiskyDice( AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet );
 
-                if ( GameOverlayController.gameloopOverLayMode == GameOverlayController.GameOverlayControllerMode.InGame && !FreedomRoomActive && !TreasureRoomActiveNow && !StoryRoomActiveNow)
+                if ( GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None && !FreedomRoomActive && !TreasureRoomActiveNow && !StoryRoomActiveNow)
                 {
                     pausemanager.DrawPauseButton( AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet );
                 }
@@ -202,7 +202,7 @@ namespace PixelDice
             }
             else
             {
-                if ( !PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameOverlayController.GameOverlayControllerMode.InGame && gameroundstate != GameRoundState.GamePlayOverFromDeath && gameroundstate != GameRoundState.ActivateShuffle_Purchase && !InGamePremiumPurchase.PremiumPopUpActive )
+                if ( !PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None && gameroundstate != GameRoundState.GamePlayOverFromDeath && gameroundstate != GameRoundState.ActivateShuffle_Purchase && !InGamePremiumPurchase.PremiumPopUpActive )
                 {
                     pausemanager.DrawPauseSCreen( this.screenfade, AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet, HUDSheet, GameFont, localplayer, SelectedLocalPlayerID );
                 }

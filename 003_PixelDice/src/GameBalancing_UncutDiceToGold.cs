@@ -189,13 +189,13 @@ namespace PixelDice
 
 
         /// <summary>
-        /// Level 1 is matched as IAP_UncutDice_Lvl1 and the others as UncutDice_Pack_LvlN. Any
+        /// Each level is matched as UncutDice_Pack_LvlN. Any
         /// other entry gives 0.
         /// </summary>
         internal static int GetUncutDiceCountForThisIAP(TableEntryType tableentry)
         {
             int Res = 0;
-            if(tableentry == TableEntryType.IAP_UncutDice_Lvl1)
+            if(tableentry == TableEntryType.UncutDice_Pack_Lvl1)
             {
                 Res = UnctDiceIAPLvl1;
             }

@@ -96,5 +96,6 @@ namespace PixelDice
 
         SpringUISetUp,
         SpringUI,
+        LoadingAssets,
     }
 }

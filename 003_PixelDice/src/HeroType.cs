@@ -19,5 +19,6 @@ namespace PixelDice
         Preacher,
         Roboto,
         Hippy,
+        Colosso,
     }
 }

@@ -12,6 +12,7 @@ namespace PixelDice
         MOVIE_CANT_PLAY,
         MOVIE_STILL_LOADING,
         MOVIE_AFTER_WATCHING,
-        NONE
+        NONE,
+        ADSTARTED
     }
 }

@@ -17,6 +17,9 @@ namespace PixelDice
         HuntingGrounds,
         ColourSett_ForResults,
         ReleaseMonster,
-        ReleaseMonsterSetUp
+        ReleaseMonsterSetUp,
+        MenuScreen,
+        TrainBattle,
+        StartScreenNormalSetUp
     }
 }

@@ -30,6 +30,8 @@ namespace PixelDice
         /// <summary>
         /// New headings go after LanguageSelect so the existing values keep their numbers.
         /// </summary>
-        LanguageSelect
+        LanguageSelect,
+        CharacterSelect,
+        TrainBattle
     }
 }

@@ -25,6 +25,8 @@ namespace PixelDice
         PVPUpgradeTree_T3_MonsterSlots,
         BuildingMaterials,
         AffinityBonus,
-        None
+        None,
+        XPBoost,
+        XPBoostStorage
     }
 }

@@ -73,6 +73,7 @@ namespace PixelDice
         /// <summary>
         /// These are the newest sounds, so any further sound goes after SwipeToTown.
         /// </summary>
-        RepairBuilding, SwipeToTown
+        RepairBuilding, SwipeToTown,
+        DiceMove1
     }
 }

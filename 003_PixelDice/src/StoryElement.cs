@@ -13,7 +13,8 @@ namespace PixelDice
         Risky_TowerStoreFirstFloor, Risky_TowerStoreFloor6, Risky_TowerStoreFloor11, Risky_TowerStoreFloor16,
         Risky_TowerStoreFloor21, Risky_TowerStoreFloor26, Risky_TowerStoreFloor31,
         Risky_TowerStoreFloor36, Risky_TowerStoreFloor41, Risky_TowerStoreFloor46,
-        KingdomOfCourageGuyFound, ArchitectMet,None
+        KingdomOfCourageGuyFound, ArchitectMet,None,
+        TeacherMet
     }
 
     /// <summary>

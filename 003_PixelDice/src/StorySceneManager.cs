@@ -252,7 +252,7 @@ namespace PixelDice
                 ++EventID;
                 ElementTimer = 0f;
 
-                if (EventType == StoryEventType.TextBox || EventType == StoryEventType.TextBoxWithCoinsForTap || EventType == StoryEventType.CaptureDiceMiniGameWithTextBox)
+                if (EventType == StoryEventType.TextBoxWaitForTap || EventType == StoryEventType.TextBoxWithCoinsForTap || EventType == StoryEventType.CaptureDiceMiniGameWithTextBox)
                 {
                     tutbox = new TutorialBox();
                     // In the capture-dice demo, events 5 and 7 move the box down and left, and
@@ -348,7 +348,7 @@ namespace PixelDice
             {
                 lerperforNPC.UpdateLerpHandler(DeltaTime);
 
-                if ((int)EventType == (int)StoryEventType.TextBox || StoryEventType.TextBoxWithCoinsForTap == EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
+                if ((int)EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap == EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
                 {
                     tutbox.UpdateTutorialBox(DeltaTime);
 
@@ -518,7 +518,7 @@ namespace PixelDice
         {
             if (LastEvent == true)
             {
-                if ((int)EventType == (int)StoryEventType.TextBox || StoryEventType.TextBoxWithCoinsForTap == EventType)
+                if ((int)EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap == EventType)
                 {
                     if (tutbox.paragraph.ParagraphIsComplete)
                     {
@@ -561,7 +561,7 @@ namespace PixelDice
             }
 
 
-            if ((int)EventType == (int)StoryEventType.TextBox || StoryEventType.TextBoxWithCoinsForTap== EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
+            if ((int)EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap== EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
             {
 
                 // The capture demo draws its box in the batch that is on top of the player, so it

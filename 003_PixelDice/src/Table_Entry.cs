@@ -96,7 +96,7 @@ namespace PixelDice
                 coin.scale = 4 * SEngine.Sengine.UltraWideSreenDownardsMultiplier; 
             }
 
-            if (entrytype == TableEntryType.UncutDice_1 || entrytype == TableEntryType.UncutDice_Pack_Lvl2 || entrytype == TableEntryType.UncutDice_Pack_Lvl3
+            if (entrytype == TableEntryType.UncutDice_Pack_Lvl1 || entrytype == TableEntryType.UncutDice_Pack_Lvl2 || entrytype == TableEntryType.UncutDice_Pack_Lvl3
                 || entrytype == TableEntryType.UncutDice_Pack_Lvl4 || entrytype == TableEntryType.UncutDice_Pack_Lvl5 || entrytype == TableEntryType.UncutDice_Pack_Lvl6)
             {
                 UsingUncutDice = true;

@@ -7,6 +7,7 @@ namespace PixelDice
     {
         PreviousBattlesNotExpired,
         MainHeading,
-        None
+        None,
+        OpponentHeading
     }
 }

@@ -11,5 +11,6 @@ namespace PixelDice
         SETUP,
         ISDROP,
         ISAPPEAR,
+        NONE,
     }
 }

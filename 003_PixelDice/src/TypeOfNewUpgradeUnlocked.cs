@@ -9,6 +9,7 @@ namespace PixelDice
         NewDiceSlot,
         NewDicePlans,
         NewMonsterSlot,
-        NeartoUnlockingOnly
+        NeartoUnlockingOnly,
+        NewFeatureSlot
     }
 }

@@ -22,6 +22,9 @@ namespace PixelDice
         MonsterIsland,
 
 
+        Town,
+        TheValekingdom,
+        PlainsofMeadows,
         length
     }
 }

@@ -127,7 +127,7 @@ namespace PixelDice.Overworld
 			// finger is still down (X >= 0), CancelReleaseTaps is set again, so cancelling lasts
 			// until every touch lifts.
 			if(CancelReleaseTaps == true || ForceResetHintData == true)
-			{	PixelDice.ShopInterirors.CharacterSelect_Customization_OKButton.ForceOffScreen();
+			{	PixelDice.CharacterSelect_Customization_OKButton.ForceOffScreen();
 				
 				CancelReleaseTaps = false;
 				
@@ -165,7 +165,7 @@ namespace PixelDice.Overworld
 
 			// The swipe-back lerp value is added to X so the map slides with the swipe to the
 			// world map.
-			layoutmanager.UpdateWorldLayoutManager( OffsetInScreenSpace + new Vector2(PixelDice.Maps.SideScroller.Mobile_SwipeToTownManager.lerperForSwipingBackToWorldMap.Value,0f), 
+			layoutmanager.UpdateWorldLayoutManager( OffsetInScreenSpace + new Vector2(PixelDice.Overworld.Mobile_SwipeToTownManager.lerperForSwipingBackToWorldMap.Value,0f), 
 			                                       ReleaseTapArray, DeltaTime, localplayer, GameFont, DragActive, DragVectorThisFrame,
 			                                       SelectedLocalPlayerID);
 			
@@ -177,7 +177,7 @@ namespace PixelDice.Overworld
 
 		public void SetUpHintData(Player localplayer, SpriteFont GameFont, int SelectedLocalPlayerID)
 		{
-			PixelDice.ShopInterirors.CharacterSelect.SetNewAutoHintManager(localplayer, GameFont);
+			PixelDice.CharacterSelect.SetNewAutoHintManager(localplayer, GameFont);
 
 
 			// A reset started from the UI bar keeps the existing UI manager, so the bar is not

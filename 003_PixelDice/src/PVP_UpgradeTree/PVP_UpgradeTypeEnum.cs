@@ -105,7 +105,6 @@ namespace PixelDice.PVP_UpgradeTree
         Unlocked_NotEnoughTrophyDice,
         Locked_NotEnoughTrophyDice,
         Locked_PreviousMustBePurchasedFirst,
-
-
+        UnlockableForPurchase,
     }
 }

@@ -41,6 +41,8 @@ namespace PixelDice
         BondNewMonster,
 
 
-        none
+        none,
+        DoNothing,
+        difficulty
     }
 }

@@ -66,7 +66,7 @@ namespace PixelDice.Quests
             ConfirmQuestCompleteButton.Back_OKButton.GoldenFlashingText = true;
         }
 
-        public bool UpdateQuestCompleteOverLay(float DeltaTime, Vector2[] MultiTouchTapArray, PixelDice.Quests.QuestViewerScreen.QuestEntry questentry, out bool ForceResetQuests, Player localplayer, int SelectedLocalPlayerID)
+        public bool UpdateQuestCompleteOverLay(float DeltaTime, Vector2[] MultiTouchTapArray, PixelDice.Quests.QuestEntry questentry, out bool ForceResetQuests, Player localplayer, int SelectedLocalPlayerID)
         {
             bool leaveoverLay = false;
             ForceResetQuests = false;
@@ -146,7 +146,7 @@ namespace PixelDice.Quests
 
         }
 
-        public void DrawQuestCompleteOverLay(SpriteBatch pointspitebatch, Texture2D SpriteSheet, SpriteFont GameFont, PixelDice.Quests.QuestViewerScreen.QuestEntry questentry, Texture2D HUDSheet)
+        public void DrawQuestCompleteOverLay(SpriteBatch pointspitebatch, Texture2D SpriteSheet, SpriteFont GameFont, PixelDice.Quests.QuestEntry questentry, Texture2D HUDSheet)
         {
             ScreenFade.ForceDrawFade(pointspitebatch, SpriteSheet, fAlpha);
             TextFunctions.DrawTextWithDropShadow(QuestComplete, 5f, new Vector2(40, 40), Color.White, 1f, GameFont, pointspitebatch, Game1.ReferenceScreenRes, true, false);

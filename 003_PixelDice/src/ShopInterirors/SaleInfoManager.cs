@@ -7,7 +7,7 @@ namespace PixelDice.ShopInterirors
 	{
 		class SaleInfoManager
 		{
-			static SEngine.UniqueRandomizer uniquerandomizer;
+			static PixelDice.UniqueRandomizer uniquerandomizer;
 
 			public SaleInfoManager ()
 			{
@@ -21,7 +21,7 @@ namespace PixelDice.ShopInterirors
 				string ReturnString = "null string";
 				if (uniquerandomizer == null)
 				{
-					uniquerandomizer = new SEngine.UniqueRandomizer (0, 15);
+					uniquerandomizer = new PixelDice.UniqueRandomizer (0, 15);
 				}
 
 				switch (uniquerandomizer.GetValue ())

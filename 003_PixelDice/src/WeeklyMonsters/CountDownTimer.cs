@@ -144,11 +144,11 @@ namespace PixelDice.WeeklyMonsters
                         break;
                 }
 
-                TextFunctions.DrawTextWithDropShadow(GettingTimeString, 4, new Vector2(20 , 20) + Offset, new Color(PixelDice.MonsterHunter.FramedButton.MainButtonColourBlue.X, PixelDice.MonsterHunter.FramedButton.MainButtonColourBlue.Y, PixelDice.MonsterHunter.FramedButton.MainButtonColourBlue.Z), 0.6f + (PixelDice.MonsterHunter.CharacterSelect.FastFlashingLessExtreme.fRed * 0.4f), GameFont, pointspritebatch, Game1.ScreenResolution, true);
+                TextFunctions.DrawTextWithDropShadow(GettingTimeString, 4, new Vector2(20 , 20) + Offset, new Color(PixelDice.FramedButton.MainButtonColourBlue.X, PixelDice.FramedButton.MainButtonColourBlue.Y, PixelDice.FramedButton.MainButtonColourBlue.Z), 0.6f + (PixelDice.CharacterSelect.FastFlashingLessExtreme.fRed * 0.4f), GameFont, pointspritebatch, Game1.ScreenResolution, true);
             }//End of if(GettingTime == true)
             else
             {
-                TextFunctions.DrawTextWithDropShadow(string.Concat(StringForDrawing," UNTIL NEW MONSTERS"), 4, new Vector2(20 , 20 + (ExtraLerperForReveal.Value)) + Offset, new Color(PixelDice.MonsterHunter.FramedButton.MainButtonColourBlue.X, PixelDice.MonsterHunter.FramedButton.MainButtonColourBlue.Y, PixelDice.MonsterHunter.FramedButton.MainButtonColourBlue.Z), 0.8f + (PixelDice.MonsterHunter.CharacterSelect.FastFlashingLessExtreme.fRed * 0.2f), GameFont, pointspritebatch, Game1.ScreenResolution, true);
+                TextFunctions.DrawTextWithDropShadow(string.Concat(StringForDrawing," UNTIL NEW MONSTERS"), 4, new Vector2(20 , 20 + (ExtraLerperForReveal.Value)) + Offset, new Color(PixelDice.FramedButton.MainButtonColourBlue.X, PixelDice.FramedButton.MainButtonColourBlue.Y, PixelDice.FramedButton.MainButtonColourBlue.Z), 0.8f + (PixelDice.CharacterSelect.FastFlashingLessExtreme.fRed * 0.2f), GameFont, pointspritebatch, Game1.ScreenResolution, true);
             }
             
         }

@@ -8,13 +8,13 @@ namespace PixelDice.WheelOfFortune
     /// </summary>
     class WheelOfButtons
     {
-        MonsterHunter.FramedButton Button;
+        PixelDice.FramedButton Button;
 
         public WheelOfButtons(Player localplayer, bool StartingGame)
         {
-            Button = new MonsterHunter.FramedButton(MonsterHunter.ButtonResult.GoBack, new Vector2(1024* 0.5f, 650), false, 0, MonsterHunter.DiceBuilder_FramedButtons.DefaultButtonScaleForConstructer, false, 0, false, false, false, false, localplayer);
+            Button = new PixelDice.FramedButton(PixelDice.ButtonResult.GoBack, new Vector2(1024* 0.5f, 650), false, 0, PixelDice.DiceBuilder_FramedButtons.DefaultButtonScaleForConstructer, false, 0, false, false, false, false, localplayer);
             Button.SetToAlternateButtonSize(2);
-            Button.scale = MonsterHunter.DiceBuilder_FramedButtons.Buttonscales;
+            Button.scale = PixelDice.DiceBuilder_FramedButtons.Buttonscales;
 
             // Text 932 is replaced by 933 whenever StartingGame is false.
             Button.SetButtonText(false, SEngine.Localization.Localization.GetText(932), "");

@@ -567,7 +567,7 @@ namespace PixelDice.attack
 		public static AttackSequence QuickMeleeAttackSequence(SmartObject origin, SmartObject target, int Attackvalue, int currentPoisonValue)
 		{
 			// This value is not read later in this method.
-			float attackPower = PixelDice.Save_Data.AttackPowerCalculator.GetAttackPower_ZeroToOne();
+			float attackPower = PixelDice.AttackPowerCalculator.GetAttackPower_ZeroToOne();
 			AttackSequence toreturn = new AttackSequence(origin, target);
 			if (IsMonsterTooBig(origin, target))
 			{

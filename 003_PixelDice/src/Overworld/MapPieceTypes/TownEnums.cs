@@ -8,7 +8,8 @@ namespace PixelDice.Overworld.MapPieceTypes
     enum MapPieceClass
     {
         Building,
-        DrawOnly
+        DrawOnly,
+        SmallBuilding
     }
     /// <summary>
     /// Every placeable town piece. Members get implicit integer values in declaration order,
@@ -406,6 +407,8 @@ namespace PixelDice.Overworld.MapPieceTypes
         GuideMarker,
 
 
+        [Description("None")]
+        None,
         /// <summary>
         /// Count must stay last. Its value equals the number of members declared before it, which
         /// makes it usable as an array length or loop bound over all piece types. New pieces go

@@ -13,29 +13,29 @@ namespace PixelDice.PVP_Mode.PVPReults
 			int damagelimotblockeddueoonlowvalues;
 			// The out value from this player call is overwritten by the opponent call on the next
 			// line, so only the opponent's frozen-dice block is kept.
-			PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = GatDiceStakeAtFromOriginalValues(PixelDice.PVP_Mode.Player.TrophyDiceCount, PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice, out damagelimotblockeddueoonlowvalues);
-			PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = GatDiceStakeAtFromOriginalValues(PixelDice.PVP_Mode.PVP_GameManager.OpponentDataDice.TrophyDice, PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice, out damagelimotblockeddueoonlowvalues);
-			PixelDice.PVP_Mode.PVP_GameManager.PVP_OponentManager_DiceWinBlockedDueToFrozenDice = damagelimotblockeddueoonlowvalues;
+			PixelDice.PVP_GameManager.PlayerVulnerableDice = GatDiceStakeAtFromOriginalValues(PixelDice.Player.TrophyDiceCount, PixelDice.PVP_GameManager.PlayerVulnerableDice, out damagelimotblockeddueoonlowvalues);
+			PixelDice.PVP_GameManager.OponentVulnerableDice = GatDiceStakeAtFromOriginalValues(PixelDice.PVP_GameManager.OpponentDataDice.TrophyDice, PixelDice.PVP_GameManager.OponentVulnerableDice, out damagelimotblockeddueoonlowvalues);
+			PixelDice.PVP_GameManager.PVP_OponentManager_DiceWinBlockedDueToFrozenDice = damagelimotblockeddueoonlowvalues;
 			SetUpPlayerGuaranteeDceWinsForLowLevelPlayer();
 			SetUpOpponentProtectionForLowLevelPlayers();
 			SetIpPlayerProtactionForLocalLossesIfLowLevel();
 			// Guarantees at least 2 dice at stake from the opponent. If the opponent has fewer
 			// than 2 unfrozen dice, the shortfall goes into the bonus stake, e.g. 1 unfrozen gives
 			// 1 vulnerable + 1 bonus.
-			if ((PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) < 2)
+			if ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) < 2)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = System.Math.Min(2, PixelDice.PVP_Mode.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue);
-				if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice < 2)
+				PixelDice.PVP_GameManager.OponentVulnerableDice = System.Math.Min(2, PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue);
+				if (PixelDice.PVP_GameManager.OponentVulnerableDice < 2)
 				{
-					PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = (2 - PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice);
+					PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = (2 - PixelDice.PVP_GameManager.OponentVulnerableDice);
 				}
 			}
-			PixelDice.PVP_Mode.PVPReults.PVP_OpponentShield.CheckShieldActiveOnOpponent();
+			PixelDice.PVP_Mode.PVP_OpponentShield.CheckShieldActiveOnOpponent();
 			// Limits run after the shield check so the player's stake is measured against the
 			// opponent's final stake.
 			SetLocalLossLimites();
 			SetLocalMaxLimits();
-			if (PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.ThisIsARevengeBattle)
+			if (PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle)
 			{
 				SetUpRevengeDiceStakes();
 			}
@@ -53,33 +53,33 @@ namespace PixelDice.PVP_Mode.PVPReults
 		{
 			if (PixelDice.PVP_Criticals.PVP_Critical_Manager.CritcalsEarned < PixelDice.PVP_Criticals.PVP_Critical_Manager.CriticalTarget)
 			{
-				if (PixelDice.PVP_Mode.PVP_GameManager.OppoenentShieldActive)
+				if (PixelDice.PVP_GameManager.OppoenentShieldActive)
 				{
-					PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 1;
-					PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = 0;
+					PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 1;
+					PixelDice.PVP_GameManager.OponentVulnerableDice = 0;
 				}
 				else
 				{
-					PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 0;
-					PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = 1;
+					PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 0;
+					PixelDice.PVP_GameManager.OponentVulnerableDice = 1;
 				}
 			}
-			if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice < 0)
+			if (PixelDice.PVP_GameManager.OponentVulnerableDice < 0)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = 0;
+				PixelDice.PVP_GameManager.OponentVulnerableDice = 0;
 			}
-			if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice < 0)
+			if (PixelDice.PVP_GameManager.PlayerVulnerableDice < 0)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = 0;
+				PixelDice.PVP_GameManager.PlayerVulnerableDice = 0;
 			}
 			return;
 		}
 
-		internal static void InitializeRevengeBattle(PixelDice.PVP_Mode.TableEntry_BattleResults tableentry)
+		internal static void InitializeRevengeBattle(PixelDice.TableEntry_BattleResults tableentry)
 		{
-			PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.NumberOfTrophyDiceLocalPlayerThinksAreStolen = tableentry.MasterPvPBattleRecord.TrophyDiceRemovedFromLocalPlayer;
-			PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole = tableentry.MasterPvPBattleRecord.trophyDiceStolen;
-			PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.RevengeCounter = tableentry.MasterPvPBattleRecord.revengeCount;
+			PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceLocalPlayerThinksAreStolen = tableentry.MasterPvPBattleRecord.TrophyDiceRemovedFromLocalPlayer;
+			PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole = tableentry.MasterPvPBattleRecord.trophyDiceStolen;
+			PixelDice.PVP_Mode.PVPBattleRecord_Manager.RevengeCounter = tableentry.MasterPvPBattleRecord.revengeCount;
 			return;
 		}
 
@@ -90,38 +90,38 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		internal static void SetUpRevengeDiceStakes()
 		{
-			PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = 0;
+			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = 0;
 			// Stake before the revenge adjustment, restored below for players holding more than
 			// 500 dice.
-			int num = PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice;
-			if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice < PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole)
+			int num = PixelDice.PVP_GameManager.OponentVulnerableDice;
+			if (PixelDice.PVP_GameManager.OponentVulnerableDice < PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = System.Math.Min(PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole, PixelDice.PVP_Mode.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue);
+				PixelDice.PVP_GameManager.OponentVulnerableDice = System.Math.Min(PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole, PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue);
 			}
 			// Holds the pre-revenge stake for the moment; the subtraction below turns it into the
 			// extra dice shown.
-			PixelDice.PVP_Mode.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice;
-			int num3 = PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole + System.Math.Max(2, (int) (PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole * 0.2f));
-			if (num3 < PixelDice.PVP_Mode.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue)
+			PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = PixelDice.PVP_GameManager.OponentVulnerableDice;
+			int num3 = PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole + System.Math.Max(2, (int) (PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole * 0.2f));
+			if (num3 < PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = num3;
+				PixelDice.PVP_GameManager.OponentVulnerableDice = num3;
 			}
 			else
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = PixelDice.PVP_Mode.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue;
+				PixelDice.PVP_GameManager.OponentVulnerableDice = PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue;
 			}
-			PixelDice.PVP_Mode.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = num3 - PixelDice.PVP_Mode.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly;
-			PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = num3 - PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice;
-			PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle;
+			PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = num3 - PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly;
+			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = num3 - PixelDice.PVP_GameManager.OponentVulnerableDice;
+			PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle;
 			// Insurance cannot go below zero here, since the vulnerable count is capped at num3,
 			// but the clamp keeps it that way if that changes.
-			PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = System.Math.Max(0, PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
-			PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogBlockedDueToHigherDiceValue = 0;
-			if (PixelDice.PVP_Mode.Player.TrophyDiceCount > 500)
+			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = System.Math.Max(0, PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
+			PixelDice.PVP_GameManager.InsuranceDogBlockedDueToHigherDiceValue = 0;
+			if (PixelDice.Player.TrophyDiceCount > 500)
 			{
-				if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice < num)
+				if (PixelDice.PVP_GameManager.OponentVulnerableDice < num)
 				{
-					PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = num;
+					PixelDice.PVP_GameManager.OponentVulnerableDice = num;
 				}
 			}
 			return;
@@ -129,7 +129,7 @@ namespace PixelDice.PVP_Mode.PVPReults
 
 		internal static int GetRevengeBattleValuesForWin()
 		{
-			PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableBonusDiceForEnemy_ForRevenge = 0;
+			PixelDice.PVP_GameManager.PlayerVulnerableBonusDiceForEnemy_ForRevenge = 0;
 			return 0;
 		}
 
@@ -140,13 +140,13 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		internal static void SetUnprotectedDice()
 		{
-			PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = PixelDice.PVP_Mode.PVP_GameManager.OpponentDataDice.TrophyDice - PixelDice.PVP_Mode.PVP_GameManager.OpponentNewFrozenDice;
-			PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = Microsoft.Xna.Framework.GamerServices.SignInController.PlayerDiceData.TrophyDice - PixelDice.PVP_Mode.PVP_GameManager.PlayerNewFrozenDice;
-			PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = System.Math.Max(PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice, 0);
-			PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = System.Math.Max(PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice, 0);
-			PixelDice.PVP_Mode.PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue = PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice;
-			PixelDice.PVP_Mode.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue = PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice;
-			PixelDice.PVP_Mode.Player.TrophyDiceCount = Microsoft.Xna.Framework.GamerServices.SignInController.PlayerDiceData.TrophyDice;
+			PixelDice.PVP_GameManager.OponentVulnerableDice = PixelDice.PVP_GameManager.OpponentDataDice.TrophyDice - PixelDice.PVP_GameManager.OpponentNewFrozenDice;
+			PixelDice.PVP_GameManager.PlayerVulnerableDice = PixelDice.SignInController.PlayerDiceData.TrophyDice - PixelDice.PVP_GameManager.PlayerNewFrozenDice;
+			PixelDice.PVP_GameManager.OponentVulnerableDice = System.Math.Max(PixelDice.PVP_GameManager.OponentVulnerableDice, 0);
+			PixelDice.PVP_GameManager.PlayerVulnerableDice = System.Math.Max(PixelDice.PVP_GameManager.PlayerVulnerableDice, 0);
+			PixelDice.PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue = PixelDice.PVP_GameManager.PlayerVulnerableDice;
+			PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue = PixelDice.PVP_GameManager.OponentVulnerableDice;
+			PixelDice.Player.TrophyDiceCount = PixelDice.SignInController.PlayerDiceData.TrophyDice;
 			return;
 		}
 
@@ -156,17 +156,17 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		private static void SetUpPlayerGuaranteeDceWinsForLowLevelPlayer()
 		{
-			if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice < 10)
+			if (PixelDice.PVP_GameManager.OponentVulnerableDice < 10)
 			{
-				if (PixelDice.PVP_Mode.Player.TrophyDiceCount < 50)
+				if (PixelDice.Player.TrophyDiceCount < 50)
 				{
-					PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = (10 - PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice);
+					PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = (10 - PixelDice.PVP_GameManager.OponentVulnerableDice);
 				}
 				else
 				{
-					if ((PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice < 5) && (PixelDice.PVP_Mode.Player.TrophyDiceCount < 100))
+					if ((PixelDice.PVP_GameManager.OponentVulnerableDice < 5) && (PixelDice.Player.TrophyDiceCount < 100))
 					{
-						PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = (5 - PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice);
+						PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = (5 - PixelDice.PVP_GameManager.OponentVulnerableDice);
 					}
 				}
 			}
@@ -182,26 +182,26 @@ namespace PixelDice.PVP_Mode.PVPReults
 		private static void SetLocalLossLimites()
 		{
 			float num = 0.5f;
-			if (PixelDice.PVP_Mode.PVPReults.PVPBattleRecord_Manager.ThisIsARevengeBattle)
+			if (PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle)
 			{
 				num = 0.75f;
 				return;
 			}
 			else
 			{
-				if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice > (int) ((PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * num))
+				if (PixelDice.PVP_GameManager.PlayerVulnerableDice > (int) ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * num))
 				{
-					bool flag = PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice > 0;
-					PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = (int) ((PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * num);
-					if ((PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice == 0) & flag)
+					bool flag = PixelDice.PVP_GameManager.PlayerVulnerableDice > 0;
+					PixelDice.PVP_GameManager.PlayerVulnerableDice = (int) ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * num);
+					if ((PixelDice.PVP_GameManager.PlayerVulnerableDice == 0) & flag)
 					{
-						PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = 1;
+						PixelDice.PVP_GameManager.PlayerVulnerableDice = 1;
 					}
 				}
 			}
-			if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice > PixelDice.PVP_Mode.PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue)
+			if (PixelDice.PVP_GameManager.PlayerVulnerableDice > PixelDice.PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = PixelDice.PVP_Mode.PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue;
+				PixelDice.PVP_GameManager.PlayerVulnerableDice = PixelDice.PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue;
 			}
 			return;
 		}
@@ -212,13 +212,13 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		private static void SecondaryLossCheck()
 		{
-			if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice > ((PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) + PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle))
+			if (PixelDice.PVP_GameManager.PlayerVulnerableDice > ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) + PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle))
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) + PixelDice.PVP_Mode.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle;
+				PixelDice.PVP_GameManager.PlayerVulnerableDice = (PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) + PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle;
 			}
-			if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice > PixelDice.PVP_Mode.Player.TrophyDiceCount)
+			if (PixelDice.PVP_GameManager.PlayerVulnerableDice > PixelDice.Player.TrophyDiceCount)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = PixelDice.PVP_Mode.Player.TrophyDiceCount;
+				PixelDice.PVP_GameManager.PlayerVulnerableDice = PixelDice.Player.TrophyDiceCount;
 			}
 			return;
 		}
@@ -228,13 +228,13 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		private static void SetLocalMaxLimits()
 		{
-			if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice > 400)
+			if (PixelDice.PVP_GameManager.OponentVulnerableDice > 400)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = 400;
+				PixelDice.PVP_GameManager.OponentVulnerableDice = 400;
 			}
-			if ((PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow + PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice) > 400)
+			if ((PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow + PixelDice.PVP_GameManager.OponentVulnerableDice) > 400)
 			{
-				PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 400 - PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice;
+				PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 400 - PixelDice.PVP_GameManager.OponentVulnerableDice;
 			}
 			return;
 		}
@@ -246,30 +246,30 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		private static void SetUpOpponentProtectionForLowLevelPlayers()
 		{
-			if (PixelDice.PVP_Mode.PVP_GameManager.OpponentDataDice.TrophyDice < 50)
+			if (PixelDice.PVP_GameManager.OpponentDataDice.TrophyDice < 50)
 			{
-				if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice <= 3)
+				if (PixelDice.PVP_GameManager.OponentVulnerableDice <= 3)
 				{
 					return;
 				}
-				PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice -= 2;
-				PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow += 2;
+				PixelDice.PVP_GameManager.OponentVulnerableDice -= 2;
+				PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow += 2;
 			}
 			else
 			{
 				// This branch can only run when the opponent has 50 or more dice, so a count under
 				// 25 never reaches it.
-				if (PixelDice.PVP_Mode.PVP_GameManager.OpponentDataDice.TrophyDice < 25)
+				if (PixelDice.PVP_GameManager.OpponentDataDice.TrophyDice < 25)
 				{
-					if (PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice <= 5)
+					if (PixelDice.PVP_GameManager.OponentVulnerableDice <= 5)
 					{
-						PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow += PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice;
-						PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice = 0;
+						PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow += PixelDice.PVP_GameManager.OponentVulnerableDice;
+						PixelDice.PVP_GameManager.OponentVulnerableDice = 0;
 					}
 					else
 					{
-						PixelDice.PVP_Mode.PVP_GameManager.OponentVulnerableDice -= 5;
-						PixelDice.PVP_Mode.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow += 5;
+						PixelDice.PVP_GameManager.OponentVulnerableDice -= 5;
+						PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow += 5;
 					}
 				}
 			}
@@ -282,35 +282,35 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		private static void SetIpPlayerProtactionForLocalLossesIfLowLevel()
 		{
-			if ((PixelDice.PVP_Mode.Player.TrophyDiceCount < 10) && (PixelDice.PVP_Mode.Player.TrophyDiceCount > 0))
+			if ((PixelDice.Player.TrophyDiceCount < 10) && (PixelDice.Player.TrophyDiceCount > 0))
 			{
-				if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice <= 1)
+				if (PixelDice.PVP_GameManager.PlayerVulnerableDice <= 1)
 				{
 					return;
 				}
-				PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = 1;
+				PixelDice.PVP_GameManager.PlayerVulnerableDice = 1;
 			}
 			else
 			{
-				if ((PixelDice.PVP_Mode.Player.TrophyDiceCount < 25) && (PixelDice.PVP_Mode.Player.TrophyDiceCount > 0))
+				if ((PixelDice.Player.TrophyDiceCount < 25) && (PixelDice.Player.TrophyDiceCount > 0))
 				{
-					if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice <= 2)
+					if (PixelDice.PVP_GameManager.PlayerVulnerableDice <= 2)
 					{
 						return;
 					}
-					PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = 2;
+					PixelDice.PVP_GameManager.PlayerVulnerableDice = 2;
 				}
 				else
 				{
-					if ((PixelDice.PVP_Mode.Player.TrophyDiceCount >= 100) || (PixelDice.PVP_Mode.Player.TrophyDiceCount <= 0))
+					if ((PixelDice.Player.TrophyDiceCount >= 100) || (PixelDice.Player.TrophyDiceCount <= 0))
 					{
 						return;
 					}
-					if (PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice <= 5)
+					if (PixelDice.PVP_GameManager.PlayerVulnerableDice <= 5)
 					{
 						return;
 					}
-					PixelDice.PVP_Mode.PVP_GameManager.PlayerVulnerableDice = 5;
+					PixelDice.PVP_GameManager.PlayerVulnerableDice = 5;
 				}
 			}
 			return;

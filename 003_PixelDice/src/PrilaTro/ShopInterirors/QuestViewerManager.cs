@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using PixelDice.ShopInterirors.QuestsUI;
-namespace PixelDice.ShopInterirors
+namespace PixelDice.ShopInterirors.QuestsUI
 {
     /// <summary>
     /// Quest board screen: a random heading in the clerk box, a back button and the quest page, all

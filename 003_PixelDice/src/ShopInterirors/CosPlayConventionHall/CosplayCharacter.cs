@@ -7,6 +7,7 @@ namespace PixelDice.ShopInterirors.CosPlayConventionHall {
         /// <summary>
         /// Count is 4, the number of characters, only while it stays last.
         /// </summary>
-        Count
+        Count,
+        None
     }
 }
