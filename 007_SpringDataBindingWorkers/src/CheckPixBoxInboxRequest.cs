@@ -26,6 +26,34 @@ namespace Spring.DataBinding.Workers
 
     }
 
+    public class CheckPixBoxInboxResponse_SerializerWork : BaseSerializerWorker<Spring.DataBinding.Data.CheckPixBoxInboxResponse>
+    {
+        public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.CheckPixBoxInboxResponse inData)
+        {
+            BaseSerializer_ManagerWrapper mGr_PMSG = InternalSpringDataSerializer.AllBaseSerializerManagers[typeof(Spring.DataBinding.Data.PixPackage)];
+            BaseSerializerWorker<Spring.DataBinding.Data.PixPackage> unit_PMSG = (BaseSerializerWorker<Spring.DataBinding.Data.PixPackage>)mGr_PMSG.GetFreeWorker();
+            if (inData.PMSG == null) inData.PMSG = new List<Spring.DataBinding.Data.PixPackage>();
+            inBWriter.Write(inData.PMSG.Count);
+            for (int i = 0; i < inData.PMSG.Count; i++)unit_PMSG.WriteInMemory_WithMemory(ref inBWriter,inData.PMSG[i]);
+            InternalSpringDataSerializer.RecycleWorker<Spring.DataBinding.Data.PixPackage>(unit_PMSG);
+
+        }
+
+        public override Spring.DataBinding.Data.CheckPixBoxInboxResponse ReadInMemory_WithMemory(ref BinaryReader inReader)
+        {
+            Spring.DataBinding.Data.CheckPixBoxInboxResponse outData = new Spring.DataBinding.Data.CheckPixBoxInboxResponse(); // THIS WILL POOL
+            BaseSerializer_ManagerWrapper mGr_PMSG = InternalSpringDataSerializer.AllBaseSerializerManagers[typeof(Spring.DataBinding.Data.PixPackage)];
+            BaseSerializerWorker<Spring.DataBinding.Data.PixPackage> unit_PMSG = (BaseSerializerWorker<Spring.DataBinding.Data.PixPackage>)mGr_PMSG.GetFreeWorker();
+            int arrayLengthPMSG = inReader.ReadInt32();
+            if (arrayLengthPMSG < 0 || arrayLengthPMSG > inReader.BaseStream.Length - inReader.BaseStream.Position) throw new EndOfStreamException();
+            outData.PMSG = new List<Spring.DataBinding.Data.PixPackage>(arrayLengthPMSG);
+            for (int i = 0; i < arrayLengthPMSG; i++)outData.PMSG.Add(unit_PMSG.ReadInMemory_WithMemory(ref inReader));
+            InternalSpringDataSerializer.RecycleWorker<Spring.DataBinding.Data.PixPackage>(unit_PMSG);
+
+            return outData;
+        }
+    }
+
 }
 
 

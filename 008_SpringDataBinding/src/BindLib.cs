@@ -22,7 +22,9 @@ namespace Spring.DataBinding
       foreach (MethodInfo Minf in AllMethods)
       {
         string MethodName = Minf.Name;
-        if (MethodName.Contains("Read") && MethodName.Length > 4)
+        // Read7BitEncodedInt(64) are public since .NET 5 and return Int32/Int64 too, but they do
+        // not read what BinaryWriter.Write(int/long) writes.
+        if (MethodName.Contains("Read") && MethodName.Length > 4 && MethodName.Contains("7Bit") == false)
         {
           Type MT = Minf.ReturnType;
           if (MT != null)

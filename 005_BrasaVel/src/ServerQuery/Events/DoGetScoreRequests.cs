@@ -47,6 +47,8 @@ namespace BrasaVel.ServerQuery.Events
 			// With no id to centre on, the query falls back to the same LTYPE as a forced rank.
 			if (request.ID == null) {
 				request.LTYPE = 2;
+				// The serializer can't write a null string; LTYPE already tells there is no ID.
+				request.ID = "";
 			}
 				
 			bool inres = SpringCommManager.Singleton.DoRequest<Get_GameEventLeaderBoard_Response, Get_GameEventLeaderBoard>
