@@ -58,7 +58,7 @@ namespace PixelDice
 				if (this.mAchievement.IsButtonClicked (this.DeltaTime, this.MultiTouchTapArray)) 
 				{
                     Game1.viewingSecondaryOptionsPage = true;
-                    this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
 					this.LerpOutButtons (UIObject.LERP_TYPE.LEFT, player);
 					mDelegateUpdateFunc = UpdateAchievementFunc;
                     mDelegateDrawFunc = DrawAchievementFunc;
@@ -71,7 +71,7 @@ namespace PixelDice
 				if (this.mCloud.IsButtonClicked (this.DeltaTime, this.MultiTouchTapArray) || CloudSaveReminder.CloudSaveReminder.ForceShortCutToCloudSaveScreen) 
 				{
                     Game1.viewingSecondaryOptionsPage = true;
-                    this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
                     CloudSaveReminder.CloudSaveReminder.ForceShortCutToCloudSaveScreen = false;
 
 					// Are we not already signed in via facebook or gamecenter
@@ -95,14 +95,14 @@ namespace PixelDice
                 // Supprt replies
                 if (this.mSupport.IsButtonClicked(this.DeltaTime, this.MultiTouchTapArray))
                 {
-                    this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
                     this.Supportviewer.Setup(player);
                 }
 
 				// Leader Boards
 				if (this.mLeaderBoard.IsButtonClicked (this.DeltaTime, this.MultiTouchTapArray)) 
 				{
-                    this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
 
 					// Are we not already signed in via facebook or gamecenter
 					if(!GameCenter.IsAuthenticated(player))
@@ -120,7 +120,7 @@ namespace PixelDice
 					// Pull everything
 					else
 					{
-						this.ShowLeaderboard (this.localplayer);
+						Game1.ShowLeaderboard (this.localplayer);
 					}
 				}
 
@@ -128,7 +128,7 @@ namespace PixelDice
 				if(this.mManual.IsButtonClicked (this.DeltaTime, this.MultiTouchTapArray))
 				{
                     Game1.viewingSecondaryOptionsPage = true;
-                    this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
 					this.LerpOutButtons (UIObject.LERP_TYPE.RIGHT, player);
 
 					Manualviewer.Setup(localplayer.heroes[SelectedLocalPlayerID], Game1.GameFont);
@@ -143,7 +143,7 @@ namespace PixelDice
 				if(this.mCredits.IsButtonClicked (this.DeltaTime, this.MultiTouchTapArray) )
 				{
                     Game1.viewingSecondaryOptionsPage = true;
-                    this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
 					this.LerpOutButtons (UIObject.LERP_TYPE.RIGHT, player);
 					Creditsviewer.Setup();
 
@@ -161,7 +161,7 @@ namespace PixelDice
 						// A new language manager is created on each visit, so no selection state
 						// carries over from an earlier visit.
 						this.languageselectmanager = new LanguageSelectManager(player);
-                        this.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
+                        Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
 						this.LerpOutButtons(UIObject.LERP_TYPE.RIGHT, player);
 
 						this.mDelegateUpdateFunc = this.UpdateLanguageFunc;
@@ -189,7 +189,7 @@ namespace PixelDice
 				{
 					if(this.IsSignedIn)
 					{
-						this.ShowAchievements(this.localplayer);
+						Game1.ShowAchievements(this.localplayer);
 					}
 					else
 					{
@@ -214,12 +214,12 @@ namespace PixelDice
 					// 200, so taps during the slide-in are ignored.
 					if(this.googleAchievementsButton.CheckButtonSelected(this.MultiTouchTapArray, new Vector2(this.lerpForGoogleExtraButtons.Value, 0)) && this.lerpForGoogleExtraButtons.Value == 200)
 					{
-						this.ShowAchievements(this.localplayer);
+						Game1.ShowAchievements(this.localplayer);
 					}
 
 					if(this.googleLeaderboardsButton.CheckButtonSelected(this.MultiTouchTapArray, new Vector2(this.lerpForGoogleExtraButtons.Value, 0)) && this.lerpForGoogleExtraButtons.Value == 200)
 					{
-						this.ShowLeaderboard(this.localplayer);
+						Game1.ShowLeaderboard(this.localplayer);
 					}
 				}
 
@@ -234,7 +234,7 @@ namespace PixelDice
                 // stored volume untouched.
                 if((_buttonType == TweakButton.BUTTON_TYPE.LEFT) || (_buttonType == TweakButton.BUTTON_TYPE.RIGHT))
                 {
-                    this.PlaySpecificSoundEffect(SoundEffectType.MoneySound);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.MoneySound);
 					// The tweak value runs from 0 to 10 in steps of 1, so volume is stored as 0.0
 					// to 1.0; for example a value of 7 gives 0.7.
 					Game1.SFXVolume = this.mSoundFX.GetCurrentValue() * 0.1f; 
@@ -470,7 +470,7 @@ namespace PixelDice
 			// If not from option menu then we came in from the login screen
 			else if(GameCenter.IsAuthenticated(this.localplayer))
 			{
-				this.ShowLeaderboard(localplayer);
+				Game1.ShowLeaderboard(localplayer);
 			}
 
 			// Whether or not the leaderboard opened, control goes back to the options menu by

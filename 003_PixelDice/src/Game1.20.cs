@@ -16,9 +16,9 @@ namespace PixelDice {
 			this.SetUpFirstTutorial_UntilEnemyFirstTurn();
 			this.SetUpMonsterCatchingTutorial();
 
-			if (this.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1171), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
-				SetWorldOriginAndScale(this.WorldOriginandScale, new Vector3(500, this.WorldOriginandScale.Y, 1.2f * Sengine.ScreenRationReductionMultiplier.Y), 1.0f);
+			if (Game1.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1171), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+				SetWorldOriginAndScale(Game1.WorldOriginandScale, new Vector3(500, Game1.WorldOriginandScale.Y, 1.2f * Sengine.ScreenRationReductionMultiplier.Y), 1.0f);
 				this.DrawTutorialArrow = true;
 
 				int i;
@@ -32,34 +32,34 @@ namespace PixelDice {
 					tutorialarrows.Add(tutorialarrow);
 				}
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.EarnHealth) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.EarnHealth) {
 				AllowDiceTaps = false;
-				tutorialbox.SetUpTutorial(Localization.GetText(1172), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
+				tutorialbox.SetUpTutorial(Localization.GetText(1172), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PlayerCommitsToRollDoubleAttack) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.PlayerCommitsToRollDoubleAttack) {
 				AllowDiceTaps = false;
-				tutorialbox.SetUpTutorial(Localization.GetText(1173), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+				tutorialbox.SetUpTutorial(Localization.GetText(1173), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_TakeDamage) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1181), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_TakeDamage) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1181), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_RollTheDice) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1182), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_RollTheDice) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1182), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
 				DrawTutorialArrow = true;
 				for (int i = 0; i < 3; i++) {
 					TutorialArrow tutorialarrow = new TutorialArrow(false);
 
 					tutorialarrow.vLocation = this.Gamedice[i].vLocation;
 					tutorialarrow.DrawOrigin.Y = 9;
-					tutorialarrow.scale = this.PixelScale;
+					tutorialarrow.scale = Game1.PixelScale;
 					tutorialarrow.vLocation.Y -= 46.2f;
 					tutorialarrows.Add(tutorialarrow);
 				}
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.healthForcePlayerToAttack) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.healthForcePlayerToAttack) {
 				AllowEnemiesToAttack = false;
 				DrawTutorialArrow = false;
-				tutorialbox.SetUpTutorial(Localization.GetText(1183), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+				tutorialbox.SetUpTutorial(Localization.GetText(1183), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
 
 				
 				DrawTutorialArrow = true;
@@ -67,38 +67,38 @@ namespace PixelDice {
 				for (i = 0; i < 1; i++) {
 					TutorialArrow tutorialarrow = new TutorialArrow(false);
 					tutorialarrow.vLocation = new Vector2(ReferenceScreenRes.X * 0.83f, ReferenceScreenRes.Y * 0.75f);
-					tutorialarrow.scale = this.PixelScale;
+					tutorialarrow.scale = Game1.PixelScale;
 					tutorialarrow.DrawOrigin.Y = 9;
 					tutorialarrows.Add(tutorialarrow);
 				}
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_HealthGet) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_HealthGet) {
 				AllowEnemiesToAttack = false;
 				DrawTutorialArrow = false;
 
-				tutorialbox.SetUpTutorial(Localization.GetText(1184), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+				tutorialbox.SetUpTutorial(Localization.GetText(1184), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_SafeDice) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_SafeDice) {
 				AllowEnemiesToAttack = false;
 				DrawTutorialArrow = false;
-				tutorialbox.SetUpTutorial(Localization.GetText(1185), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
+				tutorialbox.SetUpTutorial(Localization.GetText(1185), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, false);
 			}
 
-			else if (this.tutorialmode == ActiveTutorialMode.PoisonDice01) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1190), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
+			else if (Game1.tutorialmode == ActiveTutorialMode.PoisonDice01) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1190), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
 				this.TutorialTimer = 0.2f;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PoisonDice02) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1191), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
+			else if (Game1.tutorialmode == ActiveTutorialMode.PoisonDice02) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1191), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
 				this.TutorialTimer = 0.2f;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PoisonDice03) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1192), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
+			else if (Game1.tutorialmode == ActiveTutorialMode.PoisonDice03) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1192), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
 				this.TutorialTimer = 0.2f;
 
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PoisonDice04) {
-				tutorialbox.SetUpTutorial(Localization.GetText(1193), this.GameFont, this.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
+			else if (Game1.tutorialmode == ActiveTutorialMode.PoisonDice04) {
+				tutorialbox.SetUpTutorial(Localization.GetText(1193), Game1.GameFont, Game1.tutorialmode, false, Vector2.Zero, "X", 4.0f, true);
 				this.TutorialTimer = 0.2f;
 			}
 			
@@ -107,7 +107,7 @@ namespace PixelDice {
 		public void ForceDice() {
 			Vector2 NotRef;
 			
-			if (this.tutorialmode == ActiveTutorialMode.EnemyFirstAttackOnPlayer || this.tutorialmode == ActiveTutorialMode.EnemyRollAsManyDice) {
+			if (Game1.tutorialmode == ActiveTutorialMode.EnemyFirstAttackOnPlayer || Game1.tutorialmode == ActiveTutorialMode.EnemyRollAsManyDice) {
 				// With fewer than two dice the pair can't be forced, so the tutorial is ended.
 				if (this.Gamedice.Length < 2) {
 					this.DeactivateTutorial();
@@ -115,54 +115,54 @@ namespace PixelDice {
 				else {
 					// Random.Next excludes the upper bound, so the result is 2..6 and a 1 is never
 					// forced here.
-					this.Gamedice[0].RollResult = this.Rnd.Next(2, 7);
-					this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+					this.Gamedice[0].RollResult = Game1.Rnd.Next(2, 7);
+					this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 					bool DiceOneDifferent = true;
 					while (DiceOneDifferent) {
 						// Redraws until die 1 differs from die 0, so the two dice never show a
 						// double. Both come from 2..6, so each draw has a 4 in 5 chance to end the
 						// loop.
-						this.Gamedice[1].RollResult = this.Rnd.Next(2, 7);
+						this.Gamedice[1].RollResult = Game1.Rnd.Next(2, 7);
 						if (this.Gamedice[1].RollResult != this.Gamedice[0].RollResult) {
 							DiceOneDifferent = false;
 						}
 					}
-					this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+					this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 				}
 			}
 
-			else if (this.tutorialmode == ActiveTutorialMode.EnemyRollsAOne
-				|| this.tutorialmode == ActiveTutorialMode.EnemyRollsAOneHold) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.EnemyRollsAOne
+				|| Game1.tutorialmode == ActiveTutorialMode.EnemyRollsAOneHold) {
 				// While the enemy still has more than one roll to make, it gets a non-one result.
 				// Only its last roll is forced to a 1, and the mode then moves to the Hold step.
 				if (this.monsters[1].Attacking && monsters[1].monsterAIcontroller.NumberOfDiceRollsToMake > 1) {
-					this.Gamedice[0].RollResult = this.Rnd.Next(2, 7);
-					this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+					this.Gamedice[0].RollResult = Game1.Rnd.Next(2, 7);
+					this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 				}
 				else {
 					// Switching to the Hold mode here lets DeactivateTutorial see
 					// EnemyRollsAOneHold later and set the death skull scale.
-					this.tutorialmode = ActiveTutorialMode.EnemyRollsAOneHold;
+					Game1.tutorialmode = ActiveTutorialMode.EnemyRollsAOneHold;
 					this.Gamedice[0].RollResult = 1;
-					this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+					this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 				}
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.CaptureMonsters2) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters2) {
 				this.Gamedice[0].RollResult = 4;
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 				this.Gamedice[1].RollResult = 6;
-				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 			}
 
 			// This applies outside any tutorial mode, on level 2 room 2 with one completed level
 			// in the first area while monster 0 can be caught. Its dice can still be overwritten
 			// by the mode blocks below.
-			if (this.ActiveevelNow == 2 && this.Player.CompletedLevelsPerArea[0] == 1 && this.CurrentRoom == 2 && this.monsters[0].CanBeCaught	) {
+			if (Game1.ActiveevelNow == 2 && this.Player.CompletedLevelsPerArea[0] == 1 && Game1.CurrentRoom == 2 && this.monsters[0].CanBeCaught	) {
 				// Next(0, 4) gives 0..3. Both 0 and 1 keep the default 6 and 5, so that pair comes
 				// up half the time.
-				int ForceAElegibleRoll = this.Rnd.Next(0, 4);
+				int ForceAElegibleRoll = Game1.Rnd.Next(0, 4);
 				int FirstDie = 6;
 				int SecondDie = 5;
 
@@ -193,51 +193,51 @@ namespace PixelDice {
 				}
 
 				this.Gamedice[0].RollResult = FirstDie;
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 				this.Gamedice[1].RollResult = SecondDie;
-				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 				
 			}
 
 
-			if (this.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
+			if (Game1.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
 				this.Gamedice[0].RollResult = 6;
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 				this.Gamedice[1].RollResult = 6;
-				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_ForceDice) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_ForceDice) {
 				this.Gamedice[0].RollResult = 3;
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 				this.Gamedice[1].RollResult = 1;
-				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 			
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_ForceAI) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_ForceAI) {
 				// The enemy AI is held to a single roll, so only die 0 needs a forced value.
 				this.monsters[0].monsterAIcontroller.NumberOfDiceRollsToMake = 1;
 				this.Gamedice[0].RollResult = 5;
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_RollTheDice) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_RollTheDice) {
 				this.Gamedice[0].RollResult = 4;
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 				this.Gamedice[1].RollResult = 2;
-				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 			
 				// This mode forces three dice, so Gamedice must hold at least three entries. The
 				// same holds for the three arrows set up for this mode.
 				this.Gamedice[2].RollResult = 5;
-				this.Gamedice[2].DrawRect = this.Gamedice[2].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[2].RollResult);
+				this.Gamedice[2].DrawRect = this.Gamedice[2].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[2].RollResult);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.ForceDiceSoPlayerKills) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.ForceDiceSoPlayerKills) {
 				// The picker is 0..5 and each case sets both dice, so the default branch is never
 				// reached.
-				int picker = this.Rnd.Next(0, 6);
+				int picker = Game1.Rnd.Next(0, 6);
 				int[] ForceDieResults = new int[2];
 
 				switch (picker) {
@@ -271,10 +271,10 @@ namespace PixelDice {
 
 				
 				this.Gamedice[0].RollResult = ForceDieResults[0];
-				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
+				this.Gamedice[0].DrawRect = this.Gamedice[0].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[0].RollResult);
 
 				this.Gamedice[1].RollResult = ForceDieResults[1];
-				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(this.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
+				this.Gamedice[1].DrawRect = this.Gamedice[1].GetRandomDrawRectangle(Game1.Rnd, new Vector2(-1, -1), out NotRef, new Vector2(-1, -1), this.Gamedice[1].RollResult);
 
 				
 			}
@@ -282,7 +282,7 @@ namespace PixelDice {
 		}
 
 		void CheckMonstersForTutorial(bool AllMonstersAttacked) {
-			if (this.tutorialmode == ActiveTutorialMode.EnemyRollAsManyDice && !AllMonstersAttacked) {
+			if (Game1.tutorialmode == ActiveTutorialMode.EnemyRollAsManyDice && !AllMonstersAttacked) {
 				for (int i = 0; i < this.monsters.Length; i++) {
 					if (this.monsters[i].Attacking) {
 						if (i == 0) {
@@ -296,7 +296,7 @@ namespace PixelDice {
 		}
 
 		public void UpdateTutorial() {
-			if (this.tutorialmode != ActiveTutorialMode.None) {
+			if (Game1.tutorialmode != ActiveTutorialMode.None) {
 				bool EmptyInput = true;
 				bool FullyCancelInput = true;
 				// The timer counts down every frame. The tap-to-dismiss check further down needs
@@ -313,20 +313,20 @@ namespace PixelDice {
 				UpdateCaptureDiceTutorial(ref EmptyInput, ref this.DrawTutorialBox);
 
 
-				if (this.tutorialmode == ActiveTutorialMode.EnemyFirstAttackOnPlayer) {
+				if (Game1.tutorialmode == ActiveTutorialMode.EnemyFirstAttackOnPlayer) {
 					this.tutorialbox.CheckForTapToSkipText(this.MultiTouchTapArray, true, this.localplayer);
 				}
-				else if (this.tutorialmode == ActiveTutorialMode.EnemyRollsAOne
-					|| this.tutorialmode == ActiveTutorialMode.EnemyRollsAOneHold) {
+				else if (Game1.tutorialmode == ActiveTutorialMode.EnemyRollsAOne
+					|| Game1.tutorialmode == ActiveTutorialMode.EnemyRollsAOneHold) {
 
 					this.tutorialbox.CheckForTapToSkipText(this.MultiTouchTapArray, true, this.localplayer);
-					if (this.tutorialmode == ActiveTutorialMode.EnemyRollsAOne) {
+					if (Game1.tutorialmode == ActiveTutorialMode.EnemyRollsAOne) {
 						// During the non-hold step, taps must not close the box. In the Hold step
 						// the box closes on a tap.
 						FullyCancelInput = false;
 					}
 				}
-				else if (this.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
+				else if (Game1.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
 					AllowAttackButton = false;
 					AllowEnemySelection = false;
 
@@ -363,7 +363,7 @@ namespace PixelDice {
 					}
 					this.tutorialbox.CheckForTapToSkipText(this.MultiTouchTapArray, true, this.localplayer);
 				}
-				else if (this.tutorialmode == ActiveTutorialMode.EarnHealth) {
+				else if (Game1.tutorialmode == ActiveTutorialMode.EarnHealth) {
 					// The attack confirm is cleared every frame so the player can't attack while
 					// this box is shown.
 					this.localplayer.playerinput.ConfirmAttack = false;
@@ -371,20 +371,20 @@ namespace PixelDice {
 					EmptyInput = true;
 					this.tutorialbox.CheckForTapToSkipText(this.MultiTouchTapArray, true, this.localplayer);
 				}
-				else if (this.tutorialmode == ActiveTutorialMode.PlayerCommitsToRollDoubleAttack) {
+				else if (Game1.tutorialmode == ActiveTutorialMode.PlayerCommitsToRollDoubleAttack) {
 					FullyCancelInput = false;
 					EmptyInput = false;
-					if (this.gameroundstate == GameRoundState.PlayerAttackSetUp) {
+					if (Game1.gameroundstate == GameRoundState.PlayerAttackSetUp) {
 						this.DeactivateTutorial();
 					}
 
 					this.tutorialbox.CheckForTapToSkipText(this.MultiTouchTapArray, true, this.localplayer);
 				}
-				else if (this.tutorialmode == ActiveTutorialMode.PoisonDice01
-					|| this.tutorialmode == ActiveTutorialMode.PoisonDice02
-					|| this.tutorialmode == ActiveTutorialMode.PoisonDice03
-					|| this.tutorialmode == ActiveTutorialMode.PoisonDice04
-					|| this.tutorialmode == ActiveTutorialMode.HealthDice_TakeDamage) {
+				else if (Game1.tutorialmode == ActiveTutorialMode.PoisonDice01
+					|| Game1.tutorialmode == ActiveTutorialMode.PoisonDice02
+					|| Game1.tutorialmode == ActiveTutorialMode.PoisonDice03
+					|| Game1.tutorialmode == ActiveTutorialMode.PoisonDice04
+					|| Game1.tutorialmode == ActiveTutorialMode.HealthDice_TakeDamage) {
 					EmptyInput = true;
 					this.tutorialbox.CheckForTapToSkipText(this.MultiTouchTapArray, true, this.localplayer);
 					// Only the first touch slot is checked. The box closes only after its
@@ -395,11 +395,11 @@ namespace PixelDice {
 						}
 					}
 				}
-				else if (this.tutorialmode == ActiveTutorialMode.healthForcePlayerToAttack) {
+				else if (Game1.tutorialmode == ActiveTutorialMode.healthForcePlayerToAttack) {
 					FullyCancelInput = false;
 					EmptyInput = false;
 					// The step ends as soon as the round leaves the dice rolling state.
-					if (this.gameroundstate != GameRoundState.PlayerDiceRolling) {
+					if (Game1.gameroundstate != GameRoundState.PlayerDiceRolling) {
 						this.DeactivateTutorial();
 					}
 				}
@@ -441,30 +441,30 @@ namespace PixelDice {
 			DeactivatePoisonTutorial(ref ShouldDisableTaps);
 			// The None branch compares the mode as it is after the two sub-deactivate calls, which
 			// can change it.
-			if (this.tutorialmode == ActiveTutorialMode.None) {
+			if (Game1.tutorialmode == ActiveTutorialMode.None) {
 				Hero.DrawHudBarForHero = false;
 				Monster.DrawHealthBarsForMonsters = false;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.Welcome_TheseAreTheEnemies) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.Welcome_TheseAreTheEnemies) {
 				Hero.DrawHudBarForHero = true;
 				this.DiceHudTargetOffset = Vector2.Zero;
 				Monster.DrawHealthBarsForMonsters = true;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.StopTheDice) {
-				this.tutorialmode = ActiveTutorialMode.SelectTheEnemy;
+			else if (Game1.tutorialmode == ActiveTutorialMode.StopTheDice) {
+				Game1.tutorialmode = ActiveTutorialMode.SelectTheEnemy;
 				this.SetUpTutorial();
 				// tutorialIndex is bumped after SetUpTutorial, so set-up still sees the old index.
 				this.tutorialIndex++;
 				ShouldDisableTaps = false;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.SelectTheEnemy) {
-				this.tutorialmode = ActiveTutorialMode.PerformTheFirstAttack;
+			else if (Game1.tutorialmode == ActiveTutorialMode.SelectTheEnemy) {
+				Game1.tutorialmode = ActiveTutorialMode.PerformTheFirstAttack;
 				this.SetUpTutorial();
 				this.tutorialIndex++;
 				ShouldDisableTaps = false;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PerformTheFirstAttack) {
-				this.tutorialmode = ActiveTutorialMode.None;
+			else if (Game1.tutorialmode == ActiveTutorialMode.PerformTheFirstAttack) {
+				Game1.tutorialmode = ActiveTutorialMode.None;
 				Hero.DrawHudBarForHero = true;
 				this.localplayer.heroes[this.SelectedLocalPlayerID].battledata.characterhealthbar.SetAlpha(false, 1, 0.0f, 1.0f);
 				Monster.DrawHealthBarsForMonsters = true;
@@ -473,67 +473,67 @@ namespace PixelDice {
 				}
 
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.EnemyFirstAttackOnPlayer) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.EnemyFirstAttackOnPlayer) {
 				ShouldDisableTaps = false;
-				this.AllowEnemiesToAttack = true;
+				Game1.AllowEnemiesToAttack = true;
 				// This hands control to CheckTutorial(3) with ShouldDisableTaps false, so whatever
 				// mode that call sets is kept.
 				this.CheckTutorial(3);
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.EnemyRollAsManyDice) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.EnemyRollAsManyDice) {
 				this.tutorialIndex++;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.EnemyRollsAOneHold) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.EnemyRollsAOneHold) {
 				this.deathskull.scale = 165;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
+			else if (Game1.tutorialmode == ActiveTutorialMode.PlayerRollsDouble) {
 				AllowAttackButton = true;
 				AllowEnemySelection = false;
 				ShouldDisableTaps = false;
-				this.tutorialmode = ActiveTutorialMode.EarnHealth;
+				Game1.tutorialmode = ActiveTutorialMode.EarnHealth;
 				this.SetUpTutorial();
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.EarnHealth) {
-				this.AllowDiceTaps = true;
-				this.AllowEnemySelection = true;
+			else if (Game1.tutorialmode == ActiveTutorialMode.EarnHealth) {
+				Game1.AllowDiceTaps = true;
+				Game1.AllowEnemySelection = true;
 				ShouldDisableTaps = false;
-				this.tutorialmode = ActiveTutorialMode.PlayerCommitsToRollDoubleAttack;
+				Game1.tutorialmode = ActiveTutorialMode.PlayerCommitsToRollDoubleAttack;
 				this.SetUpTutorial();
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.PlayerCommitsToRollDoubleAttack) {
-				this.AllowDiceTaps = true;
+			else if (Game1.tutorialmode == ActiveTutorialMode.PlayerCommitsToRollDoubleAttack) {
+				Game1.AllowDiceTaps = true;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_RollTheDice) {
-				this.AllowDiceTaps = false;
-				this.tutorialmode = ActiveTutorialMode.healthForcePlayerToAttack;
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_RollTheDice) {
+				Game1.AllowDiceTaps = false;
+				Game1.tutorialmode = ActiveTutorialMode.healthForcePlayerToAttack;
 				this.SetUpTutorial();
 				ShouldDisableTaps = false;
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_HealthGet) {
-				this.AllowDiceTaps = false;
-				this.tutorialmode = ActiveTutorialMode.HealthDice_SafeDice;
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_HealthGet) {
+				Game1.AllowDiceTaps = false;
+				Game1.tutorialmode = ActiveTutorialMode.HealthDice_SafeDice;
 				this.SetUpTutorial();
 				ShouldDisableTaps = false;
 
 			}
-			else if (this.tutorialmode == ActiveTutorialMode.HealthDice_SafeDice) {
-				this.AllowEnemiesToAttack = true;
-				this.AllowDiceTaps = true;
+			else if (Game1.tutorialmode == ActiveTutorialMode.HealthDice_SafeDice) {
+				Game1.AllowEnemiesToAttack = true;
+				Game1.AllowDiceTaps = true;
 			}
 			
 			// Non-chaining steps fall through to here and leave tutorial mode off.
 			if (ShouldDisableTaps) {
-				this.tutorialmode = ActiveTutorialMode.None;
+				Game1.tutorialmode = ActiveTutorialMode.None;
 			}
 		}
 
 		public void DrawTutorial(bool ForeDrawArrow) {
 			// The capture dice demo mode draws no box or arrows here.
-			if (this.tutorialmode != ActiveTutorialMode.None && this.tutorialmode != ActiveTutorialMode.CaptureDiceGameDemo01) {
+			if (Game1.tutorialmode != ActiveTutorialMode.None && Game1.tutorialmode != ActiveTutorialMode.CaptureDiceGameDemo01) {
 				bool AllowDrawArrow = false;
 				if (this.tutorialbox != null) {
 					if (DrawTutorialBox) {
-						this.tutorialbox.DrawTutorialBox(this.GameFont, this.AssetContainer.pointspritebatchtoplayer, this.HUDSheet);
+						this.tutorialbox.DrawTutorialBox(Game1.GameFont, this.AssetContainer.pointspritebatchtoplayer, this.HUDSheet);
 					}
 				}
 				if (this.DrawTutorialArrow) {
@@ -557,14 +557,14 @@ namespace PixelDice {
 		public void CheckMenuTutorial() {
 			// Menu tutorials never start on the title, options or quit screens, or when the state
 			// was forced by the results shortcut.
-			if (this.menustate != MenuState.TitleScreen && this.menustate != MenuState.Options && this.menustate != MenuState.PlayerQuitGame
+			if (Game1.menustate != MenuState.TitleScreen && Game1.menustate != MenuState.Options && Game1.menustate != MenuState.PlayerQuitGame
 				&& !ForcedStateCameFromResultsShortCut) {
 				bool NOTLOWER;
 
 				// On a first play the menu buttons are hidden and disabled once. The counter goes
 				// up, so the later menu tutorials don't start on that same pass.
 				if (this.Player.LevelsPlayed == 0) {
-					if (this.gamestate == GameState.MenuSetUp && this.MenuTutorialCounter == 0) {
+					if (Game1.gamestate == GameState.MenuSetUp && this.MenuTutorialCounter == 0) {
 						if (this.framedbuttons != null) {
 							foreach (FramedButton newbutton in this.framedbuttons) {
 								newbutton.SetDisabled();
@@ -583,10 +583,10 @@ namespace PixelDice {
 				// The branches below are guarded by MenuTutorialCounter being 0, and each one that
 				// starts a tutorial increments it. This makes at most one menu tutorial start per
 				// reset of the counter, with the first matching branch winning.
-				if (TutorialArrayConverter.isAboutToStartTownRevealTutorial(this) && !this.WorldMap.ViewingMapNotQuests && this.tutorialmode == ActiveTutorialMode.None && MenuTutorialCounter == 0 && this.forcemenustatetoThis == CustomizationMode.None) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
+				if (TutorialArrayConverter.isAboutToStartTownRevealTutorial(this) && !this.WorldMap.ViewingMapNotQuests && Game1.tutorialmode == ActiveTutorialMode.None && MenuTutorialCounter == 0 && Game1.forcemenustatetoThis == CustomizationMode.None) {
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null) {
-							this.tutorialmode = ActiveTutorialMode.Menu_TownRevealGoBackToMap;
+							Game1.tutorialmode = ActiveTutorialMode.Menu_TownRevealGoBackToMap;
 							this.SetUpMenuTutorial();
 							this.MenuTutorialCounter++;
 						}
@@ -594,9 +594,9 @@ namespace PixelDice {
 
 				}
 				else if (TutorialArrayConverter.IsAboutToShowAssignMonsterTutorialInMenu()) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null) {
-							if (this.tutorialmode != ActiveTutorialMode.Menu_AssignMonster03_TapTheMOnsterPen) {
+							if (Game1.tutorialmode != ActiveTutorialMode.Menu_AssignMonster03_TapTheMOnsterPen) {
 								bool HasAssignedMonster = false;
 								// An entry above -1 means a monster is assigned to that party
 								// slot. The assign tutorial starts only when none is.
@@ -606,12 +606,12 @@ namespace PixelDice {
 									}
 								}
 								if (!HasAssignedMonster) {
-									this.tutorialmode = ActiveTutorialMode.Menu_AssignMonster01_ZoomOutToMap;
+									Game1.tutorialmode = ActiveTutorialMode.Menu_AssignMonster01_ZoomOutToMap;
 									this.MenuTutorialCounter++;
 									this.SetUpMenuTutorial();
 								}
 
-								if (this.ForcedStateCameFromResultsShortCut) {
+								if (Game1.ForcedStateCameFromResultsShortCut) {
 									this.menustatusbar.LerpStatusBarOffScreen(true);
 								}
 							}
@@ -620,21 +620,21 @@ namespace PixelDice {
 				}
 
 				if (TutorialArrayConverter.IsAboutToStartEcoTutorialInMenu()) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
-						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null && this.forcemenustatetoThis == CustomizationMode.None) {
-							this.tutorialmode = ActiveTutorialMode.Menu_RevealEcoHouse01_SwipeToMap;
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
+						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null && Game1.forcemenustatetoThis == CustomizationMode.None) {
+							Game1.tutorialmode = ActiveTutorialMode.Menu_RevealEcoHouse01_SwipeToMap;
 							this.SetUpMenuTutorial();
 							this.MenuTutorialCounter++;
 						}
 					}
 				}
 				if (TutorialArrayConverter.IsAboutToStartDiceBuilderMenuTutorial()) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null) {
-							if (this.CutSceneWasJustActive) {
-								this.WillZoonOutToMapAfterThisTutorialIsComplete = true;
+							if (Game1.CutSceneWasJustActive) {
+								Game1.WillZoonOutToMapAfterThisTutorialIsComplete = true;
 							}
-							this.tutorialmode = ActiveTutorialMode.MenuBuildDice01;
+							Game1.tutorialmode = ActiveTutorialMode.MenuBuildDice01;
 							this.MenuTutorialCounter++;
 							this.SetUpMenuTutorial();
 						}
@@ -642,15 +642,15 @@ namespace PixelDice {
 				}
 				// This one-shot flag starts the assign dice step without checking the counter, and
 				// clears itself so it fires only once.
-				if (this.WaitingForBuildScreenToExitToActivateAssignDiceTutorial) {
-					this.WaitingForBuildScreenToExitToActivateAssignDiceTutorial = false;
-					this.tutorialmode = ActiveTutorialMode.MenuBuildDice7_WaitingToAssignDIce;
+				if (Game1.WaitingForBuildScreenToExitToActivateAssignDiceTutorial) {
+					Game1.WaitingForBuildScreenToExitToActivateAssignDiceTutorial = false;
+					Game1.tutorialmode = ActiveTutorialMode.MenuBuildDice7_WaitingToAssignDIce;
 					this.SetUpMenuTutorial();
 				}
 				if (TutorialArrayConverter.IsAboutToStartCaptureDiceMenuTutorial()) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null && !this.WorldMap.ViewingMapNotQuests) {
-							this.tutorialmode = ActiveTutorialMode.Menu_CaptureDice01_TapHero;
+							Game1.tutorialmode = ActiveTutorialMode.Menu_CaptureDice01_TapHero;
 							this.MenuTutorialCounter++;
 
 							this.SetUpMenuTutorial();
@@ -660,9 +660,9 @@ namespace PixelDice {
 				}
 
 				if (TutorialArrayConverter.isAboutToStartDiceSmashingMenuTutorial()) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null) {
-							this.tutorialmode = ActiveTutorialMode.Menu_DiceSmasher1_SelectInventory;
+							Game1.tutorialmode = ActiveTutorialMode.Menu_DiceSmasher1_SelectInventory;
 							this.MenuTutorialCounter++;
 							this.SetUpMenuTutorial();
 						}
@@ -675,9 +675,9 @@ namespace PixelDice {
 				}
 
 				if (NOTLOWER ) {
-					if (this.gamestate == GameState.MenuSetUp || this.gamestate == GameState.Menu) {
+					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null) {
-							this.tutorialmode = ActiveTutorialMode.Menu_Items01_TapANyCharacter;
+							Game1.tutorialmode = ActiveTutorialMode.Menu_Items01_TapANyCharacter;
 							this.MenuTutorialCounter++;
 							this.SetUpMenuTutorial();
 						}
@@ -757,7 +757,7 @@ namespace PixelDice {
 				WorldMap.BackToMapButton.SetDisabled();
 			}
 			ScreenFadeForceDrawAlphaForMenuTutorials = 0.3f;
-			this.feature_SolleviaButtonDisabled = true;
+			Game1.feature_SolleviaButtonDisabled = true;
 		}
 
 		public void ResetTutorialVariables() {

@@ -59,7 +59,7 @@ namespace PixelDice
             }
             if (GamePaused)
             {
-                pausemanager.UpdatePauseScreen(GameFont, screenfade, this.EnemiesCapturedThisRound, this.MultiTouchTapArray, this.MultTouchTouchLocations, this.DeltaTime, localplayer);
+                pausemanager.UpdatePauseScreen(GameFont, screenfade, this.EnemiesCapturedThisRound, this.MultiTouchTapArray, Game1.MultTouchTouchLocations, this.DeltaTime, localplayer);
 
                 return;
             }
@@ -1636,7 +1636,7 @@ namespace PixelDice
 
 
 
-            UpdateHUD(this.GameFont);
+            UpdateHUD(Game1.GameFont);
             UpdateWorldOrigin();
 
             foreach (Coins CurCoin in coins)
@@ -1670,7 +1670,7 @@ namespace PixelDice
                 pvp_criticalManager.UpdateCriticals(DeltaTime, MultiTouchTapArray);
             }
 
-            tutorialhand.UpdateTtorialHand(this.MultTouchTouchLocations, this.coins, DeltaTime);
+            tutorialhand.UpdateTtorialHand(Game1.MultTouchTouchLocations, this.coins, DeltaTime);
         }
     }
 }

@@ -642,7 +642,7 @@ namespace PixelDice
                                     {
                                         if (Dice.IsThisAWholePartyEffectDice(this.Gamedice[i].dicetype))
                                         {
-                                            this.MultiTargetDicePoison = true;
+                                            Game1.MultiTargetDicePoison = true;
                                         }
                                         if (!Dice.IsThisAMultiplierDice(this.Gamedice[i].dicetype))
                                         {

@@ -327,7 +327,7 @@ namespace PixelDice
                         {//If the target monster is invalidated ie. the pet - then we need to close the player%
                             CharacterDamagePercentOverlay.LerpOffScreen();
                         }
-                        else if (this.gameroundstate == GameRoundState.PlayerDiceRolling)
+                        else if (Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
                         {//Ie, if this is a valid monster - then point the accuracy overlay towards him/her
                             CharacterDamagePercentOverlay.newEnemyTapped();
                         }

@@ -204,7 +204,7 @@ namespace PixelDice
             {
                 if ( !PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None && gameroundstate != GameRoundState.GamePlayOverFromDeath && gameroundstate != GameRoundState.ActivateShuffle_Purchase && !InGamePremiumPurchase.PremiumPopUpActive )
                 {
-                    pausemanager.DrawPauseSCreen( this.screenfade, AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet, HUDSheet, GameFont, localplayer, SelectedLocalPlayerID );
+                    pausemanager.DrawPauseSCreen( Game1.screenfade, AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet, HUDSheet, GameFont, localplayer, SelectedLocalPlayerID );
                 }
             }
         }
@@ -263,7 +263,7 @@ namespace PixelDice
             {
                 MaximumRoomsOnThisLevel = EventDungeonData.GetRoomCount();
             }
-            else if ( ( ActiveevelNow == 0 && CurrentRoom == 0 ) || ( this.tutorialmode == ActiveTutorialMode.Menu_PlayerDeadMessage2 || TutoialForItemsActive ) )
+            else if ( ( ActiveevelNow == 0 && CurrentRoom == 0 ) || ( Game1.tutorialmode == ActiveTutorialMode.Menu_PlayerDeadMessage2 || TutoialForItemsActive ) )
             {
                 ThisLevelIsATreasureRoom = true;
                 if ( TutoialForItemsActive && CurrentRoom > 0 )
@@ -282,7 +282,7 @@ namespace PixelDice
 
             //Set Opponent LEvel to invalid value.This is only to show the level of the opponent in PVP mode.
             OpponentLevel = -1;
-            if ( this.PVP_Active && CurrentRoom <= MaximumRoomsOnThisLevel )
+            if ( Game1.PVP_Active && CurrentRoom <= MaximumRoomsOnThisLevel )
             {
                 DungeonRoomNumberTeleText = new TeleText( PVP_GameManager.OpponentDisplayName, tTeleTextTime, 0.5f, false );
                 OpponentLevel = PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel;
@@ -375,7 +375,7 @@ namespace PixelDice
             localplayer.heroes[SelectedLocalPlayerID].IsOpponnet = false;
 
             //Every five round combat
-            if ( this.RiskyTowerActive && !this.TreasureRoomActiveNow && !this.RiskyTowerResumed )
+            if ( Game1.RiskyTowerActive && !this.TreasureRoomActiveNow && !Game1.RiskyTowerResumed )
             {
                 // In the risky tower, rooms 6, 11, 16 and so on turn into a treasure room unless
                 // that stop was already visited. CurrentRoom goes back down so the same room
@@ -389,7 +389,7 @@ namespace PixelDice
                     RiskyTowerTreasureRoom.RiskyTreasureRoomActive = true;
 
                     localplayer.heroes[SelectedLocalPlayerID].SetTargetWorldPosition( new Vector2( 100f, 0f ) );
-                    this.StoryRoomActiveNow = false;
+                    Game1.StoryRoomActiveNow = false;
                     treasureroom.SetUpTreasureRoom( CurrentChestCount, 0, Rnd, localplayer, GameFont, SelectedLocalPlayerID, this, ref MusicMngr );
                     DungeonRoomNumberTeleText = new TeleText( Localization.GetText( 1497 ), tTeleTextTime, 0.5f, false );
 
@@ -675,14 +675,14 @@ namespace PixelDice
             // from the last hand carries over.
             if ( gameroundstate != GameRoundState.BetweenRoundsPostAI )
             {
-                Game1.CurrentRollingAttackDiceValue_JustDice = 0;
-                Game1.CurrentRollingHealthBonusValue_JustDice = 0;
-                Game1.CurrentRollingPoisonDiceValue_JustDice = 0;
-                Game1.CurrentRollingElementalDiceValue_JustDice = 0;
-                Game1.CurrentRollingAttackValue_WithItems = 0;
-                Game1.CurrentRollingHealthValue_WithItems = 0;
-                Game1.CurrentRollingPoisonValue_WithItems = 0;
-                Game1.CurrentRollingElementalValue_WithItems = 0;
+                CurrentRollingAttackDiceValue_JustDice = 0;
+                CurrentRollingHealthBonusValue_JustDice = 0;
+                CurrentRollingPoisonDiceValue_JustDice = 0;
+                CurrentRollingElementalDiceValue_JustDice = 0;
+                CurrentRollingAttackValue_WithItems = 0;
+                CurrentRollingHealthValue_WithItems = 0;
+                CurrentRollingPoisonValue_WithItems = 0;
+                CurrentRollingElementalValue_WithItems = 0;
                 CreateDiceForGameandMenu( dicetypeArray_temp, MinValue, MaxValue, false, ref Gamedice, Rnd, Thiselement );
 
                 CheckTutorial( 5 );

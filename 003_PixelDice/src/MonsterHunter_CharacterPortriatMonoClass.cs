@@ -46,17 +46,17 @@ namespace PixelDice
             this.MonsterHunterPortrait.DrawRect = CharacterRectangles.CinemaUsher;
             this.MonsterHunterPortrait.DrawOrigin.Y = this.MonsterHunterPortrait.DrawRect.Height;
         }
-        public void SetUpCosPlayGuy(CosPlayConventionHall.CosplayCharacter CosPlayCharacterToGet)
+        public void SetUpCosPlayGuy(ShopInterirors.CosPlayConventionHall.CosplayCharacter CosPlayCharacterToGet)
         {
             switch (CosPlayCharacterToGet)
             {
-                case CosPlayConventionHall.CosplayCharacter.Adventure:
+                case ShopInterirors.CosPlayConventionHall.CosplayCharacter.Adventure:
                     MonsterHunterPortrait.DrawRect = CharacterRectangles.Jour; break;
-                case CosPlayConventionHall.CosplayCharacter.Link:
+                case ShopInterirors.CosPlayConventionHall.CosplayCharacter.Link:
                     MonsterHunterPortrait.DrawRect = CharacterRectangles.Linc; break;
-                case CosPlayConventionHall.CosplayCharacter.Tyrant:
+                case ShopInterirors.CosPlayConventionHall.CosplayCharacter.Tyrant:
                     MonsterHunterPortrait.DrawRect = CharacterRectangles.Tyrant; break;
-                case CosPlayConventionHall.CosplayCharacter.MasterChef:
+                case ShopInterirors.CosPlayConventionHall.CosplayCharacter.MasterChef:
                     MonsterHunterPortrait.DrawRect = CharacterRectangles.GetMasterChefRect(); break;
             }
             this.MonsterHunterPortrait.DrawOrigin.Y = this.MonsterHunterPortrait.DrawRect.Height;

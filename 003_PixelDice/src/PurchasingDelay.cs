@@ -61,7 +61,7 @@ namespace PixelDice
         /// Shows a fixed result string. PURCHASING is shown as success, while the three failure
         /// states draw in red.
         /// </summary>
-        public void StopPurchaseMessage(Purchase.PurchaseState result)
+        public void StopPurchaseMessage(SpringIAP.Purchase.PurchaseState result)
         {
             UseCustomSTring = true;
             WasError = false;
@@ -69,21 +69,21 @@ namespace PixelDice
             
             switch (result)
             {
-                case Purchase.PurchaseState.PURCHASED:
+                case SpringIAP.Purchase.PurchaseState.PURCHASED:
                     CustomString = "Purchase Success";
                     break;
-                case Purchase.PurchaseState.PURCHASING:
+                case SpringIAP.Purchase.PurchaseState.PURCHASING:
                     CustomString = "Purchase Success";
                     break;
-                case Purchase.PurchaseState.USER_CANCELLED:
+                case SpringIAP.Purchase.PurchaseState.USER_CANCELLED:
                     CustomString = "Cancelled";
                     WasError = true;
                     break;
-                case Purchase.PurchaseState.SERVER_REJECTION:
+                case SpringIAP.Purchase.PurchaseState.SERVER_REJECTION:
                     CustomString = "Server Rejection";
                     WasError = true;
                     break;
-                case Purchase.PurchaseState.TIMED_OUT:
+                case SpringIAP.Purchase.PurchaseState.TIMED_OUT:
                     CustomString = "Time Out";
                     WasError = true;
                     break;

@@ -23,12 +23,12 @@ namespace PixelDice
 
 		public static bool isAboutToStartTownRevealTutorial(Game1 Game1Instance)
 		{
-			return Game1.menustate != MenuState.Options && Player.UnlockedLevelsPerArea[0] == 2 && Player.LevelsPlayed == 1 && Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(MapPieceTypes.MapPieceType.Structure_HomeVillage_MonsterSelect)] == 0 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.TownRevealInMenu)];
+			return Game1.menustate != MenuState.Options && Player.UnlockedLevelsPerArea[0] == 2 && Player.LevelsPlayed == 1 && Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_MonsterSelect)] == 0 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.TownRevealInMenu)];
 		}
 
 		public static bool IsAboutToStartEcoTutorialInMenu()
 		{
-			bool result = Player.CompletedLevelsPerArea[0] == 4 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.Menu_EcoFreedomePeopleBuildHouse)] && Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(MapPieceTypes.MapPieceType.Structure_HomeVillage_EcoHouse)] == 0;
+			bool result = Player.CompletedLevelsPerArea[0] == 4 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.Menu_EcoFreedomePeopleBuildHouse)] && Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_EcoHouse)] == 0;
 			return result;
 		}
 
