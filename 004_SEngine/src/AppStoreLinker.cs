@@ -5,7 +5,6 @@ using System;
 
 using Android.Content;
 using Android.Content.PM;
-using Android.Widget;
 using Microsoft.Xna.Framework;
 
 namespace SEngine
@@ -20,7 +19,7 @@ namespace SEngine
 		{
             switch(link)
             {
-                case ExternalLinks.Aldezo:
+                case ExternalLinks.AldezoWebsite:
                     {
                     LaunchBrowser("http://www.studio-site.example");
                     break;

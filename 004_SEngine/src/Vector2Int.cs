@@ -1,5 +1,5 @@
 using Microsoft.Xna.Framework;
-using static SEngine.Buttons;
+using SEngine.Buttons;
 
 namespace SEngine
 {

@@ -1,6 +1,3 @@
-using Android.OS;
-using Android.Util;
-using Java.Lang;
 
 namespace SEngine.Achievements
 {

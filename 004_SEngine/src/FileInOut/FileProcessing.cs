@@ -9,7 +9,6 @@ using System.Linq;
 using Android.App;
 using Android.OS;
 using Android.Runtime;
-using Android.Widget;
 
 
 using Microsoft.Xna.Framework;

@@ -4,7 +4,7 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Net.Cache;
 
-namespace GalvoVio
+namespace SEngine
 {
     /// <summary>
     /// Runs one connectivity check on a thread-pool thread as soon as it is constructed; the
@@ -50,7 +50,8 @@ namespace GalvoVio
                     webClient.CachePolicy = new RequestCachePolicy(RequestCacheLevel.BypassCache);
                     webClient.Proxy = null;
                     webClient.OpenReadCompleted += webClient_OpenReadCompleted;
-                    webClient.OpenReadAsync(new Uri("http://google.com/"));
+                    // PIXELDICE_CONNECTIVITY_URL names the host to probe; unset, it stays on this machine.
+                    webClient.OpenReadAsync(new Uri(Environment.GetEnvironmentVariable("PIXELDICE_CONNECTIVITY_URL") ?? "http://127.0.0.1/"));
                 }
             }
             else

@@ -1,4 +1,4 @@
-namespace GalvoVio
+namespace SEngine
 {
     /// <summary>
     /// Accelerates from StartingSpeed towards the target and snaps to it once it reaches or passes

@@ -1,7 +1,7 @@
-using GalvoVio.Rendering;
+using SEngine.Rendering;
 using System;
 
-namespace GalvoVio
+namespace SEngine
 {
     /// <summary>
     /// Returns colours where at least one channel exceeds 0.7, so none come out dark.

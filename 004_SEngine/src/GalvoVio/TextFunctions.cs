@@ -4,9 +4,8 @@ using System.Linq;
 using System.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Android.Util;
 
-namespace GalvoVio
+namespace SEngine
 {
     public class TextFunctions
     {

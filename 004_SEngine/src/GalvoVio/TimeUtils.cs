@@ -1,6 +1,6 @@
 using System;
 
-namespace GalvoVio
+namespace SEngine
 {
     public static class TimeUtils
     {

@@ -7,7 +7,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 
-namespace GalvoVio
+namespace SEngine
 {
     /// <summary>
     /// Each instance starts one background lookup and reports the result through the callback; on
@@ -168,7 +168,8 @@ namespace GalvoVio
             try
             {
                 //URL to request
-                string url1 = "https://time-api.example/Live";
+                // PIXELDICE_TIME_URL points the query at a time service; unset, it stays on this machine.
+                string url1 = Environment.GetEnvironmentVariable("PIXELDICE_TIME_URL") ?? "http://127.0.0.1/Live";
 
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url1);
 
@@ -227,7 +228,8 @@ namespace GalvoVio
         {
             try
             {
-                string ntpServer = "time.nist.gov";
+                // PIXELDICE_DAYTIME_HOST names the daytime server; unset, it stays on this machine.
+                string ntpServer = Environment.GetEnvironmentVariable("PIXELDICE_DAYTIME_HOST") ?? "127.0.0.1";
 
                 IPHostEntry hostEntry = Dns.GetHostEntry(ntpServer);
                 IPAddress hostIPAddress = hostEntry.AddressList[0];

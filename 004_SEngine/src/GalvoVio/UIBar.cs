@@ -2,15 +2,16 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Graphics;
-using GalvoVio.Rendering;
+using SEngine.Rendering;
+using Galvovio = SEngine.Sengine;
 
-namespace GalvoVio
+namespace SEngine
 {
     /// <summary>
     /// A bar drawn from one white-pixel sprite region scaled into five layers: outer frame, inner
     /// frame, a lowlight underlay, a highlight strip and the main fill.
     /// </summary>
-    public class UIBar : GalvoVio.GameObject
+    public class UIBar : SEngine.GameObject
     {
         public GameObject FrameOuter;
         GameObject FrameInner;

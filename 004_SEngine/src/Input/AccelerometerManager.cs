@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Devices.Sensors;
+using MonoGame.Framework.Devices.Sensors;
 using Microsoft.Xna.Framework;
 using Android.OS;
 

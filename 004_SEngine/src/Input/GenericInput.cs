@@ -4,6 +4,9 @@ using Microsoft.Xna.Framework.Input;
 
 namespace SEngine.Input
 {
+	// The namespace SEngine.Buttons would hide XNA's Buttons here.
+	using Buttons = Microsoft.Xna.Framework.Input.Buttons;
+
 	public class GenericInput
 	{
 		/// <summary>

@@ -227,7 +227,7 @@ namespace SEngine.Input
                         releasecounter++;
                     }
 
-                    if (location.State == TouchLocationState.JustPressed)
+                    if (location.State == TouchLocationState.Pressed)
                     {
                         GestureTapLocation = location.Position;
                         // At most four touches are kept; extra ones are ignored.
@@ -246,14 +246,14 @@ namespace SEngine.Input
                         }
                     }
                     else
-                    if (location.State == TouchLocationState.Pressed && Touchlocationcntr < 4)
+                    if (location.State == TouchLocationState.Moved && Touchlocationcntr < 4)
                     {
                         MultiTouchTouchLocations[Touchlocationcntr] = location.Position;
                         Touchlocationcntr++;
 
                     }
 
-                    if (location.State == TouchLocationState.JustPressed || location.State == TouchLocationState.Pressed)
+                    if (location.State == TouchLocationState.Pressed || location.State == TouchLocationState.Moved)
                     {
                         // A negative location means no touch is in progress, so this press starts
                         // a new one.

@@ -31,7 +31,7 @@ namespace SEngine.Lerp
 
                 // Only the handlers' own Delay is set here, while the Delays array that
                 // UpdateArrayLerpers counts down is left as it is.
-                arrayoflerpers[i].SetLerp(false, 0, Target, SpeedOff, shrinknextframe: true);
+                arrayoflerpers[i].SetLerp(false, 0, Target, SpeedOff, ForceResetSpeed: true);
                 if (HoldThisButton != i)
                 {
                     arrayoflerpers[i].Delay = countwithoutholdbutton * DelayBetweenEach;

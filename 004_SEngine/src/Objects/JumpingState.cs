@@ -7,6 +7,7 @@ namespace SEngine.Objects
     {
         NotJumping,
         Jumping,
-        JumpComplete
+        JumpComplete,
+        StandingStill
     }
 }

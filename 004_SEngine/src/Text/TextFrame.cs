@@ -232,7 +232,7 @@ namespace SEngine.Text
         {
             // Landscape uses the base values unchanged, and returning here skips all the portrait
             // scaling below.
-            if(this.Orientation.IsLandscape)
+            if(Orientation.IsLandscape)
             {
                 scale = Scale_Base; WidthAndHeight = WidthAndHeight_Base; FrameEdgeWidth = static_FrameEdgeWidth; CornerSize = static_CornerSize;
                 return;
@@ -310,11 +310,11 @@ namespace SEngine.Text
             // The vertical stretch of the top and bottom pieces is used only in landscape, while
             // the side pieces get the portrait multiplier only in portrait.
             float YMultMod = Sengine.ScreenRatioUpwardsMultiplier.Y;
-            if (!this.Orientation.IsLandscape)
+            if (!Orientation.IsLandscape)
                 YMultMod = 1;
 
             float MultMod = 1;
-            if (!this.Orientation.IsLandscape)
+            if (!Orientation.IsLandscape)
                 MultMod = Sengine.Portrait_ScreenRatioUpwardsMultiplier.Y;
 
 

@@ -15,7 +15,7 @@ namespace SEngine.Texture
             int[] ColoursArray = new int[DrawRect.Width];
 
 
-            if (direction == PixelDirection.Left || direction == PixelDirection.Right)
+            if (direction == PixelDirection.Left_TrackFromLeftTowardImageCenter || direction == PixelDirection.Right)
             {
                 // // this will alwyas unless its vertical scan 
                 ColoursArray = new int[DrawRect.Height];
@@ -43,7 +43,7 @@ namespace SEngine.Texture
                     ColoursArray[i] = GetPixel(texture, new Vector2Int(DrawRect.X + i, DrawRect.Y + (DrawRect.Height - 1)), DrawRect.Height, new Vector2Int(0, -1), data, AlphaTollerance_Byte);
                 }
 
-                if (direction == PixelDirection.Left)
+                if (direction == PixelDirection.Left_TrackFromLeftTowardImageCenter)
                 {
                     ColoursArray[i] = GetPixel(texture, new Vector2Int(DrawRect.X  , DrawRect.Y + i), DrawRect.Width, new Vector2Int(1, 0), data, AlphaTollerance_Byte);
                 }

@@ -1,9 +1,7 @@
 using System;
 using System.Timers;
 
-using Android.OS;
 
-using Microsoft.Xna.Framework.Storage;
 using SEngine.Utils;
 
 namespace SEngine.Time

@@ -2,9 +2,7 @@ using System;
 using System.Runtime;
 using System.Security.Cryptography;
 
-using Android.OS;
 
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Media;
 using SEngine.Utils;

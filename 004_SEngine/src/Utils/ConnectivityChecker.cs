@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Net;
 using Android.OS;
-using Android.Provider;
 
 namespace SEngine.Utils;
 

@@ -1,8 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using System;
+using Galvovio = SEngine.Sengine;
 
-namespace GalvoVio.Lerp
+namespace SEngine.Lerp
 {
     public class SpringLerp
     {
@@ -595,7 +596,7 @@ namespace GalvoVio.Lerp
             if (m_completed)
                 return POPLERPER_STATUS.COMPLETED;
 
-            POPLERPER_STATUS status = (m_hasReachedPeakValue ? POPLERPER_STATUS.IS_ON_WAY_TO_END : POPLERPER_STATUS.IS_ON_WAY_TO_PEAK);
+            POPLERPER_STATUS status = (m_hasReachedPeakValue ? POPLERPER_STATUS.LERPING_TOWARD_END : POPLERPER_STATUS.LERPING_TOWARD_PEAK);
 
             // Test for the ideal speed from this very moment.
             float vIdealSpeedThisFrame = (m_targetValue - m_currentValue) * m_lerpFactor * (DeltaTime * 60.0f);
