@@ -6,31 +6,17 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Spring.Comms;
-using Spring.Comms.Messages.JSon;
-using PixelDice.HUD;
 using PixelDice.TipScreen;
-using PixelDice.Hero_CharacterSelect;
 using PixelDice.Pokemans_revealScreen;
 using PixelDice.StickerCollectionScreen;
-using PixelDice.Constants;
 using PixelDice.WheelOfFortune;
 using PixelDice.NewContentHUB;
 using PixelDice.Utils;
-using PixelDice.Input;
-using PixelDice.Retribution;
-using PixelDice.Audio;
-using PixelDice.Result;
-using PixelDice.Overlays;
-using PixelDice.Core;
 using PixelDice.RiskyTower;
-using PixelDice.ArmoryScreen;
 using PixelDice.GoogleSummerSaleSplash;
 using PixelDice.Coppa;
 using PixelDice.MonsterIsland;
 using PixelDice.MigrationManager;
-using PixelDice.DateTimeManager;
-using PixelDice.Coins;
-using PixelDice.DebugContnet;
 using PixelDice.SpringUI;
 
 namespace PixelDice
@@ -343,7 +329,7 @@ namespace PixelDice
 						if(pressed) {
 
 						    screenfade.BeginFade(true);
-                            if (Platform_WebPlayer && !Core.SignInController.mInstance.mIsSignInToSollenex)
+                            if (Platform_WebPlayer && !SignInController.mInstance.mIsSignInToSollenex)
                             {
                                 nextgamestate = GameState.WebSignInSetUp;
                             }

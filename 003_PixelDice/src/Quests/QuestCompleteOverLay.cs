@@ -1,16 +1,12 @@
 using System;
 using System.Linq;
-using SEngine.Maths;
 using Microsoft.Xna.Framework;
-using SEngine.UI;
-using SEngine.Graphics;
 using PixelDice.Overworld.MapPieceTypes;
 using SEngine;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice.Quests.QuestData;
 using SEngine.Localization;
 using PixelDice.Overworld;
-using PixelDice.Quests.QuestViewerScreen;
 
 namespace PixelDice.Quests
 {
@@ -70,7 +66,7 @@ namespace PixelDice.Quests
             ConfirmQuestCompleteButton.Back_OKButton.GoldenFlashingText = true;
         }
 
-        public bool UpdateQuestCompleteOverLay(float DeltaTime, Vector2[] MultiTouchTapArray, PixelDice.Quests.QuestViewerScreen.QuestEntry questentry, out bool ForceResetQuests, Player localplayer, int SelectedLocalPlayerID)
+        public bool UpdateQuestCompleteOverLay(float DeltaTime, Vector2[] MultiTouchTapArray, PixelDice.Quests.QuestEntry questentry, out bool ForceResetQuests, Player localplayer, int SelectedLocalPlayerID)
         {
             bool leaveoverLay = false;
             ForceResetQuests = false;
@@ -150,7 +146,7 @@ namespace PixelDice.Quests
 
         }
 
-        public void DrawQuestCompleteOverLay(SpriteBatch pointspitebatch, Texture2D SpriteSheet, SpriteFont GameFont, PixelDice.Quests.QuestViewerScreen.QuestEntry questentry, Texture2D HUDSheet)
+        public void DrawQuestCompleteOverLay(SpriteBatch pointspitebatch, Texture2D SpriteSheet, SpriteFont GameFont, PixelDice.Quests.QuestEntry questentry, Texture2D HUDSheet)
         {
             ScreenFade.ForceDrawFade(pointspitebatch, SpriteSheet, fAlpha);
             TextFunctions.DrawTextWithDropShadow(QuestComplete, 5f, new Vector2(40, 40), Color.White, 1f, GameFont, pointspitebatch, Game1.ReferenceScreenRes, true, false);
