@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -127,10 +126,12 @@ namespace PixelDice
 		Menu_ItemGet8_Assign1 = 100,
 		Menu_ItemGet9_Assign2 = 101,
 		Menu_ItemGet10_Summary = 102,
+		Welcome = 103,
+		AdvanceGamePlayTutorial_RollForFirstAttack_SkipToBattleStart = 104,
 		/// <summary>
 		/// None is the highest value rather than zero. New steps must be numbered below it, or None
 		/// must be moved up, so that it stays last.
 		/// </summary>
-		None = 103
+		None = 105
 	}
 }

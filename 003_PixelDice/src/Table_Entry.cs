@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -97,7 +96,7 @@ namespace PixelDice
                 coin.scale = 4 * SEngine.Sengine.UltraWideSreenDownardsMultiplier; 
             }
 
-            if (entrytype == TableEntryType.UncutDice_1 || entrytype == TableEntryType.UncutDice_Pack_Lvl2 || entrytype == TableEntryType.UncutDice_Pack_Lvl3
+            if (entrytype == TableEntryType.UncutDice_Pack_Lvl1 || entrytype == TableEntryType.UncutDice_Pack_Lvl2 || entrytype == TableEntryType.UncutDice_Pack_Lvl3
                 || entrytype == TableEntryType.UncutDice_Pack_Lvl4 || entrytype == TableEntryType.UncutDice_Pack_Lvl5 || entrytype == TableEntryType.UncutDice_Pack_Lvl6)
             {
                 UsingUncutDice = true;
