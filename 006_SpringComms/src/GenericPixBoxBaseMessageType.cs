@@ -13,6 +13,8 @@ namespace Spring.Comms
         RemoteUserWantsToJoinLocalUsersClan = 4, 
         RemoteUserAskedThisUserToJoingTheirClan = 5, 
         RemoteUserRespondedToClanRequest = 6, 
+        RemoteUserApprovedYouToJoinClan = 5, 
+        RemoteUserRejectedYouToJoinClan = 6, 
         RemoteUserKickedThisUserFromClan = 7, 
         RemoteUserRoleChangedInClan = 8, 
         RemoteUserSentClanInvite = 9, 

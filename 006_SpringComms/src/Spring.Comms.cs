@@ -6,14 +6,13 @@ using Spring.Comms.Core;
 using Spring.Comms.Core.PushProcessors;
 using Spring.Comms.Interface;
 using Spring.Comms.Response;
-using Spring.Comms.Security;
 using Spring.Comms.Utils;
 using Spring.DataBinding;
 using Spring.DataBinding.Data;
+using Spring.DataBinding.Workers;
 using System.Security.Cryptography;
 using Spring.Comms.Core.Region;
 using Spring.Comms.Core.GameEvents;
-using Spring.DataBinding.Data.shared;
 
 namespace Spring.Comms
 {
@@ -62,7 +61,7 @@ namespace Spring.Comms
             TCPSocketInterManager.AddInterface(this);
 
             //Setup encrypted/decrypt tools
-            GeneralRijin = StringCipher.GetRijndaelManaged(GeneralUserHashKey, out GeneralRijinHashKey);
+            GeneralRijin = StringCipher.GetRijndaelManaged(GeneralUserHashKey, ref GeneralRijinHashKey);
         }
         
         
@@ -112,6 +111,8 @@ namespace Spring.Comms
             {
                 CRM = new RequestManager(this);
                 PumpMgr = new RequestPumpManager();
+                InternalSpringDataSerializer.InitializeManagers();
+                SpringDataSerializer.Initialize();
             }
         }
 
@@ -187,6 +188,7 @@ namespace Spring.Comms
             msg.PIXID = "";
             msg.ATokenID = "";
             msg.SubAcc = true;
+            msg.SubAccID = "";
             msg.REG = region;
 
             CRM.SendRequest<LoginResponse, Login>(msg, hr, true);

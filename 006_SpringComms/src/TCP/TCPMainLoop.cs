@@ -534,22 +534,16 @@ namespace Spring.Comms.TCP
 
                         NetworkStream stream = client.GetStream();
 
+                        // The threads of an earlier connection see ENDIT after their sleep and end
+                        // (Thread.Abort throws on .NET Core).
                         ENDIT = true;
                         if (SendingThread != null)
                         {
-                            SendingThread.Abort();
-                            while (SendingThread.IsAlive)
-                            {
-
-                            }
+                            SendingThread.Join();
                         }
                         if (PollThread != null)
                         {
-                            PollThread.Abort();
-                            while (PollThread.IsAlive)
-                            {
-
-                            }
+                            PollThread.Join();
                         }
                         ENDIT = false;
 
@@ -557,13 +551,14 @@ namespace Spring.Comms.TCP
                         {
                             while (Connected)
                             {
+                                Thread.Sleep(1000);
                                 if (ENDIT)
                                 {
+                                    // sock is the earlier connection's, already closed: Disconnect
+                                    // would drop the new one.
                                     Logger.Log("TCPCALL", "SENDING THREAD NOT EXISTS");
-                                    Disconnect(sock);
                                     return;
                                 }
-                                Thread.Sleep(1000);
 
                                 try
                                 {
@@ -590,13 +585,12 @@ namespace Spring.Comms.TCP
                         {
                             while (Connected)
                             {
+                                Thread.Sleep(100);
                                 if (ENDIT)
                                 {
                                     Logger.Log("TCPCALL", "SENDING THREAD NOT EXISTS");
-                                    Disconnect(sock);
                                     return;
                                 }
-                                Thread.Sleep(100);
 
                                 lock (SendLock)
                                 {

@@ -3,6 +3,10 @@ using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using System.IO;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Modes;
+using Org.BouncyCastle.Crypto.Parameters;
 
 namespace Spring.Comms.Utils
 {
@@ -21,26 +25,8 @@ namespace Spring.Comms.Utils
 
             Rfc2898DeriveBytes curPassword = new Rfc2898DeriveBytes(passwordBytes, saltBytes, 4096);
             byte[] password = curPassword.GetBytes(keysize / 8);
-            RijndaelManaged symmetricKey = new RijndaelManaged();
 
-            symmetricKey.Padding = PaddingMode.Zeros;
-            symmetricKey.BlockSize = keysize;
-            symmetricKey.KeySize = keysize;
-            symmetricKey.Mode = CipherMode.CBC;
-
-            ICryptoTransform Encryptor = symmetricKey.CreateEncryptor(password, initVectorBytes);
-
-
-            MemoryStream memoryStream = new MemoryStream();
-            CryptoStream cryptoStream = new CryptoStream(memoryStream, Encryptor, CryptoStreamMode.Write);
-
-
-            cryptoStream.Write(plainTextBytes, 0, plainTextBytes.Length);
-            cryptoStream.FlushFinalBlock();
-
-            byte[] cipherTextBytes = memoryStream.ToArray();
-            memoryStream.Close();
-            cryptoStream.Close();
+            byte[] cipherTextBytes = RunRijndael(true, password, initVectorBytes, plainTextBytes, plainTextBytes.Length);
 
             return Convert.ToBase64String(cipherTextBytes); ;
 
@@ -56,24 +42,9 @@ namespace Spring.Comms.Utils
 
             Rfc2898DeriveBytes curPassword = new Rfc2898DeriveBytes(passwordBytes, saltBytes, 4096);
             byte[] password = curPassword.GetBytes(keysize / 8);
-            RijndaelManaged symmetricKey = new RijndaelManaged();
 
-            symmetricKey.Padding = PaddingMode.Zeros;
-            symmetricKey.Mode = CipherMode.CBC;
-            symmetricKey.BlockSize = keysize;
-
-
-            ICryptoTransform Decryptor = symmetricKey.CreateDecryptor(password, initVectorBytes);
-
-
-            MemoryStream memoryStream = new MemoryStream(cipherTextBytes);
-            CryptoStream cryptoStream = new CryptoStream(memoryStream, Decryptor, CryptoStreamMode.Read);
-
-
-            byte[] plainTextBytes = new byte[cipherTextBytes.Length];
-            int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
-            memoryStream.Close();
-            cryptoStream.Close();
+            byte[] plainTextBytes = RunRijndael(false, password, initVectorBytes, cipherTextBytes, cipherTextBytes.Length);
+            int decryptedByteCount = plainTextBytes.Length;
             string plainText = Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
             plainText = plainText.Replace("\0", "");
             return plainText;
@@ -91,7 +62,6 @@ namespace Spring.Comms.Utils
             RijndaelManaged symmetricKey = new RijndaelManaged();
             symmetricKey.Padding = PaddingMode.Zeros;
             symmetricKey.Mode = CipherMode.CBC;
-            symmetricKey.BlockSize = keysize;
             symmetricKey.KeySize = keysize;
 
             return symmetricKey;
@@ -100,17 +70,8 @@ namespace Spring.Comms.Utils
         public static string Encrypt(string encryptingText, RijndaelManaged inRijn, ref byte[] inPassword)
         {
 
-            ICryptoTransform Encryptor = inRijn.CreateEncryptor(inPassword, initVectorBytes);
             byte[] plainTextBytes = Encoding.UTF8.GetBytes(encryptingText);
-            MemoryStream memoryStream = new MemoryStream();
-            CryptoStream cryptoStream = new CryptoStream(memoryStream, Encryptor, CryptoStreamMode.Write);
-
-            cryptoStream.Write(plainTextBytes, 0, plainTextBytes.Length);
-            cryptoStream.FlushFinalBlock();
-
-            byte[] cipherTextBytes = memoryStream.ToArray();
-            memoryStream.Close();
-            cryptoStream.Close();
+            byte[] cipherTextBytes = RunRijndael(true, inPassword, initVectorBytes, plainTextBytes, plainTextBytes.Length);
 
             return Convert.ToBase64String(cipherTextBytes); ;
 
@@ -122,14 +83,9 @@ namespace Spring.Comms.Utils
             string plainText = "";
             try
             {
-                ICryptoTransform Decryptor = inRijn.CreateDecryptor(inPassword, initVectorBytes);
                 byte[] cipherTextBytes = Convert.FromBase64String(cipherText);
-                MemoryStream memoryStream = new MemoryStream(cipherTextBytes);
-                CryptoStream cryptoStream = new CryptoStream(memoryStream, Decryptor, CryptoStreamMode.Read);
-                byte[] plainTextBytes = new byte[cipherTextBytes.Length];
-                int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
-                memoryStream.Close();
-                cryptoStream.Close();
+                byte[] plainTextBytes = RunRijndael(false, inPassword, initVectorBytes, cipherTextBytes, cipherTextBytes.Length);
+                int decryptedByteCount = plainTextBytes.Length;
                 plainText = Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
                 plainText = plainText.Replace("\0", "");
             }
@@ -143,20 +99,11 @@ namespace Spring.Comms.Utils
         public static byte[] Encrypt(byte[] dataToEncrypt, RijndaelManaged inRijn, ref byte[] inPassword, int inLength = -1)
         {
 
-            ICryptoTransform Encryptor = inRijn.CreateEncryptor(inPassword, initVectorBytes);
-
-            MemoryStream memoryStream = new MemoryStream();
-            CryptoStream cryptoStream = new CryptoStream(memoryStream, Encryptor, CryptoStreamMode.Write);
+            byte[] cipherTextBytes;
             if (inLength == -1)
-                cryptoStream.Write(dataToEncrypt, 0, dataToEncrypt.Length);
+                cipherTextBytes = RunRijndael(true, inPassword, initVectorBytes, dataToEncrypt, dataToEncrypt.Length);
             else
-                cryptoStream.Write(dataToEncrypt, 0, inLength);
-
-            cryptoStream.FlushFinalBlock();
-
-            byte[] cipherTextBytes = memoryStream.ToArray();
-            memoryStream.Close();
-            cryptoStream.Close();
+                cipherTextBytes = RunRijndael(true, inPassword, initVectorBytes, dataToEncrypt, inLength);
 
             return cipherTextBytes;
         }
@@ -166,13 +113,7 @@ namespace Spring.Comms.Utils
             byte[] returnValue = null;
             try
             {
-                ICryptoTransform Decryptor = inRijn.CreateDecryptor(inPassword, initVectorBytes);
-                MemoryStream memoryStream = new MemoryStream(dataToDeCipher);
-                CryptoStream cryptoStream = new CryptoStream(memoryStream, Decryptor, CryptoStreamMode.Read);
-                byte[] plainTextBytes = new byte[dataToDeCipher.Length];
-                int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
-                memoryStream.Close();
-                cryptoStream.Close();
+                byte[] plainTextBytes = RunRijndael(false, inPassword, initVectorBytes, dataToDeCipher, dataToDeCipher.Length);
                 returnValue = plainTextBytes;
             }
             catch (Exception exce)
@@ -180,6 +121,23 @@ namespace Spring.Comms.Utils
                 throw exce;
             }
             return returnValue;
+        }
+
+        /// <summary>
+        /// Rijndael with a 256-bit block in CBC, the key and IV given, and zero padding: encrypting
+        /// pads the data with zeros to a whole block (nothing when it is whole), decrypting keeps
+        /// the zeros. .NET's own Rijndael takes only a 128-bit block, so the block cipher is
+        /// BouncyCastle's RijndaelEngine; the GetRijndaelManaged settings stay as the record of it.
+        /// </summary>
+        private static byte[] RunRijndael(bool inEncrypt, byte[] inPassword, byte[] inIV, byte[] inData, int inLength)
+        {
+            int blockBytes = keysize / 8;
+            byte[] data = new byte[inEncrypt ? (inLength + blockBytes - 1) / blockBytes * blockBytes : inLength];
+            Array.Copy(inData, data, inLength);
+
+            BufferedBlockCipher cipher = new BufferedBlockCipher(new CbcBlockCipher(new RijndaelEngine(keysize)));
+            cipher.Init(inEncrypt, new ParametersWithIV(new KeyParameter(inPassword), inIV));
+            return cipher.DoFinal(data);
         }
 
     }

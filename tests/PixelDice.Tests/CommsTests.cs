@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using Spring.Comms;
+using Spring.Comms.Utils;
+using Spring.DataBinding;
+using Spring.DataBinding.Data;
+using Xunit;
+
+// SpringCommManager and the serializer's worker pools are process-wide singletons.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PixelDice.Tests
+{
+  public class CommsTests
+  {
+    // The keys of this copy (Spring.Comms.cs, TCP/TCPManager.cs, SessionResponseHandler.cs).
+    const string TcpKey = "TCP_HASH_KEY_PLACEHOLDER", GeneralKey = "HASH_KEY_PLACEHOLDER", Cspk = "YOUR_COMMUNICATION_KEY";
+
+    [Fact]
+    public void TheCipherRoundTripsWholeBlocksOf256Bits()
+    {
+      byte[] key = null;
+      RijndaelManaged rijn = StringCipher.GetRijndaelManaged(GeneralKey, ref key);
+      byte[] plain = Encoding.UTF8.GetBytes("thirty-three bytes of plain text!");
+
+      byte[] sealedBytes = StringCipher.Encrypt(plain, rijn, ref key);
+      byte[] back = StringCipher.Decrypt(sealedBytes, rijn, ref key);
+
+      Assert.Equal(64, sealedBytes.Length);
+      Assert.Equal(plain, back[..33]);
+      Assert.All(back[33..], b => Assert.Equal(0, b));
+      Assert.Equal("some text", StringCipher.Decrypt(StringCipher.Encrypt("some text", GeneralKey), GeneralKey));
+    }
+
+    [Fact]
+    public void ASessionRequestIsFramedEncryptedAndItsReplyReadBack()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = Listen();
+      try
+      {
+        using Socket client = Connect(server);
+        Handshake(client, rsa);
+        Assert.True(SpringCommManager.Singleton.IsSessionConnected);
+      }
+      finally { Stop(server); }
+    }
+
+    [Fact]
+    public void AnErrorReplyReachesTheRequestsCallbackAsAnErrorDataPacket()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = Listen();
+      try
+      {
+        using Socket client = Connect(server);
+        Handshake(client, rsa);
+        object answer = null;
+        Assert.True(SpringCommManager.Singleton.LoginWithSubAccount("token", SocialType.None, r => answer = r));
+
+        int id = Read(client, "Sub_Login", Cspk, out Sub_Login login);
+        Assert.Equal("token", login.ATokenID);
+        ErrorDataPacket error = new ErrorDataPacket();
+        error.MsgHeadStacks.Add("NOT FOUND");
+        Reply(client, -id, error);
+
+        for (int i = 0; i < 100 && answer == null; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          SpringCommManager.Singleton.PumpAndDump();
+        }
+        Assert.Equal("NOT FOUND", Assert.IsType<ErrorDataPacket>(answer).MsgHeadStacks[0]);
+      }
+      finally { Stop(server); }
+    }
+
+    static TcpListener Listen()
+    {
+      TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+      server.Start();
+      return server;
+    }
+
+    static Socket Connect(TcpListener server)
+    {
+      int port = ((IPEndPoint)server.LocalEndpoint).Port;
+      SpringCommManager.Singleton.Initialize();
+      SpringCommManager.Singleton.ForceDisconnect();
+      TcpListener closed = Listen();
+      int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+      closed.Stop();
+      Assert.False(SpringCommManager.Singleton.StartConnection("127.0.0.1", closedPort));
+      Assert.True(SpringCommManager.Singleton.StartConnection("127.0.0.1", port));
+      Socket client = server.AcceptSocket();
+      client.ReceiveTimeout = 10000;
+      return client;
+    }
+
+    static void Stop(TcpListener server)
+    {
+      SpringCommManager.Singleton.ForceDisconnect();
+      server.Stop();
+    }
+
+    // Session -> SessionResponse (the RSA key), SessionFinalizeRequest (CSPK under it) -> SessionFinalizeResponse.
+    static void Handshake(Socket client, RSA rsa)
+    {
+      SpringCommManager.Singleton.StartSession();
+      int id = Read(client, "Session", GeneralKey, out Session session);
+      Assert.False(string.IsNullOrEmpty(session.SCOMMKEY));
+      RSAParameters key = rsa.ExportParameters(false);
+      Reply(client, id, new SessionResponse { SMO = Convert.ToBase64String(key.Modulus), SEX = Convert.ToBase64String(key.Exponent) });
+
+      id = Read(client, "SessionFinalizeRequest", GeneralKey, out SessionFinalizeRequest finalize);
+      Assert.Equal(session.SCOMMKEY, finalize.SCOMMKEY);
+      Assert.Equal(Cspk, Encoding.UTF8.GetString(rsa.Decrypt(Convert.FromBase64String(finalize.CSPK), RSAEncryptionPadding.OaepSHA1)));
+      Reply(client, id, new SessionFinalizeResponse { SUCCED = true });
+
+      for (int i = 0; i < 100 && !SpringCommManager.Singleton.IsSessionConnected; i++) System.Threading.Thread.Sleep(50);
+    }
+
+    // Reads one frame the client sent: length, packet id, then under the TCP key "v1", the session key,
+    // the header and the payload under the given key.
+    static int Read<T>(Socket client, string header, string payloadKey, out T request) where T : BaseSerializableData
+    {
+      byte[] head = Receive(client, 8);
+      byte[] body = Receive(client, BitConverter.ToInt32(head, 0));
+      BinaryReader frame = new BinaryReader(new MemoryStream(Decrypt(body, TcpKey)));
+      Assert.Equal("v1", frame.ReadString());
+      frame.ReadString();
+      Assert.Equal(header, frame.ReadString());
+      byte[] payload = Decrypt(frame.ReadBytes(frame.ReadInt32()), payloadKey);
+      SpringDataSerializer.GetSerialzerUnit().DoDeserialize<T>(ref payload, out request);
+      return BitConverter.ToInt32(head, 4);
+    }
+
+    static void Reply<T>(Socket client, int id, T reply) where T : BaseSerializableData
+    {
+      byte[] body = null;
+      SpringDataSerializer.GetSerialzerUnit().DoSerialize<T>(ref body, reply);
+      byte[] key = null;
+      body = StringCipher.Encrypt(body, StringCipher.GetRijndaelManaged(TcpKey, ref key), ref key);
+      client.Send(BitConverter.GetBytes(body.Length));
+      client.Send(BitConverter.GetBytes(id));
+      client.Send(body);
+    }
+
+    static byte[] Decrypt(byte[] data, string passPhrase)
+    {
+      byte[] key = null;
+      return StringCipher.Decrypt(data, StringCipher.GetRijndaelManaged(passPhrase, ref key), ref key);
+    }
+
+    static byte[] Receive(Socket client, int count)
+    {
+      byte[] buffer = new byte[count];
+      for (int got = 0; got < count; )
+      {
+        int n = client.Receive(buffer, got, count - got, SocketFlags.None);
+        Assert.True(n > 0, "the client closed the connection");
+        got += n;
+      }
+      return buffer;
+    }
+  }
+}
