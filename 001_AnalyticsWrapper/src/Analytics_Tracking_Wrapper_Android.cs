@@ -1,4 +1,3 @@
-using Android.Gms.Tasks;
 using System.Collections.Generic;
 using HockeyApp.Android;
 using Android.Content;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Firebase.Analytics;
-using Android.Gms.Tasks;
 using Android.Runtime;
 using Android.OS;
 
