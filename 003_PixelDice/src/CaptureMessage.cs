@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SEngine;
+using SEngine.Lerp;
 using Localization = SEngine.Localization;
 
 namespace PixelDice

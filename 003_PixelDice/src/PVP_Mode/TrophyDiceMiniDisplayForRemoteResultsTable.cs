@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using PixelDice.PVP_Mode;
+using SEngine.Lerp;
 
 namespace PixelDice.PVP_Mode
 {

@@ -2,6 +2,7 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PixelDice.PVP_Mode.BuyMoreFrozenDice;
+using SEngine.Lerp;
 
 namespace PixelDice.PVP_Mode.TrophyDiceProgressReveal
 {
