@@ -290,7 +290,7 @@ namespace PixelDice
                     ScaleMultiplier *= 0.75f;
                 }
 
-                string HP = SEngine.Localization.Localization.GetText(TextEnums.HP) + FullHealthValue;
+                string HP = SEngine.Localization.Localization.GetText((int)StringID.HealthBar_HP) + FullHealthValue;
                 TextFunctions.DrawTextWithDropShadow(HP, 2f * ScaleMultiplier, new Vector2(topLeft.X + clampHealthSizeForDrawing + 2, topLeft.Y - 4), Color.White, fAlpha * AlphaMultiplier * HealthBarZoomAlphaForTextAndIcons.fAlpha* HealthBarZoomAlphaForTextAndIcons.fAlpha, GameFont, poinspritebatchtoplayer, Game1.ReferenceScreenRes, true, false, true, fAlpha * AlphaMultiplier);
             }
             else
@@ -304,7 +304,7 @@ namespace PixelDice
                 // fades. Its size starts at 2.5+2 and shrinks to 2.5 by that point.
                 float FlashRateForTest =  (System.Math.Min(PosionTextTimer, 1));
                 float FadeCurrentTextOutAndMoveUpMaybe = (System.Math.Max(0, PosionTextTimer - 1));
-                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(TextEnums.HUD_DamageFromPoison) + PoisionDamageAmount, 2.5f + FadeCurrentTextOutAndMoveUpMaybe, new Vector2(AboveHeadOrigin.X, AboveHeadOrigin.Y + 90), new Color(177, 97, 214), fAlpha * AlphaMultiplier * FlashRateForTest, GameFont, poinspritebatchtoplayer, true, true, SEngine.Localization.Localization.GetText(TextEnums.Poison), true);
+                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.InGame_PoisionDamage) + PoisionDamageAmount, 2.5f + FadeCurrentTextOutAndMoveUpMaybe, new Vector2(AboveHeadOrigin.X, AboveHeadOrigin.Y + 90), new Color(177, 97, 214), fAlpha * AlphaMultiplier * FlashRateForTest, GameFont, poinspritebatchtoplayer, true, true, SEngine.Localization.Localization.GetText((int)StringID.GameHUD_Poison), true);
 
             }
 

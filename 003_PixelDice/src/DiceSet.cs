@@ -473,13 +473,13 @@ namespace PixelDice
             switch (state)
             {
                 case 0:
-                    TextBox.SetUpTutorial(SEngine.Localization.Localization.GetText(StringID.BH_EnteringBossDungeon853), GameFont, 
+                    TextBox.SetUpTutorial(SEngine.Localization.Localization.GetText((int)StringID.BH_EnteringBossDungeon853), GameFont, 
                         ActiveTutorialMode.None, true, new Vector2(100, 100), "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX", 3.5f, true);
                     TextBox.paragraph.ff_frame.SetForSpeech();
                     break;
                 case 1:
                     LastTextBox = true;
-                    TextBox.SetUpTutorial(SEngine.Localization.Localization.GetText(StringID.BH_GoodLuck854), GameFont,
+                    TextBox.SetUpTutorial(SEngine.Localization.Localization.GetText((int)StringID.BH_GoodLuck854), GameFont,
                         ActiveTutorialMode.None, true, new Vector2(100, 100), "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX", 3.5f, true);
                     TextBox.paragraph.ff_frame.SetForSpeech();
                     break;

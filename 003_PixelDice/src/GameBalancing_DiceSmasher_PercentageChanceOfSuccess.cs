@@ -155,8 +155,8 @@ namespace PixelDice
 
 			if (NumberOfDiceToBeSmashed == 0) //Error checking.
 			{
-				String_UltraRare = SEngine.Localization.Localization.GetText(GlobalTextStrings.AlertScreen_SomethingWentWrongTryAgain_dicesmash);
-				String_UltraRare2 = SEngine.Localization.Localization.GetText(GlobalTextStrings.AlertScreen_SomethingWentWrongTryAgain_dicesmash2);
+				String_UltraRare = SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_AddDice);
+				String_UltraRare2 = SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_Smash);
 				String_RareShard = "";
 				String_RareShard2 = "";
 				return;
@@ -166,13 +166,13 @@ namespace PixelDice
 			// keys.
 			if (NumberOfUltraRareShards == 1)
 			{
-				String_UltraRare = PercentChance + SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_Percentage);
-				String_UltraRare2 = NumberOfUltraRareShards + SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_Percentage2);
+				String_UltraRare = PercentChance + SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_Percentage);
+				String_UltraRare2 = NumberOfUltraRareShards + SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_UltraRareShard);
 			}
 			else
 			{
-				String_UltraRare = PercentChance + SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_75percentage);
-				String_UltraRare2 = NumberOfUltraRareShards + SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_25percentage);
+				String_UltraRare = PercentChance + SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_PercentageUpTo);
+				String_UltraRare2 = NumberOfUltraRareShards + SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_UltraRareShards);
 			}
 
 			// GetPercentage never sets this minimum below 1, so this branch is not reached through
@@ -180,7 +180,7 @@ namespace PixelDice
 			if (RareShardOrUltraRareMinimum == 0)
 			{
 				String_RareShard = "";
-				String_RareShard2 = SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_noBonus);
+				String_RareShard2 = SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_AddMore);
 			}
 			else
 			{
@@ -188,8 +188,8 @@ namespace PixelDice
 				// The "s" is appended only when the minimum is above 1, to pluralise the uncut
 				// text.
 				if (RareShardOrUltraRareMinimum > 1) S = "s";
-				String_RareShard = SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_atleast) + RareShardOrUltraRareMinimum;
-				String_RareShard2 = SEngine.Localization.Localization.GetText(GlobalTextStrings.DiceSmash_uncut) + S;
+				String_RareShard = SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_Guarantee) + RareShardOrUltraRareMinimum;
+				String_RareShard2 = SEngine.Localization.Localization.GetText((int)StringID.DiceSmasher_RareOrBetter) + S;
 			}
 		}
 	}

@@ -271,7 +271,7 @@ namespace PixelDice
                 TextFunctions.DrawTextWithDropShadow(localplayer.heroes[SelectedPlayerID].CharacterName, 3 * SEngine.Sengine.UltraWideSreenDownardsMultiplier, new Vector2(30 * XMult,15* SEngine.Sengine.ScreenRationReductionMultiplier.Y) + new Vector2(0, -TopLerp * 2), Microsoft.Xna.Framework.Color.Goldenrod, 0.7f, GameFont, pointspritebatchtoplayer, Game1.ScreenResolution, true);
 
                 float LowerBatYOffset = 45 + 11 * SEngine.Sengine.ScreenRationReductionMultiplier.Y;
-                TextFunctions.DrawTextWithDropShadow(SEngine.Localization.Localization.GetText(Fonts.English_AliensAttackHUD_XP) + localplayer.heroes[SelectedPlayerID].battledata.CurrentXPLevel, 3 * SEngine.Sengine.UltraWideSreenDownardsMultiplier, new Vector2(30 * XMult, LowerBatYOffset) + new Vector2(0, -TopLerp * 2), Microsoft.Xna.Framework.Color.White , 0.7f , GameFont, pointspritebatchtoplayer, Game1.ScreenResolution, true);
+                TextFunctions.DrawTextWithDropShadow(SEngine.Localization.Localization.GetText((int)StringID.StatusBar_Lvl) + localplayer.heroes[SelectedPlayerID].battledata.CurrentXPLevel, 3 * SEngine.Sengine.UltraWideSreenDownardsMultiplier, new Vector2(30 * XMult, LowerBatYOffset) + new Vector2(0, -TopLerp * 2), Microsoft.Xna.Framework.Color.White , 0.7f , GameFont, pointspritebatchtoplayer, Game1.ScreenResolution, true);
 
 
                 if (ShowBuildingMaterials == true)

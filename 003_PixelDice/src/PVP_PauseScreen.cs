@@ -51,10 +51,10 @@ namespace PixelDice
             // shows nothing, including the local line.
             if (PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel > 0)
             {
-                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(RSR.GetString.PVP_Opponent) + PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel.ToString(), 3.0f, new Vector2(512, 680.0f + lerper.Value), Color.Goldenrod, 1.0f, GameFont, pointspritebatchtoplayer, true, true);
+                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.OpponentXPLevel) + PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel.ToString(), 3.0f, new Vector2(512, 680.0f + lerper.Value), Color.Goldenrod, 1.0f, GameFont, pointspritebatchtoplayer, true, true);
                 // Takes the local level from the hero at SelectedLocalPlayerID, which must be a
                 // valid index into localplayer.heroes.
-                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(RSR.GetString.PVP_YOURLEVEL) + localplayer.heroes[SelectedLocalPlayerID].battledata.CurrentXPLevel.ToString(), 3.0f, new Vector2(512, 720.0f + lerper.Value), Color.White, 1.0f, GameFont, pointspritebatchtoplayer, true, true);
+                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.OpponentXPLevelYou) + localplayer.heroes[SelectedLocalPlayerID].battledata.CurrentXPLevel.ToString(), 3.0f, new Vector2(512, 720.0f + lerper.Value), Color.White, 1.0f, GameFont, pointspritebatchtoplayer, true, true);
             }
         }
     }

@@ -191,7 +191,7 @@ namespace PixelDice
         {
             if (FontHolder.HasInit == false)
             {
-                Localization.SetupLocalization(2721, 10, SystemLanguage.LanguageToString, "Localization");
+                Localization.SetupLocalization((int)StringID.Count, 10, SystemLanguage.LanguageToString, "Localization");
             }
 
             Language intitLanguage;
@@ -468,7 +468,7 @@ namespace PixelDice
             // DrawMessage is set.
             if (Game1.screenfade.FadeActive && Game1.nextgamestate == GameState.HuntingGroundsSetUp && DrawMessage == true)
             {
-                TextFunctions.DrawJustifiedText(Localization.GetText((int)ItemCompendiumLocalizationLine.WaitForItemsText), 3f,
+                TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.PleaseWait), 3f,
                  new Vector2(512, 500), Color.White, CharacterSelect.MidFlashingForSelect.fRed, GameFont, pointspritebatch);
             }
         }

@@ -72,7 +72,7 @@ namespace PixelDice
             {
                 LerpA = 0.0045f;
                 LerpB = 0.2f;
-                HeadingText = Localization.GetText((int)PreviewLocalizationLine.Screen1);
+                HeadingText = Localization.GetText((int)StringID.Preview_World);
                 State += 1;
 
                 PreviewObj.SetAlpha(false, 0.5f, 0, 1);
@@ -100,7 +100,7 @@ namespace PixelDice
                 TextColour.SetAlpha(false, 1, 0, 1);
                 State += 1;
 
-                HeadingText = Localization.GetText((int)PreviewLocalizationLine.Screen2);
+                HeadingText = Localization.GetText((int)StringID.Preview_Heroes);
             }
             if (State == 4 && ScreenTimer > 7f)
             {
@@ -120,7 +120,7 @@ namespace PixelDice
                 LerpB = 0.1f;
                 LerpTimer = 0;
 
-                HeadingText = Localization.GetText((int)PreviewLocalizationLine.Screen3); 
+                HeadingText = Localization.GetText((int)StringID.Preview_Battles); 
             }
             if (State == 6 && ScreenTimer > 10f)
             {
@@ -139,7 +139,7 @@ namespace PixelDice
                 LerpTimer = 0;
 
 
-                HeadingText = Localization.GetText((int)PreviewLocalizationLine.Screen4); 
+                HeadingText = Localization.GetText((int)StringID.Preview_Bonds); 
             }
             if (State == 8 && ScreenTimer > 12.5f)
             {
@@ -159,7 +159,7 @@ namespace PixelDice
                 LerpTimer = 0;
 
 
-                HeadingText = Localization.GetText((int)PreviewLocalizationLine.Screen5); 
+                HeadingText = Localization.GetText((int)StringID.Preview_Legends); 
             }
             // This condition stays true every frame after 15 s, because State is never advanced
             // past 10.

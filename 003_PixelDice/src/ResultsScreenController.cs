@@ -540,12 +540,12 @@ namespace PixelDice
         {
 
 
-            TextFunctions.DrawJustifiedText(Localization.GetText(MKey.YouloseaLevel_Text), 7f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 250 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
+            TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.LevelFailed_QuestFailed), 7f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 250 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
             if (Game1.RiskyTowerActive == false)
             {
 
-                TextFunctions.DrawJustifiedText(Localization.GetText(MKey.NotEnoughHealthtowinLevel_Text), 3f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 290 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
-                TextFunctions.DrawJustifiedText(Localization.GetText(MKey.NotEnoughHealthtowinLevel_Text2), 3f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 320 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.LevelFailed_NothingCollected), 3f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 290 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.LevelFailed_ZeroXPBonus), 3f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 320 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
 
             }
 
@@ -553,7 +553,7 @@ namespace PixelDice
             if (Game1.PVP_Active == false)
             {
 
-                TextFunctions.DrawJustifiedText(Localization.GetText(MKey.LoseNoXPLoseItemEvenFail_Text), 4.5f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 370 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.LevelFailed_ReplayQuest), 4.5f, new Vector2(Game1.ReferenceScreenRes.X * .5f, 370 + lerper.Value), Color.Orange, 1, GameFont, pointspritebatch, true, true);
             }
         }
     }

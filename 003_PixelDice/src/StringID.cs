@@ -2935,12 +2935,19 @@ public enum StringID
     RedemtionRewardUncutDice,
     RedemtionRewardItem,
     /// <summary>
-    /// EventDungeonFull is the last member before Count and has the value 2720. A new key placed
-    /// here keeps every existing number unchanged.
+    /// EventDungeonFull has the value 2720. The keys after it were added above Count, which kept
+    /// every existing number unchanged.
     /// </summary>
     EventDungeonFull,
+    outOf,
+    Skill,
+    Score,
+    IAP_Buy,
+    Learn,
+    BH_EnteringBossDungeon853,
+    BH_GoodLuck854,
     /// <summary>
-    /// Count must stay the last member. Its value, 2721, is the number of members before it, so it
+    /// Count must stay the last member. Its value, 2728, is the number of members before it, so it
     /// can size an array with one slot per key. It is still a member: Enum.GetValues and
     /// Enum.IsDefined include it, and it has no text of its own.
     /// </summary>

@@ -42,7 +42,7 @@ namespace PixelDice.Overworld
 
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CaptureDiceNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_CaptureDice);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -105,7 +105,7 @@ namespace PixelDice.Overworld
 
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_DiceBuilderNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_DiceBuilder);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -166,7 +166,7 @@ namespace PixelDice.Overworld
 
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_DicePlansNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_DicePlans);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -222,7 +222,7 @@ namespace PixelDice.Overworld
 
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_DiceSmasherNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_DiceSmasher);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -285,7 +285,7 @@ namespace PixelDice.Overworld
 
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_DNAExtractNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_DNAShop);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -347,7 +347,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_EcoHouseNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_EcoHouse);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -475,7 +475,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_StoreNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_ItemsStore);
                             // Arms the overworld hint manager to link the player toward this
                             // unbuilt store. It is set only in the not-built branch.
                             OverWorldHintManager.BuildingHintThroughLinkReady = true;
@@ -550,7 +550,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_HunterNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_MonsterHunter);
 
                         }
                         else if (IsRandomDialogue == true)
@@ -608,7 +608,7 @@ namespace PixelDice.Overworld
                         }
                         else
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_HunterNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_MonsterHunter);
                         }
                     }
                     break;
@@ -621,7 +621,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_MineNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_Mine);
                             // As with the store, an unbuilt mine arms the hint link and records
                             // the mine as its target.
                             OverWorldHintManager.BuildingHintThroughLinkReady = true;
@@ -635,7 +635,7 @@ namespace PixelDice.Overworld
                                 // not-built string instead of random chatter.
                                 if(Game1.Fature_MinerForUncutDiceHasBeenNotBeenFoundYet == true)
                                 {
-                                   texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_MineNotBuilt);
+                                   texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_Mine);
                                 }
                                 else
                                 {
@@ -719,7 +719,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_EnhancerNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_MonsterSelect);
                         }
                         else if (IsRandomDialogue == false)
                         {
@@ -739,7 +739,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_PhoenixNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_PhoenixUpgradeShop);
                         }
                         else if (IsRandomDialogue == false)
                         {
@@ -760,7 +760,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_MassageHouseNotBuilt);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_SpaGuy);
                         }
                         else if (IsRandomDialogue == false)
                         {
@@ -937,60 +937,60 @@ namespace PixelDice.Overworld
                                 #region switch cases
 
                                 case 0:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom01);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint01);
 
                                 break;
 
                                 case 1:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom02);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint02);
                                 break;
                                 case 2:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom03);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint03);
                                 break;
 
                                 case 3:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom04);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint04);
                                     
                                 break;
                                 case 4:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom05);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint05);
                                 
                                 break;
                                 case 5:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom06);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint06);
                                 
                                 break;
                                 case 6:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom07);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint07);
                                 
                                 break;
                                 case 7:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom08);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint08);
                                 
                                 break;
                                 case 8:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom09);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint09);
                                 
                                 break;
                                 case 9:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom10);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint10);
                                 
                                 break;
                                 case 10:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom11);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint11);
                                 
                                 break;
                                 case 11:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom12);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint12);
                                 
                                 break;
                                 case 12:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom13);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint13);
                                 
                                 break;
 
                                 default:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_BargainRandom14);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BargainGirl_Hint14);
 
                                 break;
                                 #endregion
@@ -1028,49 +1028,49 @@ namespace PixelDice.Overworld
                                 #region switch cases
 
                                 case 0:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom01);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint01);
                                     break;
 
                                 case 1:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom02);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint02);
                                 break;
                                 case 2:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom03);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint03);
                                 break;
 
                                 case 3:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom04);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint04);
                                 break;
                                 case 4:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom05);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint05);
                                 break;
                                 case 5:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom06);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint06);
                                 break;
                                 case 6:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom07);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint07);
                                 break;
                                 case 7:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom08);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint08);
                                 break;
                                 case 8:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom09);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint09);
                                 break;
                                 case 9:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom10);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint10);
                                 break;
                                 case 10:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom11);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint11);
                                 break;
                                 case 11:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom12);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint12);
                                 break;
                                 case 12:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom13);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint13);
                                 break;
 
                                 default:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CinemaRandom14);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CinemaGuy_Hint14);
                                 break;
                                 #endregion
                             }
@@ -1189,52 +1189,52 @@ namespace PixelDice.Overworld
                                 #region switch cases
 
                                 case 0:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom01);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore01);
                                     break;
 
                                 case 1:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom02);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore02);
                                     break;
                                 case 2:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom03);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore03);
                                     break;
 
                                 case 3:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom04);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore04);
                                     break;
                                 case 4:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom05);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore05);
                                     break;
                                 case 5:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom06);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore06);
                                     break;
                                 case 6:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom07);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore07);
                                     break;
                                 case 7:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom08);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore08);
                                     break;
                                 case 8:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom09);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore09);
                                     break;
                                 case 9:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom10);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore10);
                                     break;
                                 case 10:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom11);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore11);
                                     break;
                                 case 11:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom12);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore12);
                                     break;
                                 case 12:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom13);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore13);
                                     break;
                                 case 13:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom14);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore14);
                                     break;
 
                                 default:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CostumeRandom15);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CosStore15);
                                     break;
                                     #endregion
                             }
@@ -1253,7 +1253,7 @@ namespace PixelDice.Overworld
                 case MapPieceType.Structure_HomeVillage_CryoBuilding:
                     if (buildingmanager.IsWaitingForReveal == true)
                     {
-                        texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingProfile);
+                        texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_CryoBuilding);
                     }
 
 
@@ -1261,7 +1261,7 @@ namespace PixelDice.Overworld
                     {
                         if (buildingmanager.BuildingIsBuilt == false)
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingProfile);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_CryoBuilding);
                         }
                         else if (IsRandomDialogue == true)
                         {
@@ -1273,47 +1273,47 @@ namespace PixelDice.Overworld
                                 #region switch cases
 
                                 case 0:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom01);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro01);
                                 break;
 
                                 case 1:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom02);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro02);
                                 break;
                                 case 2:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom03);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro03);
                                 break;
 
                                 case 3:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom04);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro04);
                                     break;
                                 case 4:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom05);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro05);
                                     break;
 
                                 case 5:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom06);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro06);
                                     break;
                                 case 6:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom07);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro07);
                                     break;
                                 case 7:
-                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom08);
+                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)StringID.CryoIntro08);
                                     break;
                                 case 8:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom09);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro09);
                                 break;
                                 case 9:
-                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom10);
+                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)StringID.CryoIntro10);
                                 break;
                                 case 10:
-                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom11);
+                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)StringID.CryoIntro11);
                                 break;
                                 case 11:
-                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom12);
+                                    texttodisplay =  SEngine.Localization.Localization.GetText((int)StringID.CryoIntro12);
                                 break;
 
                                 default:
-                                    texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingRandom13);
+                                    texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.CryoIntro13);
                                 break;
                                 #endregion
                             }
@@ -1322,7 +1322,7 @@ namespace PixelDice.Overworld
                         }
                         else
                         {
-                            texttodisplay = SEngine.Localization.Localization.GetText((int)AllStrings.Gameplay_BuildingShop_CryoBuildingProfile);
+                            texttodisplay = SEngine.Localization.Localization.GetText((int)StringID.BuildingHint_CryoBuilding);
                         }
                     }
                     break;

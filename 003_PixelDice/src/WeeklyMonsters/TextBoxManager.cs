@@ -23,26 +23,26 @@ namespace PixelDice.WeeklyMonsters
 		public void SetForServerWaiting(SpriteFont GameFont)
 		{
 			int num = Game1.Rnd.Next(0, 8);
-			string S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT);
+			string S = Localization.GetText((int)StringID.WaitForServer01);
 			switch (num)
 			{
 			case 1:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_2);
+				S = Localization.GetText((int)StringID.WaitForServer02);
 				break;
 			case 2:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_3);
+				S = Localization.GetText((int)StringID.WaitForServer03);
 				break;
 			case 3:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_4);
+				S = Localization.GetText((int)StringID.WaitForServer04);
 				break;
 			case 4:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_5);
+				S = Localization.GetText((int)StringID.WaitForServer05);
 				break;
 			case 5:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_6);
+				S = Localization.GetText((int)StringID.WaitForServer06);
 				break;
 			case 6:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_SERVER_WAIT_DEFAULT_7);
+				S = Localization.GetText((int)StringID.WaitForServer07);
 				break;
 			}
 			this.NewTextBox(S, GameFont);
@@ -51,47 +51,47 @@ namespace PixelDice.WeeklyMonsters
 		{
 			// Next(0, 14) returns 0 to 13, so each of the fourteen texts is equally likely.
 			int num = Game1.Rnd.Next(0, 14);
-			string S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT);
+			string S = Localization.GetText((int)StringID.WeeklyMonsterGuy01);
 			switch (num)
 			{
 			case 1:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_2);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy02);
 				break;
 			case 2:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_3);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy03);
 				break;
 			case 3:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_4);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy04);
 				break;
 			case 4:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_5);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy05);
 				break;
 			case 5:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_6);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy06);
 				break;
 			case 6:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_7);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy07);
 				break;
 			case 7:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_8);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy08);
 				break;
 			case 8:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_9);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy09);
 				break;
 			case 9:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_10);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy10);
 				break;
 			case 10:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_11);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy11);
 				break;
 			case 11:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_12);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy12);
 				break;
 			case 12:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_13);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy13);
 				break;
 			case 13:
-				S = Localization.GetText(WeeklyMonsterTextID.TOP_BOX_CHOOSE_MONSTER_DEFAULT_14);
+				S = Localization.GetText((int)StringID.WeeklyMonsterGuy14);
 				break;
 			}
 			this.NewTextBox(S, GameFont);

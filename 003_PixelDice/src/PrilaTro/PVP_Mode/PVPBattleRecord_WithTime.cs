@@ -84,7 +84,7 @@ namespace PixelDice.PVP_Mode
                     || tts.Hours == GameBalanceStats.ExpiryTimeForPVPBalle_InHours && (tts.Minutes > 0 || tts.Seconds > 0))
                 {
                     IsRevengeBattle = false;
-                    TimeUntilExpiryString = Localization.GetText(ID.TextID.BATTLE_RECORD_EXPIRED);
+                    TimeUntilExpiryString = Localization.GetText((int)StringID.BattleRecord_Expired);
                 }
             }
         }
