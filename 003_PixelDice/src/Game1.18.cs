@@ -15,10 +15,8 @@ using AppKit;
 
 #if (ANDROID || IOS)
 using SEngine.Localization;
-using Spring.Data.Core_Android;
 #endif
 #if ANDROID
-using ComponentView;
 #endif
 
 namespace PixelDice

@@ -10,11 +10,7 @@ using System.Linq;
 using System;
 #if ANDROID
 using Android.App;
-using Spring.Utility;
-using SocialManager;
-using SocialManager.Callbacks;
 
-using Xamarin.Android.VungleSDK.Binding;
 
 #endif
 
