@@ -335,8 +335,8 @@ internal class CharacterSelectIcon: GameObject
 	{
 		if (IconType == CharacterSelectIconType.HeroLocked_Info)
 		{
-			TextFunctions.DrawTextWithDropShadow(Localization.GetText(633), 6f * Sengine.UltraWideSreenDownardsMultiplier, new Vector2(vLocation.X + 100f, vLocation.Y - 200f), Color.White, 0.8f, GameFont, pointspritebatch, Game1.ReferenceScreenRes, ShowDropShadow: false, UsesVaryingScreenResolutions: false);
-			TextFunctions.DrawTextWithDropShadow(UnlockedTargetString, 4f * Sengine.UltraWideSreenDownardsMultiplier, new Vector2(vLocation.X + 100f, vLocation.Y - 140f), Color.White, 0.8f, GameFont, pointspritebatch, Game1.ReferenceScreenRes, ShowDropShadow: false, UsesVaryingScreenResolutions: false);
+			TextFunctions.DrawTextWithDropShadow(Localization.GetText(633), 6f * Sengine.UltraWideSreenDownardsMultiplier, new Vector2(vLocation.X + 100f, vLocation.Y - 200f), Color.White, 0.8f, GameFont, pointspritebatch, Game1.ReferenceScreenRes, false, false, true, 1, 2, false);
+			TextFunctions.DrawTextWithDropShadow(UnlockedTargetString, 4f * Sengine.UltraWideSreenDownardsMultiplier, new Vector2(vLocation.X + 100f, vLocation.Y - 140f), Color.White, 0.8f, GameFont, pointspritebatch, Game1.ReferenceScreenRes, false, false, true, 1, 2, false);
 		}
 	}
 
@@ -617,11 +617,11 @@ internal class CharacterSelectIcon: GameObject
 			}
 			if (IncudeFatugueInString)
 			{
-				TextFunctions.DrawJustifiedText(localplayer.TimeToRefresh_StaminaString, 3f, Location + new Vector2(0f, StaminaOffset + 8f), Color.DarkGray, 1f, GameFont, pointspritebatch, UseDefaultScreenRes: true);
+				SEngine.TextFunctions.DrawJustifiedText(localplayer.TimeToRefresh_StaminaString, 3f, Location + new Vector2(0f, StaminaOffset + 8f), Color.DarkGray, 1f, GameFont, pointspritebatch);
 			}
 			else
 			{
-				TextFunctions.DrawJustifiedText(localplayer.TimeToRefresh_StaminaString_JustNumber, 3f, Location + new Vector2(0f, StaminaOffset + 8f), Color.DarkGray, 1f, GameFont, pointspritebatch, UseDefaultScreenRes: true);
+				SEngine.TextFunctions.DrawJustifiedText(localplayer.TimeToRefresh_StaminaString_JustNumber, 3f, Location + new Vector2(0f, StaminaOffset + 8f), Color.DarkGray, 1f, GameFont, pointspritebatch);
 			}
 		}
 	}

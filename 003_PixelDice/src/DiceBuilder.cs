@@ -648,7 +648,7 @@ namespace PixelDice
 
                  Vector2 ExternalMessageOffset = new Vector2(Lerp_LateralOffsetForDiceSmasher.Offset.X, Lerp_LateralOffsetForDiceSmasher.Offset.Y - 300f) + ExternalOffset;
                 
-                 TextFunctions.DrawJustifiedText(Localization.GetText(1423), 5, new Vector2(512f, 50) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
+                 SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(1423), 5, new Vector2(512f, 50) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
 
                  int LeftoverShards = 0;
                  int AmendtEditor = 1;
@@ -664,7 +664,7 @@ namespace PixelDice
 
                          if (!Drawn1)
                          {
-                             TextFunctions.DrawJustifiedText((RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]) + Localization.GetText(1424) + DiceShard.GetSahrdTypeString(RecipeInventory.DiceShardsByType[i].ShardType) + Localization.GetText(1425), 3, new Vector2(512f, 50 + (30 * AmendtEditor)) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
+                             SEngine.TextFunctions.DrawJustifiedText((RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]) + Localization.GetText(1424) + DiceShard.GetSahrdTypeString(RecipeInventory.DiceShardsByType[i].ShardType) + Localization.GetText(1425), 3, new Vector2(512f, 50 + (30 * AmendtEditor)) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
 
                              Drawn1 = true;
 
@@ -687,11 +687,11 @@ namespace PixelDice
                              LeftoverShards -= (RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]);
                              if (LeftoverShards == 0)
                              {
-                                 TextFunctions.DrawJustifiedText((RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]) + Localization.GetText(1424) + DiceShard.GetSahrdTypeString(RecipeInventory.DiceShardsByType[i].ShardType) + Localization.GetText(1425), 3, new Vector2(512f, 50 + (30 * (AmendtEditor + 1))) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
+                                 SEngine.TextFunctions.DrawJustifiedText((RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]) + Localization.GetText(1424) + DiceShard.GetSahrdTypeString(RecipeInventory.DiceShardsByType[i].ShardType) + Localization.GetText(1425), 3, new Vector2(512f, 50 + (30 * (AmendtEditor + 1))) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
                              }
                              else
                              {
-                                 TextFunctions.DrawJustifiedText((RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]) + Localization.GetText(1424) + DiceShard.GetSahrdTypeString(RecipeInventory.DiceShardsByType[i].ShardType) + Localization.GetText(1425)+" "+Localization.GetText(1426)+ LeftoverShards+ Localization.GetText(1424), 3, new Vector2(512f, 50 + (30 * (AmendtEditor + 1))) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
+                                 SEngine.TextFunctions.DrawJustifiedText((RecipeInventory.InventoyValues[i] - diceshardinventroy.InventoyValues[i]) + Localization.GetText(1424) + DiceShard.GetSahrdTypeString(RecipeInventory.DiceShardsByType[i].ShardType) + Localization.GetText(1425)+" "+Localization.GetText(1426)+ LeftoverShards+ Localization.GetText(1424), 3, new Vector2(512f, 50 + (30 * (AmendtEditor + 1))) + ExternalMessageOffset, Color.White, 1f, GameFont, pointspritebatch);
                              }
                              Drawn2 = true;
 

@@ -616,27 +616,27 @@ namespace PixelDice
             ScreenFade.ForceDrawFade(pointspritebatchtoplayer, SpriteSheet, alphalerper.Value);
             Vector2 offset = new Vector2(0, lerper.Value);
 
-            TextFunctions.DrawJustifiedText(HeadingString, 5, new Vector2(512, 80) + offset, Color.White, 1, GameFont,pointspritebatchtoplayer);
+            SEngine.TextFunctions.DrawJustifiedText(HeadingString, 5, new Vector2(512, 80) + offset, Color.White, 1, GameFont,pointspritebatchtoplayer);
             uncutdice.DrawUncutDice(pointspritebatchtoplayer, offset, SpriteSheet);
 
             float YOffset = -70f;
 
-            TextFunctions.DrawJustifiedText(BodyString, 3, new Vector2(512, 370 + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
+            SEngine.TextFunctions.DrawJustifiedText(BodyString, 3, new Vector2(512, 370 + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
 
             // Even spacing puts the two lines about 36.7 units apart (370, 406.66, 443.33 before
             // YOffset) instead of the default 400 and 450.
             if (DrawEvenText)
             {
-                TextFunctions.DrawJustifiedText(BodyString2, 3, new Vector2(512, 406.66f + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
-                TextFunctions.DrawJustifiedText(BodyString3, 3, new Vector2(512, 443.333f+YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
+                SEngine.TextFunctions.DrawJustifiedText(BodyString2, 3, new Vector2(512, 406.66f + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
+                SEngine.TextFunctions.DrawJustifiedText(BodyString3, 3, new Vector2(512, 443.333f+YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
             }
             else
             {
-                TextFunctions.DrawJustifiedText(BodyString2, 3, new Vector2(512, 400 + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
-                TextFunctions.DrawJustifiedText(BodyString3, 3, new Vector2(512, 450+YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
+                SEngine.TextFunctions.DrawJustifiedText(BodyString2, 3, new Vector2(512, 400 + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
+                SEngine.TextFunctions.DrawJustifiedText(BodyString3, 3, new Vector2(512, 450+YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
             }
         
-                TextFunctions.DrawJustifiedText(BodyString4, 3, new Vector2(512, 480 + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
+                SEngine.TextFunctions.DrawJustifiedText(BodyString4, 3, new Vector2(512, 480 + YOffset) + offset, Color.White, 1, GameFont, pointspritebatchtoplayer);
 
             for (int i = 0; i < framedbuttons.Length; i++)
             {

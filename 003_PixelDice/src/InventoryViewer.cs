@@ -111,7 +111,7 @@ namespace PixelDice
 
         public void DrawInventoryViewer(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont, Player localplayer, Texture2D HUDSheet, Game1 Game1Instance)
         {
-            TextFunctions.DrawJustifiedText(Localization.GetText(969), 6f, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 50) + new Vector2(shardoffset.Offset.X, shardoffset.Offset.Y), Color.White, 1,GameFont, pointspritebatch);
+            SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(969), 6f, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 50) + new Vector2(shardoffset.Offset.X, shardoffset.Offset.Y), Color.White, 1,GameFont, pointspritebatch);
             pheonixviewer.DrawPheonixUp_InventoryViewer(pointspritebatch, new Vector2(shardoffset.Offset.X, shardoffset.Offset.Y), SpriteSheet, HUDSheet, GameFont);
             uncutdiceviewer.DrawUncutDiceViewer(pointspritebatch, new Vector2(shardoffset.Offset.X, shardoffset.Offset.Y), SpriteSheet, HUDSheet, GameFont, Game1Instance);
             // These y offsets (223, 500, 20) set the panel layout and must match the offsets used

@@ -250,7 +250,7 @@ namespace PixelDice
                 HeadingText = SEngine.Localization.Localization.GetText(1906);
             }
 
-            TextFunctions.DrawJustifiedText(HeadingText, 5, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 100), Color.Goldenrod, TextAlpha.fAlpha, GameFont, pointspritebatch);
+            SEngine.TextFunctions.DrawJustifiedText(HeadingText, 5, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 100), Color.Goldenrod, TextAlpha.fAlpha, GameFont, pointspritebatch);
 
             for (int i = 0; i < slotstrings.Length; i++)
             {

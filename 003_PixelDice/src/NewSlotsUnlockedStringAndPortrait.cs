@@ -51,7 +51,7 @@ namespace PixelDice
 
         public void DrawNewSlotUnlcokString(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont, float HeightOffset)
         {
-            TextFunctions.DrawJustifiedText(TextToDisplay, scale, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, HeightOffset), GetColour(), fAlpha, GameFont, pointspritebatch);
+            SEngine.TextFunctions.DrawJustifiedText(TextToDisplay, scale, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, HeightOffset), GetColour(), fAlpha, GameFont, pointspritebatch);
 
             upgradebutton.DrawCharacterShortCutButton(SpriteSheet, pointspritebatch, HeightOffset);
 

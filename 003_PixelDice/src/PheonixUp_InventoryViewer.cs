@@ -62,7 +62,7 @@ namespace PixelDice
         public void DrawPheonixUp_InventoryViewer(SpriteBatch pointspritebatch, Vector2 Offset, Texture2D SpriteSheet,Texture2D HUDSheet, SpriteFont GameFont)
         {
             ff_frame.DrawFF_Frame(pointspritebatch, HUDSheet, 1, Offset);
-            TextFunctions.DrawJustifiedText(Localization.GetText(1362), 4*SEngine.Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.2f, 120-samTitleOffsetY) + Offset, Color.White, 1, GameFont, pointspritebatch);
+            SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(1362), 4*SEngine.Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.2f, 120-samTitleOffsetY) + Offset, Color.White, 1, GameFont, pointspritebatch);
             // A zero count flashes red to draw the eye to the empty stock.
             if (Player.ShopItems_PhoenixUpItemsStored == 0)
             {

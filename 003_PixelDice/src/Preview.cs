@@ -182,7 +182,7 @@ namespace PixelDice
         {
             PreviewObj.Draw(pointSpriteBatch, PreviewSheet);
 
-            TextFunctions.DrawJustifiedText(HeadingText, 6f, new Vector2(512, 100), Color.Goldenrod, TextColour.fAlpha, GameFont, pointSpriteBatch, true);
+            SEngine.TextFunctions.DrawJustifiedText(HeadingText, 6f, new Vector2(512, 100), Color.Goldenrod, TextColour.fAlpha, GameFont, pointSpriteBatch, true);
         }
 
 

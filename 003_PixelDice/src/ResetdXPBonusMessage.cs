@@ -67,7 +67,7 @@ namespace PixelDice
                     {
                         // Alpha follows the shared fast flash, staying between 0.5 and 1 if fRed
                         // runs from 0 to 1.
-                        TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(37), 4, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 30 + lerper.Value), Color.White, 1 - (CharacterSelect.FastFlashingForSelect.fRed * 0.5f), GameFont, pointspritebatch);
+                        SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(37), 4, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 30 + lerper.Value), Color.White, 1 - (CharacterSelect.FastFlashingForSelect.fRed * 0.5f), GameFont, pointspritebatch);
                     }
                 }
             }

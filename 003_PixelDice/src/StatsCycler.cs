@@ -95,27 +95,27 @@ namespace PixelDice
             Vector2 AddToPoint = new Vector2(0, 30); int count = 0;
             if (StatsMode == 0)
             {
-                 TextFunctions.DrawJustifiedText(Localization.GetText(953) + Player.LevelsPlayed, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                 TextFunctions.DrawJustifiedText(Localization.GetText(954) + Player.MonstersSeen, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                 TextFunctions.DrawJustifiedText(Localization.GetText(955) + Player.MonstersCaught_AllTimeCount, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                 SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(953) + Player.LevelsPlayed, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                 SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(954) + Player.MonstersSeen, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                 SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(955) + Player.MonstersCaught_AllTimeCount, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
             }
             else if(StatsMode==1)
             {
-                TextFunctions.DrawJustifiedText(Localization.GetText(952) + localplayer.Stat_TotalDiceRolled, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                TextFunctions.DrawJustifiedText(Localization.GetText(957) + localplayer.Stat_TimesDied, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                TextFunctions.DrawJustifiedText(Localization.GetText(958) + localplayer.Stat_TotalEnemiesKilled, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(952) + localplayer.Stat_TotalDiceRolled, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(957) + localplayer.Stat_TimesDied, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(958) + localplayer.Stat_TotalEnemiesKilled, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
             }
             else if (StatsMode == 2)
             {
-                TextFunctions.DrawJustifiedText(Localization.GetText(959) + Player.Stat_UniqueDaysLoggedIn, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                TextFunctions.DrawJustifiedText(Localization.GetText(960) + Player.Stat_AllTime_MultiplayerGamesWon, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                TextFunctions.DrawJustifiedText(Localization.GetText(961) + Player.Stat_AllTime_MultiplayerGamesLost, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(959) + Player.Stat_UniqueDaysLoggedIn, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(960) + Player.Stat_AllTime_MultiplayerGamesWon, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(961) + Player.Stat_AllTime_MultiplayerGamesLost, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
 
             }
             else if (StatsMode == 3)
             {
-                TextFunctions.DrawJustifiedText(Localization.GetText(962) + Player.Stat_HighestAttackValue, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
-                TextFunctions.DrawJustifiedText(Localization.GetText(963) + Player.UniqueMonstersCaught, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(962) + Player.Stat_HighestAttackValue, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(963) + Player.UniqueMonstersCaught, 3, StartingPoint + AddToPoint * count, Game1.SecondaryTextClr, fAlpha, GameFont, pointspritebatch, false); count++;
 
             }
 

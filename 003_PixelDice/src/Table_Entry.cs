@@ -282,7 +282,7 @@ namespace PixelDice
                             }
 
 
-                            TextFunctions.DrawJustifiedText(DescTop, 3f, BoxLocation - new Vector2(0, -2), TextColour, OverrideAlpha * FlashingAlpha, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(DescTop, 3f, BoxLocation - new Vector2(0, -2), TextColour, OverrideAlpha * FlashingAlpha, GameFont, pointspritebatch);
 
                         }
 
@@ -294,9 +294,9 @@ namespace PixelDice
                     // the centre, with the offsets scaled for ultra-wide screens.
                     if (entrytype == TableEntryType.Leaderboard_RankUp)
                     {
-                        TextFunctions.DrawJustifiedText(DescTop, 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, 25f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, OverrideAlpha, GameFont, pointspritebatch);
-                        TextFunctions.DrawJustifiedText(DescMid, 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, -2), Color.White, OverrideAlpha, GameFont, pointspritebatch);
-                        TextFunctions.DrawJustifiedText(DescBottom, 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, -27f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, OverrideAlpha, GameFont, pointspritebatch);
+                        SEngine.TextFunctions.DrawJustifiedText(DescTop, 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, 25f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, OverrideAlpha, GameFont, pointspritebatch);
+                        SEngine.TextFunctions.DrawJustifiedText(DescMid, 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, -2), Color.White, OverrideAlpha, GameFont, pointspritebatch);
+                        SEngine.TextFunctions.DrawJustifiedText(DescBottom, 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, -27f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, OverrideAlpha, GameFont, pointspritebatch);
                     }
 
                     if (UsingUncutDice)
@@ -355,11 +355,11 @@ namespace PixelDice
                         // match, it shows DescMid steadily.
                         if (DescBottom == ("" + Player.TrophyDiceCount) || entrytype != TableEntryType.LeaderboardSelf)
                         {
-                            TextFunctions.DrawJustifiedText(DescMid, 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(DescMid, 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha, GameFont, pointspritebatch);
                         }
                         else
                         {
-                            TextFunctions.DrawJustifiedText(DescMid, 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha * CharacterSelect.SuperSlowCyclingAlpha.fAlpha, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(DescMid, 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha * CharacterSelect.SuperSlowCyclingAlpha.fAlpha, GameFont, pointspritebatch);
                             TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(SEngine.Localization.GameTextEnum.outOf), 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha * (1 - CharacterSelect.SuperSlowCyclingAlpha.fAlpha), GameFont, pointspritebatch);
                           
                         }
@@ -378,7 +378,7 @@ namespace PixelDice
                                 TextColour = Color.Goldenrod;
                             }
 
-                            TextFunctions.DrawJustifiedText(DescBottom, 3f, BoxLocation - new Vector2(0, -2), TextColour , Alpha, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(DescBottom, 3f, BoxLocation - new Vector2(0, -2), TextColour , Alpha, GameFont, pointspritebatch);
 
                         } else
                         if (entrytype == TableEntryType.LeaderboardHeading)
@@ -410,7 +410,7 @@ namespace PixelDice
                         else
                         {
                             DrawBox(pointspritebatch, SpriteSheet, BoxLocation, widths[i] - 20, rowHeight - 30, true, true);
-                            TextFunctions.DrawJustifiedText(">>", 3f, BoxLocation - new Vector2(0, -2), Color.White, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(">>", 3f, BoxLocation - new Vector2(0, -2), Color.White, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch);
                         }
                     }
 

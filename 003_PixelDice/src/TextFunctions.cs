@@ -60,14 +60,16 @@ namespace PixelDice
 
 		/// <summary>
 		/// Draws text on the screen in upper case with a drop shadow.
+		/// Callers may leave out the trailing arguments: the screen resolution is not used for
+		/// drawing, the shadow is drawn and the text is left justified.
 		/// </summary>
-		public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location,Color clr, float Alpha, SpriteFont ThisFont ,SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified)
+		public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location,Color clr, float Alpha, SpriteFont ThisFont ,SpriteBatch spritebatch, Vector2 ScreenResolution = default(Vector2), bool DrawWithDropShadow = true, bool RightJustified = false)
 		{
 			// Defaults are uppercase, drop shadow alpha 1 and vertical handle 2.
 			DrawTextWithDropShadow (stringToDraw,scale,Location,clr,Alpha,ThisFont,spritebatch,ScreenResolution,DrawWithDropShadow,RightJustified,true,1,2);
 		}
 
-		public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location,Color clr, float Alpha, SpriteFont ThisFont ,SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified, bool ConvertToUpper,float DropShadowAlpha, int VerticalHandle_Top_Middle_Bottom)
+		public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location,Color clr, float Alpha, SpriteFont ThisFont ,SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified, bool ConvertToUpper,float DropShadowAlpha, int VerticalHandle_Top_Middle_Bottom = 2)
 		{
 			// The DropShadowAlpha given here is replaced by 1 before being passed on, and
 			// repositioning and rescaling are switched on.

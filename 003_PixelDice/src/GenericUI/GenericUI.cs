@@ -9,13 +9,13 @@ namespace PixelDice.GenericUI
     class BackButton
     {
         TextButton backbtn;
-        public LerpHandler_Float lerper;
+        public SEngine.LerpHandler_Float lerper;
         float Mult = 1f;
         public BackButton()
         {
             backbtn = new TextButton("BACK", 150f);
             backbtn.vLocation = new Vector2(100f, 700f);
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
             // Counts from 1 to 0 over 3 seconds; the button sits 300 units off-screen at 1 and in
             // place at 0.
             lerper.SetLerp(true, 1f, 0f, 3, false);

@@ -103,11 +103,11 @@ namespace PixelDice.Overworld
                     shiftedforshadow.X+= 10;
                     if (DrawWithTwoSTrings)
                     {shiftedforshadow.Y -= 37 * Game1.ScreenRatioUpwardsMultiplier.Y;
-                        TextFunctions.DrawJustifiedText(Name, TextScale, shiftedforshadow - new Vector2(0, 15),GetColour(), fAlpha * ParentAlpha, GameFont, pointspritebatchTopLayer, false);
-                        TextFunctions.DrawJustifiedText(Name2, TextScale, shiftedforshadow + new Vector2(0, 15),GetColour(), fAlpha * ParentAlpha, GameFont, pointspritebatchTopLayer, false);
+                        SEngine.TextFunctions.DrawJustifiedText(Name, TextScale, shiftedforshadow - new Vector2(0, 15),GetColour(), fAlpha * ParentAlpha, GameFont, pointspritebatchTopLayer, false);
+                        SEngine.TextFunctions.DrawJustifiedText(Name2, TextScale, shiftedforshadow + new Vector2(0, 15),GetColour(), fAlpha * ParentAlpha, GameFont, pointspritebatchTopLayer, false);
                     }else {
                         shiftedforshadow.Y -= 35 * Game1.ScreenRatioUpwardsMultiplier.Y;
-                        TextFunctions.DrawJustifiedText(Name, TextScale, shiftedforshadow, GetColour(), fAlpha * ParentAlpha, GameFont, pointspritebatchTopLayer, false); }
+                        SEngine.TextFunctions.DrawJustifiedText(Name, TextScale, shiftedforshadow, GetColour(), fAlpha * ParentAlpha, GameFont, pointspritebatchTopLayer, false); }
                 }
             }
 

@@ -115,7 +115,7 @@ namespace PixelDice.Overworld
                         lerperForSwipingBackToWorldMap = new LerpHandler_Float();
                         LerpIsActive = true;
                         // Starts the slide back out of the town, from -1024 toward 0, at speed 3.
-                        lerperForSwipingBackToWorldMap.SetLerp(true, -1024, 0, speedperframe:3);
+                        lerperForSwipingBackToWorldMap.SetLerp(true, -1024, 0, SpeedMult:3);
                         Game1.PlaySpecificSoundEffect(SoundEffectType.SwipeToTown);
                     }
                 }

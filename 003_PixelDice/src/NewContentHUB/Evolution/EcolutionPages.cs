@@ -9,7 +9,7 @@ namespace PixelDice.NewContentHUB.Evolution
     class EcolutionPages
     {
         List<EvolutionGridManager> evolutionpage;
-        LerpHandler_Float pagelerper;
+        SEngine.LerpHandler_Float pagelerper;
 
         public EcolutionPages(Player localplayer, SpriteFont GameFnt)
         {
@@ -19,7 +19,7 @@ namespace PixelDice.NewContentHUB.Evolution
                 evolutionpage.Add(new EvolutionGridManager(localplayer, i, GameFnt));
             }
 
-            pagelerper = new LerpHandler_Float();
+            pagelerper = new SEngine.LerpHandler_Float();
         }
 
         /// <summary>
@@ -37,11 +37,11 @@ namespace PixelDice.NewContentHUB.Evolution
                 // reaches -1, which is reset to page 3.
                 if (pagelerper.Value == 4)
                 {
-                    pagelerper = new LerpHandler_Float();
+                    pagelerper = new SEngine.LerpHandler_Float();
                 }
                 else if (pagelerper.Value == -1)
                 {
-                    pagelerper = new LerpHandler_Float();
+                    pagelerper = new SEngine.LerpHandler_Float();
                     pagelerper.Value = 3;
                     pagelerper.TargetValue = 3;
                 }

@@ -26,7 +26,7 @@ namespace PixelDice.NewContentHUB.Evolution
         public void DrawEvoCubesHeld(Vector2 Offset)
         {
             evocube.Draw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, Offset);
-            TextFunctions.DrawTextWithDropShadow("x" + CubesHeld, 3, Offset + new Vector2(30,0), Color.White, 1, AssetContainer.springFont, AssetContainer.pointspritebatch, false, false);
+            SEngine.TextFunctions.DrawTextWithDropShadow("x" + CubesHeld, 3, Offset + new Vector2(30,0), Color.White, 1, AssetContainer.springFont, AssetContainer.pointspritebatch, false, false);
             
         }
 

@@ -10,7 +10,7 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
     /// </summary>
     class HubIcon : SEngine.GameObject
     {
-        LerpHandler_Float lerper;
+        SEngine.LerpHandler_Float lerper;
         HeroEnterInfo heroinfo;
         EvolutionIcon evoicon;
 
@@ -34,7 +34,7 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
                     Text = "Evolution";
                     break;
             }
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
             // The slide runs from -1 to 0, and that value times 768 gives the vertical offset, so
             // the tile starts one full reference height off screen.
             lerper.SetLerp(true, -1, 0, 3f, false);

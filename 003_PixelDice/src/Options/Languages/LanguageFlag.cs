@@ -25,7 +25,7 @@ namespace PixelDice.Options.Languages
         GameObject UKFlag;
         float UKFlagPulse;
 
-        public LerpHandler_Float lerper;
+        public SEngine.LerpHandler_Float lerper;
 
         public LanguageFlag(Language _language, Language PlayerCurrentLanguage, int INDEX)
         {
@@ -96,7 +96,7 @@ namespace PixelDice.Options.Languages
 
 
             //lerp perperties
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
 
             lerper.SetLerp(true, 1, 0, 3, false);
             // Each flag slides in 0.1 seconds after the previous one, so flag 2 starts at 0.2

@@ -80,7 +80,7 @@ namespace PixelDice.ShopInterirors
             {
 
                 // Only costumes not yet bought get the text overlay.
-                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(1767), 3, vLocation + Offset, Color.White, 0.3f, GameFont, pointspritebatch, true);
+                SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(1767), 3, vLocation + Offset, Color.White, 0.3f, GameFont, pointspritebatch, true);
 
             }
         }
@@ -246,7 +246,7 @@ namespace PixelDice.ShopInterirors
         }
         public void DrawChangingRoom(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Vector2 Offset, SpriteFont GameFont)
         {
-            TextFunctions.DrawJustifiedText("Select Appearance", 6, new Vector2(512, 80) + Offset, Color.Goldenrod, 1, GameFont, pointspritebatch,false);
+            SEngine.TextFunctions.DrawJustifiedText("Select Appearance", 6, new Vector2(512, 80) + Offset, Color.Goldenrod, 1, GameFont, pointspritebatch,false);
 
 
             costumegrid.DrawClothingSelectionGrid(pointspritebatch, SpriteSheet, Offset, GameFont);

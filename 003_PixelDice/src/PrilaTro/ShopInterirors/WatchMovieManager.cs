@@ -374,7 +374,7 @@ namespace PixelDice.ShopInterirors
 
 
                     // The collected stamp count is appended to the localized label.
-                    TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(2657) +
+                    SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(2657) +
                         Game1.CinemaStampsCollected, 5, new Vector2(Offset.X - 1024f + 512f, 320), Color.Goldenrod, CharacterSelect.FastFlashingLessExtreme.fRed, GameFont, pointspritebatchtoplayer, true);
 
 

@@ -80,8 +80,8 @@ namespace PixelDice.NewContentHUB.EventMenu.EvoCube
             About.DrawTextButton(Offset, false);
             evocube.DrawEvolutionCube(Offset);
 
-            TextFunctions.DrawTextWithDropShadow(T1, 3f, Offset + new Vector2(-200, -30), TOBJ.GetColour(), 1f, AssetContainer.springFont, AssetContainer.pointspritebatch,false);
-            TextFunctions.DrawTextWithDropShadow(T2, 3f, Offset + new Vector2(-200, 5), TOBJ.GetColour(), 1f, AssetContainer.springFont, AssetContainer.pointspritebatch,false);
+            SEngine.TextFunctions.DrawTextWithDropShadow(T1, 3f, Offset + new Vector2(-200, -30), TOBJ.GetColour(), 1f, AssetContainer.springFont, AssetContainer.pointspritebatch,false);
+            SEngine.TextFunctions.DrawTextWithDropShadow(T2, 3f, Offset + new Vector2(-200, 5), TOBJ.GetColour(), 1f, AssetContainer.springFont, AssetContainer.pointspritebatch,false);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
 
         string NameThing;
         float[] Scaler;
-        LerpHandler_Float lerper;
+        SEngine.LerpHandler_Float lerper;
         BackButton back;
 
         float BaseScale;
@@ -41,7 +41,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
             NewMonster.scale = 5;
 
 
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
             lerper.SetLerp(true, 1, 0, .4f);
             lerper.SetDelay(1f);
 
@@ -113,7 +113,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
                 AssetContainer.pointspritebatchtoplayer,
                    AssetContainer.SpriteSheet, Vector2.Zero, this.VScale);
 
-            TextFunctions.DrawTextWithDropShadow(NameThing,
+            SEngine.TextFunctions.DrawTextWithDropShadow(NameThing,
                 4, new Vector2(1000, 15), Color.White, 1, AssetContainer.springFont,
                 AssetContainer.pointspritebatchtoplayer, true, true);
 
