@@ -47,6 +47,15 @@ namespace SEngine
         }
 
         /// <summary>
+        /// Sets current and target alpha together, so no fade happens.
+        /// </summary>
+        public void SetAlpha(float Alpha)
+        {
+            fAlpha = Alpha;
+            fTargetAlpha = Alpha;
+        }
+
+        /// <summary>
         /// Channels are held as 0-1 floats and truncated to bytes here. Alpha is left out; the draw
         /// multiplies the colour by fAlpha.
         /// </summary>
@@ -86,9 +95,17 @@ namespace SEngine
             fBlue = fTargetBlue;
         }
 
-        public void SetAllColours(Vector3 Colour)
+        public virtual void SetAllColours(Vector3 Colour)
         {
             SetAllColours(Colour.X, Colour.Y, Colour.Z);
+        }
+
+        /// <summary>
+        /// The same as SetAllColours, with each channel given as a 0-255 byte value.
+        /// </summary>
+        public void SetAllColoursfromBytes(int Red, int Green, int Blue)
+        {
+            SetAllColours(Red / 255.0f, Green / 255.0f, Blue / 255.0f);
         }
 
         public void SetColourDelay(float _Delay)

@@ -40,7 +40,18 @@ namespace SEngine
         Hold,
         LeftStick_DiagramOnly,
         RightStick_DiagramOnly,
-        Playstation_Touchpad
+        Playstation_Touchpad,
+        Controller_BlankButton,
+
+        // The names the TRC helper uses for the same buttons.
+        Controller_A = XboxA,
+        Controller_B = XboxB,
+        Controller_X = XboxX,
+        Controller_Y = XboxY,
+        Controller_LB = LB,
+        Controller_RB = RB,
+        Controller_Start = Start,
+        Controller_Select = Back
 
     }
 }

@@ -8,6 +8,15 @@ namespace SEngine
         NintendoSwitch,
         Xbone,
         PS,
-        Count
+        PC,
+        Shield,
+        Count,
+
+        // The names the TRC helper uses for the same pads.
+        Switch = NintendoSwitch,
+        Xbox = Xbone,
+        XBOX = Xbone,
+        Playstation = PS,
+        DUALSHOCK = PS
     }
 }

@@ -1,4 +1,3 @@
-using SEngine.Input.Controller;
 using System.Collections.Generic;
 
 namespace TRC_Helper
@@ -61,7 +60,7 @@ namespace TRC_Helper
         }
 
         /// <summary>
-        /// messagesToCheck is indexed by MessageToCheck. Only slot 0, the controller check, exists.
+        /// messagesToCheck is indexed by BusyMessageType. Only slot 0, the controller check, exists.
         /// </summary>
         public class BusyMessageManager
         {
@@ -107,7 +106,7 @@ namespace TRC_Helper
                 // This opens a new disconnect message on every frame a pad is missing, and each
                 // one restarts the fade and the buttons. The caller has to stop calling this while
                 // the message is open.
-                if (messagesToCheck[(int)MessageToCheck.ControllerDisconnect])
+                if (messagesToCheck[(int)BusyMessageType.ControllerDisconnect])
                 {
                     int PlayerWhoisNotHere = busycontrollercheck.UpdateBusyControllerCheck();
 

@@ -13,6 +13,7 @@ namespace TRC_Helper
 		Large_FlatShaded,
 		SuperLarge,
 		SimpleNonPixel,
+		Super,
 		Count
 	}
 

@@ -12,9 +12,9 @@ namespace TRC_Helper
         {
             switch (TRC_Main.language)
             {
-                case Language.ENGLISH:
+                case Language.English:
                     return currentValue;
-                case Language.JAPANESE:
+                case Language.Japanese:
                     return currentValue * 1.5f;
             }
             return currentValue;

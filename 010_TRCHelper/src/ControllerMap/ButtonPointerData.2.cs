@@ -4,13 +4,6 @@ using Microsoft.Xna.Framework;
 
 namespace TRC_Helper.ControllerMap
 {
-	public enum TextJustification
-	{
-		Left,
-		Right,
-		Center
-	} 
-
 	public class ButtonPointerData : Object
 	{
 		public ButtonPointerData()

@@ -7,6 +7,13 @@ using SEngine.Input.Switch;
 
 namespace TRC_Helper.ControllerMap
 {
+    public enum TextJustification
+    {
+        Left,
+        Right,
+        Center
+    }
+
     /// <summary>
     /// Gives each button's pointer sprite, its label offset and justification per pad type.
     /// </summary>

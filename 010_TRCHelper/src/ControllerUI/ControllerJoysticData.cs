@@ -149,10 +149,10 @@ namespace TRC_Helper.ControllerUI
             All_Animators[(int)0, 1, 2] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Up, new Rectangle(80, 142, 19, 20), centrepoint, 3);
             // Movements back to centre set lastframeisfirst, so the centre image is shown as their
             // final frame.
-            All_Animators[(int)0, 1, 7] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(60, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[(int)0, 1, 5] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(180, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[(int)0, 1, 6] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(240, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[(int)0, 1, 8] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(120, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[(int)0, 1, 6] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(60, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[(int)0, 1, 7] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(180, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[(int)0, 1, 8] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(240, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[(int)0, 1, 9] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(120, 142, 19, 20), centrepoint, 3, true);
         }
 
         private static void CreateXboxSuperLarge()
@@ -163,10 +163,10 @@ namespace TRC_Helper.ControllerUI
             All_Animators[2, (int)SEngine.ControllerType.Xbox, 3] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Left, new Rectangle(140, 142, 19, 20), centrepoint, 3);
             All_Animators[2, (int)SEngine.ControllerType.Xbox, 4] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Right, new Rectangle(200, 142, 19, 20), centrepoint, 3);
             All_Animators[2, (int)SEngine.ControllerType.Xbox, 2] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Down, new Rectangle(80, 142, 19, 20), centrepoint, 3);
-            All_Animators[2, (int)SEngine.ControllerType.Xbox, 7] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(60, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[2, (int)SEngine.ControllerType.Xbox, 5] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(180, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[2, (int)SEngine.ControllerType.Xbox, 6] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(240, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[2, (int)SEngine.ControllerType.Xbox, 8] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(120, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[2, (int)SEngine.ControllerType.Xbox, 6] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(60, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[2, (int)SEngine.ControllerType.Xbox, 7] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(180, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[2, (int)SEngine.ControllerType.Xbox, 8] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(240, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[2, (int)SEngine.ControllerType.Xbox, 9] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(120, 142, 19, 20), centrepoint, 3, true);
         }
 
         private static void CreateSwitchSuperLarge()
@@ -181,10 +181,10 @@ namespace TRC_Helper.ControllerUI
             All_Animators[2, 0, 3] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Left, new Rectangle(360, 164, 59, 65), centrepoint, 2);
             All_Animators[2, 0, 4] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Right, new Rectangle(481, 164, 59, 65), centrepoint, 2);
             All_Animators[2, 0, 2] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Down, new Rectangle(180, 164, 59, 65), centrepoint, 2);
-            All_Animators[2, 0, 7] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(0, 164, 59, 65), centrepoint, 2);
-            All_Animators[2, 0, 5] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(420, 164, 59, 65), centrepoint, 2, true);
-            All_Animators[2, 0, 6] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(541, 164, 59, 65), centrepoint, 2, true);
-            All_Animators[2, 0, 8] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(240, 164, 59, 65), centrepoint, 2, true);
+            All_Animators[2, 0, 6] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(0, 164, 59, 65), centrepoint, 2);
+            All_Animators[2, 0, 7] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(420, 164, 59, 65), centrepoint, 2, true);
+            All_Animators[2, 0, 8] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(541, 164, 59, 65), centrepoint, 2, true);
+            All_Animators[2, 0, 9] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(240, 164, 59, 65), centrepoint, 2, true);
         }
     }
 }

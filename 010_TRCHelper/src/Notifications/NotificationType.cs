@@ -7,5 +7,12 @@ namespace TRC_Helper.Notifications
 	{
 		Generic,
 		FriendNotOnSpringServer,
+		FriendAddedSuccessfully,
+		Success,
+		Proximity,
+
+		// Other names callers use for the same types.
+		General = Generic,
+		FriendIDNotFound = FriendNotOnSpringServer,
 	}
 }

@@ -11,6 +11,7 @@ namespace TRC_Helper.TextDB
 		Yes,
 		No,
 		AccountConflict,
+		AccountConflictMessage = AccountConflict,
 		OK,
 		Count,
 	}

@@ -13,6 +13,8 @@ namespace SEngine.Input.Switch
         Handheld = 1 << 1,
         JoyconPair = 1 << 2,
         JoyconLeft = 1 << 3,
-        JoyconRight = 1 << 4
+        JoyconRight = 1 << 4,
+        DiscreteJoyCon = 1 << 5,
+        SplitProCon = 1 << 6
     }
 }

@@ -9,6 +9,7 @@ namespace SEngine.Input.Switch
         public SwitchOrient thisOrient;
         public SwitchConfig thisconfig;
         public SwitchID thisID;
+        public bool isleft;
         public int PlayerIndex;
         public int ControllerIndex;
         public byte LedIndex;

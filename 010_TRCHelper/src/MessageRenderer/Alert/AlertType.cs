@@ -8,5 +8,8 @@ namespace TRC_Helper.MessageRenderer.Alert
 		None,
 		AccountConflict_PermaLock,
 		TextBlock_BodyHeading,
+
+		// The account conflict alert under the name its callers use.
+		Conflict_Leave = AccountConflict_PermaLock,
 	}
 }
