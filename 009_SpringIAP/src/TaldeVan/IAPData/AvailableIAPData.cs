@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace TaldeVan.IAPData
+namespace SpringIAP.IAPData
 {
     /// <summary>
     /// Stores all available products for sale. Invoked initially on start up. Helps cache data required, for successful IAP Operations.

@@ -7,14 +7,13 @@ using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Com.Android.Vending.Billing;
-using TaldeVan.AndroidIAP;
-using static TaldeVan.AndroidIAP.AndroidIAPDelegates;
-using TaldeVan.IAPData;
+using static SpringIAP.Purchase.Android.AndroidIAPDelegates;
+using SpringIAP.IAPData;
 using Org.Json;
 using System.Threading.Tasks;
-using TaldeVan.IAP_User;
+using SpringIAP.IAP_User;
 
-namespace TaldeVan.Purchase.Android
+namespace SpringIAP.Purchase.Android
 {
     [Service(Exported = true, Name = "com.android.vending.billing.AndroidIAPBillingService",
     Enabled = true,

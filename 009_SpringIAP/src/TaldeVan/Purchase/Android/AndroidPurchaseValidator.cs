@@ -1,12 +1,11 @@
 using System;
 using Android.App;
 using Android.Content;
-using TaldeVan.IAP_User;
+using SpringIAP.IAP_User;
 using Spring.DataBinding.Data;
-using TaldeVan.LogicCorner;
 using Spring.Comms;
 
-namespace TaldeVan.Purchase.Android
+namespace SpringIAP.Purchase.Android
 {
     internal static class AndroidPurchaseValidator
     {

@@ -1,14 +1,12 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
-using TaldeVan.AndroidIAP;
-using TaldeVan.IAP_User;
-using TaldeVan.IAPData;
-using TaldeVan.Utils_Main;
+using SpringIAP.IAP_User;
+using SpringIAP.IAPData;
 using System.Collections.Generic;
 using System.Text;
 
-namespace TaldeVan.Purchase.Android
+namespace SpringIAP.Purchase.Android
 {
     public class AndroidPurchaser
     {
