@@ -15,5 +15,13 @@ namespace SpringIAP.Purchase
         PlayerCancellled,
         Count,
         None,
+
+        // The names the game's purchase message reads (PurchasingDelay, InApP).
+        PURCHASED = PurchaseSuccess,
+        PURCHASING = NoServerConnection_UnvallidatedSuccess,
+        USER_CANCELLED = PlayerCancellled,
+        SERVER_REJECTION = RejectedBySpringServer,
+        TIMED_OUT = TimeOut,
+        Default = None,
     }
 }
