@@ -28,25 +28,25 @@ namespace PixelDice
 
             // Index 0 of the per-area arrays is the Vale kingdom, index 1 the Valley of Tombs.
             if (Player.CompletedLevelsPerArea[0] == 0 && Player.UnlockedLevelsPerArea[0] == 1 &&
-               Game1.ActiveevelNow == 1 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+               Game1.ActiveevelNow == 1 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
             {
                 result = true;
                 NewRoomCount = 2;
             }
             if (Player.CompletedLevelsPerArea[0] == 1 && Player.UnlockedLevelsPerArea[0] == 2 &&
-               Game1.ActiveevelNow == 2 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+               Game1.ActiveevelNow == 2 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
             {
                 result = true;
                 NewRoomCount = 3;
             }
             if (Player.CompletedLevelsPerArea[0] == 2 && Player.UnlockedLevelsPerArea[0] == 3 &&
-               Game1.ActiveevelNow == 3 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+               Game1.ActiveevelNow == 3 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
             {
                 result = true;
                 NewRoomCount = 2;
             }
             if (Player.CompletedLevelsPerArea[0] == 3 && Player.UnlockedLevelsPerArea[0] == 4 &&
-               Game1.ActiveevelNow == 4 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+               Game1.ActiveevelNow == 4 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
             {
                 result = true;
                 NewRoomCount = 2;
@@ -56,7 +56,7 @@ namespace PixelDice
             // with no override.
             if (Player.CompletedLevelsPerArea[0] == 4 && Player.UnlockedLevelsPerArea[0] == 5)
             {
-                if (Game1.ActiveevelNow == 5 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+                if (Game1.ActiveevelNow == 5 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
                 {
                     result = true;
                     NewRoomCount = 3;
@@ -64,7 +64,7 @@ namespace PixelDice
             }
             else if (Player.CompletedLevelsPerArea[0] == 5 && Player.UnlockedLevelsPerArea[0] == 6)
             {
-                if (Game1.ActiveevelNow == 6 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+                if (Game1.ActiveevelNow == 6 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
                 {
                     result = true;
                     NewRoomCount = 2;
@@ -72,7 +72,7 @@ namespace PixelDice
             }
             else if (Player.CompletedLevelsPerArea[0] == 6 && Player.UnlockedLevelsPerArea[0] == 7)
             {
-                if (Game1.ActiveevelNow == 7 && WorldMap.ActiveAreainWorldMap == WorldMapZone.TheValekingdom)
+                if (Game1.ActiveevelNow == 7 && WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
                 {
                     result = true;
                     NewRoomCount = 1;

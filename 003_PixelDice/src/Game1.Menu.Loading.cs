@@ -228,7 +228,7 @@ namespace PixelDice
                 // The daily dungeon has a single generated name, so the index is ignored.
                 LevelName = DailyDungeonStringConverter.DungeonName;
             }
-            else if (mapzone == WorldMapZone.PlainsofMeadows)
+            else if (mapzone == WorldMapZone.NearbyVillage)
             {
                 if (Index == 0) { LevelName = SEngine.Localization.Localization.GetText(1093); }
                 if (Index == 1) { LevelName = SEngine.Localization.Localization.GetText(1094); }

@@ -193,8 +193,8 @@ namespace PixelDice
             // Free revives apply in the town while the current level is past what the town has
             // completed and the valley is untouched, or in the valley while the level, adjusted by
             // the area modifier, is past what the town has completed.
-            if ((WorldMap.ActiveAreainWorldMap == WorldMapZone.Town && Player.CompletedLevelsPerArea[(int)WorldMapZone.Town] < Game1.ActiveevelNow && Player.CompletedLevelsPerArea[(int)WorldMapZone.ValleyofTombs] == 0) ||
-                (WorldMap.ActiveAreainWorldMap == WorldMapZone.ValleyofTombs && Player.CompletedLevelsPerArea[(int)WorldMapZone.Town] < Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier))
+            if ((WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage && Player.CompletedLevelsPerArea[(int)WorldMapZone.NearbyVillage] < Game1.ActiveevelNow && Player.CompletedLevelsPerArea[(int)WorldMapZone.ValleyofTombs] == 0) ||
+                (WorldMap.ActiveAreainWorldMap == WorldMapZone.ValleyofTombs && Player.CompletedLevelsPerArea[(int)WorldMapZone.NearbyVillage] < Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier))
             {
                 FreePheonixes = true;
 
@@ -204,7 +204,7 @@ namespace PixelDice
                 // Elsewhere, free revives continue until the "free phoenixes are over" tutorial is
                 // done: in any other area, or in the valley up to the balance-defined end level.
                 if (!Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.InGame_FreePhoenixesAreOver)] &&
-                    ((WorldMap.ActiveAreainWorldMap != WorldMapZone.Town && WorldMap.ActiveAreainWorldMap != WorldMapZone.ValleyofTombs) ||
+                    ((WorldMap.ActiveAreainWorldMap != WorldMapZone.NearbyVillage && WorldMap.ActiveAreainWorldMap != WorldMapZone.ValleyofTombs) ||
                     (WorldMap.ActiveAreainWorldMap == WorldMapZone.ValleyofTombs && (Game1.ActiveevelNow- Game1.ActiveLevelAreaModifier)<=GameBalanceStats.LevelFromValleyOfTombsWhereFreePheonixUpsEnd)))
                 {
                     FreePheonixes = true;

@@ -549,7 +549,7 @@ namespace PixelDice
            
             
             UpgradeOverLayType = UpgradeBtnResult.BondNewMonster;
-            float AcutalOffsetForTAp = game1instance.SetUpMonstersForMenu(MonsterSelectionScreenState.AwaitingBondingSlotTap, false,false);
+            float AcutalOffsetForTAp = game1instance.SetUpMonstersForMenu((int)MonsterSelectionScreenState.AwaitingBondingSlotTap, false,false);
             // The scroll bar is always created, even when hidden, because the bonding update and
             // draw read its offset without checking bActive.
             monsterscrollbar = new ScrollBar(new Vector2(225f, 200f), 350, AcutalOffsetForTAp, 100, 20f);
@@ -1874,7 +1874,7 @@ namespace PixelDice
 
             // The bonded-monster view is laid out with the last argument true, which differs from
             // SwitchToBondingScreen. The returned offset is not used here.
-            float AcutalOffsetForTAp = game1instance.SetUpMonstersForMenu(MonsterSelectionScreenState.AwaitingBondingSlotTap, false,true);
+            float AcutalOffsetForTAp = game1instance.SetUpMonstersForMenu((int)MonsterSelectionScreenState.AwaitingBondingSlotTap, false,true);
            
 
             // Upgrade buttons 0 and 3 are hidden on the monster screens.

@@ -22,9 +22,6 @@ namespace PixelDice
         MonsterIsland,
 
 
-        Town,
-        TheValekingdom,
-        PlainsofMeadows,
         length
     }
 }

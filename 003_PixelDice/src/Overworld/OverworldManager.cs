@@ -52,10 +52,10 @@ namespace PixelDice.Overworld
 			UseCinemaButton = false;
 			
 			// The cinema shortcut is only offered while the cinema building is below construction
-			// level 3 and more than 5 TinySidePath levels are done; otherwise cinemabuttonmanager
+			// level 3 and more than 5 NearbyVillage levels are done; otherwise cinemabuttonmanager
 			// stays null.
 			if(Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(MapPieceTypes.MapPieceType.Structure_HomeVillage_Cinema)] < 3
-				&& Player.CompletedLevelsPerArea[(int)(AreaID.TinySidePath)] > 5)
+				&& Player.CompletedLevelsPerArea[(int)(WorldMapZone.NearbyVillage)] > 5)
 			{	UseCinemaButton = true;
 				cinemabuttonmanager = new CinemaButtonManager(localplayer);
 			}

@@ -401,7 +401,7 @@ namespace PixelDice.Quests
                     case QuestObjecteType.UseWizardToDeatLevel:
                         // Hero-specific quests require that hero to be unlocked. The Adventurer
                         // case has no such check.
-                        if (localplayer.heroes[(int)Heroes.Wizard].IsUnlocked == true)
+                        if (localplayer.heroes[(int)HeroType.Wizard].IsUnlocked == true)
                         {
                             // The four "use hero" quests share one family, so only one can be
                             // active.
@@ -416,7 +416,7 @@ namespace PixelDice.Quests
                         }
                         break;
                     case QuestObjecteType.UseNinJaToBeatLevel:
-                        if (localplayer.heroes[(int)Heroes.NinJa].IsUnlocked == true)
+                        if (localplayer.heroes[(int)HeroType.Ninja].IsUnlocked == true)
                         {
                             if (CheckForDuplicates(new QuestObjecteType[]{ QuestObjecteType.UseWizardToDeatLevel, QuestObjecteType.UseNinJaToBeatLevel, QuestObjecteType.UseHunterToCompleteLevel, QuestObjecteType.UseAdventurerToBeatLevel }) == false)
                             {
@@ -427,7 +427,7 @@ namespace PixelDice.Quests
                         }
                         break;
                     case QuestObjecteType.UseHunterToCompleteLevel:
-                        if (localplayer.heroes[(int)Heroes.Hunter].IsUnlocked == true)
+                        if (localplayer.heroes[(int)HeroType.Hunter].IsUnlocked == true)
                         {
                             if (CheckForDuplicates(new QuestObjecteType[]{ QuestObjecteType.UseWizardToDeatLevel, QuestObjecteType.UseNinJaToBeatLevel, QuestObjecteType.UseHunterToCompleteLevel, QuestObjecteType.UseAdventurerToBeatLevel }) == false)
                             {
@@ -449,7 +449,7 @@ namespace PixelDice.Quests
                     case QuestObjecteType.UseWizardToCatchSpecificMonster:
                         if (Game1.Rnd.Next(0, 4) == 0)
                         {
-                            if (localplayer.heroes[(int)Heroes.Wizard].IsUnlocked == true)
+                            if (localplayer.heroes[(int)HeroType.Wizard].IsUnlocked == true)
                             {
                                 if (CheckForDuplicates(new QuestObjecteType[]{ QuestObjecteType.UseWizardToCatchSpecificMonster, QuestObjecteType.UseNinJaToCatchSpecificMonster, QuestObjecteType.UseHunterToCatchSpecificMonster, QuestObjecteType.UseHunterToCatchSpecificMonster }) == false)
                                 {
@@ -471,7 +471,7 @@ namespace PixelDice.Quests
                     case QuestObjecteType.UseNinJaToCatchSpecificMonster:
                         if (Game1.Rnd.Next(0, 4) == 0)
                         {
-                            if (localplayer.heroes[(int)Heroes.NinJa].IsUnlocked == true)
+                            if (localplayer.heroes[(int)HeroType.Ninja].IsUnlocked == true)
                             {
                                 if (CheckForDuplicates(new QuestObjecteType[]{ QuestObjecteType.UseWizardToCatchSpecificMonster, QuestObjecteType.UseNinJaToCatchSpecificMonster, QuestObjecteType.UseHunterToCatchSpecificMonster, QuestObjecteType.UseHunterToCatchSpecificMonster }) == false)
                                 {
@@ -493,7 +493,7 @@ namespace PixelDice.Quests
                     case QuestObjecteType.UseHunterToCatchSpecificMonster:
                         if (Game1.Rnd.Next(0, 4) == 0)
                         {
-                            if (localplayer.heroes[(int)Heroes.Hunter].IsUnlocked == true)
+                            if (localplayer.heroes[(int)HeroType.Hunter].IsUnlocked == true)
                             {
                                 if (CheckForDuplicates(new QuestObjecteType[]{ QuestObjecteType.UseWizardToCatchSpecificMonster, QuestObjecteType.UseNinJaToCatchSpecificMonster, QuestObjecteType.UseHunterToCatchSpecificMonster, QuestObjecteType.UseHunterToCatchSpecificMonster }) == false)
                                 {

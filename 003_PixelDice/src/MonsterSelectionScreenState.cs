@@ -1,0 +1,7 @@
+namespace PixelDice
+{
+    public enum MonsterSelectionScreenState
+    {
+        AwaitingBondingSlotTap
+    }
+}
