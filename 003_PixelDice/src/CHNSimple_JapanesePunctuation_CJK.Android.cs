@@ -289,7 +289,7 @@ internal class FontSet_JapanesePunctuation_CJK : FontBase {
 	/// with the characters that CreateFontSet registers.
 	/// </summary>
 	public FontSet_JapanesePunctuation_CJK() {
-		CharacterSet = CharSet.Unicode;
+		CharacterSet = CharSet.CJK;
 		// The path is given without an extension. All rectangles in CreateFontSet are pixel areas
 		// on this one texture, so editing the image means updating them.
 		TextureFileName = "Fonts/jappunctuation";

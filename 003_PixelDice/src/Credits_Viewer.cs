@@ -112,11 +112,11 @@ namespace PixelDice
                 {
                     try
                     {
-                        AppStoreLinker.OpenAppStore(ExternalLinks.FacebookSpringLT);
+                        AppStoreLinker.OpenAppStore(SEngine.ExternalLinks.AldezoFacebookInNativeApp);
                     }
                     catch
                     {
-                        AppStoreLinker.OpenAppStore(ExternalLinks.FacebookSpringGames);
+                        AppStoreLinker.OpenAppStore(SEngine.ExternalLinks.AldezoFacebook);
                     }
                 }
             }

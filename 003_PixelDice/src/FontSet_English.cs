@@ -20,7 +20,7 @@ namespace PixelDice
         {
             // This tags the set as English so it can be told apart from other FontBase sets that
             // draw from their own textures.
-            this.CharacterSet = CharSet.Language_English;
+            this.CharacterSet = CharSet.English;
 
             // This is a content path relative to the content root, with no file extension. Every
             // rectangle in CreateFontSet is measured in pixels of this texture, so replacing or

@@ -11,7 +11,7 @@ namespace PixelDice
 		{
 			// The character set tag, texture path and index range below describe one sheet
 			// together, so a change to one has to match the others.
-			this.CharacterSet = SEngine.CharSet.JapaneseRomanCJK;
+			this.CharacterSet = SEngine.CharSet.CJK;
 			// Content path without extension, relative to the content root; the rectangles in
 			// CreateFontSet are pixel positions on this image.
 			this.TextureFileName = "Fonts/japromancharas";

@@ -6,7 +6,7 @@ namespace PixelDice
 	{
 		public FontSet_Kanji_CJK_01()
 		{
-	        CharacterSet = CharSet.Kanji;
+	        CharacterSet = CharSet.CJK;
 	        TextureFileName = "Fonts/kanji_v2_01";
 
 	        // Code points 19968 to 22755 select the glyph range this texture holds.

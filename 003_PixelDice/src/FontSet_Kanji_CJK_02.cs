@@ -6,7 +6,7 @@ namespace PixelDice
     {
         public FontSet_Kanji_CJK_02()
         {
-            CharacterSet = CharSet.KANJI_CJK_02;
+            CharacterSet = CharSet.CJK;
 
             TextureFileName = "Fonts/kanji_v2_02";
 

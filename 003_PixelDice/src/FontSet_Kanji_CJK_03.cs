@@ -9,7 +9,7 @@ namespace PixelDice
 	{
 		public FontSet_Kanji_CJK_03()
 		{
-			CharacterSet = CharSet.Kanji;
+			CharacterSet = CharSet.CJK;
 			TextureFileName = "Fonts/kanji_v2_03";
 			// Character codes from 25496 to 28224 are the range this texture covers.
 			startIndex = 25496;

@@ -9,7 +9,7 @@ namespace PixelDice
 		/// </summary>
 		public FontSet_Kanji_CJK_05()
 		{
-			CharacterSet = CharSet.NonEuropean;
+			CharacterSet = CharSet.CJK;
 			TextureFileName = "Fonts/kanji_v2_05";
 			startIndex = 30964;
 			endIndex = 33676;

@@ -6,7 +6,7 @@ namespace PixelDice
 	{
 		public FontSet_Kanji_CJK_06() : base()
 		{
-			CharacterSet = CharSet.Kanji;
+			CharacterSet = CharSet.CJK;
 			TextureFileName = "Fonts/kanji_v2_06";
 			// Start and end codes must match the glyphs packed in this texture.
 			startIndex = 33677;

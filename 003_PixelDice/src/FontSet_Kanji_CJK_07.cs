@@ -6,7 +6,7 @@ namespace PixelDice {
 		/// Fixed configuration for one kanji texture sheet; nothing computed at runtime.
 		/// </summary>
 		public FontSet_Kanji_CJK_07() {
-			this.CharacterSet = CharSet.GameAllCharacterOnly;
+			this.CharacterSet = CharSet.CJK;
 			this.TextureFileName = "Fonts/kanji_v2_07";
 
 			// Covers indices 36393 through 39132, presumably inclusive: 2740 glyphs.

@@ -7,7 +7,7 @@ namespace PixelDice {
         /// </summary>
         public FontSet_Kanji_CJK_08() {
             // テクスチャ名、開始コード、終了コードの設定
-            CharacterSet = SEngine.CharSet.KanjiCJK;
+            CharacterSet = SEngine.CharSet.CJK;
             TextureFileName = "Fonts/kanji_v2_08";
             // The start and end codes must match the glyph layout of the texture named above.
             startIndex = 39133;

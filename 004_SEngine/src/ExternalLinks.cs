@@ -1,7 +1,8 @@
 namespace SEngine
 {
     /// <summary>
-    /// None is the last entry; any new link added after it moves None's value.
+    /// The links after None were added after it, so None and the links before it keep their
+    /// values.
     /// </summary>
     public enum ExternalLinks
     {
@@ -23,5 +24,9 @@ namespace SEngine
        DesertIslandFishing,
        PrisonPlanet,
        None,
+       AMAZON_TVAPP,
+       AMAZON_TVAPP_BROWSER,
+       SpecificAppStore,
+       AppStorePage,
     }
 }

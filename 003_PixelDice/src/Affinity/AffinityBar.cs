@@ -56,12 +56,12 @@ namespace PixelDice.Affinity
             Filling.DrawRect = Game1.WhitePixelRect;
             // These fills are positioned by the left edge of the inner area once it is computed in
             // DrawAffinityBar.
-            Filling.SetDrawOriginToPoint(DrawOriginPosition.Right);
+            Filling.SetDrawOriginToPoint(DrawOriginPosition.CenterRight);
             Filling.SetAllColours(1, 162.0f/255, 225.0f/255);
 
             NewFilling = new GameObject();
             NewFilling.DrawRect = Game1.WhitePixelRect;
-            NewFilling.SetDrawOriginToPoint(DrawOriginPosition.Right);
+            NewFilling.SetDrawOriginToPoint(DrawOriginPosition.CenterRight);
             NewFilling.SetAllColours(1, 190.0f / 255, 245.0f / 255);
          
 

@@ -1,7 +1,7 @@
 namespace SEngine.Localization
 {
     /// <summary>
-    /// Language_MAX counts the twelve languages; Uninitialized comes after it, so it is not part of
+    /// Language_MAX counts the sixteen languages; Uninitialized comes after it, so it is not part of
     /// that count.
     /// </summary>
     public enum Language
@@ -18,6 +18,10 @@ namespace SEngine.Localization
         Chinese_Traditional,
         Korean,
         Vietnamese,
+        Africans,
+        Afrikaans,
+        Netherlands,
+        Hindi,
         Language_MAX,
         Uninitialized
     }

@@ -146,7 +146,7 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
         {
             this.thisHero = new GameObject();
             this.thisHero.DrawRect = HeroData.herodataarray[(int)EventDungeonData.ThisHero].DrawRectangle;
-            this.thisHero.SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            this.thisHero.SetDrawOriginToPoint(DrawOriginPosition.CentreBottom);
             this.thisHero.scale = 5;
 
 

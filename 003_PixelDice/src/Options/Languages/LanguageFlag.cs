@@ -56,7 +56,7 @@ namespace PixelDice.Options.Languages
                 case Language.Spanish:
                     DrawRect = new Rectangle(807, 954, 52, 37);
                     break;
-                case Language.France:
+                case Language.French:
                     DrawRect = new Rectangle(593, 954, 52, 37);
                     break;
                 case Language.Netherlands:

@@ -55,7 +55,7 @@ namespace PixelDice.NewContentHUB.Evolution.EvoloutionGrid
             int MaxPerHang = 8;
             hero = new GameObject();
             hero.DrawRect = HeroData.herodataarray[HeroIndex].DrawRectangle;
-            hero.SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            hero.SetDrawOriginToPoint(DrawOriginPosition.CentreBottom);
             hero.scale = 4;
             hero.vLocation = new Vector2(100, 300);
 
