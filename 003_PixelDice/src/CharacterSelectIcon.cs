@@ -161,11 +161,11 @@ internal class CharacterSelectIcon: GameObject
 				{
 					// The hit box matches the 24x24 high-res frame drawn at half of Largescale in
 					// portrait view.
-					result = MathStuff.CheckPointCollision(BoxCollider: true, vLocation + Offset, CharacterSelect.Largescale * 0.5f, HighResFrameRect.Height, HighResFrameRect.Width, MultiTouchTapArray[i]);
+					result = MathStuff.CheckPointCollision(true, vLocation + Offset, CharacterSelect.Largescale * 0.5f, HighResFrameRect.Height, HighResFrameRect.Width, MultiTouchTapArray[i]);
 				}
 				else if (!PortraitMode)
 				{
-					result = MathStuff.CheckPointCollision(BoxCollider: true, vLocation + Offset, scale, 14f, 15f * Game1.ScreenRatioUpwardsMultiplier.Y, MultiTouchTapArray[i]);
+					result = MathStuff.CheckPointCollision(true, vLocation + Offset, scale, 14f, 15f * Game1.ScreenRatioUpwardsMultiplier.Y, MultiTouchTapArray[i]);
 				}
 			}
 		}
@@ -344,7 +344,7 @@ internal class CharacterSelectIcon: GameObject
 	{
 		// Only the first touch slot is tested, and X must be strictly positive. A tap at X = 0 is
 		// therefore not counted here, unlike in UpdateIcon.
-		if (MultiTouchTapARray[0].X > 0f && MathStuff.CheckPointCollision(BoxCollider: true, vLocation + Offset, scale, FrameRect.Width, (float)FrameRect.Height * Sengine.ScreenRatioUpwardsMultiplier.Y, MultiTouchTapARray[0]))
+		if (MultiTouchTapARray[0].X > 0f && MathStuff.CheckPointCollision(true, vLocation + Offset, scale, FrameRect.Width, (float)FrameRect.Height * Sengine.ScreenRatioUpwardsMultiplier.Y, MultiTouchTapARray[0]))
 		{
 			return true;
 		}
@@ -383,7 +383,7 @@ internal class CharacterSelectIcon: GameObject
 		// boost button, the frames and the exclaim marker.
 		if (PortraitMode)
 		{
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * Game1.ScreenRationReductionMultiplier.Y * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, GetColour(), DrawOrigin);
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * Game1.ScreenRationReductionMultiplier.Y * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, GetColour(), DrawOrigin);
 			if (HasStaminaTimer)
 			{
 				DrawStaminaTime(localplayer, pointspritebatch, GameFont, vLocation + Offset, this, SpriteSheet, selectedHeroID);
@@ -403,17 +403,17 @@ internal class CharacterSelectIcon: GameObject
 		int num5 = (int)Math.Ceiling((float)(10 - num3) * 0.5f);
 		if (MonsterPortraitMode)
 		{
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 0f, BoxCollider: true, HighResFrameRect, fAlpha * 0.7f * CharacterSelect.AlphaOverrideForIcons.fAlpha, CharacterSelect.SlowerFlashingForSelect.GetColour(), new Vector2(12f, 12f));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 0f, true, HighResFrameRect, fAlpha * 0.7f * CharacterSelect.AlphaOverrideForIcons.fAlpha, CharacterSelect.SlowerFlashingForSelect.GetColour(), new Vector2(12f, 12f));
 			if (HotSelected)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 0f, BoxCollider: true, HighResFrameRect, fAlpha * 0.7f * CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.6f, CharacterSelect.FastFlashingForSelect.GetColour(), new Vector2(12f, 12f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 0f, true, HighResFrameRect, fAlpha * 0.7f * CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.6f, CharacterSelect.FastFlashingForSelect.GetColour(), new Vector2(12f, 12f));
 			}
 			// The sprite is anchored at its bottom centre and pushed down by 5 * Largescale, so it
 			// stands inside the high-res frame.
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
 			if (DrawWithOverLay)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * num, 0f, BoxCollider: true, HiResOverlayRectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * num, 0f, true, HiResOverlayRectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
 			}
 		}
 		else if (ComingSoon)
@@ -441,10 +441,10 @@ internal class CharacterSelectIcon: GameObject
 				}
 				// The locked active slot draws its padlock at half brightness. The overlay below
 				// is also dimmed by half to match.
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
 				if (DrawWithOverLay)
 				{
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, BoxCollider: true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, DrawRect.Width, DrawRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(8f, 8f));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, DrawRect.Width, DrawRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(8f, 8f));
 				}
 			}
 			else if (HotSelected)
@@ -452,29 +452,29 @@ internal class CharacterSelectIcon: GameObject
 				if (IconType == CharacterSelectIconType.BackUpMonsterSlotPremium)
 				{
 					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.Goldenrod, new Vector2(8f, 8f));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.Goldenrod, new Vector2(8f, 8f));
 				}
 				else
 				{
 					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
 				}
 			}
 			else if (IconType == CharacterSelectIconType.BackUpMonster_Locked)
 			{
 				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
 			}
 			else if (IconType == CharacterSelectIconType.BackUpMonsterSlotPremium)
 			{
 				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
 				// A premium slot that is not selected draws its gold padlock at half alpha.
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.5f, Color.Goldenrod, new Vector2(8f, 8f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.5f, Color.Goldenrod, new Vector2(8f, 8f));
 			}
 			else
 			{
 				DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, BoxCollider: true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
 			}
 		}
 		else if (HotSelected)
@@ -485,10 +485,10 @@ internal class CharacterSelectIcon: GameObject
 			{
 				rectangle = OverrideSMallFaceDrawRectangle;
 			}
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, rectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - num4, 5 - num5));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - num4, 5 - num5));
 			if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle.Width, rectangle.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - num4, 5 - num5));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle.Width, rectangle.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - num4, 5 - num5));
 			}
 			if (HasStaminaTimer)
 			{
@@ -503,10 +503,10 @@ internal class CharacterSelectIcon: GameObject
 			{
 				rectangle2 = OverrideSMallFaceDrawRectangle;
 			}
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, rectangle2, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - num4, 5 - num5));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle2, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - num4, 5 - num5));
 			if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle2.Width, rectangle2.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - num4, 5 - num5));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle2.Width, rectangle2.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - num4, 5 - num5));
 			}
 			if (HasStaminaTimer)
 			{
@@ -527,18 +527,18 @@ internal class CharacterSelectIcon: GameObject
 				// shown at half grey.
 				if (ForceColour)
 				{
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, rectangle3, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(1f, 1f, 1f), new Vector2(5 - num4, 5 - num5));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle3, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(1f, 1f, 1f), new Vector2(5 - num4, 5 - num5));
 					if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 					{
-						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle3.Width, rectangle3.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - num4, 5 - num5));
+						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle3.Width, rectangle3.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - num4, 5 - num5));
 					}
 				}
 				else
 				{
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, rectangle3, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(5 - num4, 5 - num5));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle3, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(5 - num4, 5 - num5));
 					if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 					{
-						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, BoxCollider: true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle3.Width, rectangle3.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - num4, 5 - num5));
+						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle3.Width, rectangle3.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - num4, 5 - num5));
 					}
 				}
 			}
@@ -583,14 +583,14 @@ internal class CharacterSelectIcon: GameObject
 			}
 			if (localplayer.Refreshed_WithBattleStamina)
 			{
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(255f, 56f), 0f, BoxCollider: true, Game1.WhitePixelRect, 1f, new Color(0, 226, 255), new Vector2(0.5f, 0.5f));
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(num, 48f), 0f, BoxCollider: true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(255f, 56f), 0f, true, Game1.WhitePixelRect, 1f, new Color(0, 226, 255), new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(num, 48f), 0f, true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
 				DrawStaminaLives(num, pointspritebatch, SpriteSheet, Location, localplayer, GameFont, anygameobject, spacer, selectedHeroID, HeroID_ifthisisahero, IncudeFatugueInString: true);
 			}
 			else
 			{
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(255f, 56f), 0f, BoxCollider: true, Game1.WhitePixelRect, 1f, new Color(0, 226, 255), new Vector2(0.5f, 0.5f));
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(num, 48f), 0f, BoxCollider: true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(255f, 56f), 0f, true, Game1.WhitePixelRect, 1f, new Color(0, 226, 255), new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(num, 48f), 0f, true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
 				DrawStaminaLives(num, pointspritebatch, SpriteSheet, Location, localplayer, GameFont, anygameobject, spacer, selectedHeroID, HeroID_ifthisisahero, IncudeFatugueInString: true);
 			}
 		}
@@ -603,7 +603,7 @@ internal class CharacterSelectIcon: GameObject
 			// Each life gets an equal slice of the bar. With a bar width of 248 and 5 lives, each
 			// slice is 49.6 wide and the first centre lies at -124 + 24.8 = -99.2.
 			float num = BarWidth / (float)GameBalanceStats.StaminaLives;
-			anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f - 13f), new Vector2(BarWidth, 12f), 0f, BoxCollider: true, Game1.WhitePixelRect, 1f, new Color(10, 10, 80), new Vector2(0.5f, 0.5f));
+			anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f - 13f), new Vector2(BarWidth, 12f), 0f, true, Game1.WhitePixelRect, 1f, new Color(10, 10, 80), new Vector2(0.5f, 0.5f));
 			Color val = new Color(10, 120, 10);
 			for (int i = 0; i < GameBalanceStats.StaminaLives; i++)
 			{
@@ -613,7 +613,7 @@ internal class CharacterSelectIcon: GameObject
 					val = Color.Black;
 				}
 				// Each slice is shrunk by spacer so that a gap shows between the segments.
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f) + new Vector2(num * (float)GameBalanceStats.StaminaLives * -0.5f + num * 0.5f, -13f) + new Vector2(num * (float)i, 0f), new Vector2(num - spacer, 8f), 0f, BoxCollider: true, Game1.WhitePixelRect, 1f, val, new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f) + new Vector2(num * (float)GameBalanceStats.StaminaLives * -0.5f + num * 0.5f, -13f) + new Vector2(num * (float)i, 0f), new Vector2(num - spacer, 8f), 0f, true, Game1.WhitePixelRect, 1f, val, new Vector2(0.5f, 0.5f));
 			}
 			if (IncudeFatugueInString)
 			{
@@ -669,7 +669,7 @@ internal class CharacterSelectIcon: GameObject
 		{
 			color = new Color(0.5f, 0.5f, 0.5f);
 		}
-		AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, BoxCollider: true, frameRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, origin);
+		AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, true, frameRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, origin);
 		// Selected frames enlarge the symbol inside them and draw it in white. The exclaim grows
 		// by 1.1 and the other symbols by 1.3.
 		if (point2grey_Green_Flashing_point5Grey == 2)
@@ -688,15 +688,15 @@ internal class CharacterSelectIcon: GameObject
 		{
 			// The exclaim is tinted with the frame colour, unlike the padlock and question mark,
 			// which use val.
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, BoxCollider: true, ExclaimRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, new Vector2((float)ExclaimRect.Width * 0.5f, (float)ExclaimRect.Height * 0.5f));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, true, ExclaimRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, new Vector2((float)ExclaimRect.Width * 0.5f, (float)ExclaimRect.Height * 0.5f));
 		}
 		else if (Empty_Exclaim_Locked_QuestionMark == 2)
 		{
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.5f, 0f, BoxCollider: true, Dice.PadlockRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, val, new Vector2((float)(Dice.PadlockRect.Width - 1) * 0.5f, (float)((float)Dice.PadlockRect.Height * 0.5f)));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.5f, 0f, true, Dice.PadlockRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, val, new Vector2((float)(Dice.PadlockRect.Width - 1) * 0.5f, (float)((float)Dice.PadlockRect.Height * 0.5f)));
 		}
 		else if (Empty_Exclaim_Locked_QuestionMark == 3)
 		{
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.26f, 0f, BoxCollider: true, MonsterPediaMonster.QuestionMarkRectangle, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, val, new Vector2((float)MonsterPediaMonster.QuestionMarkRectangle.Width * 0.5f, (float)MonsterPediaMonster.QuestionMarkRectangle.Height * 0.5f));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.26f, 0f, true, MonsterPediaMonster.QuestionMarkRectangle, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, val, new Vector2((float)MonsterPediaMonster.QuestionMarkRectangle.Width * 0.5f, (float)MonsterPediaMonster.QuestionMarkRectangle.Height * 0.5f));
 		}
 	}
 }

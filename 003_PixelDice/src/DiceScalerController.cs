@@ -23,7 +23,7 @@ namespace PixelDice
             for (int i = 0; i < scalingDice.Length; i++)
             {
                 scalingDice[i] = new DiceBuilder_ScalingObject(unlockeddice);
-                scalingDice[i].SetAlpha();
+                scalingDice[i].SetAlpha(false, 0, 0, 0);
             }
 
             // Starting delay between spawns; it grows by 0.001 with each spawn, so after 100

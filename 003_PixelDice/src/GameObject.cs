@@ -223,6 +223,14 @@ namespace PixelDice
 			DrawOrigin = new Vector2(DrawRect.Width*0.5f, DrawRect.Height*0.5f);
 		}
 		
+		/// <summary>
+		/// Draws at Location with the given scale, clipping to DrawRect as DrawtoRectangle says.
+		/// </summary>
+		public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale, float DrawRotation = 0)
+		{
+			Draw(spritebatch, SpriteToDraw, Location, Scale, DrawRotation, DrawtoRectangle);
+		}
+		
 		public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale, float DrawRotation, bool DrawInToRectangle)
 		{
 			Color MyColour = GetColour();

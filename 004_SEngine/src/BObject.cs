@@ -170,6 +170,25 @@ namespace SEngine
             }
         }
 
+        /// <summary>
+        /// Once the current blend has finished, heads for the second colour if the colour sits at
+        /// the first, otherwise back to the first.
+        /// </summary>
+        public void ColourCycle(float TimeLength, float R, float G, float B, float TR, float TG, float TB)
+        {
+            if (fRed == fTargetRed && fGreen == fTargetGreen && fBlue == fTargetBlue)
+            {
+                if (fRed == R && fGreen == G && fBlue == B)
+                {
+                    SetColours(true, TimeLength, 0.0f, 0.0f, 0.0f, TR, TG, TB);
+                }
+                else
+                {
+                    SetColours(true, TimeLength, 0.0f, 0.0f, 0.0f, R, G, B);
+                }
+            }
+        }
+
         public void DeepCopy(BObject DeepCopyThis)
         {
             vLocation = DeepCopyThis.vLocation;

@@ -13,11 +13,11 @@ namespace PixelDice.Affinity
     /// </summary>
     class AffinityBar
     {
-        GameObject Icon;
+        SEngine.GameObject Icon;
         Vector2 VScaleFilling;
         Vector2 VSCaleNew;
         Vector2 VScaleOuter,VScaleBlackHole;
-        GameObject FrameOuter,FrameCentre,Filling,NewFilling;
+        SEngine.GameObject FrameOuter,FrameCentre,Filling,NewFilling;
         public Vector2 Position;
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace PixelDice.Affinity
         /// </summary>
         public AffinityBar(float Fullness,float FullnesLessOnePercent,bool IsSmall = false)
         {
-            Icon = new GameObject();
+            Icon = new SEngine.GameObject();
             Icon.DrawRect = new Rectangle(495, 236, 9, 8);
             Icon.SetDrawOriginToCentre();
 
@@ -42,26 +42,26 @@ namespace PixelDice.Affinity
             // Inner area is 1 pixel smaller on each side, leaving a 1-pixel white border.
             VScaleBlackHole = new Vector2(VScaleOuter.X - 2, VScaleOuter.Y - 2);
 
-            FrameOuter = new GameObject();
+            FrameOuter = new SEngine.GameObject();
             FrameOuter.DrawRect = Game1.WhitePixelRect;
             FrameOuter.SetDrawOriginToCentre();
             FrameOuter.SetAllColours(1, 1, 1);
 
-            FrameCentre = new GameObject();
+            FrameCentre = new SEngine.GameObject();
             FrameCentre.DrawRect = Game1.WhitePixelRect;
             FrameCentre.SetDrawOriginToCentre();
             FrameCentre.SetAllColours(0, 0, 0);
 
-            Filling = new GameObject();
+            Filling = new SEngine.GameObject();
             Filling.DrawRect = Game1.WhitePixelRect;
             // These fills are positioned by the left edge of the inner area once it is computed in
             // DrawAffinityBar.
-            Filling.SetDrawOriginToPoint(DrawOriginPosition.Right);
+            Filling.SetDrawOriginToPoint(DrawOriginPosition.CentreLeft);
             Filling.SetAllColours(1, 162.0f/255, 225.0f/255);
 
-            NewFilling = new GameObject();
+            NewFilling = new SEngine.GameObject();
             NewFilling.DrawRect = Game1.WhitePixelRect;
-            NewFilling.SetDrawOriginToPoint(DrawOriginPosition.Right);
+            NewFilling.SetDrawOriginToPoint(DrawOriginPosition.CentreLeft);
             NewFilling.SetAllColours(1, 190.0f / 255, 245.0f / 255);
          
 

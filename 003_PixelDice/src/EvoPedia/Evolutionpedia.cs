@@ -10,7 +10,7 @@ namespace PixelDice.EvoPedia
 {
     class Evolutionpedia
     {
-        List<GameObject> pediamonsters;
+        List<SEngine.GameObject> pediamonsters;
         TextButton textbutton;
         int TotalPerRow = 10;
         int TotalRows = 4;
@@ -31,7 +31,7 @@ namespace PixelDice.EvoPedia
         /// </summary>
         void DoNewPage(Player player)
         {
-            pediamonsters = new List<GameObject>();
+            pediamonsters = new List<SEngine.GameObject>();
             int startpoint = GameFlags.FirstEvolvedMonster;
             int PageOffset = (ThisPage * TotalPerRow * TotalRows);
             int TotalOnboard = 0;
@@ -55,7 +55,7 @@ namespace PixelDice.EvoPedia
                             else
                             if (TotalOnboard < (TotalPerRow * TotalRows))
                             {
-                                pediamonsters.Add(new GameObject());
+                                pediamonsters.Add(new SEngine.GameObject());
                                 pediamonsters[pediamonsters.Count - 1].DrawRect = MonsterData.monstersdataobjects[s].DrawRectangle;
                                 // Scale is fitted to the longer side so that any sprite fits a
                                 // 90-pixel square. A 45x30 rect gets scale 2.

@@ -50,7 +50,7 @@ namespace PixelDice.GenericUI
         internal static Vector3 ButtonOuterBlue = new Vector3(0f, (198f / 255f), (1f / 1f));
         internal static Vector3 ButtonInnerBlue = new Vector3(59f / 255f, 86f / 255f, (125f / 255f));
     }
-    class EvolutionCube : GameObject
+    class EvolutionCube : SEngine.GameObject
     {
         public EvolutionCube()
         {

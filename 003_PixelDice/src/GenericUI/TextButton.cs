@@ -13,10 +13,10 @@ namespace PixelDice.GenericUI
 	/// Rectangle button: an outer box, a smaller inner box over it, and centred text. The hit area
 	/// uses the same VScale as the drawn outer box.
 	/// </summary>
-	class TextButton:GameObject
+	class TextButton:SEngine.GameObject
 	{
-		GameObject Inner;
-		GameObject Outer;
+		SEngine.GameObject Inner;
+		SEngine.GameObject Outer;
 
 		public  string Text;
 
@@ -24,12 +24,12 @@ namespace PixelDice.GenericUI
 
 		public TextButton(string _Text, float Width=150)
 		{
-			Inner = new GameObject();
+			Inner = new SEngine.GameObject();
 			Inner.SetAllColours (ColourData.ButtonInnerBlue);
 			Inner.DrawRect = Game1.WhitePixelRect;
 			Inner.SetDrawOriginToCentre ();
 
-			Outer = new GameObject();
+			Outer = new SEngine.GameObject();
 			Outer.SetAllColours (ColourData.ButtonOuterBlue);
 			Outer.DrawRect = Game1.WhitePixelRect;
 			Outer.SetDrawOriginToCentre ();
@@ -39,7 +39,7 @@ namespace PixelDice.GenericUI
 
 			Text = _Text;
 
-            TextOBJ = new GameObject();
+            TextOBJ = new SEngine.GameObject();
             TextOBJ.scale = 3;
             TextOBJ.vLocation.Y = 10;
         }
@@ -55,7 +55,7 @@ namespace PixelDice.GenericUI
             VScale.Y = 50 * (NewScale / 3);
         }
 
-		GameObject TextOBJ;
+		SEngine.GameObject TextOBJ;
 
 		public bool UpdateTextButton(float DeltaTime, Vector2[] MultiTouchTapArray, Vector2 Offset)
 		{
@@ -105,12 +105,12 @@ namespace PixelDice.GenericUI
 				// border. For example, width 150 gives an inner width of 142 before the
 				// multiplier.
 				Inner.Draw (AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet, Offset, VScale*Sengine.ScreenRatioUpwardsMultiplier - (Sengine.ScreenRatioUpwardsMultiplier * 8), 1);
-				TextFunctions.DrawJustifiedText (Text, TextOBJ.scale,TextOBJ.vLocation + Offset, TextOBJ.GetColour(),TextOBJ.fAlpha, AssetContainer.springFont, AssetContainer.pointspritebatchtoplayer,false, false);
+				SEngine.TextFunctions.DrawJustifiedText (Text, TextOBJ.scale,TextOBJ.vLocation + Offset, TextOBJ.GetColour(),TextOBJ.fAlpha, AssetContainer.springFont, AssetContainer.pointspritebatchtoplayer,false, false);
 			} else {
 				
 				Outer.Draw (AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, Offset, VScale*Sengine.ScreenRatioUpwardsMultiplier, 1);
 				Inner.Draw (AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, Offset, VScale* Sengine.ScreenRatioUpwardsMultiplier - (Sengine.ScreenRatioUpwardsMultiplier * 8), 1);
-				TextFunctions.DrawJustifiedText (Text, TextOBJ.scale,TextOBJ.vLocation + Offset, TextOBJ.GetColour(),TextOBJ.fAlpha, AssetContainer.springFont, AssetContainer.pointspritebatch,false, false);
+				SEngine.TextFunctions.DrawJustifiedText (Text, TextOBJ.scale,TextOBJ.vLocation + Offset, TextOBJ.GetColour(),TextOBJ.fAlpha, AssetContainer.springFont, AssetContainer.pointspritebatch,false, false);
 			}
 		}
 	}

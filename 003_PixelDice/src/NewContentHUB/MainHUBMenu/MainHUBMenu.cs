@@ -10,7 +10,7 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
     /// Hub stamina bar: shows up to two chunks, or a watch-advert button when no event stamina is
     /// left.
     /// </summary>
-    class StaminaBarThing: GameObject
+    class StaminaBarThing: SEngine.GameObject
     {
         int TotalStam;
         List<StaminaChunk> stamminas;
@@ -105,7 +105,7 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
     }
 
 
-    class EvolutionIcon: GameObject
+    class EvolutionIcon: SEngine.GameObject
     {
         public EvolutionIcon()
         {
@@ -135,8 +135,8 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
     /// </summary>
     class heroAndPortal
     {
-        GameObject Portal;
-        GameObject thisHero;
+        SEngine.GameObject Portal;
+        SEngine.GameObject thisHero;
         public bool HeroIsLocked;
 
         int Frame;
@@ -144,14 +144,14 @@ namespace PixelDice.NewContentHUB.MainHUBMenu
 
         public heroAndPortal(Player player, bool WasServerTime)
         {
-            this.thisHero = new GameObject();
+            this.thisHero = new SEngine.GameObject();
             this.thisHero.DrawRect = HeroData.herodataarray[(int)EventDungeonData.ThisHero].DrawRectangle;
-            this.thisHero.SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            this.thisHero.SetDrawOriginToPoint(DrawOriginPosition.CentreBottom);
             this.thisHero.scale = 5;
 
 
 
-            this.Portal = new GameObject();
+            this.Portal = new SEngine.GameObject();
             this.Portal.DrawRect = new Rectangle(363, 648, 56, 64);
             this.Portal.SetDrawOriginToCentre();
             this.Portal.scale = 4.5f;

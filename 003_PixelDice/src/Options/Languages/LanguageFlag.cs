@@ -8,21 +8,21 @@ namespace PixelDice.Options.Languages
     /// <summary>
     /// One selectable flag; unselected flags are drawn at half brightness.
     /// </summary>
-    class LanguageFlag : GameObject
+    class LanguageFlag : SEngine.GameObject
     {
         
         /// <summary>
         /// Shared between all flags and created only by the first flag built.
         /// </summary>
-        static GameObject SelectionGlow;
-        static GameObject MouseOverObject;
+        static SEngine.GameObject SelectionGlow;
+        static SEngine.GameObject MouseOverObject;
         Vector2 SelectionScale;
         Vector2 MouseOverScale;
         bool MouseOver;
         bool IsSelected;
         public Language thislanguage;
         bool IsSelectedLanguage;
-        GameObject UKFlag;
+        SEngine.GameObject UKFlag;
         float UKFlagPulse;
 
         public SEngine.LerpHandler_Float lerper;
@@ -38,7 +38,7 @@ namespace PixelDice.Options.Languages
                 // flag images.
                 case Language.English:
                     DrawRect = new Rectangle(914, 954, 52, 37 );
-                    UKFlag = new GameObject();
+                    UKFlag = new SEngine.GameObject();
                     UKFlag.DrawRect = new Rectangle(861, 954, 52, 37);
                     UKFlag.SetDrawOriginToCentre();
                     if(!IsSelectedLanguage)
@@ -78,11 +78,11 @@ namespace PixelDice.Options.Languages
 
             if (SelectionGlow == null)
             {
-                SelectionGlow = new GameObject();
+                SelectionGlow = new SEngine.GameObject();
                 SelectionGlow.DrawRect = Game1.WhitePixelRect;
                 SelectionGlow.SetDrawOriginToCentre();
 
-                MouseOverObject = new GameObject();
+                MouseOverObject = new SEngine.GameObject();
                 MouseOverObject.DrawRect = Game1.WhitePixelRect;
                 MouseOverObject.SetDrawOriginToCentre();
                 MouseOverScale = new Vector2(DrawRect.Width * scale, DrawRect.Height * scale);

@@ -16,7 +16,7 @@ namespace PixelDice.NewContentHUB.EventMenu.PortalRendering
 
         public MonstersToFind(Player player)
         {
-            monsters = new List<GameObject>();
+            monsters = new List<SEngine.GameObject>();
 
             List<int> MonsterIDs = EventDungeonData.GetMonsters();
 
@@ -24,7 +24,7 @@ namespace PixelDice.NewContentHUB.EventMenu.PortalRendering
 
             for (int i = 0; i < MonsterIDs.Count; i++)
             {
-                monsters.Add(new GameObject());
+                monsters.Add(new SEngine.GameObject());
 
                 monsters[i].DrawRect = MonsterData.monstersdataobjects[MonsterIDs[i]].DrawRectangle;
                 monsters[i].SetDrawOriginToCentre();

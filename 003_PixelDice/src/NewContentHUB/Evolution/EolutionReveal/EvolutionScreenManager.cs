@@ -12,8 +12,8 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
     /// </summary>
     class EvolutionScreenManager
     {
-        GameObject OldMonster;
-        GameObject NewMonster;
+        SEngine.GameObject OldMonster;
+        SEngine.GameObject NewMonster;
 
         string NameThing;
         float[] Scaler;
@@ -23,17 +23,17 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
         float BaseScale;
 
 
-        GameObject gameobject;
+        SEngine.GameObject gameobject;
         Vector2 VScale;
         public EvolutionScreenManager(Player localplayer, int MonsterIndex)
         {
             NameThing =  MonsterData.monstersdataobjects[MonsterIndex].Name + " EVOLVED!";
-            OldMonster = new GameObject();
+            OldMonster = new SEngine.GameObject();
             OldMonster.DrawRect = MonsterData.monstersdataobjects[MonsterIndex].DrawRectangle;
             OldMonster.SetDrawOriginToCentre();
             OldMonster.scale = 5;
 
-            NewMonster = new GameObject();
+            NewMonster = new SEngine.GameObject();
             // The evolved form is expected at the base ID plus GameFlags.FirstEvolvedMonster in
             // the monster table.
             NewMonster.DrawRect = MonsterData.monstersdataobjects[MonsterIndex + GameFlags.FirstEvolvedMonster].DrawRectangle;
@@ -70,7 +70,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
 
             BaseScale = Math.Min(tender, BaseScale);
 
-            this.gameobject = new GameObject();
+            this.gameobject = new SEngine.GameObject();
             this.gameobject.SetAllColours(0, 0, 0);
             this.gameobject.DrawRect = Game1.WhitePixelRect;
 

@@ -23,7 +23,7 @@ namespace PixelDice.NewContentHUB.Evolution.EvoloutionGrid
         List<AffinityBar> affinitybars;
         private int Selected;
 
-        GameObject hero;
+        SEngine.GameObject hero;
 
         string TXT;
 
@@ -53,9 +53,9 @@ namespace PixelDice.NewContentHUB.Evolution.EvoloutionGrid
             // Icons wrap to a new row after eight, with rows spaced by Gap plus 20 scaled for
             // screen height.
             int MaxPerHang = 8;
-            hero = new GameObject();
+            hero = new SEngine.GameObject();
             hero.DrawRect = HeroData.herodataarray[HeroIndex].DrawRectangle;
-            hero.SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            hero.SetDrawOriginToPoint(DrawOriginPosition.CentreBottom);
             hero.scale = 4;
             hero.vLocation = new Vector2(100, 300);
 
