@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 namespace PixelDice
 {
-    class AnimatedGameObject : GameObject
+    public class AnimatedGameObject : GameObject
     {
         public float AnimationFrameRate;
         float CurrentAnimationFrameTime;
@@ -21,7 +21,10 @@ namespace PixelDice
 		Rectangle[] AnimationRectangleList;
 		
 		public bool PlayOnlyOnce;
-		public bool IsAnimated;
+		public bool IsAnimating;
+		
+		// Seconds UpdateColours waits before the colour and alpha start to move.
+		float ColourDelay;
 		
         /// <summary>
         /// Frame rate is a time per frame in the same units as the delta time passed to
@@ -29,7 +32,7 @@ namespace PixelDice
         /// </summary>
         public void SetUpAnimation(Rectangle RootAnimationRectangle, int FramesInAnimation, bool StartOnRandomFrame, float FrameRateMin_deltaTime, float FrameRateMax_DeltaTime, Random Rnd)
         {
-            IsAnimated = true;
+            IsAnimating = true;
             PingPong = false;
             FrameIncrementor = 1;
 			
@@ -61,6 +64,26 @@ namespace PixelDice
 			
             SetAnimationDrawRectangle();
         }
+        /// <summary>
+        /// Animates the strip that starts at the current DrawRect, at a fixed frame rate.
+        /// </summary>
+        public void SetUpSimpleSnimation(int FramesInAnimation, float FrameRate, Random Rnd)
+        {
+            SetUpAnimation(DrawRect, FramesInAnimation, false, FrameRate, FrameRate, Rnd);
+        }
+        public void SetColourDelay(float _Delay)
+        {
+            ColourDelay = _Delay;
+        }
+        public override void UpdateColours(float DeltaTime)
+        {
+            if (ColourDelay > 0)
+            {
+                ColourDelay -= DeltaTime;
+                return;
+            }
+            base.UpdateColours(DeltaTime);
+        }
         public void SetPingPong()
         {
             PingPong = true;
@@ -80,7 +103,7 @@ namespace PixelDice
 		
         public void UpdateAnimation(float DeltaTime)
         {
-            if(IsAnimated)
+            if(IsAnimating)
             {
                 // Only one frame advances per update, however much time has built up.
                 CurrentAnimationFrameTime += DeltaTime;

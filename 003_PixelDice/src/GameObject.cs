@@ -224,6 +224,14 @@ namespace PixelDice
 		}
 		
 		/// <summary>
+		/// Draws at vLocation moved by Offset.
+		/// </summary>
+		public virtual void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Offset)
+		{
+			Draw(spritebatch, SpriteToDraw, vLocation + Offset, scale, Rotation, DrawtoRectangle);
+		}
+		
+		/// <summary>
 		/// Draws at Location with the given scale, clipping to DrawRect as DrawtoRectangle says.
 		/// </summary>
 		public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale, float DrawRotation = 0)

@@ -1,4 +1,5 @@
 using SEngine.Objects;
+using PixelDice;
 
 namespace SEngine.Objects
 {
