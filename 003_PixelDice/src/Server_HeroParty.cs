@@ -470,7 +470,7 @@ namespace PixelDice
             if (version_num > Game1.MultiPlayerVersionNumber)
             {
                 //tell user to updatevarsion number.
-                Game1.version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
+                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
             }
             else
             {
@@ -486,7 +486,7 @@ namespace PixelDice
             if (set_version > Game1.MultiPlayerVersionNumber)
             {
                 //tell user to updatevarsion number.
-                Game1.version_number_force_update.CheckVersionNumberFromRemoteData(set_version);
+                version_number_force_update.CheckVersionNumberFromRemoteData(set_version);
             }
             else
             {

@@ -693,7 +693,7 @@ namespace PixelDice
             {
                 // A hardware back press counts only if the on-screen back button can currently be
                 // pressed.
-                backButtonPressed = cancelButton.canPressBackButton();
+                backButtonPressed = TestButton.canPressBackButton(cancelButton);
             }
 
             if (backButtonPressed == true)
