@@ -22,7 +22,10 @@ namespace PixelDice
             // flag and resumes polling.
             if (InternetIsAvailable == false)
             {
-                SEngine.Utils.InternetUtil.UpdateInternetConnectionStatus();
+                if (SEngine.Utils.InternetConnectionCheck.IsConnectedToInternet())
+                {
+                    InternetJustConnected();
+                }
             }
         }
 
