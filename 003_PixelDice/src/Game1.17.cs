@@ -575,7 +575,7 @@ namespace PixelDice
 				DrawTutorialCharacter = true;
 				tutorialbox.SetUpTutorial(TransitionalText.TutorialTownReveal05_MapRepair, GameFont, tutorialmode, true, new Vector2(300, 100), "XXXXXXXXXXXXXXXXXXXXXXXX", 4);
 
-				TutorialArrow arrow = new TutorialArrow();
+				TutorialArrow arrow = new TutorialArrow(false);
 				arrow.vLocation = GetArrowToPointAtMonsterPenLocation();
 				arrow.DrawOrigin.Y = 9;
 				arrow.scale = PixelScale * 1;
@@ -601,7 +601,7 @@ namespace PixelDice
 
 				tutorialarrows = new List<TutorialArrow>();
 
-				TutorialArrow arrow = new TutorialArrow();
+				TutorialArrow arrow = new TutorialArrow(false);
 				arrow.vLocation = new Vector2(110,110);
 				arrow.DrawOrigin.Y = 9;
 				arrow.scale = PixelScale * 1;
@@ -616,7 +616,7 @@ namespace PixelDice
 			ScreenFadeForceDrawAlphaForMenuTutorials = 0.4f;
 			DrawTutorialArrow = true;
 			tutorialarrows = new List<TutorialArrow>();
-			TutorialArrow arrow = new TutorialArrow();
+			TutorialArrow arrow = new TutorialArrow(false);
 			arrow.vLocation = new Vector2(100, 380);
 			arrow.DrawOrigin.Y = 9;
 			arrow.scale = PixelScale * 1;
@@ -630,7 +630,7 @@ namespace PixelDice
 			ScreenFadeForceDrawAlphaForMenuTutorials = 0.4f;
 			DrawTutorialArrow = true;
 			tutorialarrows = new List<TutorialArrow>();
-			TutorialArrow arrow = new TutorialArrow();
+			TutorialArrow arrow = new TutorialArrow(false);
 			arrow.vLocation = new Vector2(100, 400);
 			arrow.DrawOrigin.Y = 9;
 			arrow.scale = PixelScale * 1;
@@ -686,7 +686,7 @@ namespace PixelDice
 				WorldMapHorizontalLocationManager.HintActivated = true;
 				tutorialbox.SetUpTutorial(TransitionalText.TutorialSelectMonsterHome, GameFont, tutorialmode, true, new Vector2(300, 100), "XXXXXXXXXXXXXXXXXXXXXXXX", 4);
 
-				TutorialArrow arrow = new TutorialArrow();
+				TutorialArrow arrow = new TutorialArrow(false);
 				arrow.vLocation = GetArrowToPointAtMonsterPenLocation();
 				arrow.DrawOrigin.Y = 9;
 				arrow.scale = PixelScale * 1;
@@ -705,7 +705,7 @@ namespace PixelDice
 
 
 				DrawTutorialArrow = true;
-				TutorialArrow arrow = new TutorialArrow();
+				TutorialArrow arrow = new TutorialArrow(false);
 				arrow.vLocation = new Vector2(326, 0);
 				arrow.DrawOrigin.Y = 9;
 				arrow.scale = PixelScale * 0.5f;

@@ -328,7 +328,7 @@ public  void ForceToItemSelect()
             ScreenHeading.CycleNewScreenHeading(ScreenHeadingMode.SelectDice);
             character_monsterSelectScreen.characterselect.LerpCharacterSelectGridOffScreen(this, SelectedLocalPlayerID, localplayer);
             WorldMap.BackToMapButton.LerpOffScreen();
-            WorldMap.BackToMapButton.UpdateButton(null);
+            WorldMap.BackToMapButton.UpdateButton(null, 10f);
            
             CharacterSelect.customizationController.diceHUDcontroller.diceoffsetmanager.BeginLerp(false, true);
 

@@ -159,7 +159,7 @@ namespace PixelDice {
 			// This applies outside any tutorial mode, on level 2 room 2 with one completed level
 			// in the first area while monster 0 can be caught. Its dice can still be overwritten
 			// by the mode blocks below.
-			if (Game1.ActiveevelNow == 2 && this.Player.CompletedLevelsPerArea[0] == 1 && Game1.CurrentRoom == 2 && this.monsters[0].CanBeCaught	) {
+			if (Game1.ActiveevelNow == 2 && Player.CompletedLevelsPerArea[0] == 1 && Game1.CurrentRoom == 2 && this.monsters[0].CanBeCaught	) {
 				// Next(0, 4) gives 0..3. Both 0 and 1 keep the default 6 and 5, so that pair comes
 				// up half the time.
 				int ForceAElegibleRoll = Game1.Rnd.Next(0, 4);
@@ -533,7 +533,7 @@ namespace PixelDice {
 				bool AllowDrawArrow = false;
 				if (this.tutorialbox != null) {
 					if (DrawTutorialBox) {
-						this.tutorialbox.DrawTutorialBox(Game1.GameFont, this.AssetContainer.pointspritebatchtoplayer, this.HUDSheet);
+						this.tutorialbox.DrawTutorialBox(Game1.GameFont, AssetContainer.pointspritebatchtoplayer, this.HUDSheet);
 					}
 				}
 				if (this.DrawTutorialArrow) {
@@ -548,7 +548,7 @@ namespace PixelDice {
 			
 				if (AllowDrawArrow || ForeDrawArrow) {
 					foreach (TutorialArrow tutorialarrow in this.tutorialarrows) {
-						tutorialarrow.DrawTutorialArrow(this.AssetContainer.pointspritebatchtoplayer, this.AssetContainer.SpriteSheet);
+						tutorialarrow.DrawTutorialArrow(AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet);
 					}
 				}
 			}
@@ -563,7 +563,7 @@ namespace PixelDice {
 
 				// On a first play the menu buttons are hidden and disabled once. The counter goes
 				// up, so the later menu tutorials don't start on that same pass.
-				if (this.Player.LevelsPlayed == 0) {
+				if (Player.LevelsPlayed == 0) {
 					if (Game1.gamestate == GameState.MenuSetUp && this.MenuTutorialCounter == 0) {
 						if (this.framedbuttons != null) {
 							foreach (FramedButton newbutton in this.framedbuttons) {
@@ -583,7 +583,7 @@ namespace PixelDice {
 				// The branches below are guarded by MenuTutorialCounter being 0, and each one that
 				// starts a tutorial increments it. This makes at most one menu tutorial start per
 				// reset of the counter, with the first matching branch winning.
-				if (TutorialArrayConverter.isAboutToStartTownRevealTutorial(this) && !this.WorldMap.ViewingMapNotQuests && Game1.tutorialmode == ActiveTutorialMode.None && MenuTutorialCounter == 0 && Game1.forcemenustatetoThis == CustomizationMode.None) {
+				if (TutorialArrayConverter.isAboutToStartTownRevealTutorial(this) && !WorldMap.ViewingMapNotQuests && Game1.tutorialmode == ActiveTutorialMode.None && MenuTutorialCounter == 0 && Game1.forcemenustatetoThis == CustomizationMode.None) {
 					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
 						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null) {
 							Game1.tutorialmode = ActiveTutorialMode.Menu_TownRevealGoBackToMap;
@@ -649,7 +649,7 @@ namespace PixelDice {
 				}
 				if (TutorialArrayConverter.IsAboutToStartCaptureDiceMenuTutorial()) {
 					if (Game1.gamestate == GameState.MenuSetUp || Game1.gamestate == GameState.Menu) {
-						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null && !this.WorldMap.ViewingMapNotQuests) {
+						if (this.MenuTutorialCounter == 0 && this.submenubuttons != null && !WorldMap.ViewingMapNotQuests) {
 							Game1.tutorialmode = ActiveTutorialMode.Menu_CaptureDice01_TapHero;
 							this.MenuTutorialCounter++;
 
@@ -751,7 +751,7 @@ namespace PixelDice {
 			// The fade is set to 0 and then to 0.3 below. The 0.3 is the value that remains in
 			// effect.
 			ScreenFadeForceDrawAlphaForMenuTutorials = 0f;
-			this.CharacterSelect_Customization_OKButton.LerpOffForNewButton(true);
+			CharacterSelect_Customization_OKButton.LerpOffForNewButton(true);
 
 			if (WorldMap.BackToMapButton != null) {
 				WorldMap.BackToMapButton.SetDisabled();

@@ -284,7 +284,7 @@ namespace PixelDice
                 { 
                     if (monsters[i] is Monster)
                     {
-                        bool TestSetMonsterSeenOrCapturedBool = localplayer.MonstersSeenOrCaptured[(monsters[i] as Monster).TemplateCharacterArrayIndexID] ;
+                        bool TestSetMonsterSeenOrCapturedBool = localplayer.MonstersSeenOrCaptured[(monsters[i] as Monster).TemplateCharacterArrayIndexID] >= -1;
                     }
                 }
 
@@ -623,11 +623,11 @@ namespace PixelDice
                 {
                     if (RiskyTowerActive == true)
                     {
-                        MusicManager.playsong(SongTitle.RandomBattleMusic, ref MusicMngr, customSoundTrack: true);
+                        MusicManager.playsong(SongTitle.RandomBattleMusic, ref MusicMngr, true);
                     }
                     else
                     {
-                        MusicManager.playsong(SongTitle.VictoryTune, ref MusicMngr, customSoundTrack: true);
+                        MusicManager.playsong(SongTitle.VictoryTune, ref MusicMngr, true);
                     }
                 }
 
@@ -734,11 +734,11 @@ namespace PixelDice
                   monsters[X].HasBeenCaught == true)
                 )
             {
-                monsters[X].battledata.characterhealthbar.SetAlpha(AlphaUp: true, target: 0.3f);
-                monsters[X].SetAlpha(AlphaUp: false);
+                monsters[X].battledata.characterhealthbar.SetAlpha(true, 0.4f, 0f, 0.3f);
+                monsters[X].SetAlpha(true, 0.5f, 1f, 0);
                 MonsterID_ForMonsterinCapture = X;
                 SpecialLevelOfMonsterJustCaptured = monsters[X].battledata.SpecialMonsterLevel;
-                turnbanner.SetTurnBannerTransition(AtCentre: true);
+                turnbanner.SetTurnBannerTransition(true, true);
                 MonsterCaptured = true;
                 HUDFrame.SetOffSCreen();
             }
@@ -755,7 +755,7 @@ namespace PixelDice
             EnemiesCapturedThisRound++;
 
 
-            bool MonsterSeenOrCaptured = localplayer.MonstersSeenOrCaptured[(monsters[MonsterIndex] as Monster).TemplateCharacterArrayIndexID];
+            bool MonsterSeenOrCaptured = localplayer.MonstersSeenOrCaptured[(monsters[MonsterIndex] as Monster).TemplateCharacterArrayIndexID] >= -1;
 
             bool CanBeAddedToBackUpSlot = false;
             CanBeAddedToBackUpSlot = localplayer.heroes[SelectedLocalPlayerID].CheckIfBackUpMonsterSlotsAreFull(MonstersCapturedThisRound_Temp);
@@ -796,7 +796,7 @@ namespace PixelDice
             }
 
 
-            MusicManager.BeginFadeOut(0.4f);
+            MusicManager.BeginFadeOut(0.4f, SongTitle.None);
 
             MusicManager.PlayingCaptureGameMusic = true;
         }

@@ -133,7 +133,7 @@ namespace PixelDice
                 if (portraits[i].fTargetAlpha > 0)
                 {
                     Vector2 healthbarpos = new Vector2(portraits[i].vLocation.X - 20,portraits[i].vLocation.Y - (165*Game1.ScreenRatioUpwardsMultiplier.Y));
-                    smartobjectshadowcopies[smartobjectindex].battledata.characterhealthbar.DrawHealthBar(ref healthbarpos, pointspritebatchtoplayer, SpriteSheet, GameFont, false, false, 1, false, 0, 0, ALphaMult * portraits[i].fAlpha, Element_Or_AttackType.None, HUDSheet, 70);
+                    smartobjectshadowcopies[smartobjectindex].battledata.characterhealthbar.DrawHealthBar(ref healthbarpos, pointspritebatchtoplayer, SpriteSheet, GameFont, false, false, 1, false, 0, 0, ALphaMult * portraits[i].fAlpha, Element_Or_AttackType.None, HUDSheet, 70, false);
                     smartobjectindex++;
                 }
             }

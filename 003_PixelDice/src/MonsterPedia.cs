@@ -410,7 +410,7 @@ namespace PixelDice
 
                         MonsterHunter_HuntRandomMonsterButton.LerpOffScreen();
 
-                        Game1Instance.menustatusbar.LerpStatusBarOffScreen(ShouldMatchDirection: true, AlsoTimeout: true);
+                        Game1Instance.menustatusbar.LerpStatusBarOffScreen(true);
 
                         Game1Instance.TransitionButtonsBakToOrigin(Game1Instance.framedbuttons);
 

@@ -50,7 +50,7 @@ namespace PixelDice
                 }
             }
             
-            ScrollingWorldSaveSystem.SaveSeenEnemiesStructArrayAndIndex();
+            ScrollingWorldSaveSystem.SaveSeenEnemiesStructArrayAndIndex(0);
         }
 
         public static void AddHero(int _ID, bool _isHero, string _name, Vector3 _colour)

@@ -74,7 +74,7 @@ namespace PixelDice
             }
             
         
-            shopicon.DrawShopIconButton(pointspritebatch, SpriteSheet, Offset, 1.5f / Game1.ScreenRatioUpwardsMultiplier.Y);
+            shopicon.DrawShopIconButton(pointspritebatch, SpriteSheet, Offset, 1.5f / Game1.ScreenRatioUpwardsMultiplier.Y, false, 1);
 
         }
     }

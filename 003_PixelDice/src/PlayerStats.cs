@@ -226,7 +226,7 @@ namespace PixelDice
         {
             // The current value is read once before it is overwritten. The same pattern is used in
             // SetUncutDice and SetCoins.
-            PhoenixUps.SmartGetValue();
+            PhoenixUps.SmartGetValue(false);
             PhoenixUps.ForceSetNewValue(NewDice);
         }
         public int GetUncutDice()
@@ -235,7 +235,7 @@ namespace PixelDice
         }
         public void SetUncutDice(int NewDice)
         {
-            UncutDice.SmartGetValue();
+            UncutDice.SmartGetValue(false);
             UncutDice.ForceSetNewValue(NewDice);
         }
         public int GetCoins()
@@ -244,7 +244,7 @@ namespace PixelDice
         }
         public void SetCoins(int NewCoins)
         {
-            coins.SmartGetValue();
+            coins.SmartGetValue(false);
             coins.ForceSetNewValue(NewCoins);
         }
 
@@ -277,7 +277,7 @@ namespace PixelDice
         public void UseEventStamina()
         {
             // Uses the minimum-threshold add for the decrease.
-            eventstamnina.SmartAddValue_MinimumThreshold(false, -1);
+            eventstamnina.SmartAddValue_MinimumThreshold(false, -1, 0);
         }
         /// <summary>
         /// Spends cubes only when the full amount is held. Otherwise nothing changes and the method
@@ -287,7 +287,7 @@ namespace PixelDice
         {
             if (GetEvoCubesHeld(false) >= USe)
             {
-                EvolutionCubesHeld.SmartAddValue_MinimumThreshold(false, -USe);
+                EvolutionCubesHeld.SmartAddValue_MinimumThreshold(false, -USe, 0);
                 return true;
             }
             return false;
@@ -313,11 +313,11 @@ namespace PixelDice
                     {
                         if (LastDifficultyForEvent == (int)SetDifficultyArea.Easy)
                         {
-                            EvolutionCubesHeld.SmartAddValue_MinimumThreshold(false, 1);
+                            EvolutionCubesHeld.SmartAddValue_MinimumThreshold(false, 1, 0);
                         }
                         else
                         {
-                            EvolutionCubesHeld.SmartAddValue_MinimumThreshold(false, 2);
+                            EvolutionCubesHeld.SmartAddValue_MinimumThreshold(false, 2, 0);
                         }
                     }
               
@@ -326,11 +326,11 @@ namespace PixelDice
 
         public void WatchedAddForStamina()
         {
-            eventstamnina.SmartAddValue_MinimumThreshold(false, 1);
+            eventstamnina.SmartAddValue_MinimumThreshold(false, 1, 0);
         }
         public int GetEventStamina()
         {
-            return eventstamnina.SmartGetValue();
+            return eventstamnina.SmartGetValue(false);
         }
 
         /// <summary>

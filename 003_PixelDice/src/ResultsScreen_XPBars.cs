@@ -193,7 +193,7 @@ namespace PixelDice
                 // In ShieldIndexes, slot 0 means the hero; pets use their frame number.
                 if(Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes != null)
                 {
-                    for(int z = 0; z < Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes.Length; z++)
+                    for(int z = 0; z < Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes.Count; z++)
                     {
                         if (Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes[z] == 0)
                             HasShield = true;
@@ -226,7 +226,7 @@ namespace PixelDice
                     {
                         if(Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes != null)
                         {
-                            for (int z = 0; z < Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes.Length; z++)
+                            for (int z = 0; z < Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes.Count; z++)
                             {
                                 if (Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes[z] == i + 1)
                                     HasShield = true;

@@ -557,7 +557,7 @@ namespace PixelDice
             lerp_game.SetUpCustomLerp(new Vector2(-Game1.ReferenceScreenRes.X, posGame.Y), posGame);
             lerp_game.SetLerpSpeed(2.0f);
 
-            characterportraitmanager.SetUpMonsterHunterPortraits(hero);
+            characterportraitmanager.SetUpMonsterHunterPortraits(hero, false, 620);
             characterportraitmanager.SetUpSollenexPortraits();
 
 
@@ -693,7 +693,7 @@ namespace PixelDice
             {
                 // A hardware back press counts only if the on-screen back button can currently be
                 // pressed.
-                backButtonPressed = cancelButton.canPressBackButton();
+                backButtonPressed = TestButton.canPressBackButton(cancelButton);
             }
 
             if (backButtonPressed == true)

@@ -43,7 +43,7 @@ namespace PixelDice
         		return;
         	}
             bool DateError;
-            DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, writetofile: false);
+            DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, false);
 
             if (localplayer.TimeSinceLastPVPBattle <= DateNow)
             {
@@ -73,7 +73,7 @@ namespace PixelDice
             if (localplayer.Refreshed_WithBattleStamina == false)
             {
                 bool DateError;
-                DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, writetofile: false);
+                DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, false);
 
                 if (localplayer.TimeLastBattleEnded <= DateNow)
                 {
@@ -136,7 +136,7 @@ namespace PixelDice
         internal static void ForceResetStamina(bool PVPStamina, Player localplayer)
         {
             bool DateError;
-            DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, writetofile: false);
+            DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, false);
             if (PVPStamina)
             {
                 localplayer.TimeSinceLastPVPBattle = DateNow;
@@ -162,7 +162,7 @@ namespace PixelDice
             if (Game1.g_isStaminaEnabled) //--This is how we manager the MOD of freeware and patched builds.
             {
                 bool DateError;
-                DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, writetofile: false);
+                DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, false);
 
                 localplayer.Refreshed_WithBattleStamina = false;
                 localplayer.TimeLastBattleEnded = DateNow;
@@ -188,7 +188,7 @@ namespace PixelDice
         internal static void PVPHasBeenCompletedANdResultsExited_ResetBattleSTaminaForNewCount(Player localplayer)
         {
             bool DateError;
-            DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, writetofile: false);
+            DateTime DateNow = localplayer.stats.GetServerCorrectDateTime(out DateError, false);
 
             localplayer.ReturnedFromPVPBattle = false;
 

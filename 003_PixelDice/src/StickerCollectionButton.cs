@@ -36,10 +36,9 @@ namespace PixelDice
                 // of 0.5.
                 Game1.SetWorldOriginAndScale(new Vector3(Game1.TargetWorldOriginandScale.X ,Game1.TargetWorldOriginandScale.Y ,Game1.TargetWorldOriginandScale.Z ),new Vector3(512,100,1),0.5f);
 
-                // A go-back button at (850,550) that cannot be selected, is drawn even when not
-                // activated, and does not slide in.
-                btn = new FramedButton(ButtonResult.GoBack, ButtonLocation: new Vector2(850,550),  Selectable: false, Highlightable: 1, scale: 1f, framed: true,
-                    ActivateOnPlayerTurn: 0, drawwhennotactivated: true, centreoffset: false, notclickable: false, slideinanddrop: false, localplayer: localplayer);
+                // A go-back button at (850,550) that does not toggle and slides on from the side.
+                btn = new FramedButton(ButtonResult.GoBack, new Vector2(850,550),  false, 1, 1f, true,
+                    0, true, false, false, false, localplayer);
                 btn.SetButtonText(true, SEngine.Localization.Localization.GetText(1958), SEngine.Localization.Localization.GetText(1959));
 
                 // The scale set in the constructor is replaced by the shared framed-button scale.

@@ -415,7 +415,7 @@ namespace PixelDice
                     {
                         // The shard type is rolled here once. GiveTreasure reuses
                         // LootDiceShard.ShardType, so the shown shard and the awarded shard match.
-                        DiceShardType dicetype = GameBalancing_DiceShardDrop.GetRandomDiceShard(false);
+                        DiceShardType dicetype = GameBalancing_DiceShardDrop.GetRandomDiceShard(false, 0);
                         LootDiceShard = new DiceShard();
                         LootDiceShard.SetDiceShardType( dicetype);
                         LootDiceShard.scale = 3;

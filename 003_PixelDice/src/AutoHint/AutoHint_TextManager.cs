@@ -406,7 +406,7 @@ namespace PixelDice.AutoHint
             this.Character.vLocation = new Vector2(170, 590) + Offset;
 
 
-            this.Character.SimpleDrawCharacter(pointspritebatch, SpriteSheet);
+            this.Character.SimpleDrawCharacter(pointspritebatch, SpriteSheet, false);
 
             this.Character.vLocation = oldloc;
             this.Character.scale = oldscale;

@@ -32,7 +32,7 @@ namespace PixelDice.RiskyDice
             bouncer = new VerticalBounceController();
             // The drop starts the die TargetLocation.Y above its target, because the bouncer
             // offset is added to vLocation when drawing.
-            bouncer.SetUp_DropItem(2, 3, 1, new Vector2(0, -TargetLocation.Y), new Vector2(0, 220), 0.2f);
+            bouncer.SetUp_DropItem(2, 3, 1, new Vector2(0, -TargetLocation.Y), new Vector2(0, 220), 0.2f, 0, 1);
             vLocation = TargetLocation;
 
             // Before this die is counted, the count is one less than its position, so dice 5, 10,
@@ -50,7 +50,7 @@ namespace PixelDice.RiskyDice
             // Floor height raised far out of view so scattered dice fall without landing.
             bouncer.SetFlootHeight(2000);
             Vector2 final = new Vector2(Game1.Rnd.Next(150, 350), Game1.Rnd.Next(-150, -80));
-            bouncer.SetUp_DropItem(1f, 1f, 1, bouncer.Position, final);
+            bouncer.SetUp_DropItem(1f, 1f, 1, bouncer.Position, final, 0, 0, 1);
         }
 
         public void UpdateDrop(float DeltaTime)

@@ -201,7 +201,7 @@ namespace PixelDice.ShopInterirors
             {
 
                 
-                icons[i].DrawShopIconButton(pointspritebatchtoplayer, SpriteSheet, Offset+ WindowOrigin, 1, false);
+                icons[i].DrawShopIconButton(pointspritebatchtoplayer, SpriteSheet, Offset+ WindowOrigin, 1, false, 1);
             }
 
             // The hint box uses Offset only, not WindowOrigin, so it stays put when the row height

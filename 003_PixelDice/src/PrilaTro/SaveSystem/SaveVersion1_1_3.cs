@@ -109,10 +109,10 @@ namespace PixelDice.SaveSystem
             Player.Stat_AllTime_MultiplayerGamesPlayed = reader.ReadInt32();
             Player.Stat_TrohyDiceGained = reader.ReadInt32();
             Player.Stat_TrophyDceLost = reader.ReadInt32();
-            Player.Progress_PVP_Tree_Ladder0 = (int)reader.ReadByte();
-            Player.Progress_PVP_Tree_Ladder1 = (int)reader.ReadByte();
-            Player.Progress_PVP_Tree_Ladder2 = (int)reader.ReadByte();
-            Player.Progress_PVP_Tree_Ladder3 = (int)reader.ReadByte();
+            Player.Progress_PVP_Tree_Ladder0 = reader.ReadByte();
+            Player.Progress_PVP_Tree_Ladder1 = reader.ReadByte();
+            Player.Progress_PVP_Tree_Ladder2 = reader.ReadByte();
+            Player.Progress_PVP_Tree_Ladder3 = reader.ReadByte();
 
             Player.LeaderboardShiftProgress = (float)reader.ReadDouble();
 

@@ -100,7 +100,7 @@ namespace PixelDice.ShopInterirors.Alchemist
                     if (GaveCubes == false)
                     {
                         GaveCubes = true;
-                        localplayer.stats.FoudnEvoCube(true, Multiplier);
+                        localplayer.stats.FoudnEvoCube();
                     }
                 }
                 // The popup is released only once its static active flag clears, so completion
@@ -156,14 +156,14 @@ namespace PixelDice.ShopInterirors.Alchemist
                 }
             }
             // Exit completes only once the lerp has settled at 1. Leaving without a purchase
-            // records a false result with zero.
+            // records the find as well.
             if (Exiting == true && lerper.Value == 1.0f && lerper.TargetValue == 1.0f)
             {
 
                 if (GaveCubes == false)
                 {
                     GaveCubes = true;
-                    localplayer.stats.FoudnEvoCube(false, 0);
+                    localplayer.stats.FoudnEvoCube();
                 }
                 return true;
             }

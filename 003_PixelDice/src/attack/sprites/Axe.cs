@@ -19,7 +19,7 @@ namespace PixelDice.attack.sprites
             // Axes are drawn at twice the requested scale. Math.Abs on Y keeps a negative scale
             // mirroring horizontally only.
             relativescale *= 2;
-            WorldOffsetDraw(mPointSpriteBatch, mSpriteSheets["SpriteSheet"], translate, new Vector2(relativescale, Math.Abs(relativescale)), rotation, true, DrawRect, alpha);
+            WorldOffsetDraw(mPointSpriteBatch, mSpriteSheets["SpriteSheet"], translate, new Vector2(relativescale, Math.Abs(relativescale)), rotation, true, DrawRect, alpha, Color.White);
         }
     }
 }

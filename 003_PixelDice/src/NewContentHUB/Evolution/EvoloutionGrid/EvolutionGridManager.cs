@@ -98,7 +98,7 @@ namespace PixelDice.NewContentHUB.Evolution.EvoloutionGrid
                     characterselecticons[characterselecticons.Count - 1].SetUpStatus(
                         MonsterData.monstersdataobjects[localplayer.heroes[HeroIndex].PetMonsters[M].MonsterID].DrawRectangle,
                         CharacterSelectIconType.BackUpMonster_Full
-                        , 0, 0, false, localplayer.heroes[HeroIndex].PetMonsters[M].petmonster.battledata.SecondaryColour);
+                        , 0, 0, false, localplayer.heroes[HeroIndex].PetMonsters[M].petmonster.battledata.SecondaryColour, false);
 
                     characterselecticons[characterselecticons.Count - 1].scale
                         = 6.5f;
@@ -185,7 +185,7 @@ namespace PixelDice.NewContentHUB.Evolution.EvoloutionGrid
                         this.characterselecticons[M].SetUpStatus(
                             MonsterData.monstersdataobjects[player.heroes[HeroIndex].PetMonsters[MonsterArrayIndex[M]].MonsterID].DrawRectangle,
                             CharacterSelectIconType.BackUpMonster_Full
-                            , 0, 0, false, player.heroes[HeroIndex].PetMonsters[MonsterArrayIndex[M]].petmonster.battledata.SecondaryColour);
+                            , 0, 0, false, player.heroes[HeroIndex].PetMonsters[MonsterArrayIndex[M]].petmonster.battledata.SecondaryColour, false);
                     }
 
                     // The button is cleared on every selection and only recreated when the
