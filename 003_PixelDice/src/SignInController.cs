@@ -557,7 +557,7 @@ namespace PixelDice
             lerp_game.SetUpCustomLerp(new Vector2(-Game1.ReferenceScreenRes.X, posGame.Y), posGame);
             lerp_game.SetLerpSpeed(2.0f);
 
-            characterportraitmanager.SetUpMonsterHunterPortraits(hero);
+            characterportraitmanager.SetUpMonsterHunterPortraits(hero, false, 620);
             characterportraitmanager.SetUpSollenexPortraits();
 
 
