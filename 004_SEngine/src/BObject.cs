@@ -47,6 +47,14 @@ namespace SEngine
         }
 
         /// <summary>
+        /// Sets the alpha and its target at once, with no fade.
+        /// </summary>
+        public void SetAlpha(float Alpha)
+        {
+            SetAlpha(false, 0.0f, Alpha, Alpha);
+        }
+
+        /// <summary>
         /// Channels are held as 0-1 floats and truncated to bytes here. Alpha is left out; the draw
         /// multiplies the colour by fAlpha.
         /// </summary>

@@ -1,8 +1,8 @@
 namespace SEngine.Localization
 {
     /// <summary>
-    /// Language_MAX counts the twelve languages; Uninitialized comes after it, so it is not part of
-    /// that count.
+    /// Language_MAX counts the twelve languages; Uninitialized and the languages after it are not
+    /// part of that count.
     /// </summary>
     public enum Language
     {
@@ -19,6 +19,10 @@ namespace SEngine.Localization
         Korean,
         Vietnamese,
         Language_MAX,
-        Uninitialized
+        Uninitialized,
+        Portuguese_BR,
+        Spanish_EU,
+        Spanish_SA,
+        Arabic
     }
 }
