@@ -47,11 +47,12 @@ namespace SEngine
         }
 
         /// <summary>
-        /// Sets the alpha and its target at once, with no fade.
+        /// Sets current and target alpha together, so no fade happens.
         /// </summary>
         public void SetAlpha(float Alpha)
         {
-            SetAlpha(false, 0.0f, Alpha, Alpha);
+            fAlpha = Alpha;
+            fTargetAlpha = Alpha;
         }
 
         /// <summary>
@@ -94,9 +95,17 @@ namespace SEngine
             fBlue = fTargetBlue;
         }
 
-        public void SetAllColours(Vector3 Colour)
+        public virtual void SetAllColours(Vector3 Colour)
         {
             SetAllColours(Colour.X, Colour.Y, Colour.Z);
+        }
+
+        /// <summary>
+        /// The same as SetAllColours, with each channel given as a 0-255 byte value.
+        /// </summary>
+        public void SetAllColoursfromBytes(int Red, int Green, int Blue)
+        {
+            SetAllColours(Red / 255.0f, Green / 255.0f, Blue / 255.0f);
         }
 
         public void SetColourDelay(float _Delay)
@@ -158,6 +167,25 @@ namespace SEngine
             else if (fAlpha <= Min)
             {
                 SetAlpha(true, TimeLength, fAlpha, Max);
+            }
+        }
+
+        /// <summary>
+        /// Once the current blend has finished, heads for the second colour if the colour sits at
+        /// the first, otherwise back to the first.
+        /// </summary>
+        public void ColourCycle(float TimeLength, float R, float G, float B, float TR, float TG, float TB)
+        {
+            if (fRed == fTargetRed && fGreen == fTargetGreen && fBlue == fTargetBlue)
+            {
+                if (fRed == R && fGreen == G && fBlue == B)
+                {
+                    SetColours(true, TimeLength, 0.0f, 0.0f, 0.0f, TR, TG, TB);
+                }
+                else
+                {
+                    SetColours(true, TimeLength, 0.0f, 0.0f, 0.0f, R, G, B);
+                }
             }
         }
 

@@ -1,8 +1,8 @@
 namespace SEngine
 {
     /// <summary>
-    /// None is the last entry; any new link added after it moves None's value. A link written
-    /// "Name = Link" is a second name for that link.
+    /// The links after None were added after it, so None and the links before it keep their
+    /// values. A link written "Name = Link" is a second name for that link.
     /// </summary>
     public enum ExternalLinks
     {
@@ -27,7 +27,11 @@ namespace SEngine
        DesertIslandFishing,
        LinkDIF = DesertIslandFishing,
        PrisonPlanet,
-       LinkGooglePlus,
        None,
+       AMAZON_TVAPP,
+       AMAZON_TVAPP_BROWSER,
+       SpecificAppStore,
+       AppStorePage,
+       LinkGooglePlus,
     }
 }

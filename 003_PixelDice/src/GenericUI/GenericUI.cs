@@ -9,13 +9,13 @@ namespace PixelDice.GenericUI
     class BackButton
     {
         TextButton backbtn;
-        public LerpHandler_Float lerper;
+        public SEngine.LerpHandler_Float lerper;
         float Mult = 1f;
         public BackButton()
         {
             backbtn = new TextButton("BACK", 150f);
             backbtn.vLocation = new Vector2(100f, 700f);
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
             // Counts from 1 to 0 over 3 seconds; the button sits 300 units off-screen at 1 and in
             // place at 0.
             lerper.SetLerp(true, 1f, 0f, 3, false);
@@ -50,7 +50,7 @@ namespace PixelDice.GenericUI
         internal static Vector3 ButtonOuterBlue = new Vector3(0f, (198f / 255f), (1f / 1f));
         internal static Vector3 ButtonInnerBlue = new Vector3(59f / 255f, 86f / 255f, (125f / 255f));
     }
-    class EvolutionCube : GameObject
+    class EvolutionCube : SEngine.GameObject
     {
         public EvolutionCube()
         {

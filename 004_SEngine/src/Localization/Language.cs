@@ -1,8 +1,8 @@
 namespace SEngine.Localization
 {
     /// <summary>
-    /// Language_MAX counts the twelve languages; Uninitialized and the languages after it are not
-    /// part of that count.
+    /// Language_MAX counts the twenty languages; Uninitialized comes after it, so it is not part of
+    /// that count.
     /// </summary>
     public enum Language
     {
@@ -18,11 +18,15 @@ namespace SEngine.Localization
         Chinese_Traditional,
         Korean,
         Vietnamese,
-        Language_MAX,
-        Uninitialized,
+        Africans,
+        Afrikaans,
+        Netherlands,
+        Hindi,
         Portuguese_BR,
         Spanish_EU,
         Spanish_SA,
-        Arabic
+        Arabic,
+        Language_MAX,
+        Uninitialized
     }
 }

@@ -8,24 +8,24 @@ namespace PixelDice.Options.Languages
     /// <summary>
     /// One selectable flag; unselected flags are drawn at half brightness.
     /// </summary>
-    class LanguageFlag : GameObject
+    class LanguageFlag : SEngine.GameObject
     {
         
         /// <summary>
         /// Shared between all flags and created only by the first flag built.
         /// </summary>
-        static GameObject SelectionGlow;
-        static GameObject MouseOverObject;
+        static SEngine.GameObject SelectionGlow;
+        static SEngine.GameObject MouseOverObject;
         Vector2 SelectionScale;
         Vector2 MouseOverScale;
         bool MouseOver;
         bool IsSelected;
         public Language thislanguage;
         bool IsSelectedLanguage;
-        GameObject UKFlag;
+        SEngine.GameObject UKFlag;
         float UKFlagPulse;
 
-        public LerpHandler_Float lerper;
+        public SEngine.LerpHandler_Float lerper;
 
         public LanguageFlag(Language _language, Language PlayerCurrentLanguage, int INDEX)
         {
@@ -38,7 +38,7 @@ namespace PixelDice.Options.Languages
                 // flag images.
                 case Language.English:
                     DrawRect = new Rectangle(914, 954, 52, 37 );
-                    UKFlag = new GameObject();
+                    UKFlag = new SEngine.GameObject();
                     UKFlag.DrawRect = new Rectangle(861, 954, 52, 37);
                     UKFlag.SetDrawOriginToCentre();
                     if(!IsSelectedLanguage)
@@ -56,7 +56,7 @@ namespace PixelDice.Options.Languages
                 case Language.Spanish:
                     DrawRect = new Rectangle(807, 954, 52, 37);
                     break;
-                case Language.France:
+                case Language.French:
                     DrawRect = new Rectangle(593, 954, 52, 37);
                     break;
                 case Language.Netherlands:
@@ -78,11 +78,11 @@ namespace PixelDice.Options.Languages
 
             if (SelectionGlow == null)
             {
-                SelectionGlow = new GameObject();
+                SelectionGlow = new SEngine.GameObject();
                 SelectionGlow.DrawRect = Game1.WhitePixelRect;
                 SelectionGlow.SetDrawOriginToCentre();
 
-                MouseOverObject = new GameObject();
+                MouseOverObject = new SEngine.GameObject();
                 MouseOverObject.DrawRect = Game1.WhitePixelRect;
                 MouseOverObject.SetDrawOriginToCentre();
                 MouseOverScale = new Vector2(DrawRect.Width * scale, DrawRect.Height * scale);
@@ -96,7 +96,7 @@ namespace PixelDice.Options.Languages
 
 
             //lerp perperties
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
 
             lerper.SetLerp(true, 1, 0, 3, false);
             // Each flag slides in 0.1 seconds after the previous one, so flag 2 starts at 0.2

@@ -12,28 +12,28 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
     /// </summary>
     class EvolutionScreenManager
     {
-        GameObject OldMonster;
-        GameObject NewMonster;
+        SEngine.GameObject OldMonster;
+        SEngine.GameObject NewMonster;
 
         string NameThing;
         float[] Scaler;
-        LerpHandler_Float lerper;
+        SEngine.LerpHandler_Float lerper;
         BackButton back;
 
         float BaseScale;
 
 
-        GameObject gameobject;
+        SEngine.GameObject gameobject;
         Vector2 VScale;
         public EvolutionScreenManager(Player localplayer, int MonsterIndex)
         {
             NameThing =  MonsterData.monstersdataobjects[MonsterIndex].Name + " EVOLVED!";
-            OldMonster = new GameObject();
+            OldMonster = new SEngine.GameObject();
             OldMonster.DrawRect = MonsterData.monstersdataobjects[MonsterIndex].DrawRectangle;
             OldMonster.SetDrawOriginToCentre();
             OldMonster.scale = 5;
 
-            NewMonster = new GameObject();
+            NewMonster = new SEngine.GameObject();
             // The evolved form is expected at the base ID plus GameFlags.FirstEvolvedMonster in
             // the monster table.
             NewMonster.DrawRect = MonsterData.monstersdataobjects[MonsterIndex + GameFlags.FirstEvolvedMonster].DrawRectangle;
@@ -41,7 +41,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
             NewMonster.scale = 5;
 
 
-            lerper = new LerpHandler_Float();
+            lerper = new SEngine.LerpHandler_Float();
             lerper.SetLerp(true, 1, 0, .4f);
             lerper.SetDelay(1f);
 
@@ -70,7 +70,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
 
             BaseScale = Math.Min(tender, BaseScale);
 
-            this.gameobject = new GameObject();
+            this.gameobject = new SEngine.GameObject();
             this.gameobject.SetAllColours(0, 0, 0);
             this.gameobject.DrawRect = Game1.WhitePixelRect;
 
@@ -113,7 +113,7 @@ namespace PixelDice.NewContentHUB.Evolution.EolutionReveal
                 AssetContainer.pointspritebatchtoplayer,
                    AssetContainer.SpriteSheet, Vector2.Zero, this.VScale);
 
-            TextFunctions.DrawTextWithDropShadow(NameThing,
+            SEngine.TextFunctions.DrawTextWithDropShadow(NameThing,
                 4, new Vector2(1000, 15), Color.White, 1, AssetContainer.springFont,
                 AssetContainer.pointspritebatchtoplayer, true, true);
 
