@@ -2,17 +2,12 @@ namespace Spring.Comms
 {
     /// <summary>
     /// No explicit values, so each number depends on position; inserting before Count shifts every
-    /// later value, and Discord, Kartridge and the types after them come after Count so they are
-    /// left out of counts. A type written "Name = Type" is a second name for that type.
+    /// later value, and Discord and Kartridge come after Count so they are left out of counts.
     /// </summary>
     public enum SocialType
     {
         Selvanex,                     
-        GameAccount = Selvanex,
-        SPRING = Selvanex,
-        Spring = Selvanex,
         Facebook,                
-        FACEBOOK = Facebook,
         PhoneNumber,                 
         Vikings_UID,                 
         EmailAddress,                
@@ -20,9 +15,7 @@ namespace Spring.Comms
         None, 
         GooglePlayServices, 
         IOS_GameCentre,              
-        IOSGameCenter = IOS_GameCentre,
         FriendCode, 
-        FRIENDCODE = FriendCode,
         CampaignClicker_UID,         
         DIF_UID,                     
         Steam,                     
@@ -38,31 +31,6 @@ namespace Spring.Comms
         DND_UID,     
         Count,
         Discord,
-        Kartridge,
-        User_Profile,
-        Marketing,
-        OpData,
-        SaveData,
-        SpyCovertOps,
-        TinyDecksAndDungeons,
-        TDD2_BetaLaunch,
-        PrisonPlanet,
-        TinyDecksAndDungeons_ConnectBridge_Android,
-        PopaPong_Android,
-        Spy3,
-        VikingsRewrite,
-        CampaignClicker,
-        FishingFrenzy,
-        TinyDiceDungeon,
-        TinyDiceDungeons = TinyDiceDungeon,
-        DesertIslandFishing,
-        MosquitoZapper,
-        PixoSwap,
-        GooglePlus,
-        Google,
-        Apple,
-        SpringUsers,
-        NOTIFICATIONS,
-        MOBILE_RATING
+        Kartridge
     }
 }
