@@ -22,7 +22,6 @@ namespace Spring.UI
 		CloudSave,
 		LanguageSelect,
 		About,
-		LEADERBOARD,
 		Count
 	}
 

@@ -3,16 +3,6 @@ namespace PixelDice
     class PlatformState
     {
         /// <summary>
-        /// The codes the table clients (HeroPartyClient, PlayerDataClient) hand back: 0 when the
-        /// entry was read or written, 1 when it was not, a missing record included.
-        /// </summary>
-        internal enum HTTP_ERRORS
-        {
-            SUCCESSFUL,
-            NO_RECORDS_FOUND
-        }
-
-        /// <summary>
         /// Starts false, so the first Checkinternet call always asks for a status update.
         /// </summary>
         public static bool InternetIsAvailable = false;
@@ -22,10 +12,7 @@ namespace PixelDice
             // flag and resumes polling.
             if (InternetIsAvailable == false)
             {
-                if (SEngine.Utils.InternetConnectionCheck.IsConnectedToInternet())
-                {
-                    InternetJustConnected();
-                }
+                SEngine.Utils.InternetUtil.UpdateInternetConnectionStatus();
             }
         }
 

@@ -2,12 +2,11 @@ namespace SEngine
 {
     /// <summary>
     /// The links after None were added after it, so None and the links before it keep their
-    /// values. A link written "Name = Link" is a second name for that link.
+    /// values.
     /// </summary>
     public enum ExternalLinks
     {
        AldezoWebsite,
-       Linkhome = AldezoWebsite,
        MoreGames,
        HiraganaPixelParty,
        Nuclien,
@@ -16,22 +15,18 @@ namespace SEngine
        NuclienRush,
        MiniSpaceWar,
        TinyDiceDungeon,
-       LinkDice = TinyDiceDungeon,
        TheLastVikings,
        SollenexGames,
        AldezoFacebookInNativeApp,
        AldezoFacebook,
        Selvanex,
        CampaignClicker,
-       LinkCCAnd = CampaignClicker,
        DesertIslandFishing,
-       LinkDIF = DesertIslandFishing,
        PrisonPlanet,
        None,
        AMAZON_TVAPP,
        AMAZON_TVAPP_BROWSER,
        SpecificAppStore,
        AppStorePage,
-       LinkGooglePlus,
     }
 }

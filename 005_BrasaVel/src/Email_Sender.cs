@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Content;
-using TRC_Helper.MessageRenderer.StandardMessages;
 using TRC_Helper.MessageRenderer;
 using TRC_Helper;
 

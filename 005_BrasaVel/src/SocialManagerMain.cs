@@ -11,6 +11,7 @@ using BrasaVel.ScreenGrab;
 using BrasaVel.SocialPlatforms;
 using BrasaVel.CloudSave;
 using Android.Graphics;
+using SocialManager_SocialType_Deprecate = Spring.Comms.SocialType;
 
 namespace BrasaVel
 {

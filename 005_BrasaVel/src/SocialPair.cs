@@ -3,6 +3,7 @@ using System.IO;
 
 using SEngine;
 using Spring.Comms;
+using SocialManager_SocialType_Deprecate = Spring.Comms.SocialType;
 
 namespace BrasaVel
 {

@@ -1,5 +1,4 @@
 using Spring.DataBinding.Data;
-using Spring.StorageService;
 
 using System;
 using System.Collections.Generic;
@@ -12,12 +11,10 @@ using BrasaVel.Server;
 
 using TRC_Helper;
 
-using Spring.DataBinding.QueryHelpers;
 using Java.Lang;
 using BrasaVel.ServerQuery.DeletionRequests;
 using System.Linq;
 using BrasaVel.Notifications;
-using BrasaVel.ServerQuery.Clans;
 using BrasaVel.Party;
 
 

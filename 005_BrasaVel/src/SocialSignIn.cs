@@ -4,6 +4,7 @@ using System.Linq;
 
 using SEngine;
 using BrasaVel.PlayServices;
+using GooglePlayServices;
 using Spring.Comms;
 
 namespace BrasaVel

@@ -21,6 +21,24 @@ namespace Spring.Comms
         RemoteUserChangedClanName = 10, 
         GiftPack_GameSpecific = 11,                                      
         Count = 12, 
-        NotGenericMessage = 13                                     
+        NotGenericMessage = 13,
+
+        // The names the senders (PixBox.Messages) and the receiver (User.PixBox) use for the kinds
+        // above.
+        FriendRequest = 0,
+        SendSelfToOtherMessage = 0,
+        RemoveFriend = 2,
+        RemoveSelfWithOtherMessage = 2,
+        NameChangedOnClient = 3,
+        PlayerDisplayNameChanged = 3,
+        ClanRequest = 4,
+        NEWCLANMEMBERJOINED = 4,
+        YOUARENOTAMEMBEROFTHISCLANANYMORE = 7,
+        CLANYOURROLECHANGED = 8,
+        ClanInvite = 9,
+        INVITEYOUTOJOINACLAN = 9,
+        SendGiftPack = 11,
+        // Read by the receiver, which has no handling for it yet; nothing sends it.
+        RemoveSelfWithNoOtherMessage = 14
     }
 }

@@ -31,6 +31,51 @@ namespace Spring.Comms
         DND_UID,     
         Count,
         Discord,
-        Kartridge
+        Kartridge,
+
+        // The names the callers use for the values above; an alias keeps the value, so saves and
+        // the wire are unchanged.
+        SELVANEX = Selvanex,
+        PixID = Selvanex,
+        PIX = Selvanex,
+        Pix = Selvanex,
+        Local = Selvanex,
+        Gamecenter = Selvanex,
+        SelvanexServer = Selvanex,
+        SpringServer = Selvanex,
+        SPRING = Selvanex,
+        FACEBOOK = Facebook,
+        kFacebook = Facebook,
+        FaceBook = Facebook,
+        PHONE_NUMBER = PhoneNumber,
+        EMAIL = EmailAddress,
+        GAME = Game,
+        GUEST = None,
+        NoSocialPlatform = None,
+        GOOGLE_PLAY_SERVICES = GooglePlayServices,
+        GooglePlayGamesGPGSPlugin = GooglePlayServices,
+        PLAY_SERVICES = GooglePlayServices,
+        Google_Play = GooglePlayServices,
+        GooglePlay = GooglePlayServices,
+        Google = GooglePlayServices,
+        GoogleCloud = GooglePlayServices,
+        IOS_GAME_CENTER = IOS_GameCentre,
+        GameCenter = IOS_GameCentre,
+        GAME_CENTER = IOS_GameCentre,
+        Apple_Game_Centre = IOS_GameCentre,
+        FRIEND_CODE = FriendCode,
+        FRIENDCODE = FriendCode,
+        SELVANEX_NUMERIC_CODE = FriendCode,
+        CompletePixon = FriendCode,
+        CAMPAIGN_CLICKER = CampaignClicker_UID,
+        DIF = DIF_UID,
+        STEAM = Steam,
+
+        // Kinds the callers name that none of the above is.
+        Server,
+        SpringGames,
+        STANDALONE,
+        Android,
+        All
     }
 }

@@ -342,12 +342,16 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.CloudSaveOnServer inData)
         {
+            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.d);
 
         }
 
         public override Spring.DataBinding.Data.CloudSaveOnServer ReadInMemory_WithMemory(ref BinaryReader inReader)
         {
             Spring.DataBinding.Data.CloudSaveOnServer outData = new Spring.DataBinding.Data.CloudSaveOnServer(); // THIS WILL POOL
+            outData.p = inReader.ReadString();
+            outData.d = inReader.ReadString();
 
             return outData;
         }
@@ -374,12 +378,14 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetCloudSaveFromServer inData)
         {
+            inBWriter.Write(inData.p);
 
         }
 
         public override Spring.DataBinding.Data.GetCloudSaveFromServer ReadInMemory_WithMemory(ref BinaryReader inReader)
         {
             Spring.DataBinding.Data.GetCloudSaveFromServer outData = new Spring.DataBinding.Data.GetCloudSaveFromServer(); // THIS WILL POOL
+            outData.p = inReader.ReadString();
 
             return outData;
         }
@@ -771,10 +777,15 @@ namespace Spring.DataBinding.Data
 		public bool s;
 	}
 
+    /// <summary>
+    /// p: the pix id; d: the save. GetCloudSaveFromServer asks for the save of pix id p.
+    /// </summary>
     [Android.Runtime.Preserve(AllMembers = true)]
     [SerializableClass()]
     public class CloudSaveOnServer : BaseSerializableData
     {
+		public string p = default(string);
+		public string d = default(string);
 	}
 
     [Android.Runtime.Preserve(AllMembers = true)]
@@ -788,6 +799,7 @@ namespace Spring.DataBinding.Data
     [SerializableClass()]
     public class GetCloudSaveFromServer : BaseSerializableData
     {
+		public string p = default(string);
 	}
 
     [Android.Runtime.Preserve(AllMembers = true)]

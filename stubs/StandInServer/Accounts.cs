@@ -118,7 +118,7 @@ namespace StandInServer
         }
         return new DeleteFromServerResponse { s = deleted };
       });
-      On<CloudSaveOnServer, CloudSaveOnServerResponse>(server, (r, s) => { SessionAccount(s).CloudSave = ""; return new CloudSaveOnServerResponse { s = true }; });
+      On<CloudSaveOnServer, CloudSaveOnServerResponse>(server, (r, s) => { SessionAccount(s).CloudSave = r.d; return new CloudSaveOnServerResponse { s = true }; });
       On<GetCloudSaveFromServer, GetCloudSaveFromServerResponse>(server, (r, s) =>
       {
         string save = SessionAccount(s).CloudSave;

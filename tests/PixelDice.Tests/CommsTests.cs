@@ -18,7 +18,7 @@ namespace PixelDice.Tests
   public class CommsTests
   {
     // The keys of this copy (Spring.Comms.cs, TCP/TCPManager.cs, SessionResponseHandler.cs).
-    const string TcpKey = "TCP_HASH_KEY_PLACEHOLDER", GeneralKey = "HASH_KEY_PLACEHOLDER", Cspk = "YOUR_COMMUNICATION_KEY";
+    internal const string TcpKey = "TCP_HASH_KEY_PLACEHOLDER", GeneralKey = "HASH_KEY_PLACEHOLDER", Cspk = "YOUR_COMMUNICATION_KEY";
 
     [Fact]
     public void TheCipherRoundTripsWholeBlocksOf256Bits()
@@ -78,14 +78,14 @@ namespace PixelDice.Tests
       finally { Stop(server); }
     }
 
-    static TcpListener Listen()
+    internal static TcpListener Listen()
     {
       TcpListener server = new TcpListener(IPAddress.Loopback, 0);
       server.Start();
       return server;
     }
 
-    static Socket Connect(TcpListener server)
+    internal static Socket Connect(TcpListener server)
     {
       int port = ((IPEndPoint)server.LocalEndpoint).Port;
       SpringCommManager.Singleton.Initialize();
@@ -100,14 +100,14 @@ namespace PixelDice.Tests
       return client;
     }
 
-    static void Stop(TcpListener server)
+    internal static void Stop(TcpListener server)
     {
       SpringCommManager.Singleton.ForceDisconnect();
       server.Stop();
     }
 
     // Session -> SessionResponse (the RSA key), SessionFinalizeRequest (CSPK under it) -> SessionFinalizeResponse.
-    static void Handshake(Socket client, RSA rsa)
+    internal static void Handshake(Socket client, RSA rsa)
     {
       SpringCommManager.Singleton.StartSession();
       int id = Read(client, "Session", GeneralKey, out Session session);
@@ -125,7 +125,7 @@ namespace PixelDice.Tests
 
     // Reads one frame the client sent: length, packet id, then under the TCP key "v1", the session key,
     // the header and the payload under the given key.
-    static int Read<T>(Socket client, string header, string payloadKey, out T request) where T : BaseSerializableData
+    internal static int Read<T>(Socket client, string header, string payloadKey, out T request) where T : BaseSerializableData
     {
       byte[] head = Receive(client, 8);
       byte[] body = Receive(client, BitConverter.ToInt32(head, 0));
@@ -138,7 +138,7 @@ namespace PixelDice.Tests
       return BitConverter.ToInt32(head, 4);
     }
 
-    static void Reply<T>(Socket client, int id, T reply) where T : BaseSerializableData
+    internal static void Reply<T>(Socket client, int id, T reply) where T : BaseSerializableData
     {
       byte[] body = null;
       SpringDataSerializer.GetSerialzerUnit().DoSerialize<T>(ref body, reply);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SEngine.Container;
 using SEngine;
 using SEngine.Player;
 using SEngine.Rendering;

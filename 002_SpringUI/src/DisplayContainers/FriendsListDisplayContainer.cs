@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
+using SEngine.Container;
 using SEngine.Player;
 using System.Collections.Generic;
 using Spring.Comms;

@@ -1,3 +1,4 @@
+using SEngine.Container;
 using SEngine;
 using SEngine.Player;
 using Microsoft.Xna.Framework;

@@ -1,4 +1,5 @@
 using System;
+using SEngine.Container;
 using SEngine;
 using SEngine.Player;
 using Microsoft.Xna.Framework;

@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 
 using SEngine.Player;
 using Microsoft.Xna.Framework.Graphics;
+using Spring.UI.Generic.ButtonNew.Components;
 using Spring.UI.Interfaces;
 
 namespace Spring.UI.Generic

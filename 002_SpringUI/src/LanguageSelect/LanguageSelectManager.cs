@@ -125,7 +125,7 @@ namespace Spring.UI.LanguageSelect
                 {
                     DirectionPressed pressed;
 
-                    if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, menuDown, menuUp, false, false) == true)
+                    if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, menuDown, menuUp) == true)
                     {
                         if (pressed == DirectionPressed.Down)
                         {
@@ -242,7 +242,7 @@ namespace Spring.UI.LanguageSelect
                 flagbuttons[x].DrawFlagButton(Offset + DragOffset, spritebatch, AssetContainer.SocialSprite);
             }
 
-            closebutton.DrawCloseButton(Offset, spritebatch, AssetContainer.SocialSprite, 1f);
+            closebutton.DrawCloseButton(Offset, spritebatch, AssetContainer.SocialSprite);
 
 
             if (IsWaiting==true)

@@ -1,6 +1,7 @@
 using SEngine;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using Spring.UI.Constructors;
 
 namespace Spring.UI.Managers
 {

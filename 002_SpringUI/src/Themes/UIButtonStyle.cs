@@ -1,3 +1,7 @@
+using Spring.Comms.Android;
+using Spring.Graphics.Sprites;
+using Spring.UI.Templates;
+
 namespace Spring.UI.Themes
 {
     /// <summary>

@@ -130,7 +130,7 @@ namespace BrasaVel.Friends
                 ConnectedPlayer pix = partypeople[i].GetRef_friendEntry(user);
                 if (pix != null)
                 {
-                    if (pix.socialdata.AlreadyHasThisUID(social, UID))
+                    if (pix.socialdata.AlreadyHasThisUID(social, UID, "", true))
                     {
                         return true;
                     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using BrasaVel;
 using Spring.Comms;
+using SocialManager_SocialType_Deprecate = Spring.Comms.SocialType;
 
 namespace BrasaVel.Friends
 {

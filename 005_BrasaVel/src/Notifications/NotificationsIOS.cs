@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Audio;
 using SEngine;
 using System.Collections.Generic;
-using SpringSupport;
 
 namespace BrasaVel.Notifications
 {

@@ -1,5 +1,4 @@
 using BrasaVel.Share;
-using System.Diagnostics;
 using Microsoft.Xna.Framework.Graphics;
 using System;
 using System.IO;

@@ -1,8 +1,6 @@
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using BrasaVel;
 using BrasaVel.PixBox;
-using BrasaVel.ServerQuery.Pix;
 using BrasaVel;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using BrasaVel.CloudSave.Selvanex;
 using Spring.DataBinding;
 
 using Spring.DataBinding.Data;
-using Spring.Comms.SpecificCommManagers.SocialManager.Server.Data;
 
 namespace BrasaVel.ServerQuery
 {

@@ -2,7 +2,6 @@ using Spring.Comms;
 using BrasaVel.CloudSave.Selvanex;
 using Spring.DataBinding.Data;
 using BrasaVel.CloudSave;
-using Spring.Comms.SpecificCommManagers.SocialManager.Server.Data;
 using Spring.Comms.Errors;
 
 namespace BrasaVel.ServerQuery

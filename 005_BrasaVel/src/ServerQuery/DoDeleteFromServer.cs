@@ -2,7 +2,7 @@ using System.Linq;
 using Spring.Comms;
 using Spring.DataBinding.Data;
 using Spring.Comms.Errors;
-using BrasaVel.Save.SelvanexSave;
+using DEL_DoDeleteRequestCallBack = BrasaVel.SocialSereverQueries.DEL_DoDeleteRequestCallBack;
 
 namespace BrasaVel.ServerQuery
 {

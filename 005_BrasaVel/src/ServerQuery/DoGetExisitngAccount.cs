@@ -2,7 +2,6 @@ using System.Linq;
 using Spring.Comms;
 using Spring.DataBinding;
 using Spring.DataBinding.Data;
-using Spring.Comms.SpecificCommManagers.SocialManager.Server.Data;
 using Spring.Comms.Errors;
 
 namespace BrasaVel.ServerQuery

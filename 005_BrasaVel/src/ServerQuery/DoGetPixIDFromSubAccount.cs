@@ -3,7 +3,6 @@ using Spring.Comms.Errors;
 using Spring.DataBinding.Data;
 using Spring.DataBinding;
 using BrasaVel.Server;//so only have to specify one type
-using Spring.Comms.SpecificCommManagers.SocialManager.Server.Data;
 
 namespace BrasaVel.ServerQuery
 {

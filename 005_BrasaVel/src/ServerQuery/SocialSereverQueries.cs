@@ -5,7 +5,6 @@ using BrasaVel.ServerQuery.SubAccountDelete;
 using BrasaVel.ServerQuery.userNames;
 using BrasaVel.ServerQuery.SubAccounts;
 using BrasaVel.ServerQuery.SubAccount_GetExisiting;
-using SEngine.Logging;
 using BrasaVel.ServerQuery.PixBoxStuff;
 using SEngine;
 using BrasaVel.PixBox.Messages;

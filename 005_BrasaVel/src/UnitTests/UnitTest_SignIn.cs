@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using Spring.Comms;
 using BrasaVel.ServerQuery;
-using Spring.Utility;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Newtonsoft.Json.Linq;
 using Microsoft.Xna.Framework.Input.Touch;
-using Spring.Data.Core;
-using BrasaVel.CloudSaves;
-using BrasaVel.LoginHelper;
 using BrasaVel.Notifications;
 using BrasaVel.Server;
 using BrasaVel.User;
+using SocialManager_SocialType_Deprecate = Spring.Comms.SocialType;
 namespace BrasaVel.UnitTests
 {
     enum SignInEventType

@@ -38,7 +38,7 @@ namespace BrasaVel.User
                 if (result)
                 {
                     bool Found = false;
-                    BrasaVel.User.SocialPair sp = manager.getThisSocialPair(Spring.Comms.SocialType.Selvanex, out Found);
+                    BrasaVel.SocialPair sp = manager.getThisSocialPair(Spring.Comms.SocialType.Selvanex, out Found);
                     if (!Found)
                     {
                         throw new Exception("FUCK THIS SHOULDN'T HAPPEN");

@@ -1,6 +1,7 @@
 using System;
 
 using System.Collections.Generic;
+using SocialManager_SocialType_Deprecate = Spring.Comms.SocialType;
 
 
 
@@ -143,7 +144,7 @@ namespace BrasaVel.User
                             bool HasFacebook = false;
                             // This looks up the GameCenter pair; its UID, when present, is passed
                             // to the conflict as the overwriter.
-                            BrasaVel.User.SocialPair ppair = GetThisSocialPair(Spring.Comms.SocialType.GameCenter, out HasFacebook);
+                            BrasaVel.SocialPair ppair = GetThisSocialPair(Spring.Comms.SocialType.GameCenter, out HasFacebook);
 
                             if (HasFacebook)
                             {

@@ -26,6 +26,12 @@ namespace Android.App
       OnActivityResult(requestCode, Result.Canceled, null);
     }
 
+    public void StartActivityForResult(Intent intent, int requestCode)
+    {
+      Console.WriteLine("[Android] StartActivityForResult " + requestCode + " " + intent);
+      OnActivityResult(requestCode, Result.Canceled, null);
+    }
+
     /// <summary>Gets the result of an activity started for one; the base does nothing, as Android's does.</summary>
     protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
     {

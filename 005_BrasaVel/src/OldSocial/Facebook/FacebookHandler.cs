@@ -1,8 +1,7 @@
 using GooglePlayServices;
-using GooglePlayGames;
 using System.Collections.Generic;
 
-namespace OldSocial.Facebook
+namespace BrasaVel.Facebook
 {
     /// <summary>
     /// Facebook handler base interface.

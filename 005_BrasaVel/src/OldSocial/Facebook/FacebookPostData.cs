@@ -1,4 +1,4 @@
-namespace OldSocial.Facebook
+namespace BrasaVel.Facebook
 {
     /// <summary>
     /// Data to be sent to server containing percived data about a story.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace OldSocial.Facebook
+namespace BrasaVel.Facebook
 {
     /// <summary>
     /// Facebook request data object that can contain:

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace OldSocial.Facebook
+namespace BrasaVel.Facebook
 {
     /// <summary>
     /// Holds one request fetched from Facebook; the extra data is copied, so a null dictionary

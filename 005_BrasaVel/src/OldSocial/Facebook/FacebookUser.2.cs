@@ -1,6 +1,6 @@
 //See https://developers.facebook.com/docs/graph-api/reference/user/ for attributes
 
-namespace OldSocial.Facebook
+namespace BrasaVel.Facebook
 {
     /// <summary>
     /// Represents a Facebook User

@@ -7,7 +7,7 @@ using BrasaVel.Friends;
 using BrasaVel.Server;
 using BrasaVel.User;
 
-namespace OldSocial.Facebook
+namespace BrasaVel.Facebook
 {
     /// <summary>
     /// Overrides Message, so any message passed at construction is ignored and the fixed text is
@@ -24,7 +24,7 @@ namespace OldSocial.Facebook
         }
     }
 
-    public class FacebookManager
+    public partial class FacebookManager
     {
         /// <summary>
         /// Shared instance; Initialise writes the handler onto mInstance, so it should only be

@@ -255,7 +255,7 @@ namespace BrasaVel.ServerQuery.Friend
 
                     // The player connection must exist before AddUserToParty and
                     // GetConnectedPlayerByID below can find the player.
-                    user.connectedPlayers.AddNewPlayerConnection(socialsForFriendCodes[i].GetAllAvaialbleSocialPairs(), ref user.ThisUserWantsToSave, user, updateNameIfFound: false);
+                    user.connectedPlayers.AddNewPlayerConnection(socialsForFriendCodes[i].GetAllAvaialbleSocialPairs(), ref user.ThisUserWantsToSave, user, DoNotChangeDisplayNameIfDifferent: true);
                     user.Partylists.AddUserToParty(socialpair.UID, user.connectedPlayers, PartyType.Friend);
 
                     SocialPair FriendCode = socialsForFriendCodes[i].GetThisSocialPair(SocialType.FriendCode, out boolean);

@@ -4,7 +4,6 @@ using System.Linq;
 using BrasaVel.Server;
 using Spring.Comms;
 using Spring.DataBinding.Data;
-using Spring.Util;
 using Spring.Comms.Response;
 
 namespace BrasaVel.ServerQuery.Leaderboard

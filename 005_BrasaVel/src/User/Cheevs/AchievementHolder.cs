@@ -4,6 +4,7 @@ using System.Linq;
 using SEngine;
 using Spring.Comms; 
 using System.IO;
+using SocialManager_SocialType_Deprecate = Spring.Comms.SocialType;
 
 namespace BrasaVel.User.Cheevs
 {

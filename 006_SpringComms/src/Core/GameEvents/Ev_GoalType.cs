@@ -8,6 +8,8 @@ namespace Spring.Comms.Core.GameEvents
         Target=0,
         Best = 1,
         WorldBoss = 2,
-        Count=3
+        Count=3,
+        // The name UserEvent uses: a target score that all the players' scores count toward.
+        DistributedTarget = Target
     }
 }

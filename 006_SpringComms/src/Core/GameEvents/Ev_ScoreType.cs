@@ -7,6 +7,9 @@ namespace Spring.Comms.Core.GameEvents
     {
         Personalbest = 0,
         Additive = 1,
-        Count=2
+        Count=2,
+        // The names UserEvent uses: Overwrite keeps the best score, Add adds to the total.
+        Overwrite = Personalbest,
+        Add = Additive
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using SEngine.GamePad;
 using SEngine.Player;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -11,6 +12,7 @@ using Spring.UI.Panel.SubPanel.PleaseWait;
 using System.Collections.Generic;
 using Spring.UI.ButtonNew;
 using Spring.UI.ButtonNew.Components;
+using Spring.UI.ButtonInput;
 
 namespace Spring.UI.Panel.SubPanel.CloudSave
 {

@@ -1,4 +1,5 @@
 using SEngine;
+using SEngine.Localization.TF_Text;
 using SEngine.Player;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -48,13 +48,13 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
         }
         void AddLocalPlatformGameServiceIcon(SocialManagerMain socialmanager)
         {
-            switch (SEngine.Flags.GetActivePlatform())
+            switch (Flags.GetActivePlatform())
             {
-                case PlatformName.iOS:
+                case PlatformName.ios:
                     var icon = new SocialIcon(SocialType.IOSGameCenter, socialmanager);
                     Icons.Add(icon);
                     break;
-                case PlatformName.Android:
+                case PlatformName.android:
                     var icon2 = new SocialIcon(SocialType.GooglePlayServices, socialmanager);
                     Icons.Add(icon2);
                     break;

@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using BrasaVel;
+using BrasaVel.ServerQuery;
+using Spring.Comms;
+using Spring.Comms.Errors;
+using Spring.DataBinding.Data;
+using Xunit;
+
+namespace PixelDice.Tests
+{
+  public class BrasaVelTests
+  {
+    // As the host and 003's Player do it: the Android start, then the manager.
+    static SocialManagerMain NewSocialManager()
+    {
+      SocialManagerMain.OnCreate_Android(new Android.App.Activity());
+      return new SocialManagerMain(true, SocialType.All, UsePixBox: false, "highscore", _HasFriendsList: false);
+    }
+
+    static void Frame(SocialManagerMain manager)
+    {
+      manager.UpdateSocialManager();
+      SpringCommManager.Singleton.PumpAndDump();
+    }
+
+    [Fact]
+    public void SigningInToGooglePlayWithoutAServerKeepsThePlayerSignedInAndTheRegistrationWaiting()
+    {
+      SpringCommManager.Singleton.ForceDisconnect();
+      SocialManagerMain manager = NewSocialManager();
+      manager.SignInTo(SocialType.GooglePlay);
+      Frame(manager);
+
+      bool hasPair;
+      SocialPair pair = manager.getThisSocialPair(SocialType.GooglePlay, out hasPair);
+      Assert.Equal(SocialSignInStateAndeErrors.SignInSuccess, manager.signinstate);
+      Assert.True(manager.GetIsSignedIn(SocialType.Google_Play));
+      Assert.Equal(new GooglePlayServices.GooglePlayServicesManager(null).GetPlayerID(), pair.UID);
+      // No server: nothing is sent, the account waits to be registered.
+      Assert.False(pair.RegisteredWithServer);
+      Assert.True(manager.GetUser().HasSubAccountToRegisterOnServer);
+      Assert.False(ServerQueryManager.IsRunningServerRequest);
+      manager.getThisSocialPair(SocialType.Selvanex, out hasPair);
+      Assert.False(hasPair);
+    }
+
+    [Fact]
+    public void TheServerRefusingTheRegistrationLeavesItToTheNextTryWhichGetsThePixID()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = CommsTests.Listen();
+      try
+      {
+        using Socket client = CommsTests.Connect(server);
+        CommsTests.Handshake(client, rsa);
+        SpringCommManager.Singleton.Login();
+        int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
+        CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
+        for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          SpringCommManager.Singleton.PumpAndDump();
+        }
+
+        SocialManagerMain manager = NewSocialManager();
+        manager.SignInTo(SocialType.GooglePlay);
+        Frame(manager);
+        bool hasPair;
+        SocialPair google = manager.getThisSocialPair(SocialType.GooglePlay, out hasPair);
+
+        id = CommsTests.Read(client, "Sub_Login", CommsTests.Cspk, out Sub_Login register);
+        Assert.Equal("GOG|" + google.UID, register.SubAccID);
+        ErrorDataPacket refusal = new ErrorDataPacket();
+        refusal.MsgHeadStacks.Add(LoginError.GOOGLE_NO_SUB_ACCOUNT);
+        CommsTests.Reply(client, -id, refusal);
+        for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        Assert.False(google.RegisteredWithServer);
+        manager.getThisSocialPair(SocialType.Selvanex, out hasPair);
+        Assert.False(hasPair);
+
+        // The next frame asks again; this time the server knows the account.
+        Frame(manager);
+        id = CommsTests.Read(client, "Sub_Login", CommsTests.Cspk, out register);
+        CommsTests.Reply(client, id, new Sub_LoginResponse { PIXID = "PIX|4242", ATOK = "pixtoken" });
+        for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        Assert.True(google.RegisteredWithServer);
+        Assert.Equal("4242", manager.getThisSocialPair(SocialType.Selvanex, out hasPair).UID);
+        Assert.False(manager.GetUser().HasSubAccountToRegisterOnServer);
+      }
+      finally { CommsTests.Stop(server); }
+    }
+
+    [Fact]
+    public void ASavedSocialManagerLoadsBackTheSameUser()
+    {
+      SpringCommManager.Singleton.ForceDisconnect();
+      SocialManagerMain manager = NewSocialManager();
+      manager.SignInTo(SocialType.GooglePlay);
+      Frame(manager);
+      MemoryStream saved = new MemoryStream();
+      manager.SaveSocialManager(new BinaryWriter(saved));
+
+      SocialManagerMain loaded = NewSocialManager();
+      saved.Position = 0;
+      loaded.LoadSocialManager(new BinaryReader(saved), false);
+
+      bool hasPair;
+      SocialPair before = manager.getThisSocialPair(SocialType.GooglePlay, out hasPair);
+      SocialPair after = loaded.getThisSocialPair(SocialType.GooglePlay, out hasPair);
+      Assert.True(hasPair);
+      Assert.Equal(before.UID, after.UID);
+      Assert.Equal(before.GetDisplayName(), after.GetDisplayName());
+      Assert.Equal(manager.GetUser().socialpaircontainer.PrimaryDisplayName, loaded.GetUser().socialpaircontainer.PrimaryDisplayName);
+      Assert.False(after.RegisteredWithServer);
+      Assert.Equal(saved.Length, saved.Position);
+    }
+  }
+}
