@@ -12,7 +12,7 @@ namespace PixelDice
 			SetDrawOriginToCentre();
 			scale = 5.0f;
 			// Sits 25 units from the left edge and 40 above the vertical centre.
-			vLocation = new Vector2(25,(Game1.WindowHeight/2)-40);
+			vLocation = new Vector2(25,(Game1.ReferenceScreenRes.Y/2)-40);
 		}
 		
 		public bool UpdteCyclicArrow(Vector2[] MultiTouchTapArray, Vector2 Offset)

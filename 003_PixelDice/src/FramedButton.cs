@@ -131,6 +131,10 @@ namespace PixelDice
         {
             SetAllColours(0.8f, 0.8f, 0.2f);
         }
+        public void SetToRed()
+        {
+            SetAllColours(0.8f, 0.4f, 0.4f);
+        }
 
         public void SetButtonType(bool BlueInsteadOfGrey)
         {

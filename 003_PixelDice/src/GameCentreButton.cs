@@ -18,7 +18,7 @@ namespace PixelDice
         public GameCentreButton()
         {
             DrawRect = GameCentreIcon.GameCentarIconNew;
-            vLocation = new Vector2(Game1.VIRTUAL_WIDTH - 174, 690f);
+            vLocation = new Vector2(Game1.ReferenceScreenRes.X - 174, 690f);
             SetDrawOriginToCentre();
             scale = 3f;
             SetAlpha(false, 1f, 0f, 1f);

@@ -27,6 +27,8 @@ namespace PixelDice
         static bool BuyingCostume = false;
         static bool BuyingCryoFreezeDuringLevel = false;
         static bool FreezingMonsterInCryoInBuilding = false;
+        static bool BuyingAlchemistEvoCubes = false;
+        static int AlchemistEvoCubesDiceCost = 0;
 
         /// <summary>
         /// Enables the buy monster catcher.
@@ -76,6 +78,17 @@ namespace PixelDice
         }
 
         /// <summary>
+        /// Enables the alchemist's evolution cube conversion at the given uncut dice cost; the
+        /// alchemist hands out the cubes once the dice are spent.
+        /// </summary>
+        internal static void EnableAlchemistEvoCubes(int DiceCostForCubes)
+        {
+            SetAllFalse();
+            BuyingAlchemistEvoCubes = true;
+            AlchemistEvoCubesDiceCost = DiceCostForCubes;
+        }
+
+        /// <summary>
         /// Enables the buy cryo in game freze.
         /// </summary>
         internal static void EnableBuyCryoreezeInGame()
@@ -99,6 +112,7 @@ namespace PixelDice
             BuyingCostume = false;
             FreezingMonsterInCryoInBuilding = false;
             BuyingCryoFreezeDuringLevel = false;
+            BuyingAlchemistEvoCubes = false;
             // DrawEvenText is reset here as well, so switching to any other mode goes back to the
             // default text spacing.
             DrawEvenText = false;
@@ -177,6 +191,11 @@ namespace PixelDice
                             {
                                 DiceCost = GameBalanceStats.CryoFreezeCostInGame;
                             }
+                            else
+                                if (BuyingAlchemistEvoCubes)
+                                {
+                                    DiceCost = AlchemistEvoCubesDiceCost;
+                                }
 
             // Index 0 is cancel and index 1 is confirm; the update loop relies on this order to
             // tell the two apart.
@@ -577,6 +596,18 @@ namespace PixelDice
                                         }
                                     }
                                 }
+                                else
+                                    if (BuyingAlchemistEvoCubes)
+                                    {
+                                        if (!Exiting)
+                                        {
+                                            if (UncutDice.AttemptToUseUncutDice(DiceCost, localplayer))
+                                            {
+                                                Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Confirm);
+                                                BeginExit(false);
+                                            }
+                                        }
+                                    }
 
         }
 

@@ -105,7 +105,7 @@ namespace PixelDice
                     SpecificEnemyFromServerHasBeenSet = false;
                     int extralength = 0;
 
-                    HeroPartyPackage hpp = HeroPartyClient.GetFromHeroPartyTableByIDAndHeroIndex(Opponent_UID, Opponent_heroIndex, out Error, out extralength);
+                    HeroPartyPackage hpp = HeroPartyClient.GetFromHeroPartyTableByIDAndHeroIndex(Opponent_UID, Opponent_heroIndex, ref Error, ref extralength);
                     if (Error == 0)
                     {
                         OnRetrieveSpecificEnemySucceeded();
@@ -177,7 +177,7 @@ namespace PixelDice
                       {
                           string ReadString = ""; 
                           List<MemoryStream> msV = new List<MemoryStream>();
-                          int Error = PlayerDataClient.GetBattleEntryFromTable(id, out msV, out ReadString);
+                          int Error = PlayerDataClient.GetBattleEntryFromTable(id, ref msV, ref ReadString);
 
                           // The shared list is replaced before the error check, so a failed fetch
                           // still leaves an empty list rather than the previous records.
@@ -278,10 +278,10 @@ namespace PixelDice
             System.Threading.Tasks.Task Thread = new System.Threading.Tasks.Task(
                 () =>
                 {
-                    // The out parameter writes straight into the static field on the worker
+                    // The ref parameter writes straight into the static field on the worker
                     // thread, so readers should wait until
                     // RetrieveingPrivatePlayerTrophyDiceCountFromServer drops to false.
-                    int Error = PlayerDataClient.ReadPrivateTrophyDiceFromServer(SignInController.mInstance.GetPlayerID(), out LocalPlayer_OriginalPrivateTrophyDiceBeforeRemoteBattles);
+                    int Error = PlayerDataClient.ReadPrivateTrophyDiceFromServer(SignInController.mInstance.GetPlayerID(), ref LocalPlayer_OriginalPrivateTrophyDiceBeforeRemoteBattles);
 
                     if (Error == (int)PlatformState.HTTP_ERRORS.SUCCESSFUL)
                     {
@@ -310,7 +310,7 @@ namespace PixelDice
             System.Threading.Tasks.Task Thread = new System.Threading.Tasks.Task(
                () =>
                {
-                   int Error = PlayerDataClient.ReadPrivateTrophyDiceFromServer(OpponentID, out Opponent_OriginalPrivateTrophyDiceBeforeRemoteBattles);
+                   int Error = PlayerDataClient.ReadPrivateTrophyDiceFromServer(OpponentID, ref Opponent_OriginalPrivateTrophyDiceBeforeRemoteBattles);
 
                    if (Error == (int)PlatformState.HTTP_ERRORS.SUCCESSFUL)
                    {
@@ -689,7 +689,7 @@ namespace PixelDice
                 () =>
                 {
                     int trophydice = 0;
-                    int Error = PlayerDataClient.ReadTrophyDiceFromServer(playerid, out trophydice);
+                    int Error = PlayerDataClient.ReadTrophyDiceFromServer(playerid, ref trophydice);
                     if (Error == (int)PlatformState.HTTP_ERRORS.SUCCESSFUL)
                     {
                         OnReadingTrophyDiceSucceeded(trophydice, playerid);

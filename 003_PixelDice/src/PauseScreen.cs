@@ -536,8 +536,8 @@ namespace PixelDice
                     mYes.SetPos(new Vector2(posYes.X, howlonis + 100));
                     mNo.SetPos(new Vector2(posNo.X, howlonis + 100));
 
-                    mYes.SetupLerper(UIButton.LERP_TYPE.LEFT, lerp_speed);
-                    mNo.SetupLerper(UIButton.LERP_TYPE.RIGHT, lerp_speed);
+                    mYes.SetupLerper(UIObject.LERP_TYPE.LEFT, lerp_speed);
+                    mNo.SetupLerper(UIObject.LERP_TYPE.RIGHT, lerp_speed);
                 }
             }
 
@@ -637,8 +637,8 @@ namespace PixelDice
                 mYes.SetPos(new Vector2(posYes.X, howlonis + 100));
                 mNo.SetPos(new Vector2(posNo.X, howlonis + 100));
 
-                mYes.SetupLerper(UIButton.LERP_TYPE.LEFT, lerp_speed);
-                mNo.SetupLerper(UIButton.LERP_TYPE.RIGHT, lerp_speed);
+                mYes.SetupLerper(UIObject.LERP_TYPE.LEFT, lerp_speed);
+                mNo.SetupLerper(UIObject.LERP_TYPE.RIGHT, lerp_speed);
             }
 
             //check to see if the resume button is pressed
@@ -754,13 +754,13 @@ namespace PixelDice
                 {
                     speedUpButton.SetPos(new Vector2(512, 400));
                     mRestartButton.SetPos(new Vector2(512, 500));
-                    mRestartButton.SetupLerper(UIButton.LERP_TYPE.LEFT, lerp_speed);
+                    mRestartButton.SetupLerper(UIObject.LERP_TYPE.LEFT, lerp_speed);
                     mQuitButton.SetPos(new Vector2(512, 600));
                 }
                 else
                 {
                     mRestartButton.SetPos(new Vector2(512, 400));
-                    mRestartButton.SetupLerper(UIButton.LERP_TYPE.LEFT, lerp_speed);
+                    mRestartButton.SetupLerper(UIObject.LERP_TYPE.LEFT, lerp_speed);
                     mQuitButton.SetPos(new Vector2(512, 500));
                 }
             }
@@ -783,14 +783,14 @@ namespace PixelDice
                 }
             }
             
-            mResume.SetupLerper(UIButton.LERP_TYPE.TOP, lerp_speed);
-            mSoundFX.SetLerper(UIButton.LERP_TYPE.LEFT, lerp_speed);
-            mMusicFX.SetLerper(UIButton.LERP_TYPE.RIGHT, lerp_speed);
+            mResume.SetupLerper(UIObject.LERP_TYPE.TOP, lerp_speed);
+            mSoundFX.SetLerper(UIObject.LERP_TYPE.LEFT, lerp_speed);
+            mMusicFX.SetLerper(UIObject.LERP_TYPE.RIGHT, lerp_speed);
             if (GameSpeedModifier.useNewSpeedUpModifier)
             {
-                speedUpButton.SetupLerper(UIButton.LERP_TYPE.BOTTOM, lerp_speed);
+                speedUpButton.SetupLerper(UIObject.LERP_TYPE.BOTTOM, lerp_speed);
             }
-            mQuitButton.SetupLerper(UIButton.LERP_TYPE.BOTTOM, lerp_speed);
+            mQuitButton.SetupLerper(UIObject.LERP_TYPE.BOTTOM, lerp_speed);
 
         }
     }

@@ -3,6 +3,16 @@ namespace PixelDice
     class PlatformState
     {
         /// <summary>
+        /// The codes the table clients (HeroPartyClient, PlayerDataClient) hand back: 0 when the
+        /// entry was read or written, 1 when it was not, a missing record included.
+        /// </summary>
+        internal enum HTTP_ERRORS
+        {
+            SUCCESSFUL,
+            NO_RECORDS_FOUND
+        }
+
+        /// <summary>
         /// Starts false, so the first Checkinternet call always asks for a status update.
         /// </summary>
         public static bool InternetIsAvailable = false;
@@ -12,7 +22,10 @@ namespace PixelDice
             // flag and resumes polling.
             if (InternetIsAvailable == false)
             {
-                SEngine.Utils.InternetUtil.UpdateInternetConnectionStatus();
+                if (SEngine.Utils.InternetConnectionCheck.IsConnectedToInternet())
+                {
+                    InternetJustConnected();
+                }
             }
         }
 

@@ -50,7 +50,7 @@ namespace PixelDice
                 {
                     int result = 1;
                     // A result of 0 means a range key came back; any other value is a failure.
-                    storeRangeKey = HeroPartyClient.GetRandomValueAttributeFromHeroPartyTable(level, playerid, out result);
+                    storeRangeKey = HeroPartyClient.GetRandomValueAttributeFromHeroPartyTable(level, playerid, ref result);
                     //if result is 0 then we found a pary from the remote server.
                     if (result != 0)
                     {
@@ -404,7 +404,7 @@ namespace PixelDice
             // 3 tries 3, 2, 1, 0.
             do
             {
-                h = HeroPartyClient.GetFromHeroPartyTable(level, storeRangeKey, out result, localplayer, true);
+                h = HeroPartyClient.GetFromHeroPartyTable(level, storeRangeKey, ref result, localplayer, true);
                 forceIndex = -1;
 
                 if (result == 0)
@@ -470,7 +470,7 @@ namespace PixelDice
             if (version_num > Game1.MultiPlayerVersionNumber)
             {
                 //tell user to updatevarsion number.
-                Game1.version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
+                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
             }
             else
             {
@@ -486,7 +486,7 @@ namespace PixelDice
             if (set_version > Game1.MultiPlayerVersionNumber)
             {
                 //tell user to updatevarsion number.
-                Game1.version_number_force_update.CheckVersionNumberFromRemoteData(set_version);
+                version_number_force_update.CheckVersionNumberFromRemoteData(set_version);
             }
             else
             {

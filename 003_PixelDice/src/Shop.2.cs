@@ -280,7 +280,7 @@ namespace PixelDice
 			isPurchasingOverlay = true;
 			fbuttons = new FramedButton[2];
 
-			fbuttons[0] = new FramedButton(ButtonResult.PurchaseScreeb_Confirm, new Vector2(Game1.HalfVirtualWidth + 88f, ButtHeight), false, 0, 1f, true, 0, false, false, false, false, localplayer);
+			fbuttons[0] = new FramedButton(ButtonResult.PurchaseScreeb_Confirm, new Vector2(Game1.ReferenceScreenRes.X * 0.5f + 88f, ButtHeight), false, 0, 1f, true, 0, false, false, false, false, localplayer);
 			fbuttons[0].GoldenFlashingText = true;
 			fbuttons[0].scale = 3f;
 			fbuttons[0].DrawRect.Width = 50;
@@ -291,7 +291,7 @@ namespace PixelDice
 			else
 				fbuttons[0].SetButtonText(false, Localization.GetText(1349), "");
 
-			fbuttons[1] = new FramedButton(ButtonResult.PurchaseScreen_Cancel, new Vector2(Game1.HalfVirtualWidth - 88f, ButtHeight), false, 0, 1f, true, 0, false, false, false, false, localplayer);
+			fbuttons[1] = new FramedButton(ButtonResult.PurchaseScreen_Cancel, new Vector2(Game1.ReferenceScreenRes.X * 0.5f - 88f, ButtHeight), false, 0, 1f, true, 0, false, false, false, false, localplayer);
 			fbuttons[1].scale = 3f;
 			fbuttons[1].DrawRect.Width = 50;
 			fbuttons[1].SetButtonType(false);
@@ -350,12 +350,12 @@ namespace PixelDice
 			float y;
 			y = 680;
 
-			fbuttons[0] = new FramedButton(ButtonResult.PurchaseScreeb_Confirm, new Vector2(Game1.HalfVirtualWidth + 208f, y), false, 0, 1f, true, 0, false, false, false, false, localplayer);
+			fbuttons[0] = new FramedButton(ButtonResult.PurchaseScreeb_Confirm, new Vector2(Game1.ReferenceScreenRes.X * 0.5f + 208f, y), false, 0, 1f, true, 0, false, false, false, false, localplayer);
 			fbuttons[0].scale = 3f;
 			fbuttons[0].DrawRect.Width = 120;
 			fbuttons[0].SetButtonText(false, Localization.GetText(307), " ");
 
-			fbuttons[1] = new FramedButton(ButtonResult.PurchaseScreen_Cancel, new Vector2(Game1.HalfVirtualWidth - 208f, y), false, 0, 1f, true, 0, false, false, false, false, localplayer);
+			fbuttons[1] = new FramedButton(ButtonResult.PurchaseScreen_Cancel, new Vector2(Game1.ReferenceScreenRes.X * 0.5f - 208f, y), false, 0, 1f, true, 0, false, false, false, false, localplayer);
 			fbuttons[1].scale = 3f;
 			fbuttons[1].DrawRect.Width = 120;
 			fbuttons[1].SetButtonText(false, Localization.GetText(308), " ");
@@ -398,10 +398,10 @@ namespace PixelDice
 			// The cancel button is moved far off-screen so it can't be tapped. It stays in the
 			// array, so Update and Draw still loop over two buttons.
 			fbuttons[1] = new FramedButton(ButtonResult.PurchaseScreen_Cancel, new Vector2(-100000f, -100000f), false, 0, 1f, true, 0, false, false, false, false, localplayer);
-			fbuttons[0].TargetLocation.X = Game1.HalfVirtualWidth;
-			fbuttons[0].ActiveTargetLocation.X = Game1.HalfVirtualWidth;
-			fbuttons[0].OriginalLocation.X = Game1.HalfVirtualWidth;
-			fbuttons[0].vLocation.X = Game1.HalfVirtualWidth;
+			fbuttons[0].TargetLocation.X = Game1.ReferenceScreenRes.X * 0.5f;
+			fbuttons[0].ActiveTargetLocation.X = Game1.ReferenceScreenRes.X * 0.5f;
+			fbuttons[0].OriginalLocation.X = Game1.ReferenceScreenRes.X * 0.5f;
+			fbuttons[0].vLocation.X = Game1.ReferenceScreenRes.X * 0.5f;
 
 			if (OverrideToOK)
 			{
@@ -498,7 +498,7 @@ namespace PixelDice
 
 		public Shop_StartGameButton(Player localplayer)
 		{
-			startbutton = new FramedButton(ButtonResult.None, new Vector2(Game1.HalfVirtualWidth + 408, 710f), false, 0, 1.5f, true, 0, true, false, false, false, localplayer);
+			startbutton = new FramedButton(ButtonResult.None, new Vector2(Game1.ReferenceScreenRes.X * 0.5f + 408, 710f), false, 0, 1.5f, true, 0, true, false, false, false, localplayer);
 			startbutton.GoldenFlashingText = true;
 			startbutton.scale = 5f;
 			startbutton.DrawRect.Width = 35;

@@ -69,7 +69,7 @@ namespace PixelDice
 
             // While the stamina tutorial runs, the button on the right half of the screen ignores
             // taps, so the player can't leave the buy view.
-            if (StaminaSpaController.StaminaTutrialActive == true && (vLocation.X > Game1.VIRTUAL_WIDTH / 2))
+            if (StaminaSpaController.StaminaTutrialActive == true && (vLocation.X > Game1.ReferenceScreenRes.X / 2))
             {
                 returnboolean = false;
             }
@@ -163,7 +163,7 @@ namespace PixelDice
 
             // Same right-half rule as in the update: during the tutorial the button is hidden
             // there as well as not tappable.
-            if (StaminaSpaController.StaminaTutrialActive == true && (vLocation.X > Game1.VIRTUAL_WIDTH / 2))
+            if (StaminaSpaController.StaminaTutrialActive == true && (vLocation.X > Game1.ReferenceScreenRes.X / 2))
             {
                 tutorialallowssliding = false;
             }
@@ -217,9 +217,9 @@ namespace PixelDice
                 LerpingOff = true;
                 // A target on the right half means the buy view was showing, so leaving it also
                 // hides the purchase screen.
-                if (lerper.TargetValue > Game1.VIRTUAL_WIDTH / 2)
+                if (lerper.TargetValue > Game1.ReferenceScreenRes.X / 2)
                 {
-                    lerper.SetLerp(false, Game1.VIRTUAL_WIDTH + 300, 0, 3f);
+                    lerper.SetLerp(false, Game1.ReferenceScreenRes.X + 300, 0, 3f);
                     staminaresetbutton.ActivateButton(true, localplayer);
                 }
                 else
@@ -240,7 +240,7 @@ namespace PixelDice
             {
                 if (LerpOnNotOff == true)
                 {
-                    lerper.SetLerp(true, Game1.VIRTUAL_WIDTH - OffScreenOffset, (Game1.VIRTUAL_WIDTH + 300f), 3f);
+                    lerper.SetLerp(true, Game1.ReferenceScreenRes.X - OffScreenOffset, (Game1.ReferenceScreenRes.X + 300f), 3f);
                     SetDrawRect(StaminaSpa_BuyView_Active);
                     // Entering the buy view opens the purchase screen with it.
                     staminaresetbutton.ActivateButton(false, localplayer);

@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Content;
 namespace PixelDice
 {
     /// <summary>
-    /// Holds the spa purchase screen and slides it in from the left, using X = -VIRTUAL_WIDTH as
+    /// Holds the spa purchase screen and slides it in from the left, using X = -ReferenceScreenRes.X as
     /// its off-screen position.
     /// </summary>
     class StaminaResetButton : GameObject
@@ -20,7 +20,7 @@ namespace PixelDice
         public StaminaResetButton()
         {
             lerper = new LerpHandler_Float();
-            lerper.SetLerp(true, -Game1.VIRTUAL_WIDTH, -Game1.VIRTUAL_WIDTH, 3f);
+            lerper.SetLerp(true, -Game1.ReferenceScreenRes.X, -Game1.ReferenceScreenRes.X, 3f);
             IsActive = false;
         }
 
@@ -47,7 +47,7 @@ namespace PixelDice
                 // Deactivating before any activation would call Deactivate on a null spapurchase.
                 spapurchase.Deactivate();
                 IsActive = false;
-                lerper.SetLerp(false, -Game1.VIRTUAL_WIDTH, 0, 3f);
+                lerper.SetLerp(false, -Game1.ReferenceScreenRes.X, 0, 3f);
             }
         }
 

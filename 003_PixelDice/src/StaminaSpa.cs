@@ -38,9 +38,9 @@ namespace PixelDice
 			lerper = new LerpHandler_Float();
 
 			if (PointingLeft)
-				lerper.SetLerp(true, 0, -Game1.HalfVirtualWidth, 1f);
+				lerper.SetLerp(true, 0, -Game1.ReferenceScreenRes.X * 0.5f, 1f);
 			else
-				lerper.SetLerp(true, 0, Game1.HalfVirtualWidth, 1f);
+				lerper.SetLerp(true, 0, Game1.ReferenceScreenRes.X * 0.5f, 1f);
 
 			LerpOffset = new Vector2(lerper.Value, 0);
 
@@ -49,7 +49,7 @@ namespace PixelDice
 		public void QuickLerpOffScreenWhenOnRight(bool lerpoff)
 		{
 			if (lerpoff)
-				lerper.SetLerp(false, Game1.HalfVirtualWidth, 0, 3f);//So when back buttons pressed they wing offscreen
+				lerper.SetLerp(false, Game1.ReferenceScreenRes.X * 0.5f, 0, 3f);//So when back buttons pressed they wing offscreen
 			else
 				lerper.SetLerp(false, 0, 0, 3f);
 
@@ -85,9 +85,9 @@ namespace PixelDice
 		public void HoldOffScreen()
 		{
 			if (IsOnLeft)
-				lerper.SetLerp(true, 0, -Game1.HalfVirtualWidth, 1f);
+				lerper.SetLerp(true, 0, -Game1.ReferenceScreenRes.X * 0.5f, 1f);
 			else
-				lerper.SetLerp(true, 0, Game1.HalfVirtualWidth, 1f);
+				lerper.SetLerp(true, 0, Game1.ReferenceScreenRes.X * 0.5f, 1f);
 
 			// Stays hidden until the next update, so it isn't drawn for a frame at its old offset.
 			DrawDisabled = true;
@@ -210,7 +210,7 @@ namespace PixelDice
 
 		public void Deactivate()
 		{
-			lerper.SetLerp(false, Game1.VirtualWidth, 0, 3f);
+			lerper.SetLerp(false, Game1.ReferenceScreenRes.X, 0, 3f);
 			ministatusbar.LerpOffScreen();
 		}
 
@@ -257,7 +257,7 @@ namespace PixelDice
 						TextFunctions.DrawJustifiedText(
 							Localization.GetText(1044), 
 							4f, 
-							new Vector2(Game1.HalfVirtualWidth, 600) + Offset, 
+							new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 600) + Offset, 
 							Color.Goldenrod, 
 							CharacterSelect.FastFlashingLessExtreme.fRed, 
 							GameFont, 
@@ -278,9 +278,9 @@ namespace PixelDice
 						chilli = Color.White;
 
 					if (WaitingOnCancelConfirmPurchaseState)
-						TextFunctions.DrawJustifiedText(Localization.GetText(1350) + " " + Localization.GetText(1043) + 1 + " " + Localization.GetText(964), 4f, new Vector2(Game1.HalfVirtualWidth, 600) + Offset, Color.Goldenrod, CharacterSelect.FastFlashingLessExtreme.fRed, GameFont, pointspritebatchtyoplayer, true, true);
+						TextFunctions.DrawJustifiedText(Localization.GetText(1350) + " " + Localization.GetText(1043) + 1 + " " + Localization.GetText(964), 4f, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 600) + Offset, Color.Goldenrod, CharacterSelect.FastFlashingLessExtreme.fRed, GameFont, pointspritebatchtyoplayer, true, true);
 					else
-						TextFunctions.DrawJustifiedText(Localization.GetText(1043) + 1 + " " + Localization.GetText(964), 4f, new Vector2(Game1.HalfVirtualWidth, 600) + Offset, chilli, scale, GameFont, pointspritebatchtyoplayer, true, true);
+						TextFunctions.DrawJustifiedText(Localization.GetText(1043) + 1 + " " + Localization.GetText(964), 4f, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, 600) + Offset, chilli, scale, GameFont, pointspritebatchtyoplayer, true, true);
 
 					ministatusbar.DrawMiniStatusBar(pointspritebatchtyoplayer, HUDSheet, SpriteSheet, GameFont, localplayer);
 				}

@@ -31,13 +31,13 @@ namespace PixelDice
             // The origin sits at the bottom centre, so vLocation Y 700 is where the sprite's feet
             // stand.
             SolleviaAnt.DrawOrigin.Y = SolleviaAnt.DrawRect.Height;
-            SolleviaAnt.vLocation = new Vector2(Game1.VIRTUAL_WIDTH - 224, 700f);
+            SolleviaAnt.vLocation = new Vector2(Game1.ReferenceScreenRes.X - 224, 700f);
             SolleviaAnt.scale = 8f;
 
             lerper = new LerpHandler_Float();
             // Starts one screen width to the right and slides to 0, carrying all three parts with
             // it.
-            lerper.SetLerp(true, 0f, Game1.VIRTUAL_WIDTH, 3f);
+            lerper.SetLerp(true, 0f, Game1.ReferenceScreenRes.X, 3f);
 
             TextBox = new ShopInterirors.ShopTextBox(GameFont, Desc, false);
 

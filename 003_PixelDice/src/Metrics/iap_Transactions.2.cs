@@ -9,6 +9,13 @@ namespace PixelDice.Metrics
         /// </summary>
         internal static string LocationName;
         /// <summary>
+        /// SetLocation's codes for the callers that name them.
+        /// </summary>
+        internal enum Location
+        {
+            SpaStamina = 3
+        }
+        /// <summary>
         /// Codes 0 to 10 map to fixed location strings; the parameter name lists them in order,
         /// starting from 0 for the menu status bar.
         /// </summary>

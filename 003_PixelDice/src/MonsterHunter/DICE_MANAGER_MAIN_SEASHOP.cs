@@ -169,7 +169,7 @@ namespace PixelDice.MonsterHunter
             ThisButton = tweakbutton.UpdateOption(DeltaTime, MultTouchTouchLocations, new Vector2(XOffset, 0));
             // ForceSetUpNewElements lets other code request a rebuild without a tap; it is cleared
             // once used so the rebuild runs only once.
-            if (ThisButton == TweakButton.BUTTON_TYPE.LEFT_BUTTON || ThisButton == TweakButton.BUTTON_TYPE.RIGHT_BUTTON || ForceSetUpNewElements)
+            if (ThisButton == TweakButton.BUTTON_TYPE.LEFT || ThisButton == TweakButton.BUTTON_TYPE.RIGHT || ForceSetUpNewElements)
             {
                 SetUpNewMonsterBox(localplayer, GameFont);
                 if (ForceSetUpNewElements)

@@ -183,7 +183,7 @@ namespace PixelDice.PVP_Mode
                 int result = 0;
 
                 result = PlayerDataClient.ReadMultiplayerDataDice(playerID, ref mpds);
-                if (result == (int)Result.SUCCESS)
+                if (result == (int)PlatformState.HTTP_ERRORS.SUCCESSFUL)
                     inFunctionCall(mpds);
 
                 if (playerID == SignInController.mInstance.GetPlayerID())
