@@ -76,6 +76,9 @@ namespace Spring.Comms
         SpringGames,
         STANDALONE,
         Android,
-        All
+        All,
+        NOTIFICATIONS,
+        MOBILE_RATING,
+        PixelDiceForumsLogin
     }
 }
