@@ -13,7 +13,7 @@ namespace PixelDice
 	/// Each step has an explicit number, so the order can change without moving any value. Keep the
 	/// numbers unique and never reuse one.
 	/// </summary>
-	enum ActiveTutorialMode{
+	public enum ActiveTutorialMode{
 
 		/// <summary>
 		/// Zero is the first step, so a default or zeroed field of this type starts at the hero

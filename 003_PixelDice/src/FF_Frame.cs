@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace PixelDice
 {
-    class FF_Frame : GameObject
+    public class FF_Frame : GameObject
     {
 
         GameObject FFGradient;

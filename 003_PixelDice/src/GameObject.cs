@@ -141,6 +141,11 @@ namespace PixelDice
 			fBlue =  fTargetBlue;
 		}
 		
+		public void SetAllColours(Vector3 Colour)
+		{
+			SetAllColours(Colour.X, Colour.Y, Colour.Z);
+		}
+		
 		public virtual void UpdateColours(float DeltaTime)
 		{
 			// A zero or negative frame time leaves colour and alpha untouched.

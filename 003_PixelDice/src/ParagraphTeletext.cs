@@ -8,7 +8,7 @@ namespace PixelDice
     /// Wraps a paragraph into lines no wider than a reference string and hands them to
     /// TeletextLineMaker for typed-out display, optionally inside a frame.
     /// </summary>
-    class ParagraphTeletext
+    public class ParagraphTeletext
     {
         public TeletextLineMaker linemaker;
         float BoxHeight;
@@ -21,6 +21,8 @@ namespace PixelDice
         int Numberoflines;
         public bool ParagraphIsComplete = false;
         public FF_Frame ff_frame;
+        // The frame of the newer framed set-up, which takes a frame scale; ff_frame is the older one.
+        public SEngine.Text.TextFrame textframe;
         public bool DrawWithFrame = false;
         bool DrawCursorAtEnd = false;
 
@@ -78,6 +80,7 @@ namespace PixelDice
             // Numberoflines.
             BreakInToStrings(ParagraphString, TgtLength, GameFont,FlashingCursorAtEnd);
             linemaker = new TeletextLineMaker(Strings, GameFont,FlashingCursorAtEnd);
+            textframe = null;
 
             if (DrawWithFrame == true)
             {
@@ -264,6 +267,137 @@ namespace PixelDice
                 }
             }
         }
+        /// <summary>
+        /// The newer framed form: lines no wider than TgtLength, spaced by LineHeightModifier, and
+        /// with drawWithFrame a TextFrame around them, ForceWidth wide when positive, otherwise as
+        /// wide as the widest line. Returns the total text height.
+        /// </summary>
+        public float SetUpParagraph(Vector2 TopLeft, float PadSize, SpriteFont GameFont, float Textscale, string ParagraphString, string TgtLength, bool drawWithFrame, bool FlashingCursorAtEnd, float FrameScale, float LineHeightModifier, bool IsSpeechBubble, float ForceWidth)
+        {
+            return SetUpFramedParagraph(TopLeft, PadSize, s => GameFont.MeasureString(s), Textscale, ParagraphString, TgtLength, drawWithFrame, FlashingCursorAtEnd, FrameScale, LineHeightModifier, IsSpeechBubble, ForceWidth);
+        }
+
+        public float SetUpParagraph(Vector2 TopLeft, float PadSize, SEngine.SpringFont springFont, float Textscale, string ParagraphString, string TgtLength, bool drawWithFrame, bool FlashingCursorAtEnd, float FrameScale, float LineHeightModifier, bool IsSpeechBubble, float ForceWidth)
+        {
+            return SetUpFramedParagraph(TopLeft, PadSize, s => SEngine.SpringFontUtil.MeasureString(s, springFont), Textscale, ParagraphString, TgtLength, drawWithFrame, FlashingCursorAtEnd, FrameScale, LineHeightModifier, IsSpeechBubble, ForceWidth);
+        }
+
+        float SetUpFramedParagraph(Vector2 TopLeft, float PadSize, Func<string, Vector2> Measure, float Textscale, string ParagraphString, string TgtLength, bool drawWithFrame, bool FlashingCursorAtEnd, float FrameScale, float LineHeightModifier, bool IsSpeechBubble, float ForceWidth)
+        {
+            DrawCursorAtEnd = FlashingCursorAtEnd;
+            DrawWithFrame = drawWithFrame;
+            Padding = PadSize;
+            BreakInToStrings(ParagraphString, TgtLength, null, FlashingCursorAtEnd);
+            SetUpLineMaker(TopLeft, Measure, Textscale, LineHeightModifier, Array.FindAll(Strings, s => s.Length > 0));
+            ff_frame = null;
+            textframe = null;
+            if (DrawWithFrame)
+            {
+                Vector2 Size = new Vector2(ForceWidth, linemaker.calculatTotalHeight());
+                if (ForceWidth <= 0)
+                {
+                    foreach (string line in Strings)
+                    {
+                        Size.X = Math.Max(Size.X, Measure(line).X * TextScale);
+                    }
+                }
+                textframe = new SEngine.Text.TextFrame(TopLeft, Size, TextScale, FrameScale);
+                // As with ff_frame, the padding goes on every side, so the frame starts up-left of
+                // the text.
+                textframe.vLocation -= textframe.Pad;
+                textframe.IsSpeechBubble = IsSpeechBubble;
+            }
+            return linemaker.calculatTotalHeight();
+        }
+
+        /// <summary>
+        /// Wraps the text at spaces into lines no wider than MaxLineWidth once scaled; '~' breaks
+        /// the line and takes the character after it, as in BreakInToStrings. The text starts at
+        /// the draw offset. Returns the total text height.
+        /// </summary>
+        public float SetUpParagraph(SEngine.SpringFont springFont, string ParagraphString, float MaxLineWidth, float Textscale, float LineHeightModifier)
+        {
+            Func<string, Vector2> Measure = s => SEngine.SpringFontUtil.MeasureString(s, springFont);
+            DrawWithFrame = false;
+            ff_frame = null;
+            textframe = null;
+            System.Collections.Generic.List<string> Parts = new System.Collections.Generic.List<string>();
+            StringBuilder Part = new StringBuilder("");
+            for (int i = 0; i < ParagraphString.Length; i++)
+            {
+                if (ParagraphString[i] == '~')
+                {
+                    Parts.Add(Part.ToString());
+                    Part.Clear();
+                    i++;
+                }
+                else
+                {
+                    Part.Append(ParagraphString[i]);
+                }
+            }
+            Parts.Add(Part.ToString());
+            System.Collections.Generic.List<string> Lines = new System.Collections.Generic.List<string>();
+            foreach (string Words in Parts)
+            {
+                string Line = "";
+                foreach (string Word in Words.Split(' '))
+                {
+                    string Longer = Line.Length == 0 ? Word : Line + " " + Word;
+                    if (Line.Length > 0 && Measure(Longer).X * Textscale > MaxLineWidth)
+                    {
+                        Lines.Add(Line);
+                        Line = Word;
+                    }
+                    else
+                    {
+                        Line = Longer;
+                    }
+                }
+                Lines.Add(Line);
+            }
+            Strings = Lines.ToArray();
+            Numberoflines = Strings.Length;
+            SetUpLineMaker(Vector2.Zero, Measure, Textscale, LineHeightModifier, Strings);
+            return linemaker.calculatTotalHeight();
+        }
+
+        /// <summary>
+        /// As SetUpParagraph, with the line width matched to the screen's rotation.
+        /// </summary>
+        public float SetUpParagraphScaleCorrect(SEngine.SpringFont springFont, string ParagraphString, float MaxLineWidth, float Textscale, float LineHeightModifier)
+        {
+            return SetUpParagraph(springFont, ParagraphString, SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(MaxLineWidth, true), Textscale, LineHeightModifier);
+        }
+
+        void SetUpLineMaker(Vector2 TopLeft, Func<string, Vector2> Measure, float Textscale, float LineHeightModifier, string[] Lines)
+        {
+            ParagraphIsComplete = false;
+            TextScale = Textscale;
+            ParagraphTopLeft = TopLeft;
+            linemaker = new TeletextLineMaker(Lines, Measure("X").Y * LineHeightModifier, DrawCursorAtEnd);
+            linemaker.scale = Textscale;
+        }
+
+        /// <summary>
+        /// Types out every line at once.
+        /// </summary>
+        public void AutoCompleteParagraph()
+        {
+            linemaker.UpdateLineMaker(10000000);
+            ParagraphIsComplete = linemaker.ParagraphComplete;
+        }
+
+        public void SetUpperCase(bool UpperCase)
+        {
+            linemaker.UpperCase = UpperCase;
+        }
+
+        public float GetHeightOfParagraph()
+        {
+            return linemaker.calculatTotalHeight();
+        }
+
         public void UpdateParagraphTeleText(float DeltaTime)
         {
             // Completion is read before the update, so the flag lags the line maker by one frame.
@@ -271,20 +405,42 @@ namespace PixelDice
             linemaker.UpdateLineMaker(DeltaTime);
         }
 
-        public void DrawParagraphTeletext(SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet,float VerticalScaleForFrame, Vector2 Offset, bool disableText)
+        public void DrawParagraphTeletext(SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet,float VerticalScaleForFrame, Vector2 Offset, bool disableText, bool DrawWithDropShadow = true)
         {
-            if (DrawWithFrame == true)
-            {
-                ff_frame.DrawFF_Frame(pointspritebatch, HUDSheet, VerticalScaleForFrame,Offset);
-            }
+            DrawFrame(pointspritebatch, HUDSheet, VerticalScaleForFrame, Offset);
             if (disableText)
-                DrawParagraphTeletext(GameFont, pointspritebatch,Offset);
+                DrawParagraphTeletext(GameFont, pointspritebatch,Offset, DrawWithDropShadow);
             
         }
 
-        public void DrawParagraphTeletext(SpriteFont GameFont, SpriteBatch pointspritebatch,Vector2 Offset)
+        public void DrawParagraphTeletext(SEngine.SpringFont springFont, SpriteBatch pointspritebatch, Texture2D HUDSheet, float VerticalScaleForFrame, Vector2 Offset, bool DrawText, bool DrawWithDropShadow)
         {
-            linemaker.DrawLineMaker(ParagraphTopLeft, GameFont, pointspritebatch, Offset);
+            DrawFrame(pointspritebatch, HUDSheet, VerticalScaleForFrame, Offset);
+            if (DrawText)
+                DrawParagraphTeletext(springFont, pointspritebatch, Offset, DrawWithDropShadow);
+        }
+
+        // The frame and the lines move together with linemaker.vLocation, which is zero unless a
+        // caller shifts the text.
+        void DrawFrame(SpriteBatch pointspritebatch, Texture2D HUDSheet, float VerticalScaleForFrame, Vector2 Offset)
+        {
+            if (DrawWithFrame == true)
+            {
+                if (textframe != null)
+                    textframe.DrawFF_Frame(pointspritebatch, HUDSheet, VerticalScaleForFrame, Offset + linemaker.vLocation);
+                else
+                    ff_frame.DrawFF_Frame(pointspritebatch, HUDSheet, VerticalScaleForFrame,Offset);
+            }
+        }
+
+        public void DrawParagraphTeletext(SpriteFont GameFont, SpriteBatch pointspritebatch,Vector2 Offset, bool DrawWithDropShadow = true)
+        {
+            linemaker.DrawLineMaker(ParagraphTopLeft + linemaker.vLocation, GameFont, pointspritebatch, Offset, DrawWithDropShadow);
+        }
+
+        public void DrawParagraphTeletext(SEngine.SpringFont springFont, SpriteBatch pointspritebatch, Vector2 Offset, bool DrawWithDropShadow = true)
+        {
+            linemaker.DrawLineMaker(ParagraphTopLeft + linemaker.vLocation, springFont, pointspritebatch, Offset, DrawWithDropShadow);
         }
     }
 

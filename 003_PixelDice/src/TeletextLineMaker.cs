@@ -12,9 +12,12 @@ namespace PixelDice
     /// Types out a paragraph one line at a time. Each line starts only after the line before it has
     /// finished.
     /// </summary>
-    class TeletextLineMaker : GameObject
+    public class TeletextLineMaker : GameObject
     {
         float LineSpace;
+
+        // Lines are drawn in upper case unless this is cleared.
+        public bool UpperCase = true;
 
         TeleText[] teletext;
 
@@ -26,6 +29,14 @@ namespace PixelDice
         public bool ParagraphComplete;
 
         public TeletextLineMaker(string[] strings, SpriteFont GameFont, bool DrawCursorAtEnd)
+            : this(strings, GameFont.MeasureString("X").Y, DrawCursorAtEnd)
+        {
+        }
+
+        /// <summary>
+        /// _LineSpace is the unscaled distance between lines.
+        /// </summary>
+        public TeletextLineMaker(string[] strings, float _LineSpace, bool DrawCursorAtEnd)
         {
             teletext = new TeleText[strings.Length];
 
@@ -48,8 +59,13 @@ namespace PixelDice
             scale = 4;
             // The line height comes from the unscaled font and is multiplied by scale when drawn.
             // For example, a height of 10 with scale 4 puts the lines 40 apart.
-            LineSpace = GameFont.MeasureString("X").Y;
+            LineSpace = _LineSpace;
 
+        }
+
+        public float calculatTotalHeight()
+        {
+            return LineSpace * scale * teletext.Length;
         }
 
         public void UpdateLineMaker(float DeltaTime)
@@ -94,7 +110,19 @@ namespace PixelDice
             return toreturn;
         }
 
-        public void DrawLineMaker(Vector2 TopLeft, SpriteFont GameFont, SpriteBatch pointspritebatch, Vector2 Offset)
+        public void DrawLineMaker(Vector2 TopLeft, SEngine.SpringFont springFont, SpriteBatch pointspritebatch, Vector2 Offset, bool DrawWithDropShadow = true)
+        {
+            for (int i = 0; i < teletext.Length && i <= ActiveLine; i++)
+            {
+                SEngine.TextFunctions.DrawTextWithDropShadow
+                    (Convert.ToString(TeleText.DisplayingCursorNow ? teletext[i].builderNoCursor : teletext[i].builder),
+                    scale * SEngine.Sengine.UltraWideSreenDownardsMultiplier,
+                    Offset + new Vector2(TopLeft.X, TopLeft.Y + (LineSpace * i * scale)),
+                    GetColour(), fAlpha, springFont, pointspritebatch, DrawWithDropShadow, false, UpperCase, 1, 0, true);
+            }
+        }
+
+        public void DrawLineMaker(Vector2 TopLeft, SpriteFont GameFont, SpriteBatch pointspritebatch, Vector2 Offset, bool DrawWithDropShadow = true)
         {
             //draw every line that has been reached so far
             for (int i = 0; i < teletext.Length; i++)
@@ -109,7 +137,7 @@ namespace PixelDice
                             (Convert.ToString(teletext[i].builderNoCursor), scale
                             * SEngine.Sengine.UltraWideSreenDownardsMultiplier,
                             Offset + new Vector2(TopLeft.X, TopLeft.Y + (LineSpace * i * scale)),
-                            GetColour(), fAlpha, GameFont, pointspritebatch, Game1.ScreenResolution, true, false);
+                            GetColour(), fAlpha, GameFont, pointspritebatch, Game1.ScreenResolution, DrawWithDropShadow, false, UpperCase, 1, 2, true);
                     }
                     else
                     {
@@ -117,7 +145,7 @@ namespace PixelDice
                             (Convert.ToString(teletext[i].builder), scale
                             * SEngine.Sengine.UltraWideSreenDownardsMultiplier,
                             Offset + new Vector2(TopLeft.X, TopLeft.Y + (LineSpace * i * scale)),
-                            GetColour(), fAlpha, GameFont, pointspritebatch, Game1.ScreenResolution, true, false);
+                            GetColour(), fAlpha, GameFont, pointspritebatch, Game1.ScreenResolution, DrawWithDropShadow, false, UpperCase, 1, 2, true);
                     }
 
 

@@ -67,18 +67,18 @@ namespace TRC_Helper
         /// </summary>
         class MessageTextRender
         {
-            ParagraphTeletext ParagraphBody;
-            ParagraphTeletext ParagraphHeading;
+            PixelDice.ParagraphTeletext ParagraphBody;
+            PixelDice.ParagraphTeletext ParagraphHeading;
             Vector2 HeadingLoc;
             Vector2 BodyLoc;
             internal MessageTextRender(string Heading, string Body, SpringFont gamefont)
             {
-                ParagraphHeading = new ParagraphTeletext(false);
+                ParagraphHeading = new PixelDice.ParagraphTeletext(false);
                 ParagraphHeading.SetUpParagraph(gamefont, Heading.ToUpper(), 600f, 5 , TextSettings.LineHeightMultiplier);
                 ParagraphHeading.AutoCompleteParagraph();
 
 
-                ParagraphBody = new ParagraphTeletext(false);
+                ParagraphBody = new PixelDice.ParagraphTeletext(false);
                 ParagraphBody.SetUpParagraph(gamefont, Body.ToUpper(), 400f, GameFlags.GetTextScale(2.5f), TextSettings.LineHeightMultiplier);
                 ParagraphBody.AutoCompleteParagraph();
 

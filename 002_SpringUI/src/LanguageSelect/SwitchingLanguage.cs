@@ -18,7 +18,7 @@ namespace Spring.UI.LanguageSelect
         string WaitString;
         WaitIcon waiticon;
 
-        AnimatedGameObject icon;
+        PixelDice.AnimatedGameObject icon;
         public SwitchingLanguage()
         {
             waiticon = new WaitIcon();
@@ -27,7 +27,7 @@ namespace Spring.UI.LanguageSelect
 
             Bg.SetAlpha(0.8F);
 
-            icon = new AnimatedGameObject();
+            icon = new PixelDice.AnimatedGameObject();
             icon.DrawRect = new Rectangle(0,253,35,35);
             icon.SetDrawOriginToCentre();
             icon.SetUpSimpleSnimation(8,0.12f, new Random());

@@ -328,7 +328,7 @@ namespace Spring.UI.Popup
 		int dismissButtonIndex;
 
 		string Message;
-		SEngine.Text.ParagraphTeletext Paragraph;
+		PixelDice.ParagraphTeletext Paragraph;
 		private Vector2 LinePos;
 
 		private SEngine.LerpHandler_Float lerper;
@@ -585,7 +585,7 @@ namespace Spring.UI.Popup
 			float scale=SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3);
 			// The paragraph is rebuilt on every message, button or rotation change, because
 			// SetMessage and AddButton call this method.
-			Paragraph=new SEngine.Text.ParagraphTeletext(false);
+			Paragraph=new PixelDice.ParagraphTeletext(false);
 
 			if(Themes.CurrentTheme.RenderTextInCaps)
 			{

@@ -69,14 +69,14 @@ namespace PixelDice.GenericUI
     class SimpleTextBox
     {
         SEngine.Text.TextBox textbox;
-        SEngine.Text.ParagraphTeletext text;
+        ParagraphTeletext text;
         float AP;
 
         public SimpleTextBox(string TXXT, float ScaleMult=1f, float Top=200f)
         {
             textbox = new SEngine.Text.TextBox();
             textbox.SetUpTextBox(TXXT, AssetContainer.GameFont, Vector2.Zero, "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX", 3f * ScaleMult, 512f, false, 2, 1f, true);
-            text = new SEngine.Text.ParagraphTeletext(false);
+            text = new ParagraphTeletext(false);
             text.SetUpParagraph(new Vector2(512f, Top), 0, AssetContainer.GameFont, 4, TXXT, "XXXXXXXXXXXXXXXXXXXXXXXXXXstringLengthXXXXXXXXXXXXX", true, false, 2, 1f, false, -1f);
         }
         public bool TryToComplete()

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 using SEngine.Player;
-using SEngine.Graphics;
+using PixelDice;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace SEngine.Text

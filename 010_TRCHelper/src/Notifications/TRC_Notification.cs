@@ -15,7 +15,7 @@ namespace TRC_Helper.Notifications
     /// </summary>
     class Notification
     {
-        public ParagraphTeletext paragraph;
+        public PixelDice.ParagraphTeletext paragraph;
 
         string MasterText;
 
@@ -119,7 +119,7 @@ namespace TRC_Helper.Notifications
 
         private void SetUp(SpringFont gamefont)
         {
-            paragraph = new ParagraphTeletext(false);
+            paragraph = new PixelDice.ParagraphTeletext(false);
 
 
             float Scale = OrientationMath.GetScaleToMatchRotation(4f, false);

@@ -16,7 +16,7 @@ namespace Spring.UI.Panel.SubPanel.FriendCode
     class AddFriendWithCodeManager
     {
         KeyboardLayoutHolder keyboardlayoutholder;
-        ParagraphTeletext teletext;
+        PixelDice.ParagraphTeletext teletext;
         Vector2 LinePos;
 
         bool ShowingWaitScreen;
@@ -100,7 +100,7 @@ namespace Spring.UI.Panel.SubPanel.FriendCode
 
         public void SetPositionsOnRotate(PanelBase rootPanel )
         {
-            teletext = new ParagraphTeletext(false);
+            teletext = new PixelDice.ParagraphTeletext(false);
 
             float scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             float width = 300;

@@ -11,7 +11,7 @@ namespace Spring.UI.Panel.SubPanel.Friends
     class ConfirmPartyAction
     {
         ButtonBase button;
-        ParagraphTeletext teletext;
+        PixelDice.ParagraphTeletext teletext;
         
         Vector2 LinePos;
         string BaseText;
@@ -70,7 +70,7 @@ namespace Spring.UI.Panel.SubPanel.Friends
         {
             button.Location = new Vector2(512f, 500);
 
-            teletext = new ParagraphTeletext(false);
+            teletext = new PixelDice.ParagraphTeletext(false);
 
             float scale = Rendering.OrientationMath.GetScaleToMatchRotation(4f, false);
             float width = 300;

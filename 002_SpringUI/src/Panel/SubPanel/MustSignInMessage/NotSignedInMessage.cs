@@ -12,7 +12,7 @@ namespace Spring.UI.Panel.SubPanel.MustSignInMessage
 {
     class NotSignedInMessage 
     {
-        public ParagraphTeletext paragraph;
+        public PixelDice.ParagraphTeletext paragraph;
         string MasterText;
         Vector2 Position;
 
@@ -43,7 +43,7 @@ namespace Spring.UI.Panel.SubPanel.MustSignInMessage
         /// </summary>
         public void SetPositionsOnRotate(PanelBase rootPanel)
         {
-            paragraph = new ParagraphTeletext( false );
+            paragraph = new PixelDice.ParagraphTeletext( false );
 
             float parawidthscale = 210;
             float scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);

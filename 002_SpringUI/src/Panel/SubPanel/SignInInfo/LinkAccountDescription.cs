@@ -12,7 +12,7 @@ namespace Spring.UI.Panel.SubPanel.SignInInfo
     /// </summary>
     class LinkAccountDescription
     {
-        public ParagraphTeletext Paragraph;
+        public PixelDice.ParagraphTeletext Paragraph;
         public Vector2 Position;
         bool IsBottomText;
         string Text;
@@ -34,7 +34,7 @@ namespace Spring.UI.Panel.SubPanel.SignInInfo
         {
             // The paragraph is rebuilt on each rotation because line width and font scale depend
             // on orientation.
-            Paragraph = new ParagraphTeletext(false);
+            Paragraph = new PixelDice.ParagraphTeletext(false);
             float fontscale = Rendering. OrientationMath.GetScaleToMatchRotation(3, false);
             //needed because some text effects vary on resolution differences
             float ResMulti = 3 / fontscale;

@@ -14,7 +14,7 @@ namespace Spring.UI.Panel.SubPanel.CloudSave.ComparisonPanel
     /// </summary>
     class CloudDescriptor
     {
-        ParagraphTeletext paragraph;
+        PixelDice.ParagraphTeletext paragraph;
 
         float _scale = 3;
 
@@ -38,7 +38,7 @@ namespace Spring.UI.Panel.SubPanel.CloudSave.ComparisonPanel
             }
 
             
-            paragraph = new ParagraphTeletext(false);
+            paragraph = new PixelDice.ParagraphTeletext(false);
             paragraph.SetUpParagraphScaleCorrect(AssetContainer.Font, Text, width , _scale, 1);
             // Shows the whole paragraph at once rather than revealing it letter by letter.
             paragraph.AutoCompleteParagraph();

@@ -12,7 +12,7 @@ namespace Spring.UI.Panel.SubPanel.CloudSave.ComparisonPanel
     /// </summary>
     class ComparisonPanelHeader: GameObject
     {
-        ParagraphTeletext paragraph;
+        PixelDice.ParagraphTeletext paragraph;
 
         string Text;
 
@@ -32,7 +32,7 @@ namespace Spring.UI.Panel.SubPanel.CloudSave.ComparisonPanel
             // keeps the scale from construction.
             this.scale = OrientationMath.GetScaleToMatchRotation(4);            
        
-            paragraph = new ParagraphTeletext(false);
+            paragraph = new PixelDice.ParagraphTeletext(false);
             paragraph.SetUpParagraphScaleCorrect(AssetContainer.Font, Text, width, scale, 1);
             paragraph.AutoCompleteParagraph();
             paragraph.SetUpperCase(false);
