@@ -196,7 +196,7 @@ namespace PixelDice.CloudSaveReminder
         Shop_Purchase_CancelButtons purchasecancelbuttons;
         ShopEnvironment shopenvironment;
         MonsterHunter_CharacterPortraitManager portraits;
-        Shop.DiceShopText info;
+        DiceShopText info;
         LerpHandler_Float lerper;
         TutorialBox TextBox;
         bool Exiting;
