@@ -120,7 +120,7 @@ namespace Spring.UI.Localization
             csl[(int)StringID.Browse] = "查看公会";
             csl[(int)StringID.ViewClan] = "公会信息";
             csl[(int)StringID.FindClanByID] = "查询公会ID";
-            csl[(int)StringID.GameServices] = "游戏服务";
+            csl[(int)StringID.GameServicesHeader] = "游戏服务";
             // The {0} argument must still appear in the translated text wherever it sits in the
             // sentence. Word order may move it, but the index must stay the same.
             csl[(int)StringID.KickFail] = "{0}逐出失敗，因为他还在公会里";
@@ -266,7 +266,7 @@ namespace Spring.UI.Localization
             cht[(int)StringID.Browse] = "查看公會";
             cht[(int)StringID.ViewClan] = "公會信息";
             cht[(int)StringID.FindClanByID] = "查詢公會ID";
-            cht[(int)StringID.GameServices] = "遊戲服務";
+            cht[(int)StringID.GameServicesHeader] = "遊戲服務";
             cht[(int)StringID.KickFail] = "{0}逐出失敗，因為他還在公會裡";
 
             cht[(int)StringID.EnterClanCode] = "打入公會數碼";
@@ -588,7 +588,7 @@ namespace Spring.UI.Localization
             en[(int)StringID.Browse] = "Browse clans";
             en[(int)StringID.ViewClan] = "View my clan";
             en[(int)StringID.FindClanByID] = "Find clan by ID";
-            en[(int)StringID.GameServices] = "Game services";
+            en[(int)StringID.GameServicesHeader] = "Game services";
             // {0} marks where the caller's value appears in the message.
             en[(int)StringID.KickFail] = "{0} friends failed to be removed because they are still in your clan.";
 
@@ -732,7 +732,7 @@ namespace Spring.UI.Localization
             fr[(int)StringID.Browse] = "Parcourir les clans";
             fr[(int)StringID.ViewClan] = "Voir mon clan";
             fr[(int)StringID.FindClanByID] = "Trouver un clan par ID";
-            fr[(int)StringID.GameServices] = "Services du jeu";
+            fr[(int)StringID.GameServicesHeader] = "Services du jeu";
             fr[(int)StringID.KickFail] = "{0} Retrait échoué car le joueur est toujours dans votre clan.";
 
             fr[(int)StringID.EnterClanCode] = "Entrez code de clan";
@@ -872,7 +872,7 @@ namespace Spring.UI.Localization
             de[(int)StringID.Browse] = "Clans durchsuchen";
             de[(int)StringID.ViewClan] = "Meinen Clan anzeigen";
             de[(int)StringID.FindClanByID] = "Clans per ID finden";
-            de[(int)StringID.GameServices] = "Spieldienste";
+            de[(int)StringID.GameServicesHeader] = "Spieldienste";
             de[(int)StringID.KickFail] = "{0} removed failed because they are still in your clan.";
 
             de[(int)StringID.EnterClanCode] = "Clancode eingeben";
@@ -1013,7 +1013,7 @@ namespace Spring.UI.Localization
             it[(int)StringID.Browse] = "";
             it[(int)StringID.ViewClan] = "";
             it[(int)StringID.FindClanByID] = "";
-            it[(int)StringID.GameServices] = "";
+            it[(int)StringID.GameServicesHeader] = "";
             it[(int)StringID.KickFail] = "";
 
             it[(int)StringID.EnterClanCode] = "";
@@ -1153,7 +1153,7 @@ namespace Spring.UI.Localization
             jp[(int)StringID.Browse] = "クランを探す";
             jp[(int)StringID.ViewClan] = "マイクランを見る";
             jp[(int)StringID.FindClanByID] = "IDからクランを探す";
-            jp[(int)StringID.GameServices] = "ゲームサービス";
+            jp[(int)StringID.GameServicesHeader] = "ゲームサービス";
             jp[(int)StringID.KickFail] = "{0} メンバーを除外できません。まだ、クラン内にメンバーが残っています。";
 
             jp[(int)StringID.EnterClanCode] = "クランコードを入力";
@@ -1293,7 +1293,7 @@ namespace Spring.UI.Localization
             kr[(int)StringID.Browse] = "검색";
             kr[(int)StringID.ViewClan] = "내 클랜 보기";
             kr[(int)StringID.FindClanByID] = "ID로 클랜 검색";
-            kr[(int)StringID.GameServices] = "게임 서비스";
+            kr[(int)StringID.GameServicesHeader] = "게임 서비스";
             kr[(int)StringID.KickFail] = "{0}클랜에 아직 있기 떄문에 제거에 실패했습니다";
 
             kr[(int)StringID.EnterClanCode] = "클랜 코드 입력";
@@ -1432,7 +1432,7 @@ namespace Spring.UI.Localization
             pt[(int)StringID.Browse] = "Procurar Clãs";
             pt[(int)StringID.ViewClan] = "Ver meu clã";
             pt[(int)StringID.FindClanByID] = "Encontrar Clã por ID";
-            pt[(int)StringID.GameServices] = "Serviços de Jogo";
+            pt[(int)StringID.GameServicesHeader] = "Serviços de Jogo";
             pt[(int)StringID.KickFail] = "Não foi possível remover {0} amigos pois eles ainda estão em seu Clã";
 
             pt[(int)StringID.EnterClanCode] = "Digite Código de Clã";
@@ -1572,7 +1572,7 @@ namespace Spring.UI.Localization
             ru[(int)StringID.Browse] = "Посмотреть кланы";
             ru[(int)StringID.ViewClan] = "Посмотреть мой клан";
             ru[(int)StringID.FindClanByID] = "Найдите клан по ID";
-            ru[(int)StringID.GameServices] = "Игровой сервис";
+            ru[(int)StringID.GameServicesHeader] = "Игровой сервис";
             ru[(int)StringID.KickFail] = "{0} удаление не удалось, так как вы все еще в своем клане.";
 
             ru[(int)StringID.EnterClanCode] = "Ввести код клана";
@@ -1713,7 +1713,7 @@ namespace Spring.UI.Localization
             sp[(int)StringID.Browse] = "Buscar clan";
             sp[(int)StringID.ViewClan] = "Ver mi clan";
             sp[(int)StringID.FindClanByID] = "Encontrar clan por ID";
-            sp[(int)StringID.GameServices] = "Servicios de juego";
+            sp[(int)StringID.GameServicesHeader] = "Servicios de juego";
             sp[(int)StringID.KickFail] = "{0} no se pudo eliminar porque aun están en tu clan";
 
             sp[(int)StringID.EnterClanCode] = "Introduzca el código del clan";
@@ -1852,7 +1852,7 @@ namespace Spring.UI.Localization
             vi[(int)StringID.Browse] = "Browse clans";
             vi[(int)StringID.ViewClan] = "View my clan";
             vi[(int)StringID.FindClanByID] = "Find clan by ID";
-            vi[(int)StringID.GameServices] = "Game services";
+            vi[(int)StringID.GameServicesHeader] = "Game services";
             vi[(int)StringID.KickFail] = "{0} friends failed to be removed because they are still in your clan.";
 
             vi[(int)StringID.EnterClanCode] = "Enter clan code";

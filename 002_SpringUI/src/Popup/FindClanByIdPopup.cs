@@ -39,7 +39,7 @@ namespace Spring.UI.Popup
                         // in the shared list.
                         for (int i = BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.Count - 1; i > -1; i--)
                         {
-                            if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == ServerQuery.CurrentServerRequestType.REQ_FIND_CLAN_BY_ID)
+                            if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.REQ_FIND_CLAN_BY_ID)
                             {
                                 if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.SOCIAL_OK)
                                 {

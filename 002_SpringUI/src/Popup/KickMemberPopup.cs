@@ -72,7 +72,7 @@ namespace Spring.UI.Popup
                     // state.
                     for (int i = BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.Count - 1; i > -1; i--)
                     {
-                        if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == ServerQuery.CurrentServerRequestType.REQ_KICK_USER_FROM_PARTY)
+                        if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.REQ_KICK_USER_FROM_PARTY)
                         {
                             if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.SOCIAL_OK)
                             {

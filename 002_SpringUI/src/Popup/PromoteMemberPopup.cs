@@ -64,7 +64,7 @@ namespace Spring.UI.Popup
                 // Only role-update results are used up.
                 for (int i = BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.Count - 1; i > -1; i--)
                 {
-                    if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == ServerQuery.CurrentServerRequestType.REQ_UPDATE_USER_STATE)
+                    if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.REQ_UPDATE_USER_STATE)
                     {
                         if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.SOCIAL_OK)
                         {

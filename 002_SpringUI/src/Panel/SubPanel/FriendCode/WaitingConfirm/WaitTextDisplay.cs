@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using SEngine;
 using SEngine.Rendering;
 using SEngine.Player;
+using BrasaVel;
 using BrasaVel.ServerQuery;
 using Spring.UI.Localization;
 namespace Spring.UI.Panel.SubPanel.FriendCode.WaitingConfirm
