@@ -11,7 +11,7 @@ namespace Spring.UI.Panel.SubPanel.Friends
     class ConfirmPartyAction
     {
         ButtonBase button;
-        ParagraphTeletext teletext;
+        PixelDice.ParagraphTeletext teletext;
         
         Vector2 LinePos;
         string BaseText;
@@ -70,22 +70,22 @@ namespace Spring.UI.Panel.SubPanel.Friends
         {
             button.Location = new Vector2(512f, 500);
 
-            teletext = new ParagraphTeletext(false);
+            teletext = new PixelDice.ParagraphTeletext(false);
 
-            float scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(4f, false);
+            float scale = Rendering.OrientationMath.GetScaleToMatchRotation(4f, false);
             float width = 300;
 
             if (Orientation.IsLandscape)
             {
                 // Landscape uses scale 3 and width 300; portrait uses scale 4 and width 200.
-                scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+                scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             }
             else
             {
                 width = 200;
             }
 
-            teletext.SetUpParagraph(springfont, BaseText, SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(width, true), scale, TextSettings.LineHeightMultiplier);
+            teletext.SetUpParagraph(springfont, BaseText, Rendering.OrientationMath.GetScaleToMatchRotation(width, true), scale, TextSettings.LineHeightMultiplier);
             teletext.AutoCompleteParagraph();
             teletext.linemaker.SetAllColours(Vector3.One);
 

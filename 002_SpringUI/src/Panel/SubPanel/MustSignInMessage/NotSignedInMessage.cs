@@ -1,8 +1,10 @@
 using SEngine;
+using SEngine.Localization.TF_Text;
 using SEngine.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
+using Spring.ServerStuff;
 using Spring.UI.Localization;
 using Spring.UI.Themes;
 
@@ -10,7 +12,7 @@ namespace Spring.UI.Panel.SubPanel.MustSignInMessage
 {
     class NotSignedInMessage 
     {
-        public ParagraphTeletext paragraph;
+        public PixelDice.ParagraphTeletext paragraph;
         string MasterText;
         Vector2 Position;
 
@@ -41,10 +43,10 @@ namespace Spring.UI.Panel.SubPanel.MustSignInMessage
         /// </summary>
         public void SetPositionsOnRotate(PanelBase rootPanel)
         {
-            paragraph = new ParagraphTeletext( false );
+            paragraph = new PixelDice.ParagraphTeletext( false );
 
             float parawidthscale = 210;
-            float scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+            float scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             // Width is scaled inversely to the text scale; at scale 3 it stays 210, and at 1.5 it
             // becomes 420.
             float correctionscale = 3f / scale;
