@@ -22,6 +22,7 @@ namespace Spring.UI
 		CloudSave,
 		LanguageSelect,
 		About,
+		LEADERBOARD,
 		Count
 	}
 

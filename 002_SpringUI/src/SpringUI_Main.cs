@@ -7,27 +7,17 @@ using Microsoft.Xna.Framework.Graphics;
 using SEngine;
 using SEngine.Player;
 using SEngine.Localization;
-using SEngine.GenericButtons;
-using SEngine.GenericButtons.Sentences;
-using SEngine.Screens;
-using SEngine.Sprites;
 
 using BrasaVel;
-using BrasaVel.Messages;
-using BrasaVel.Achievements;
-using BrasaVel.Friends.Rivals;
-using BrasaVel.User.SaveData;
 using BrasaVel.Notifications;
 
 using Spring.Comms;
 using Spring.UI.Containers;
 using Spring.UI.Colour;
 using Spring.UI.Cell;
-using Spring.UI.Label;
 using Spring.UI.Localization;
 using Spring.UI.Interfaces;
 using Spring.UI;
-using Spring.UI.HeaderPrototype;
 
 using Android.App;
 using Spring.UI.Themes;
@@ -113,7 +103,7 @@ namespace Spring.UI
         /// <param name="spritesheet"></param>
         /// <param name="WillLerpOn"></param>
         /// <param name="useAldezoCloudSave"></param>
-        public static void SetUpSpringUI(SpringFont font, Texture2D spritesheet, List<SocialType> LinksToAldezoGames, List<SpringUI_Category> availablebuttons, List<SocialType> availablelogintypes, SocialType Theme, bool WillLerpOn = true, bool WillLerpOff = true, float topPad = 0.0f, float bottomPad = 0.0f, float leftPad = 0.0f, float rightPad = 0.0f, bool useAldezoCloudSave = true)
+        public static void SetUpSpringUI(SpringFont font, Texture2D spritesheet, List<SocialType> LinksToAldezoGames, List<SpringUI_Category> availablebuttons, SocialType Theme, bool WillLerpOn = true, bool WillLerpOff = true, float topPad = 0.0f, float bottomPad = 0.0f, float leftPad = 0.0f, float rightPad = 0.0f, bool useAldezoCloudSave = true)
         {
             // Setup always starts from a fresh instance, so calling it again also resets the
             // lerper and clears the linked social lists.
@@ -128,15 +118,11 @@ namespace Spring.UI
             SpringUI_Info.PanelsWillLerpOn_OnStart = WillLerpOn;
             SpringUI_Info.UseAldezoServerCloudSave = useAldezoCloudSave;
 
-            // The lists are appended to after the constructor has cleared them, so they hold
-            // exactly the passed entries plus later AddLinkedGameAccountTypes calls.
+            // The list is appended to after the constructor has cleared it, so it holds exactly
+            // the passed entries plus later AddLinkedGameAccountTypes calls.
             for (int i = 0; i < LinksToAldezoGames.Count; i++)
             {
                 LinkedGameAccountSocials.Add(LinksToAldezoGames[i]);
-            }
-            for (int i = 0; i < availablelogintypes.Count; i++)
-            {
-                LinkedSocialLogins.Add(availablelogintypes[i]);
             }
 
             SetAvailableModes(availablebuttons);
@@ -380,7 +366,7 @@ namespace Spring.UI
             // Button or positive stick input outside Steam shows a touch-screen notice. It is
             // skipped while one is already active or while exiting. Negative stick values do not
             // trigger it.
-            if ((player.genericinput.AnyButtonPressedThisFrame || player.genericinput.LStick_Raw.X > 0.0f || player.genericinput.LStick_Raw.Y > 0.0f) && !exit && !TRC_Helper.TRC_Main.notificationmanager.GetIsActive() && !Flags.PlatformIsSteam)
+            if ((player.genericinput.AnyButtonPressedThisFrame || player.genericinput.LStick_Raw.X > 0.0f || player.genericinput.LStick_Raw.Y > 0.0f) && !exit && !TRC_Helper.TRC_Main.notificationmanager.GetIsActive() && !SEngine.Flags.PlatformIsSteam)
             {
                 TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo(TextDB.GetText(StringID.TRC_UseTouchScreen), TRC_Helper.Notifications.NotificationType.Proximity));
             }

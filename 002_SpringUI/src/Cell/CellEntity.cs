@@ -9,12 +9,9 @@ using Microsoft.Xna.Framework.Input;
 using SEngine.Main;
 using Microsoft.Xna.Framework.Input.Touch;
 using Spring.UI;
-using Spring.UI.Resources;
 using Spring.UI.Themes;
-using Spring.UI.Objects.Buttons;
 using Spring.UI.Components;
 using Spring.UI.Localization;
-using Spring.UI.Pages;
 namespace Spring.UI.Cell
 {
     /// <summary>
@@ -220,7 +217,7 @@ namespace Spring.UI.Cell
                     Alpha = 0.4f + (SEngine.Objects.FlashingAlpha.Slow.fAlpha * 0.4f);
                 }
 
-                if (Text_Justification == TextJustification.Centred)
+                if (Text_Justification == TextJustification.Centre)
                 {
                     TextFunctions.DrawJustifiedText(CellText, Text.scale, vLocation + Text.vLocation + Offset, Text.GetColour(), Text.fAlpha * Alpha, pixelfont, pointspritebatch, false, false);
                 }

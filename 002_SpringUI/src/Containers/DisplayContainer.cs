@@ -8,7 +8,6 @@
 	using SEngine.Player;
 	using Spring.Comms;
 	using Microsoft.Xna.Framework.Graphics;
-	using SEngine.Fonts;
 	using Spring.UI.Colour;
 	using Spring.UI.DisplayBlockButton;
 
@@ -102,7 +101,7 @@
 
 			public void UpdateDisplayContainer(Player player, float deltaTime, Vector2 Offset, out int RowPressed, out int ColumnPressed)
 			{
-				springDragZoneManager.UpdateSpringDrag_ZoneManager(player.touchinput);
+				springDragZoneManager.UpdateSpringDrag_ZoneManager(player.touchinput, 100);
 				int cellindex = -1;
 				ColumnPressed = -1;
 				RowPressed = -1;

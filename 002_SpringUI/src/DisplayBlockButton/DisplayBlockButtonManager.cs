@@ -9,11 +9,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Spring.Comms;
-using Spring.UI.Animation;
 using Spring.UI.Column;
 using Spring.UI.Colour;
-using SEngine.Fonts;
-using Spring.Comms.Friends;
 using SEngine.Player;
 using Spring.UI.Utils;
 
@@ -34,13 +31,13 @@ namespace Spring.UI.DisplayBlockButton
             VScale.X = Width;
             this.DrawRect = WhitePixelRect;
             this.SetAllColours(Clr);
-            SetDrawOriginToPoint(DrawOriginPosition.TOP_CENTER);
+            SetDrawOriginToPoint(DrawOriginPosition.CentreTop);
             lerper = new LerpHandler_Float();
             // Starts at 1 so the bar begins hidden and the update and draw calls skip it until
             // LerpOn is called.
             lerper.SetLerp(true, 1f, 1f, 3f);
             microbuttons = new List<MicroButton>();
-            // Centre X on a 1024 wide layout, paired with the TOP_CENTER draw origin.
+            // Centre X on a 1024 wide layout, paired with the CentreTop draw origin.
             vLocation.X = 512;
         }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SEngine.Container;
 using SEngine;
 using SEngine.Player;
 using SEngine.Rendering;

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
-using SEngine.Container;
 using SEngine.Player;
 using System.Collections.Generic;
 using Spring.Comms;

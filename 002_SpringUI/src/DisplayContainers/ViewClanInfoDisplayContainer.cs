@@ -1,4 +1,3 @@
-using SEngine.Container;
 using SEngine;
 using SEngine.Player;
 using Microsoft.Xna.Framework;

@@ -1,5 +1,4 @@
 using System;
-using SEngine.Container;
 using SEngine;
 using SEngine.Player;
 using Microsoft.Xna.Framework;

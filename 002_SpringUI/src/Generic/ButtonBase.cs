@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 
 using SEngine.Player;
 using Microsoft.Xna.Framework.Graphics;
-using Spring.UI.Generic.ButtonNew.Components;
 using Spring.UI.Interfaces;
 
 namespace Spring.UI.Generic

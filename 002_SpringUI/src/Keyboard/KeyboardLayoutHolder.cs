@@ -206,7 +206,7 @@ namespace Spring.UI.Keyboard
 
             if (string.IsNullOrEmpty(CurrentString) == false)
             {
-                TextFunctions.DrawTextWithDropShadow(CurrentString, this.scale, Offset + this.vLocation + ExtraOffsetForText, this.GetColour(), this.fAlpha, springfont, pointspritebatch);
+                TextFunctions.DrawTextWithDropShadow(CurrentString, this.scale, Offset + this.vLocation + ExtraOffsetForText, this.GetColour(), this.fAlpha, springfont, pointspritebatch, Themes.CurrentTheme.RenderTextInCaps);
             }
         }
 

@@ -125,7 +125,7 @@ namespace Spring.UI.LanguageSelect
                 {
                     DirectionPressed pressed;
 
-                    if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, menuDown, menuUp) == true)
+                    if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, menuDown, menuUp, false, false) == true)
                     {
                         if (pressed == DirectionPressed.Down)
                         {
@@ -242,7 +242,7 @@ namespace Spring.UI.LanguageSelect
                 flagbuttons[x].DrawFlagButton(Offset + DragOffset, spritebatch, AssetContainer.SocialSprite);
             }
 
-            closebutton.DrawCloseButton(Offset, spritebatch, AssetContainer.SocialSprite);
+            closebutton.DrawCloseButton(Offset, spritebatch, AssetContainer.SocialSprite, 1f);
 
 
             if (IsWaiting==true)

@@ -167,7 +167,7 @@ namespace Spring.UI.Localization
             csl[(int)StringID.ConnectWithUs] = "联系我们";
 
             csl[(int)StringID.GameLinked] = "游戏已连结";
-            csl[(int)StringID.SignIn] = "登录";
+            csl[(int)StringID.SignInHeader] = "登录";
 
             csl[(int)StringID.FTLLinked] = "下载与玩{0}来连结帐户！";
             csl[(int)StringID.FTLLink] = "下载与玩{0}来连结帐户！";
@@ -309,7 +309,7 @@ namespace Spring.UI.Localization
             cht[(int)StringID.ConnectWithUs] = "聯繫我們";
 
             cht[(int)StringID.GameLinked] = "遊戲已連結";
-            cht[(int)StringID.SignIn] = "登錄";
+            cht[(int)StringID.SignInHeader] = "登錄";
 
             // Keep the {0} placeholder in the text, because callers insert their argument at that
             // index.
@@ -634,7 +634,7 @@ namespace Spring.UI.Localization
             en[(int)StringID.ConnectWithUs] = "Connect With Us";
 
             en[(int)StringID.GameLinked] = "Game Linked";
-            en[(int)StringID.SignIn] = "Sign In";
+            en[(int)StringID.SignInHeader] = "Sign In";
 
             en[(int)StringID.FTLLinked] = "Congratulations! You have successfully linked your game to {0}!";
             en[(int)StringID.FTLLink] = "Download and play {0} to link your account!";
@@ -775,7 +775,7 @@ namespace Spring.UI.Localization
             fr[(int)StringID.ConnectWithUs] = "Connectez vous avec nous";
 
             fr[(int)StringID.GameLinked] = "Jeu lié";
-            fr[(int)StringID.SignIn] = "S'inscrire";
+            fr[(int)StringID.SignInHeader] = "S'inscrire";
 
             fr[(int)StringID.FTLLinked] = "Félicitations! Vous avez lié votre jeu avec {0}!";
             fr[(int)StringID.FTLLink] = "Téléchargez et jouez à {0} pour connecter votre compte!";
@@ -915,7 +915,7 @@ namespace Spring.UI.Localization
             de[(int)StringID.ConnectWithUs] = "Setze dich mit uns in Verbindung";
 
             de[(int)StringID.GameLinked] = "Spiel verknüpft";
-            de[(int)StringID.SignIn] = "Anmelden";
+            de[(int)StringID.SignInHeader] = "Anmelden";
 
             de[(int)StringID.FTLLinked] = "Glückwunsch! Du hast dein Spiel erfolgreich mit {0} verbunden!";
             de[(int)StringID.FTLLink] = "Lade {0} herunter und spiele es, um deinen Account zu verknüpfen!";
@@ -1056,7 +1056,7 @@ namespace Spring.UI.Localization
             it[(int)StringID.ConnectWithUs] = "Connect With Us";
 
             it[(int)StringID.GameLinked] = "Game Linked";
-            it[(int)StringID.SignIn] = "Sign In";
+            it[(int)StringID.SignInHeader] = "Sign In";
 
             it[(int)StringID.FTLLinked] = "Congratulations! You have successfully linked your game to {0}!";
             it[(int)StringID.FTLLink] = "Download and play {0} to link your account!";
@@ -1196,7 +1196,7 @@ namespace Spring.UI.Localization
             jp[(int)StringID.ConnectWithUs] = "フォロー";
 
             jp[(int)StringID.GameLinked] = "アカウント連携済み";
-            jp[(int)StringID.SignIn] = "サインイン";
+            jp[(int)StringID.SignInHeader] = "サインイン";
 
             jp[(int)StringID.FTLLinked] = "おめでとうございます！アカウントを成功に{0}と接続しました！";
             jp[(int)StringID.FTLLink] = "{0}をダウンロードしてプレイして、アカウントを接続しましょう！";
@@ -1336,7 +1336,7 @@ namespace Spring.UI.Localization
             kr[(int)StringID.ConnectWithUs] = "저희와 연결하세요";
 
             kr[(int)StringID.GameLinked] = "게임 연동된";
-            kr[(int)StringID.SignIn] = "로그인";
+            kr[(int)StringID.SignInHeader] = "로그인";
 
             kr[(int)StringID.FTLLinked] = "축하합니다! 성공적으로 {0}와 연동했습니다";
             kr[(int)StringID.FTLLink] = "계정을 연동하기 위해 {0}을 다운하고 플레이하세요";
@@ -1475,7 +1475,7 @@ namespace Spring.UI.Localization
             pt[(int)StringID.ConnectWithUs] = "Conecte-se Conosco";
 
             pt[(int)StringID.GameLinked] = "Jogo Conectado";
-            pt[(int)StringID.SignIn] = "Entrar";
+            pt[(int)StringID.SignInHeader] = "Entrar";
 
             pt[(int)StringID.FTLLinked] = "Parabéns! Você conectou seu jogo a {0}";
             pt[(int)StringID.FTLLink] = "Baixe e jogue {0} para conectar sua conta.";
@@ -1616,7 +1616,7 @@ namespace Spring.UI.Localization
             ru[(int)StringID.ConnectWithUs] = "Подписаться На Нас";
 
             ru[(int)StringID.GameLinked] = "Игра Привязана";
-            ru[(int)StringID.SignIn] = "Войти";
+            ru[(int)StringID.SignInHeader] = "Войти";
 
             ru[(int)StringID.FTLLinked] = "Поздравляем! Вы успешно привязали свою игру к {0}!";
             ru[(int)StringID.FTLLink] = "Скачайте и поиграйте в {0}, чтобы привязать аккаунт!";
@@ -1757,7 +1757,7 @@ namespace Spring.UI.Localization
             sp[(int)StringID.ConnectWithUs] = "Conecta con nosotros";
 
             sp[(int)StringID.GameLinked] = "Juego enlazado";
-            sp[(int)StringID.SignIn] = "Ingresar";
+            sp[(int)StringID.SignInHeader] = "Ingresar";
 
             sp[(int)StringID.FTLLinked] = "¡Felicidades! ¡Has enlazado tu cuenta exitosamente a {0}!";
             sp[(int)StringID.FTLLink] = "¡Descarga y juega {0} para enlazar tu cuenta!";
@@ -1895,7 +1895,7 @@ namespace Spring.UI.Localization
             vi[(int)StringID.ConnectWithUs] = "Connect With Us";
 
             vi[(int)StringID.GameLinked] = "Game Linked";
-            vi[(int)StringID.SignIn] = "Sign In";
+            vi[(int)StringID.SignInHeader] = "Sign In";
 
             vi[(int)StringID.FTLLinked] = "Congratulations! You have successfully linked your game to {0}!";
             vi[(int)StringID.FTLLink] = "Download and play {0} to link your account!";

@@ -1,7 +1,6 @@
 using SEngine;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Spring.UI.Constructors;
 
 namespace Spring.UI.Managers
 {

@@ -35,9 +35,9 @@ namespace Spring.UI.Popup
         {
             base.UpdatePopUp(player, socialmanager, deltaTime);
 
-            // state is never assigned in the constructor, so this relies on INIT being the enum's
+            // state is never assigned in the constructor, so this relies on CONFIRM being the enum's
             // default value.
-            if (state == PromoteMemberState.INIT)
+            if (state == PromoteMemberState.CONFIRM)
             {
                 int result = -1;
                 UpdatePopUpButtons(player, deltaTime, out result);

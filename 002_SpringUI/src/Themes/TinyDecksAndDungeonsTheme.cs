@@ -2,9 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using SEngine;
-using SEngine.Fonts;
 using Spring.Comms;
-using SEngine.SceneHandler;
 using Spring.UI.Colour;
 using Microsoft.Xna.Framework.Input.Touch;
 

@@ -1,7 +1,3 @@
-using Spring.Comms.Android;
-using Spring.Graphics.Sprites;
-using Spring.UI.Templates;
-
 namespace Spring.UI.Themes
 {
     /// <summary>

@@ -3,9 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using SEngine;
-using SEngine.Fonts;
 using Spring.Comms;
-using SEngine.SceneHandler;
 
 namespace Spring.UI.Utils
 {

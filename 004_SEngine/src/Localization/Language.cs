@@ -1,7 +1,7 @@
 namespace SEngine.Localization
 {
     /// <summary>
-    /// Language_MAX counts the sixteen languages; Uninitialized comes after it, so it is not part of
+    /// Language_MAX counts the twenty languages; Uninitialized comes after it, so it is not part of
     /// that count.
     /// </summary>
     public enum Language
@@ -22,6 +22,10 @@ namespace SEngine.Localization
         Afrikaans,
         Netherlands,
         Hindi,
+        Portuguese_BR,
+        Spanish_EU,
+        Spanish_SA,
+        Arabic,
         Language_MAX,
         Uninitialized
     }

@@ -321,7 +321,7 @@ namespace SEngine.Localization
         /// The order must match the Language enum, because the enum is cast to an int index here.
         /// Entry 0 is the fallback language.
         /// </summary>
-        public static string[] LanguageToString = { "English", "German", "Spanish", "Portuguese", "French", "Italian", "Russian", "Japanese", "Chinese_Simplified", "Chinese_Traditional", "Korean", "Vietnamese", "Africans", "Afrikaans", "Netherlands", "Hindi" };
+        public static string[] LanguageToString = { "English", "German", "Spanish", "Portuguese", "French", "Italian", "Russian", "Japanese", "Chinese_Simplified", "Chinese_Traditional", "Korean", "Vietnamese", "Africans", "Afrikaans", "Netherlands", "Hindi", "Portuguese_BR", "Spanish_EU", "Spanish_SA", "Arabic" };
 
         public static Language GetSystemLanguage()
         {

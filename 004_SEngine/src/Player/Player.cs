@@ -10,6 +10,14 @@ namespace SEngine.Player
     public class Player
     {
         /// <summary>
+        /// Index of a finger in TouchInput's per-touch arrays.
+        /// </summary>
+        public enum TouchIndex
+        {
+            FINGER1
+        }
+
+        /// <summary>
         /// This is a reference to the 1 place  
         /// anyone can find info about the track pad and mobile screen 
         /// </summary>

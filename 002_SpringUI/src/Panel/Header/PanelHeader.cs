@@ -4,8 +4,6 @@ using SEngine.Player;
 
 using SEngine;
 using SEngine.Rendering;
-using SEngine.AssetManagement;
-using SEngine.Sound;
 using Spring.UI.Factory;
 using Spring.UI.GenericUI;
 using Spring.UI.Themes;

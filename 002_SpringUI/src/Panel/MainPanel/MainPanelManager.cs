@@ -10,9 +10,7 @@ using Spring.UI.Localization;
 
 using SEngine;
 using SEngine.Localization;
-using SEngine.AssetManagement;
 using SEngine.Rendering;
-using SEngine.Sound;
 
 /// <summary>
 /// Panel for holding navigation menus
@@ -25,12 +23,12 @@ namespace Spring.UI.Panel.MainPanel
 		/// Usable panel height is the reference screen height minus top and bottom padding; it is
 		/// computed once when the class is first used.
 		/// </summary>
-		private static float height = Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[(int)Orientation.TOP] - SpringUI_Main.Paddings[(int)Orientation.BOTTOM];
+		private static float height = Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[(int)Padding.TOP] - SpringUI_Main.Paddings[(int)Padding.BOTTOM];
 		private PanelButtonsContainer buttonContainer;
 		
 		public MainPanelManager() : base (TextDB.GetText(StringID.Options), false,
-			new Vector2(SpringUI_Main.Paddings[(int)Orientation.LEFT] + SpringUI_Main.MainPanelWidth * 0.5f,
-					    SpringUI_Main.Paddings[(int)Orientation.TOP] + height * 0.5f),
+			new Vector2(SpringUI_Main.Paddings[(int)Padding.LEFT] + SpringUI_Main.MainPanelWidth * 0.5f,
+					    SpringUI_Main.Paddings[(int)Padding.TOP] + height * 0.5f),
 			SpringUI_Main.MainPanelWidth,
 			height)
 		{
@@ -252,10 +250,10 @@ namespace Spring.UI.Panel.MainPanel
         {
             // The vertical position here uses the header border width, not half the panel height
             // as the constructor does.
-            Vector2 targetLocation = new Vector2(SpringUI_Main.Paddings[(int)Orientation.LEFT] + SpringUI_Main.MainPanelWidth * 0.5f,
-                    SpringUI_Main.Paddings[(int)Orientation.TOP] + GetPanelBorderTopBottomWidth() * 0.5f);
+            Vector2 targetLocation = new Vector2(SpringUI_Main.Paddings[(int)Padding.LEFT] + SpringUI_Main.MainPanelWidth * 0.5f,
+                    SpringUI_Main.Paddings[(int)Padding.TOP] + GetPanelBorderTopBottomWidth() * 0.5f);
 
-            base.SetPositionsOnRotate(targetLocation, SpringUI_Main.MainPanelWidth, Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[(int)Orientation.TOP] - SpringUI_Main.Paddings[(int)Orientation.BOTTOM]);
+            base.SetPositionsOnRotate(targetLocation, SpringUI_Main.MainPanelWidth, Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[(int)Padding.TOP] - SpringUI_Main.Paddings[(int)Padding.BOTTOM]);
             buttonContainer.SetPositionsOnRotate(this);
         }
 	}

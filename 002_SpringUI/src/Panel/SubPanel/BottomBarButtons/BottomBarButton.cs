@@ -7,8 +7,6 @@ using SEngine.Text;
 using Spring.UI.Localization;
 using Spring.UI.Factory;
 using Spring.UI.ButtonNew;
-using Spring.UI.ButtonInput.Events;
-using Spring.UI.ButtonInput;
 
 namespace Spring.UI.Panel.SubPanel.BottomBarButtons
 {

@@ -1,5 +1,4 @@
 using System;
-using SEngine.GamePad;
 using SEngine.Player;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -12,7 +11,6 @@ using Spring.UI.Panel.SubPanel.PleaseWait;
 using System.Collections.Generic;
 using Spring.UI.ButtonNew;
 using Spring.UI.ButtonNew.Components;
-using Spring.UI.ButtonInput;
 
 namespace Spring.UI.Panel.SubPanel.CloudSave
 {

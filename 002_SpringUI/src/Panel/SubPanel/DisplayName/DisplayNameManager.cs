@@ -36,7 +36,7 @@ namespace Spring.UI.Panel.SubPanel.DisplayName
             Vector2 myTableLocation = new Vector2(rootPanel.GetPanelStartX(), rootPanel.GetPanelStartY());
             // The table fills the height from the panel top down to the bottom bar, minus the
             // bottom padding.
-            Vector2 myTableSize = new Vector2(rootPanel.GetPanelSize().X, Sengine.ReferenceScreenRes.Y - bottomButtonsManager.GetBottomBarHeight() - rootPanel.GetPanelStartY() - SpringUI_Main.Paddings[(int)SpringUI_Main.PanelPadding.PADDING_BOTTOM]);
+            Vector2 myTableSize = new Vector2(rootPanel.GetPanelSize().X, Sengine.ReferenceScreenRes.Y - bottomButtonsManager.GetBottomBarHeight() - rootPanel.GetPanelStartY() - SpringUI_Main.Paddings[(int)Padding.BOTTOM]);
 
             displayContainer = new DisplayNameDisplayContainer();
             displayContainer.PopulateData(TextDB.GetText(StringID.DisplayName), user,
@@ -107,7 +107,7 @@ namespace Spring.UI.Panel.SubPanel.DisplayName
                     case (int)bottombarButtons.REFRESH:
                         // Refesh all the names
                         Vector2 myTableLocation = new Vector2(rootPanel.GetPanelStartX(), rootPanel.GetPanelStartY());
-                        Vector2 myTableSize = new Vector2(rootPanel.GetPanelSize().X, Sengine.ReferenceScreenRes.Y - bottomButtonsManager.GetBottomBarHeight() - rootPanel.GetPanelStartY() - SpringUI_Main.Paddings[(int)SpringUI_Main.PanelPadding.PADDING_BOTTOM]);
+                        Vector2 myTableSize = new Vector2(rootPanel.GetPanelSize().X, Sengine.ReferenceScreenRes.Y - bottomButtonsManager.GetBottomBarHeight() - rootPanel.GetPanelStartY() - SpringUI_Main.Paddings[(int)Padding.BOTTOM]);
                         // Refresh rebuilds the table from the latest user data with the same
                         // layout as the constructor. It also resets the selection to the current
                         // primary name and disables Change.

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
 using Spring.UI.Generic;
 using Spring.UI.Popup;
-using Spring.UI.ScollingDisplayContainer;
 using Spring.UI.Themes;
 using Spring.UI.Keyboard;
 using BrasaVel;
@@ -102,7 +101,7 @@ namespace Spring.UI.Panel.SubPanel.FriendCode
         {
             teletext = new PixelDice.ParagraphTeletext(false);
 
-            float scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+            float scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             float width = 300;
 
             // Width is computed but unused; the paragraph uses SubPanelWidth instead.

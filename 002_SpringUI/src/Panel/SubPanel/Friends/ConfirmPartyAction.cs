@@ -72,20 +72,20 @@ namespace Spring.UI.Panel.SubPanel.Friends
 
             teletext = new PixelDice.ParagraphTeletext(false);
 
-            float scale = Rendering.OrientationMath.GetScaleToMatchRotation(4f, false);
+            float scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(4f, false);
             float width = 300;
 
             if (Orientation.IsLandscape)
             {
                 // Landscape uses scale 3 and width 300; portrait uses scale 4 and width 200.
-                scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+                scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             }
             else
             {
                 width = 200;
             }
 
-            teletext.SetUpParagraph(springfont, BaseText, Rendering.OrientationMath.GetScaleToMatchRotation(width, true), scale, TextSettings.LineHeightMultiplier);
+            teletext.SetUpParagraph(springfont, BaseText, SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(width, true), scale, TextSettings.LineHeightMultiplier);
             teletext.AutoCompleteParagraph();
             teletext.linemaker.SetAllColours(Vector3.One);
 

@@ -1,10 +1,8 @@
 using SEngine;
-using SEngine.Localization.TF_Text;
 using SEngine.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
-using Spring.ServerStuff;
 using Spring.UI.Localization;
 using Spring.UI.Themes;
 
@@ -46,7 +44,7 @@ namespace Spring.UI.Panel.SubPanel.MustSignInMessage
             paragraph = new PixelDice.ParagraphTeletext( false );
 
             float parawidthscale = 210;
-            float scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+            float scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             // Width is scaled inversely to the text scale; at scale 3 it stays 210, and at 1.5 it
             // becomes 420.
             float correctionscale = 3f / scale;

@@ -6,7 +6,6 @@ using Spring.Comms;
 using Spring.UI.ButtonNew;
 using Spring.UI.Factory;
 using Spring.UI.Generic;
-using Spring.UI.Login;
 using Spring.UI.Localization;
 using BrasaVel;
 

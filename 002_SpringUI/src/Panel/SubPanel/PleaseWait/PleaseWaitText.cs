@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SEngine;
 using SEngine.Rendering;
-using Spring.UI.Effects;
 using Spring.UI.Localization;
 
 namespace Spring.UI.Panel.SubPanel.PleaseWait

@@ -35,7 +35,7 @@ namespace Spring.UI.Panel.SubPanel.SignInInfo
             // The paragraph is rebuilt on each rotation because line width and font scale depend
             // on orientation.
             Paragraph = new PixelDice.ParagraphTeletext(false);
-            float fontscale = Rendering. OrientationMath.GetScaleToMatchRotation(3, false);
+            float fontscale = SEngine.Rendering. OrientationMath.GetScaleToMatchRotation(3, false);
             //needed because some text effects vary on resolution differences
             float ResMulti = 3 / fontscale;
             float maxlinewidth = 210 * ResMulti;

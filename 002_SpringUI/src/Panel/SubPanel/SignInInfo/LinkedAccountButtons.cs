@@ -1,5 +1,4 @@
 using SEngine;
-using SEngine.Localization.TF_Text;
 using SEngine.Player;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

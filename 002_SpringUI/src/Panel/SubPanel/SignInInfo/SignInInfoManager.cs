@@ -1,10 +1,8 @@
 using SEngine;
-using SEngine.Localization.TF_Text;
 using SEngine.Player;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
-using Spring.ServerStuff;
 using Spring.UI.Localization;
 using Spring.UI.Panel.SubPanel.SocialLoginStatus;
 using BrasaVel;
@@ -99,7 +97,7 @@ namespace Spring.UI.Panel.SubPanel.SignInInfo
                 
             }
 
-            Icon.scale = Rendering.OrientationMath.GetScaleToMatchRotation(5f, false);
+            Icon.scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(5f, false);
             Icon.scale *= Sengine.ScreenRationReductionMultiplier.Y;
             Icon.vLocation.X = x;
             Icon.SetAlpha(1f);

@@ -1,5 +1,4 @@
 using SEngine;
-using SEngine.Localization.TF_Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
@@ -129,7 +128,7 @@ namespace Spring.UI.Panel.SubPanel.SignInInfo
 
         public void SetPositionsOnRotate( float x )
         {
-            scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+            scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
 
             vLocation = new Vector2(x, 250);
             // The description sits 60 units below the header, measured from vLocation.

@@ -165,7 +165,7 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
         public void SetPositionsOnRotate(float scale)
         {
             // This assigns only the parameter, so the icon's own scale stays as it was.
-            scale = Rendering.OrientationMath.GetScaleToMatchRotation(scale, false);
+            scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(scale, false);
         }
     }
 }

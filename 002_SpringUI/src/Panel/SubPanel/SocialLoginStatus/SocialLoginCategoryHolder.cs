@@ -48,13 +48,13 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
         }
         void AddLocalPlatformGameServiceIcon(SocialManagerMain socialmanager)
         {
-            switch (Flags.GetActivePlatform())
+            switch (SEngine.Flags.GetActivePlatform())
             {
-                case PlatformName.ios:
+                case PlatformName.iOS:
                     var icon = new SocialIcon(SocialType.IOSGameCenter, socialmanager);
                     Icons.Add(icon);
                     break;
-                case PlatformName.android:
+                case PlatformName.Android:
                     var icon2 = new SocialIcon(SocialType.GooglePlayServices, socialmanager);
                     Icons.Add(icon2);
                     break;

@@ -9,8 +9,6 @@ using Spring.UI.Factory;
 using Spring.UI.Generic;
 using Spring.UI.ButtonNew;
 using Spring.UI.ButtonNew.Components;
-using Spring.UI.ButtonInput.Events;
-using Spring.UI.ButtonInput;
 
 namespace Spring.UI.Panel.SubPanel.CloudSave.ComparisonPanel
 {
