@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BrasaVel.ServerQuery.DeletionRequests;
 using Spring.Comms;
 using Spring.Comms.Errors;
 using Spring.DataBinding;
@@ -30,12 +31,10 @@ namespace StandInServer
       public List<int> Roles = new List<int>();
     }
 
-    const int CloudSaveDeletion = 0, SubAccountDeletion = 1;
     const string NotFound = "NOT FOUND";
 
     readonly Dictionary<string, Account> mAccounts = new Dictionary<string, Account>();
     readonly Dictionary<string, string> mSubAccounts = new Dictionary<string, string>();
-    readonly Dictionary<string, string> mSessionAccounts = new Dictionary<string, string>();
     readonly Dictionary<string, Party> mParties = new Dictionary<string, Party>();
     readonly Dictionary<string, Dictionary<string, LBE_Packet>> mEventScores = new Dictionary<string, Dictionary<string, LBE_Packet>>();
     readonly Dictionary<string, AddOrUpdateLeaderboard> mBoard = new Dictionary<string, AddOrUpdateLeaderboard>();
@@ -43,14 +42,14 @@ namespace StandInServer
 
     public void Register(GameServer server)
     {
-      On<Login, LoginResponse>(server, (r, s) => new LoginResponse { ATOK = Guid.NewGuid().ToString("N") });
+      On<Login, LoginResponse>(server, r => new LoginResponse { ATOK = Guid.NewGuid().ToString("N") });
       On<Sub_Login, Sub_LoginResponse>(server, SubLogin);
-      On<HeartbeatRequest, HeartbeatResponse>(server, (r, s) => new HeartbeatResponse());
-      On<GetPixID, GetPixIDResponse>(server, (r, s) => { Find(r.PID); return new GetPixIDResponse(); });
-      On<GetDateFromServer, GetDateFromServer_Response>(server, (r, s) => new GetDateFromServer_Response());
-      On<Get_GameRegionVersion, Get_GameRegionVersionResponse>(server, (r, s) => new Get_GameRegionVersionResponse());
+      On<HeartbeatRequest, HeartbeatResponse>(server, r => new HeartbeatResponse());
+      On<GetPixID, GetPixIDResponse>(server, r => { Find(r.PID); return new GetPixIDResponse(); });
+      On<GetDateFromServer, GetDateFromServer_Response>(server, r => new GetDateFromServer_Response());
+      On<Get_GameRegionVersion, Get_GameRegionVersionResponse>(server, r => new Get_GameRegionVersionResponse());
 
-      On<GetName, GetNameResponse>(server, (r, s) =>
+      On<GetName, GetNameResponse>(server, r =>
       {
         Account account = Find(r.p);
         if (account.GhostedTo != null)
@@ -59,9 +58,9 @@ namespace StandInServer
         }
         return new GetNameResponse { n = account.Name };
       });
-      On<UpdateName, UpdateNameResponse>(server, (r, s) => { Find(r.i).Name = r.n; return new UpdateNameResponse { s = true }; });
-      On<GetOwnFriendCode, GetOwnFriendCodeResponse>(server, (r, s) => new GetOwnFriendCodeResponse { f = FriendCode(Find(r.i)) });
-      On<GetFriendFromCode, FriendFromCodeResponse>(server, (r, s) =>
+      On<UpdateName, UpdateNameResponse>(server, r => { Find(r.i).Name = r.n; return new UpdateNameResponse { s = true }; });
+      On<GetOwnFriendCode, GetOwnFriendCodeResponse>(server, r => new GetOwnFriendCodeResponse { f = FriendCode(Find(r.i)) });
+      On<GetFriendFromCode, FriendFromCodeResponse>(server, r =>
       {
         foreach (KeyValuePair<string, Account> account in mAccounts)
         {
@@ -73,8 +72,8 @@ namespace StandInServer
         throw new Refusal("FRIEND CODE NOT FOUND");
       });
       // Nothing on this server makes two players friends; the client keeps its friends in its inbox messages.
-      On<GetFriends, GetFriendsResponse>(server, (r, s) => { Find(r.p); return new GetFriendsResponse { i = new List<string>(), n = new List<string>() }; });
-      On<GetAccount, GetAccountResponse>(server, (r, s) =>
+      On<GetFriends, GetFriendsResponse>(server, r => { Find(r.p); return new GetFriendsResponse { i = new List<string>(), n = new List<string>() }; });
+      On<GetAccount, GetAccountResponse>(server, r =>
       {
         string sub = SubAccountsOf(r.p).FirstOrDefault(id => SocialTypes.GetSocialTypeFromID(id) == (SocialType)r.s);
         if (sub == null)
@@ -83,7 +82,7 @@ namespace StandInServer
         }
         return new GetAccountResponse { i = sub };
       });
-      On<GhostAccount, GhostAccountResponse>(server, (r, s) =>
+      On<GhostAccount, GhostAccountResponse>(server, r =>
       {
         Account old = Find(r.o), now = Find(r.n);
         foreach (string sub in SubAccountsOf(r.o))
@@ -94,7 +93,7 @@ namespace StandInServer
         now.FriendCode = r.f;
         return new GhostAccountResponse { s = true };
       });
-      On<GetPixIDFromSubAccount, GetPixIDFromSubAccountResponse>(server, (r, s) =>
+      On<GetPixIDFromSubAccount, GetPixIDFromSubAccountResponse>(server, r =>
       {
         string pix;
         if (!mSubAccounts.TryGetValue(SocialTypes.PrependReturn((SocialType)r.t, r.i), out pix))
@@ -103,25 +102,25 @@ namespace StandInServer
         }
         return new GetPixIDFromSubAccountResponse { p = pix };
       });
-      On<DeleteFromServer, DeleteFromServerResponse>(server, (r, s) =>
+      On<DeleteFromServer, DeleteFromServerResponse>(server, r =>
       {
         Account account = Find(r.p);
         bool deleted = false;
-        if (r.t == CloudSaveDeletion)
+        if (r.t == (int)TypeOfDeletion.CloudSave)
         {
           deleted = account.CloudSave != null;
           account.CloudSave = null;
         }
-        else if (r.t == SubAccountDeletion && SubAccountsOf(r.p).Contains(r.s))
+        else if (r.t == (int)TypeOfDeletion.SubAccount && SubAccountsOf(r.p).Contains(r.s))
         {
           deleted = mSubAccounts.Remove(r.s);
         }
         return new DeleteFromServerResponse { s = deleted };
       });
-      On<CloudSaveOnServer, CloudSaveOnServerResponse>(server, (r, s) => { SessionAccount(s).CloudSave = r.d; return new CloudSaveOnServerResponse { s = true }; });
-      On<GetCloudSaveFromServer, GetCloudSaveFromServerResponse>(server, (r, s) =>
+      On<CloudSaveOnServer, CloudSaveOnServerResponse>(server, r => { Find(r.p).CloudSave = r.d; return new CloudSaveOnServerResponse { s = true }; });
+      On<GetCloudSaveFromServer, GetCloudSaveFromServerResponse>(server, r =>
       {
-        string save = SessionAccount(s).CloudSave;
+        string save = Find(r.p).CloudSave;
         if (string.IsNullOrEmpty(save))
         {
           throw new Refusal("NO CLOUD SAVE");
@@ -129,24 +128,24 @@ namespace StandInServer
         return new GetCloudSaveFromServerResponse { d = save };
       });
 
-      On<GetInbox, GetInboxResponse>(server, (r, s) =>
+      On<GetInbox, GetInboxResponse>(server, r =>
       {
         List<PixPackage> inbox = Find(r.i).Inbox;
         inbox.RemoveAll(message => r.r.Contains(message.PPID));
         return new GetInboxResponse { p = new List<PixPackage>(inbox) };
       });
-      On<PushToInbox, PushToInboxResponse>(server, (r, s) => { Deliver(r.p, r.r); return new PushToInboxResponse { s = true }; });
-      On<GetPixBoxInbox, GetPixBoxInboxResponse>(server, (r, s) => new GetPixBoxInboxResponse { PMSG = new List<PixPackage>(Find(r.PID).Inbox) });
-      On<CheckPixBoxInbox, CheckPixBoxInboxResponse>(server, (r, s) => new CheckPixBoxInboxResponse { PMSG = new List<PixPackage>(Find(r.PID).Inbox) });
-      On<ConfirmPixBoxInbox, ConfirmPixBoxInboxResponse>(server, (r, s) =>
+      On<PushToInbox, PushToInboxResponse>(server, r => { Deliver(r.p, r.r); return new PushToInboxResponse { s = true }; });
+      On<GetPixBoxInbox, GetPixBoxInboxResponse>(server, r => new GetPixBoxInboxResponse { PMSG = new List<PixPackage>(Find(r.PID).Inbox) });
+      On<CheckPixBoxInbox, CheckPixBoxInboxResponse>(server, r => new CheckPixBoxInboxResponse { PMSG = new List<PixPackage>(Find(r.PID).Inbox) });
+      On<ConfirmPixBoxInbox, ConfirmPixBoxInboxResponse>(server, r =>
       {
         Find(r.PID).Inbox.RemoveAll(message => r.MSGRec.Any(received => received.PPID == message.PPID));
         return new ConfirmPixBoxInboxResponse();
       });
       // Sent messages are delivered at once, so an outbox is always empty.
-      On<CheckPixBoxOutbox, CheckPixBoxOutboxResponse>(server, (r, s) => new CheckPixBoxOutboxResponse { PMSG = new List<PixPackage>() });
-      On<ConfirmPixBoxOutbox, ConfirmPixBoxOutboxResponse>(server, (r, s) => new ConfirmPixBoxOutboxResponse());
-      On<SendPixBoxPackage, SendPixBoxPackageResponse>(server, (r, s) =>
+      On<CheckPixBoxOutbox, CheckPixBoxOutboxResponse>(server, r => new CheckPixBoxOutboxResponse { PMSG = new List<PixPackage>() });
+      On<ConfirmPixBoxOutbox, ConfirmPixBoxOutboxResponse>(server, r => new ConfirmPixBoxOutboxResponse());
+      On<SendPixBoxPackage, SendPixBoxPackageResponse>(server, r =>
       {
         foreach (string recipient in r.RECID)
         {
@@ -155,8 +154,8 @@ namespace StandInServer
         return new SendPixBoxPackageResponse { PPID = r.PPCKG.PPID, PLOH = r.PPCKG.PLOH };
       });
 
-      On<AddOrUpdateLeaderboard, AddOrUpdateLeaderboardResponse>(server, (r, s) => { mBoard[r.i] = r; return new AddOrUpdateLeaderboardResponse { s = true }; });
-      On<GetLeaderboard, GetLeaderboardResponse>(server, (r, s) => new GetLeaderboardResponse
+      On<AddOrUpdateLeaderboard, AddOrUpdateLeaderboardResponse>(server, r => { mBoard[r.i] = r; return new AddOrUpdateLeaderboardResponse { s = true }; });
+      On<GetLeaderboard, GetLeaderboardResponse>(server, r => new GetLeaderboardResponse
       {
         e = mBoard.Values.OrderByDescending(entry => entry.s).Where(entry => r.g.Count == 0 || r.g.Contains(entry.i))
           .Skip(r.s).Take(r.n).Select(entry => new BaseBoardEntry()).ToList()
@@ -165,15 +164,15 @@ namespace StandInServer
       RegisterParties(server);
       RegisterEvents(server);
 
-      On<IAP_GoogleCheck, IAP_GoogleCheckResponse>(server, (r, s) => new IAP_GoogleCheckResponse { SUCCED = false });
-      On<IAP_GoogleCheckV2, IAP_GoogleCheckResponseV2>(server, (r, s) => new IAP_GoogleCheckResponseV2 { responseCode = IAP_ResponseResult.FAILED });
-      On<IAP_AmazonCheck, IAP_AmazonCheckResponse>(server, (r, s) => new IAP_AmazonCheckResponse { S = false });
-      On<IAP_IOSCheck, IAP_IOSCheckResponse>(server, (r, s) => { throw new Refusal("RECEIPT NOT VALID"); });
+      On<IAP_GoogleCheck, IAP_GoogleCheckResponse>(server, r => new IAP_GoogleCheckResponse { SUCCED = false });
+      On<IAP_GoogleCheckV2, IAP_GoogleCheckResponseV2>(server, r => new IAP_GoogleCheckResponseV2 { responseCode = IAP_ResponseResult.FAILED });
+      On<IAP_AmazonCheck, IAP_AmazonCheckResponse>(server, r => new IAP_AmazonCheckResponse { S = false });
+      On<IAP_IOSCheck, IAP_IOSCheckResponse>(server, r => { throw new Refusal("RECEIPT NOT VALID"); });
     }
 
     void RegisterParties(GameServer server)
     {
-      On<CreateParty, CreatePartyResponse>(server, (r, s) =>
+      On<CreateParty, CreatePartyResponse>(server, r =>
       {
         Find(r.p);
         if (PartyOf(r.t, r.p) != null)
@@ -187,7 +186,7 @@ namespace StandInServer
         mParties[id] = party;
         return new CreatePartyResponse { s = true, c = id, n = r.n };
       });
-      On<GetParty, GetPartyResponse>(server, (r, s) =>
+      On<GetParty, GetPartyResponse>(server, r =>
       {
         string id = PartyOf(r.t, r.p);
         if (id == null)
@@ -197,7 +196,7 @@ namespace StandInServer
         Party party = mParties[id];
         return new GetPartyResponse { f = true, c = id, n = party.Name, mp = new List<string>(party.Members), mr = new List<int>(party.Roles) };
       });
-      On<JoinParty, JoinPartyResponse>(server, (r, s) =>
+      On<JoinParty, JoinPartyResponse>(server, r =>
       {
         Find(r.p);
         Party party;
@@ -209,8 +208,8 @@ namespace StandInServer
         party.Roles.Add((int)PartyUserRole.Member);
         return new JoinPartyResponse { s = true, c = r.c, n = party.Name, mp = new List<string>(party.Members), mr = new List<int>(party.Roles) };
       });
-      On<ExitParty, ExitPartyResponse>(server, (r, s) => new ExitPartyResponse { s = Leave(r.c, r.p) });
-      On<FindPartyById, FindPartyByIdResponse>(server, (r, s) =>
+      On<ExitParty, ExitPartyResponse>(server, r => new ExitPartyResponse { s = Leave(r.c, r.p) });
+      On<FindPartyById, FindPartyByIdResponse>(server, r =>
       {
         Party party;
         if (!mParties.TryGetValue(r.p, out party) || party.Type != r.t)
@@ -219,8 +218,8 @@ namespace StandInServer
         }
         return new FindPartyByIdResponse { f = true, c = r.p, n = party.Name, i = party.Members.Count, e = party.Members.Contains(r.u) };
       });
-      On<KickUserFromParty, KickUserFromPartyResponse>(server, (r, s) => new KickUserFromPartyResponse { s = IsLeader(r.c, r.p) && Leave(r.c, r.m) });
-      On<UpdateUserRole, UpdateUserRoleResponse>(server, (r, s) =>
+      On<KickUserFromParty, KickUserFromPartyResponse>(server, r => new KickUserFromPartyResponse { s = IsLeader(r.c, r.p) && Leave(r.c, r.m) });
+      On<UpdateUserRole, UpdateUserRoleResponse>(server, r =>
       {
         if (!IsLeader(r.c, r.p) || !mParties[r.c].Members.Contains(r.m))
         {
@@ -230,7 +229,7 @@ namespace StandInServer
         party.Roles[party.Members.IndexOf(r.m)] = r.r;
         return new UpdateUserRoleResponse { s = true };
       });
-      On<ChangePartyName, ChangePartyNameResponse>(server, (r, s) =>
+      On<ChangePartyName, ChangePartyNameResponse>(server, r =>
       {
         if (!IsLeader(r.c, r.m))
         {
@@ -239,7 +238,7 @@ namespace StandInServer
         mParties[r.c].Name = r.n;
         return new ChangePartyNameResponse { s = true };
       });
-      On<GetListOfParties, GetListOfPartiesResponse>(server, (r, s) =>
+      On<GetListOfParties, GetListOfPartiesResponse>(server, r =>
       {
         List<KeyValuePair<string, Party>> parties = mParties.Take(r.n).ToList();
         return new GetListOfPartiesResponse
@@ -256,10 +255,10 @@ namespace StandInServer
     // sent are kept and ranked.
     void RegisterEvents(GameServer server)
     {
-      On<Get_GameEventGetAllEventsIDsFromVersion, GameEvents_GetGameEventIDsFromCurrentVersion_Response>(server, (r, s) =>
+      On<Get_GameEventGetAllEventsIDsFromVersion, GameEvents_GetGameEventIDsFromCurrentVersion_Response>(server, r =>
         new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = r.PVER, IDS = new string[0] });
-      On<Get_GameEventGetEventMetaFromEventID, Get_GameEventGetEventMetaFromEventID_Response>(server, (r, s) => { throw new Refusal(NotFound); });
-      On<Set_GameEventSubmitEventRequest, Set_GameEventSubmitEventRequest_Response>(server, (r, s) =>
+      On<Get_GameEventGetEventMetaFromEventID, Get_GameEventGetEventMetaFromEventID_Response>(server, r => { throw new Refusal(NotFound); });
+      On<Set_GameEventSubmitEventRequest, Set_GameEventSubmitEventRequest_Response>(server, r =>
       {
         Dictionary<string, LBE_Packet> scores;
         if (!mEventScores.TryGetValue(r.EID, out scores))
@@ -275,9 +274,9 @@ namespace StandInServer
         }
         return new Set_GameEventSubmitEventRequest_Response { Updated = better };
       });
-      On<Set_GameEventCollectReward, Set_GameEventCollectReward_Return>(server, (r, s) => new Set_GameEventCollectReward_Return());
-      On<Set_GameEventParticipationRequest, Set_GameEventParticipationRequest_Return>(server, (r, s) => new Set_GameEventParticipationRequest_Return());
-      On<Get_GameEventLeaderBoard, Get_GameEventLeaderBoard_Response>(server, (r, s) =>
+      On<Set_GameEventCollectReward, Set_GameEventCollectReward_Return>(server, r => new Set_GameEventCollectReward_Return());
+      On<Set_GameEventParticipationRequest, Set_GameEventParticipationRequest_Return>(server, r => new Set_GameEventParticipationRequest_Return());
+      On<Get_GameEventLeaderBoard, Get_GameEventLeaderBoard_Response>(server, r =>
       {
         Dictionary<string, LBE_Packet> scores;
         mEventScores.TryGetValue(r.EventID, out scores);
@@ -305,7 +304,7 @@ namespace StandInServer
       });
     }
 
-    Sub_LoginResponse SubLogin(Sub_Login r, string session)
+    Sub_LoginResponse SubLogin(Sub_Login r)
     {
       string pix;
       bool known = mSubAccounts.TryGetValue(r.SubAccID, out pix);
@@ -326,17 +325,16 @@ namespace StandInServer
         mAccounts[pix] = new Account();
       }
       mSubAccounts[r.SubAccID] = pix;
-      mSessionAccounts[session] = pix;
       return new Sub_LoginResponse { PIXID = pix, ATOK = Guid.NewGuid().ToString("N") };
     }
 
-    void On<REQ, RESP>(GameServer server, Func<REQ, string, RESP> answer) where REQ : BaseSerializableData where RESP : BaseSerializableData
+    void On<REQ, RESP>(GameServer server, Func<REQ, RESP> answer) where REQ : BaseSerializableData where RESP : BaseSerializableData
     {
-      server.On<REQ, RESP>((request, session) =>
+      server.On<REQ, RESP>(request =>
       {
         lock (this)
         {
-          return answer(request, session);
+          return answer(request);
         }
       });
     }
@@ -349,17 +347,6 @@ namespace StandInServer
         throw new Refusal(NotFound);
       }
       return account;
-    }
-
-    // The cloud-save requests carry no account: they are the account this session signed in to.
-    Account SessionAccount(string session)
-    {
-      string pix;
-      if (!mSessionAccounts.TryGetValue(session, out pix))
-      {
-        throw new Refusal(NotFound);
-      }
-      return Find(pix);
     }
 
     IEnumerable<string> SubAccountsOf(string pix)

@@ -32,7 +32,7 @@ namespace StandInServer
     readonly RSA mRsa = RSA.Create(1024);
     byte[] mTcpKey, mGeneralKey;
     readonly Dictionary<string, byte[]> mSessionKeys = new Dictionary<string, byte[]>();
-    readonly Dictionary<string, Func<byte[], string, byte[]>> mHandlers = new Dictionary<string, Func<byte[], string, byte[]>>();
+    readonly Dictionary<string, Func<byte[], byte[]>> mHandlers = new Dictionary<string, Func<byte[], byte[]>>();
 
     public int Port { get { return ((IPEndPoint)mListener.LocalEndpoint).Port; } }
 
@@ -49,12 +49,12 @@ namespace StandInServer
       StringCipher.GetRijndaelManaged(GeneralKey, ref mGeneralKey);
       mListener = new TcpListener(IPAddress.Loopback, port);
 
-      On<Session, SessionResponse>((request, session) =>
+      On<Session, SessionResponse>(request =>
       {
         RSAParameters key = mRsa.ExportParameters(false);
         return new SessionResponse { SMO = Convert.ToBase64String(key.Modulus), SEX = Convert.ToBase64String(key.Exponent) };
       });
-      On<SessionFinalizeRequest, SessionFinalizeResponse>((request, session) =>
+      On<SessionFinalizeRequest, SessionFinalizeResponse>(request =>
       {
         string cspk = Encoding.UTF8.GetString(mRsa.Decrypt(Convert.FromBase64String(request.CSPK), RSAEncryptionPadding.OaepSHA1));
         byte[] userKey = null;
@@ -89,19 +89,19 @@ namespace StandInServer
     }
 
     /// <summary>
-    /// Answers requests of class REQ (the header is the class name) with a RESP built from the request and
-    /// the session key it came under. A Refusal becomes an error reply.
+    /// Answers requests of class REQ (the header is the class name) with a RESP built from the request. A
+    /// Refusal becomes an error reply.
     /// </summary>
-    public void On<REQ, RESP>(Func<REQ, string, RESP> answer) where REQ : BaseSerializableData where RESP : BaseSerializableData
+    public void On<REQ, RESP>(Func<REQ, RESP> answer) where REQ : BaseSerializableData where RESP : BaseSerializableData
     {
-      mHandlers[typeof(REQ).Name] = (payload, session) =>
+      mHandlers[typeof(REQ).Name] = payload =>
       {
         REQ request;
         lock (SerializerLock)
         {
           new SerializerUnit().DoDeserialize<REQ>(ref payload, out request);
         }
-        return Serialize(answer(request, session));
+        return Serialize(answer(request));
       };
     }
 
@@ -173,12 +173,12 @@ namespace StandInServer
           }
         }
       }
-      Func<byte[], string, byte[]> handler;
+      Func<byte[], byte[]> handler;
       if (!mHandlers.TryGetValue(header, out handler))
       {
         throw new Refusal("UNKNOWN REQUEST", header);
       }
-      return handler(StringCipher.Decrypt(payload, null, ref key), session);
+      return handler(StringCipher.Decrypt(payload, null, ref key));
     }
 
     static byte[] Receive(Socket client, int count)
