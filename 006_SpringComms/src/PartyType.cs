@@ -25,6 +25,10 @@ namespace Spring.Comms
         clan = TDD2_Clan,
         CLAN = TDD2_Clan,
         none = None,
-        NotInParty = None
+        NotInParty = None,
+        PlayerCharacterGroup = FriendsList,
+        Free = FriendsList,
+        TEAM_FISHING = DIF_Clan,
+        TEAM_DUNGEONS = TDD2_Clan
     }
 }

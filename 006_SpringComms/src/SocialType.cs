@@ -70,6 +70,12 @@ namespace Spring.Comms
         CAMPAIGN_CLICKER = CampaignClicker_UID,
         DIF = DIF_UID,
         STEAM = Steam,
+        GameAccount = Selvanex,
+        Spring = Selvanex,
+        IOSGameCenter = IOS_GameCentre,
+        CampaignClicker = CampaignClicker_UID,
+        DesertIslandFishing = DIF_UID,
+        PrisonPlanet = PrisonPlanet_UID,
 
         // Kinds the callers name that none of the above is.
         Server,
@@ -79,6 +85,25 @@ namespace Spring.Comms
         All,
         NOTIFICATIONS,
         MOBILE_RATING,
-        PixelDiceForumsLogin
+        PixelDiceForumsLogin,
+        User_Profile,
+        Marketing,
+        OpData,
+        SaveData,
+        SpyCovertOps,
+        TinyDecksAndDungeons,
+        TDD2_BetaLaunch,
+        TinyDecksAndDungeons_ConnectBridge_Android,
+        PopaPong_Android,
+        Spy3,
+        VikingsRewrite,
+        FishingFrenzy,
+        TinyDiceDungeon,
+        TinyDiceDungeons = TinyDiceDungeon,
+        MosquitoZapper,
+        PixoSwap,
+        GooglePlus,
+        Apple,
+        SpringUsers
     }
 }
