@@ -89,7 +89,6 @@ namespace PixelDice
 		ManageArmy,
 		FilterArmy,
 		TappedArmyMember,
-		Nothing,
 		Buy
 	}
 }

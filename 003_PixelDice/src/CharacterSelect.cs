@@ -624,7 +624,7 @@ namespace PixelDice
                     {
                         // Leaving the default mode for the first time moves the whole selection
                         // screen off. Later mode changes only tear down the previous sub-screen.
-                        if (customizationController.PreviousCustomizationMode == CustomizationMode.Default) // Very first transition
+                        if (customizationController.PreviousCustomizationMode == CustomizationMode.CharacterSelect) // Very first transition
                         {
                             LerpCharacterSelectGridOffScreen(Game1Instance, SelectedLocalPlayerID, localplayer);
                         }
@@ -1319,7 +1319,7 @@ namespace PixelDice
                     }
 
                     LerpingAfterUnassignOrSwap = false;
-                    if (customizationController.customizationMode != CustomizationMode.Default)
+                    if (customizationController.customizationMode != CustomizationMode.CharacterSelect)
                     {
                         monsterSwapButtons.CycleNewButtons(SelectedGridID, CharacterSelectIconsNOTGRID, CharacterSelectGridIcons, localplayer.heroes[selectedplayerID], false);
 
@@ -1635,7 +1635,7 @@ namespace PixelDice
 
                     // The exclaim marker is only set while no customization screen is open, and
                     // only when the hero has backup monsters not assigned to the party.
-                    if (customizationController.customizationMode == CustomizationMode.Default)
+                    if (customizationController.customizationMode == CustomizationMode.CharacterSelect)
                     {
                         localplayer.heroes[SelectedPlayerID].GetUnaasigneMonsterCount();
                         if (localplayer.heroes[SelectedPlayerID].UnnasignMonserCount > 0)

@@ -425,7 +425,7 @@ namespace PixelDice
                     }
                 }
 
-                if(CharacterSelect.customizationController.customizationMode != CustomizationMode.PrimaryScreen)
+                if(CharacterSelect.customizationController.customizationMode != CustomizationMode.CharacterSelect)
                 {
                     Flip = false;
                 }
@@ -454,7 +454,7 @@ namespace PixelDice
                 // the customization HUD is on its primary screen.
                 if (CharacterSelect.characterSelectScreenMode == CharacterSlectScreenMode.MonsterSelect)
                 {
-                    if (CharacterSelect.customizationController.customizationMode == CustomizationMode.PrimaryScreen)
+                    if (CharacterSelect.customizationController.customizationMode == CustomizationMode.CharacterSelect)
                     {
                         if (!Game1.Feature_MonsterFreedom_releasesystemDisabled)
                         {

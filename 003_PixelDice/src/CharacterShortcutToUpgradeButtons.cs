@@ -29,7 +29,7 @@ namespace PixelDice
 			Index = _Index;
 			scale = 2f;
 			
-			if(type == TypeOfNewUpgradeUnlocked.NewFeatureSlot || type == TypeOfNewUpgradeUnlocked.NewDicePlans)
+			if(type == TypeOfNewUpgradeUnlocked.NewDiceSlot || type == TypeOfNewUpgradeUnlocked.NewDicePlans)
 			{
 				DrawRect = CharacterRectangles.DiceOlogistShopGuy;
 			}
@@ -69,7 +69,7 @@ namespace PixelDice
 				if (ButtonPressed == true && CanBeActivated == true)
 				{
 					Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
-					if(type == TypeOfNewUpgradeUnlocked.NewFeatureSlot || type == TypeOfNewUpgradeUnlocked.NewDicePlans)
+					if(type == TypeOfNewUpgradeUnlocked.NewDiceSlot || type == TypeOfNewUpgradeUnlocked.NewDicePlans)
 					{
 						Game1.forcemenustatetoThis = CustomizationMode.ForceToHeroDiceSelect;
 					}

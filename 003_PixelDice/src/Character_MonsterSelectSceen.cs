@@ -172,7 +172,7 @@ ref int SelectedLocalPlayerID, SpriteFont GameFont)
                     bool TriggerZoomOut = false;
                     bool heroselectedICHECK = false;
                     bool diceselectedcheck = false;
-                    if (CharacterSelect.customizationController.customizationMode == CustomizationMode.MainMenu && Game1.overlaymode == OverlayMode.None)
+                    if (CharacterSelect.customizationController.customizationMode == CustomizationMode.CharacterSelect && Game1.overlaymode == OverlayMode.None)
                     {
                         TriggerZoomOut = true;
                         heroselectedICHECK = false;

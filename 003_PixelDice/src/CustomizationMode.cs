@@ -37,9 +37,6 @@ namespace PixelDice
 		/// None comes last here, not first, so a default CustomizationMode is CharacterSelect.
 		/// </summary>
 		None,
-		Default,
-		MainMenu,
-		OverworldView,
-		PrimaryScreen
+		OverworldView
 	}
 }

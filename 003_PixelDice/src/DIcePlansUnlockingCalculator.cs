@@ -42,9 +42,9 @@ namespace PixelDice
 
                
 
-                // NA marks plans never seen; PlansAvailableTobuy marks plans already offered. Both
+                // Locked marks plans never seen; PlansAvailableTobuy marks plans already offered. Both
                 // count as not yet bought.
-                if ( hero.battledata.sDiceStatus[index].dicestatus == DiceStatus.NA
+                if ( hero.battledata.sDiceStatus[index].dicestatus == DiceStatus.Locked
                     || hero.battledata.sDiceStatus[index].dicestatus == DiceStatus.PlansAvailableTobuy)
                 {
 
@@ -54,7 +54,7 @@ namespace PixelDice
                     }
                     
 
-                    if(hero.battledata.sDiceStatus[index].dicestatus == DiceStatus.NA)
+                    if(hero.battledata.sDiceStatus[index].dicestatus == DiceStatus.Locked)
                     {
                         HasSOmePlansThatAreNew = true;
                     }
@@ -117,7 +117,7 @@ namespace PixelDice
 
                     int SlotUnlockLevel = DiceUnlockingCalculator.GetDefaultBackUpDIceSlotsUlockLevelsForMonster(UnlockLevel,index);
 
-                    if (petmonstercontroller.petmonster.battledata.sDiceStatus[index].dicestatus == DiceStatus.NA
+                    if (petmonstercontroller.petmonster.battledata.sDiceStatus[index].dicestatus == DiceStatus.Locked
                         || petmonstercontroller.petmonster.battledata.sDiceStatus[index].dicestatus == DiceStatus.PlansAvailableTobuy)
                     {
 
@@ -126,7 +126,7 @@ namespace PixelDice
                             PlansAvaliableToBuy++;
                         }
                         
-                        if (petmonstercontroller.petmonster.battledata.sDiceStatus[index].dicestatus == DiceStatus.NA)
+                        if (petmonstercontroller.petmonster.battledata.sDiceStatus[index].dicestatus == DiceStatus.Locked)
                         {
                             HasSomeThatAreNew = true;
                         }

@@ -1697,7 +1697,7 @@ namespace PixelDice
                     }
                     // Only attack-style dice with a real element get the element overlay. Poison,
                     // health and placeholder slots never do.
-                    if (elementForDice != Element_Or_AttackType.Neutral && IsThisAPoisonDice(dicetype) == false && IsThisAHealthDice(dicetype) == false && elementForDice != Element_Or_AttackType.Attack && dicetype != DiceType.EmptySlot && dicetype != DiceType.Locked && dicetype != DiceType.None)
+                    if (elementForDice != Element_Or_AttackType.Neutral && IsThisAPoisonDice(dicetype) == false && IsThisAHealthDice(dicetype) == false && elementForDice != Element_Or_AttackType.Attack_Standard && dicetype != DiceType.EmptySlot && dicetype != DiceType.Locked && dicetype != DiceType.None)
                     {
                         Draw(pointspritebatch, SpriteSheet, DiceHudOffset + vLocation + ReRollOffset, (scale * Game1.ScreenRationReductionMultiplier.Y), 0f, true, ElementalOverlayRectangle, fAlpha * AlphaMultiplierForCustomization, Color.White, ElementalDrawOrigin);
                     }
@@ -1715,7 +1715,7 @@ namespace PixelDice
                         // behind a moving die.
                         if (DrawpoiintsWithScale == false && ReRollOffset == TargetReRollOffset)
                         {
-                            if (dicepointstype != DicePointsType.Normal)
+                            if (dicepointstype != DicePointsType.SingleMultiplier)
                             {
                                 if (dicepointstype == DicePointsType.Double)
                                 {

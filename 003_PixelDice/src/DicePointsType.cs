@@ -14,7 +14,6 @@ namespace PixelDice
 		Quadruple=3,
 		Attack=4,
 		Poison=5,
-		Heal=6,
-		Normal=7
+		Heal=6
 	}
 }

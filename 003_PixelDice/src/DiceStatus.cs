@@ -10,7 +10,6 @@ namespace PixelDice
 		Unlocked_PlansPurchased,
 		Unlocked_And_Built,
 		Frozen,
-		Smashed,
-		NA
+		Smashed
 	}
 }

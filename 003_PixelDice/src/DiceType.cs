@@ -287,7 +287,7 @@ namespace PixelDice
 		VampireForestTimes3,
 		VampireForestTimes4,
 		VampireForestTimes5,
-		VampireForestTimes6,
-		Standard
+		VampireForestTimes6
+
 	}
 }

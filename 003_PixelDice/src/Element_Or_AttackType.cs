@@ -16,7 +16,7 @@ namespace PixelDice
 		AllElements=5,
 		Attack_Standard=6,
 		Posion=7,
-		Health=8,
-		Attack=9
+		Health=8
+
 	}
 }

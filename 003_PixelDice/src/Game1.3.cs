@@ -106,7 +106,7 @@ namespace PixelDice
 
 			// First frame only: loads assets and sets the sprite batches before any screen can
 			// draw, then moves straight on to splash setup in this same frame.
-			if(gamestate == GameState.LoadingAssets)
+			if(gamestate == GameState.Initialize)
 				{
 					screenfade.InstantFade (false);
 					OnFirstLoopDoThis (); //To check the screen resoloution, create the spriteBatches , get player ID and measure fonts.

@@ -959,7 +959,7 @@ namespace PixelDice
 
                 // Leaving the title screen for the menu screen builds the menu buttons on the same
                 // frame the change is requested.
-                if (NextMenuState==MenuState.MenuScreen)
+                if (NextMenuState==MenuState.Quests)
                 {
                     SetUpMenuButtons(0);
                 }
@@ -970,7 +970,7 @@ namespace PixelDice
             {
 
 
-                if (menustate == MenuState.MenuScreen)
+                if (menustate == MenuState.Quests)
                 {
                     bool boss=dailydungeon.UpdateDailyDungeonButton(MultiTouchTapArray, DeltaTime);
                     bool Mapaccessed = worldmap.UpdateWorldMap(DragActive, DragVectorThisFrame, MultiTouchTapArray, DeltaTime, this, localplayer, partyportraits, ref SelectedLocalPlayerID, screenfade, GameFont, ReleaseTapArray, MultTouchTouchLocations, TouchStartLocation, ref MusicMngr);
@@ -1129,7 +1129,7 @@ namespace PixelDice
                 DrawHeroesPage();
                 
             }
-            else if (menustate == MenuState.MenuScreen)
+            else if (menustate == MenuState.Quests)
             {
                 dailydungeon.DrawDailyDungeonButton(AssetContainer.pointspritebatch,HUDSheet,GameFont);
                 

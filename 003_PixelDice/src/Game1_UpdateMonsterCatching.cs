@@ -90,7 +90,7 @@ namespace PixelDice
         /// </summary>
         private void SetUpFirstTutorial_UntilEnemyFirstTurn()
 		{
-			if (tutorialmode == ActiveTutorialMode.AdvanceGamePlayTutorial_RollForFirstAttack_SkipToBattleStart) //Needed for the fracture combat. 
+			if (tutorialmode == ActiveTutorialMode.Welcome_ThisIsYourHero) //Needed for the fracture combat. 
             {
                 AllowEnemySelection = false;
                 drawattack = false;

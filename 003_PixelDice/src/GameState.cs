@@ -96,6 +96,5 @@ namespace PixelDice
 
         SpringUISetUp,
         SpringUI,
-        LoadingAssets,
     }
 }

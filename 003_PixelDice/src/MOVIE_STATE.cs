@@ -12,7 +12,6 @@ namespace PixelDice
         MOVIE_CANT_PLAY,
         MOVIE_STILL_LOADING,
         MOVIE_AFTER_WATCHING,
-        NONE,
-        ADSTARTED
+        NONE
     }
 }

@@ -18,8 +18,6 @@ namespace PixelDice
         ColourSett_ForResults,
         ReleaseMonster,
         ReleaseMonsterSetUp,
-        MenuScreen,
-        TrainBattle,
-        StartScreenNormalSetUp
+        TrainBattle
     }
 }

@@ -43,7 +43,7 @@ namespace PixelDice
             TextScale = Textscale;
             Padding = PadSize;
             ParagraphTopLeft = TopLeft;
-            if(tutorialmode == ActiveTutorialMode.Welcome)
+            if(tutorialmode == ActiveTutorialMode.Welcome_ThisIsYourHero)
             {
                 TgtLength = "This is";
             }

@@ -381,7 +381,7 @@ namespace PixelDice
         {
             string returnstring="NULL";
 
-            if (purchasetype == ShopButtonType.XPBoost)
+            if (purchasetype == ShopButtonType.XPBoostSmall)
             {
                 returnstring = SEngine.Localization.Localization.GetText(1356);
             }
@@ -431,7 +431,7 @@ namespace PixelDice
         internal static int GetItemCost(Player localplayer, Game1 Game1Instance, ShopButtonType purchasetype)
         {
             int CostOfCurrentItem = -1;
-            if (purchasetype == ShopButtonType.XPBoost)
+            if (purchasetype == ShopButtonType.XPBoostSmall)
             {
                 CostOfCurrentItem = GameBalancing_ItemCosts.ItemCost_XPBoost_Light;
             }

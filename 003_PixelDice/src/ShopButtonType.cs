@@ -25,8 +25,6 @@ namespace PixelDice
         PVPUpgradeTree_T3_MonsterSlots,
         BuildingMaterials,
         AffinityBonus,
-        None,
-        XPBoost,
-        XPBoostStorage
+        None
     }
 }

@@ -173,7 +173,7 @@ namespace PixelDice
             {
                 // If no type matches, this single space is shown as the text.
                 string SimpleDescription = " ";
-                if (CurrentPurchaseType == ShopButtonType.XPBoostStorage)
+                if (CurrentPurchaseType == ShopButtonType.XPBoostSmall)
                     SimpleDescription = Localization.GetText(2080);
                 else if (CurrentPurchaseType == ShopButtonType.XPBoostMedium)
                     SimpleDescription = Localization.GetText(2081);
@@ -240,7 +240,7 @@ namespace PixelDice
                 if (StaminaSpaController.StaminaTutrialActive)
                     TextToDisplay = Localization.GetText(309);
             }
-            else if(buttontype == ShopButtonType.XPBoostStorage)
+            else if(buttontype == ShopButtonType.XPBoostSmall)
             {
                 // Next(0, 4) returns 0..3. Both n == 1 and n == 2 give text 508, so 510 is never
                 // used here.

@@ -153,8 +153,8 @@ namespace PixelDice
             // Counts down between reveals; a new die appears only once it goes below zero.
             timer -= DeltaTime;
 
-            // The NONE state only lays out positions and scale; nothing animates.
-            if (TrophyDiceTableController.currDiceState == TrophyDiceState.NONE)
+            // The SETUP state only lays out positions and scale; nothing animates.
+            if (TrophyDiceTableController.currDiceState == TrophyDiceState.SETUP)
             {
                 for (int i = 0; i < trophyDiceAnimationController.Length; i++)
                 {

@@ -11,6 +11,5 @@ namespace PixelDice
         SETUP,
         ISDROP,
         ISAPPEAR,
-        NONE,
     }
 }

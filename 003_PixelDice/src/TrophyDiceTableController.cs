@@ -144,7 +144,7 @@ namespace PixelDice
 
                     // setup the whole array, including the blank spaces.
 
-            if (currDiceState == TrophyDiceState.NONE)
+            if (currDiceState == TrophyDiceState.SETUP)
             {
                 // The added dice are folded in once, when the rows are rebuilt.
                 currTrophyCount += additionalTrophyCount;

@@ -67,7 +67,7 @@ namespace PixelDice
             else
             {
                
-                if (tutorialmode == ActiveTutorialMode.Welcome)
+                if (tutorialmode == ActiveTutorialMode.Welcome_ThisIsYourHero)
                 {
                     paragraph.SetUpParagraph(new Vector2(Game1.ReferenceScreenRes.X * 0.1f * SEngine.Sengine.ScreenRatioUpwardsMultiplier.Y, Game1.ReferenceScreenRes.Y * 0.14f), 0f, GameFont, tscale, StringToDraw, tutorialmode,
                           "THISISTHELENGTHOFYOURSTRING", true, FlashingCursorAtEnd);

@@ -9,7 +9,6 @@ namespace PixelDice
         NewDiceSlot,
         NewDicePlans,
         NewMonsterSlot,
-        NeartoUnlockingOnly,
-        NewFeatureSlot
+        NeartoUnlockingOnly
     }
 }

@@ -143,7 +143,7 @@ namespace PixelDice
             else
             {
                 // These results draw nothing here.
-                if (upgradebtnresult == UpgradeBtnResult.DoNothing || upgradebtnresult == UpgradeBtnResult.Items|| upgradebtnresult == UpgradeBtnResult.CustomizeAppearence) { }
+                if (upgradebtnresult == UpgradeBtnResult.none || upgradebtnresult == UpgradeBtnResult.Items|| upgradebtnresult == UpgradeBtnResult.CustomizeAppearence) { }
                 else
                 {
 

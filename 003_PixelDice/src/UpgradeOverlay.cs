@@ -705,7 +705,7 @@ namespace PixelDice
             string String = "NULL DESCRIPTION";
 
            
-            if (selecteddicetype == DiceType.Standard)
+            if (selecteddicetype == DiceType.Attack)
             {
                 String = Localization.GetText(634);
                 return String;

@@ -136,7 +136,7 @@ namespace PixelDice
         public bool UpdateWorldMap(bool DragActive, Vector2 DragVectorThisFrame, Vector2[] MultitouchTapArray, float DeltaTime, Game1 Game1Instance, Player localplayer, PartyPortraits partyportraits, ref int SelectedPlayerID, ScreenFade screenfade, SpriteFont GameFont, Vector2[] ReleaseTapArray, Vector2[] MultTouchTouchLocations, Vector2 TouchStartLocation, ref Microsoft.Xna.Framework.Content.ContentManager MusicMngr)
         {
             //Android Backbutton Handling Getting out of Map
-            if (localplayer.playerinput.BackbuttonPressed && ViewingMapNotQuests == true && ViewingOverWorldTown == false && menustate == MenuState.StartScreenNormalSetUp && inOptionsOrMonstersPage == false && DiceSmasher.DiceExplosionActive == false && IAP_OverLayController.IAPViewerActive == false && overlaymode == OverlayMode.None)
+            if (localplayer.playerinput.BackbuttonPressed && ViewingMapNotQuests == true && ViewingOverWorldTown == false && menustate == MenuState.Quests && inOptionsOrMonstersPage == false && DiceSmasher.DiceExplosionActive == false && IAP_OverLayController.IAPViewerActive == false && overlaymode == OverlayMode.None)
             {
                 // Hands the back press to the Android activity only on the plain map: not in the
                 // town, a sub page, a dice explosion, the store viewer or any overlay.

@@ -105,6 +105,7 @@ namespace PixelDice.PVP_UpgradeTree
         Unlocked_NotEnoughTrophyDice,
         Locked_NotEnoughTrophyDice,
         Locked_PreviousMustBePurchasedFirst,
-        UnlockableForPurchase,
+
+
     }
 }

@@ -42,7 +42,6 @@ namespace PixelDice
 
 
         none,
-        DoNothing,
         difficulty
     }
 }

@@ -24,7 +24,7 @@ namespace PixelDice.PVP_UpgradeTree
         {
             // Cost is drawn only for entries that can be bought now; other states still compute a
             // price.
-            if (_treeentry.status == UpgradeTree_EntryState.UnlockableForPurchase)
+            if (_treeentry.status == UpgradeTree_EntryState.Locked)
             {
                 DisplayCost = true;
             }

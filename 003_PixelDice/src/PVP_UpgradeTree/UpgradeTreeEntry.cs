@@ -190,7 +190,7 @@ namespace PixelDice.PVP_UpgradeTree
             {
                 Draw(PointSpriteBatch, HUDSheet, this.vLocation + Offset, scale, 0, true, DrawRect, fAlpha * 1f, new Color(0.04f, 0.04f, 0.04f));
             }
-            else if (status == UpgradeTree_EntryState.UnlockableForPurchase)
+            else if (status == UpgradeTree_EntryState.Locked)
             {
                 //In this case we need to show it can be bought
                 Draw(PointSpriteBatch, HUDSheet, vLocation + Offset, scale, 0, true, DrawRect, fAlpha * 1f, new Color(0.3f, 0.3f, 0.3f));

@@ -105,7 +105,7 @@ namespace PixelDice.Overworld.MapPieceTypes
 			// world rendering unchanged.
 			float OldTransparency = fAlpha;
 
-			if (piecetype != MapPieceType.None)
+			if (piecetype != MapPieceType.Empty)
 			{
 				fAlpha = AlphaMultiplier;
 				Draw(pointspritebatch, OverWorldSheet, Position, _scale, 0f, true);
@@ -126,7 +126,7 @@ namespace PixelDice.Overworld.MapPieceTypes
 		public void DrawMapPiece(SpriteBatch pointspritebatch, Texture2D OverWorldSheet, int XArrayPosition, int YArrayPosition,Vector2 OffsetInWorldSpace,
 			SpriteBatch pointspritebatchtoplayer, Texture2D SpriteSheet, SpriteFont GameFont)
 		{
-			if (piecetype != MapPieceType.None)
+			if (piecetype != MapPieceType.Empty)
 			{
 				// TopLayer holds one flag per rectangle: index 0 is the piece and X+1 is element
 				// X, and flagged parts go to the batch drawn over the player.

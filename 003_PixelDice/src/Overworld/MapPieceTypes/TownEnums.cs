@@ -8,8 +8,7 @@ namespace PixelDice.Overworld.MapPieceTypes
     enum MapPieceClass
     {
         Building,
-        DrawOnly,
-        SmallBuilding
+        DrawOnly
     }
     /// <summary>
     /// Every placeable town piece. Members get implicit integer values in declaration order,
@@ -407,8 +406,6 @@ namespace PixelDice.Overworld.MapPieceTypes
         GuideMarker,
 
 
-        [Description("None")]
-        None,
         /// <summary>
         /// Count must stay last. Its value equals the number of members declared before it, which
         /// makes it usable as an array length or loop bound over all piece types. New pieces go

@@ -46,7 +46,7 @@ namespace PixelDice.Overworld.WorldLayout
 		public void ResetBuildings()
 		{	for(int y = 0; y < MapPieces.GetLength(1); y++) //go through rows
 			{	for (int x = 0; x < MapPieces.GetLength(0); x++) //go through columns
-				{	if(MapPieces[x,y].buildingmanager != null && MapPieces[x,y].piececlass == MapPieceClass.SmallBuilding)
+				{	if(MapPieces[x,y].buildingmanager != null && MapPieces[x,y].piececlass == MapPieceClass.Building)
 					{	
 						// The building state is set both before and after SetUpPieceRectangles, so
 						// each call can use the other's output.

@@ -93,7 +93,7 @@ namespace PixelDice.ShopInterirors
 
             // While an ad is running, input is discarded every frame and the time since the start
             // builds up for the result poll further down.
-            if (AdState.movieState == MOVIE_STATE.ADSTARTED)
+            if (AdState.movieState == MOVIE_STATE.MOVIE_PLAYING)
             {
                 Game1Instance.EmptyInput_EachFrame();  //UGH Ugly, but it throws off a double touch at this point, so i think this will work. and is needed to make sure that there are no double loading
                 StartAdTimerHackyFix += DeltaTime;
@@ -130,7 +130,7 @@ namespace PixelDice.ShopInterirors
                
 
                 
-                if (AdState.movieState == MOVIE_STATE.ADSTARTED)
+                if (AdState.movieState == MOVIE_STATE.MOVIE_PLAYING)
                 {
                     Game1Instance.EmptyInput_EachFrame();  //UGH Ugly, but it throws off a double touch at this point, so i think this will work. and is needed to make sure that there are no double loading
                     // This is the only place the result viewer is created. The result branch below
@@ -181,7 +181,7 @@ namespace PixelDice.ShopInterirors
 
            
             //if we have started the advert wait a while and then ping advert see if there are any results ections.
-            if (AdState.movieState == MOVIE_STATE.ADSTARTED && StartAdTimerHackyFix > 1f)
+            if (AdState.movieState == MOVIE_STATE.MOVIE_PLAYING && StartAdTimerHackyFix > 1f)
             {
 
           

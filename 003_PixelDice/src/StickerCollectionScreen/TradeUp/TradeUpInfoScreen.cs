@@ -79,7 +79,7 @@ namespace PixelDice.StickerCollectionScreen.TradeUp
 
                 // A bitwise AND, not a short-circuit one; both sides are plain bools, so the
                 // result is the same.
-                if (pressed != ButtonResult.Nothing& !Exiting)
+                if (pressed != ButtonResult.None& !Exiting)
                 {
                     if (ConfirmationScreenACtive)
                     {
