@@ -255,7 +255,7 @@ namespace PixelDice
 
                 // The stored page number is zero-based; one is added for display, so page 0 shows
                 // as 1.
-                TextFunctions.DrawJustifiedText(Localization.GetText(1793) + (monsterpediaparent.CurrentMonsterPage+1), 3.5f, new Vector2(TextOffsetX, FirstRectHeight + 5)  + Offset + Monsterpedia_Location.TrasitionToInfoOffset, Color.White, 0.6f, GameFont, pointspritebatch, JustifiedRight: true);
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText(1793) + (monsterpediaparent.CurrentMonsterPage+1), 3.5f, new Vector2(TextOffsetX, FirstRectHeight + 5)  + Offset + Monsterpedia_Location.TrasitionToInfoOffset, Color.White, 0.6f, GameFont, pointspritebatch, true);
             }
 
         }

@@ -468,7 +468,7 @@ namespace PixelDice
             // DrawMessage is set.
             if (Game1.screenfade.FadeActive && Game1.nextgamestate == GameState.HuntingGroundsSetUp && DrawMessage == true)
             {
-                TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.PleaseWait), 3f,
+                SEngine.TextFunctions.DrawJustifiedText(Localization.GetText((int)StringID.PleaseWait), 3f,
                  new Vector2(512, 500), Color.White, CharacterSelect.MidFlashingForSelect.fRed, GameFont, pointspritebatch);
             }
         }

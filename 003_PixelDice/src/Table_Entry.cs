@@ -360,7 +360,7 @@ namespace PixelDice
                         else
                         {
                             SEngine.TextFunctions.DrawJustifiedText(DescMid, 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha * CharacterSelect.SuperSlowCyclingAlpha.fAlpha, GameFont, pointspritebatch);
-                            TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.outOf), 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha * (1 - CharacterSelect.SuperSlowCyclingAlpha.fAlpha), GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.outOf), 3f, BoxLocation - new Vector2(0, -2), TextColour, Alpha * (1 - CharacterSelect.SuperSlowCyclingAlpha.fAlpha), GameFont, pointspritebatch);
                           
                         }
                     }
@@ -383,8 +383,8 @@ namespace PixelDice
                         } else
                         if (entrytype == TableEntryType.LeaderboardHeading)
                         {
-                            TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.Skill), 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, 10f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, Alpha, GameFont, pointspritebatch);
-                            TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.Score), 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, -15f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, Alpha, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.Skill), 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, 10f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, Alpha, GameFont, pointspritebatch);
+                            SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.Score), 3f * SEngine.Sengine.UltraWideSreenDownardsMultiplier, BoxLocation - new Vector2(0, -15f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier), Color.White, Alpha, GameFont, pointspritebatch);
                         }
                         else
                         if (CanBuy)
@@ -399,11 +399,11 @@ namespace PixelDice
 
                             if (UsingUncutDice)
                             {
-                                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.IAP_Buy), 3f, BoxLocation - new Vector2(0, -2), Color.White, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch);
+                                SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.IAP_Buy), 3f, BoxLocation - new Vector2(0, -2), Color.White, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch);
                             }
                             else
                             {
-                                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.Learn), 3f, BoxLocation - new Vector2(0, -2), Color.White, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch);
+                                SEngine.TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText((int)StringID.Learn), 3f, BoxLocation - new Vector2(0, -2), Color.White, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch);
                             }
                             
                         } 
