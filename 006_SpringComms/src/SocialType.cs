@@ -73,6 +73,7 @@ namespace Spring.Comms
         GameAccount = Selvanex,
         Spring = Selvanex,
         IOSGameCenter = IOS_GameCentre,
+        Apple = IOS_GameCentre,
         CampaignClicker = CampaignClicker_UID,
         DesertIslandFishing = DIF_UID,
         PrisonPlanet = PrisonPlanet_UID,
@@ -103,7 +104,6 @@ namespace Spring.Comms
         MosquitoZapper,
         PixoSwap,
         GooglePlus,
-        Apple,
         SpringUsers
     }
 }
