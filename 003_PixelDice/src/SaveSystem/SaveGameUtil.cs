@@ -326,10 +326,8 @@ namespace PixelDice.SaveSystem
             writer.Write(Player.StaminaLifeCount_SinglePlayer);
             writer.Write(localplayer.TimeLastBattleEnded.ToBinary());
             writer.Write(localplayer.TimeSinceLastPVPBattle.ToBinary());
-            // The same value is written twice, giving two ints in the stream. Removing either one
-            // would shift everything after it for the loader.
             writer.Write(Player.RiskyTowerMonsterCatcherLevel);
-            writer.Write(Player.RiskyTowerMonsterCatcherLevel);
+            writer.Write(Player.RiskyTowerRewardCurrency);
 
             // The hero count and the pet count are not written, so the loader must build the same
             // heroes array length and PetMonsters lengths.

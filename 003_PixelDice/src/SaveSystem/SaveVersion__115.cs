@@ -18,7 +18,7 @@ namespace PixelDice.SaveSystem
         /// <summary>
         /// The first field in the stream is a 32-bit count of uncut dice.
         /// </summary>
-        static void LoadUncutDiceCount(System.IO.BinaryReader reader,Player localplayer)
+        internal static void LoadUncutDiceCount(System.IO.BinaryReader reader,Player localplayer)
         {
             localplayer.UncutDiceCount = reader.ReadInt32();
         }
@@ -27,7 +27,7 @@ namespace PixelDice.SaveSystem
        /// The save time is stored as the Int64 produced by DateTime.ToBinary, so FromBinary
        /// restores both the ticks and the DateTimeKind.
        /// </summary>
-       static void LoadDateTime(System.IO.BinaryReader reader, Player localplayer)
+       internal static void LoadDateTime(System.IO.BinaryReader reader, Player localplayer)
         {
             Int64 temp = reader.ReadInt64();
             Game1.SaveTimeStamp = DateTime.FromBinary(temp);
@@ -38,7 +38,7 @@ namespace PixelDice.SaveSystem
         /// the logged-in flag and sign-in type string without applying them, so the device's
         /// current sign-in state stays as it is.
         /// </summary>
-        static void LoadSignInType(System.IO.BinaryReader reader, Player localplayer, bool calledFromCloudSave)
+        internal static void LoadSignInType(System.IO.BinaryReader reader, Player localplayer, bool calledFromCloudSave)
         {
             Player.HasUsedCloudSave = reader.ReadBoolean();
 
@@ -61,7 +61,7 @@ namespace PixelDice.SaveSystem
         /// The cloud branch also records them as the Ori values before loading them as current,
         /// while the local branch only loads them as current.
         /// </summary>
-        static void LoadPlayerID(System.IO.BinaryReader reader, Player localplayer, bool calledFromCloudSave)
+        internal static void LoadPlayerID(System.IO.BinaryReader reader, Player localplayer, bool calledFromCloudSave)
         {
             if (calledFromCloudSave)
             {
@@ -95,7 +95,7 @@ namespace PixelDice.SaveSystem
         /// One metrics string, then three quests with four Int32 values each (level, progress,
         /// target, objective type), for 12 integers in all.
         /// </summary>
-        static void LoadMetrics_UIDAndQuestData(System.IO.BinaryReader reader, Player localplayer)
+        internal static void LoadMetrics_UIDAndQuestData(System.IO.BinaryReader reader, Player localplayer)
         {
             Player.Metrics_UID = reader.ReadString();
             Quests.QuestManager.Quest1_Level = reader.ReadInt32();
@@ -112,7 +112,7 @@ namespace PixelDice.SaveSystem
             Quests.QuestManager.Quest3_ObjectiveType = reader.ReadInt32();
         }
 
-        static void LoadDailyDungeonString(System.IO.BinaryReader reader, Player locaplayer)
+        internal static void LoadDailyDungeonString(System.IO.BinaryReader reader, Player locaplayer)
         {
             DailyDungeon.DailyDungeonString = reader.ReadString();
         }
@@ -121,7 +121,7 @@ namespace PixelDice.SaveSystem
         /// The array lengths come from the player object rather than from the file. If either array
         /// is resized, old saves will be misread from this point onward.
         /// </summary>
-        static void LoadMonsterSeenOrCaptured(System.IO.BinaryReader reader, Player localplayer)
+        internal static void LoadMonsterSeenOrCaptured(System.IO.BinaryReader reader, Player localplayer)
         {
             for (int MonsterIndex = 0; MonsterIndex < localplayer.MonstersSeenOrCaptured.Length; ++MonsterIndex)
                 localplayer.MonstersSeenOrCaptured[MonsterIndex] = reader.ReadInt32();
@@ -133,7 +133,7 @@ namespace PixelDice.SaveSystem
         /// <summary>
         /// Seven Int32 shard counts in a fixed order. The order has to match the writer exactly.
         /// </summary>
-        static void LoadDiceShardInventory(BinaryReader reader,Player localplayer)
+        internal static void LoadDiceShardInventory(BinaryReader reader,Player localplayer)
         {
             localplayer.DiceShardInventory.NormalShardCount = reader.ReadInt32();
             localplayer.DiceShardInventory.RareShardCount = reader.ReadInt32();
@@ -148,7 +148,7 @@ namespace PixelDice.SaveSystem
         /// A long run of fixed-width fields. Their types vary (Int32, bool, byte, Int64, double),
         /// so changing the type of any one shifts every field after it.
         /// </summary>
-        static void LoadStats(BinaryReader reader, Player localplayer)
+        internal static void LoadStatsDepricated(BinaryReader reader, Player localplayer)
         {
             Player.LastRecievedLeaderboardTier = reader.ReadInt32();
             Player.PlayerTutorialsComplete = reader.ReadInt32();
@@ -221,7 +221,7 @@ namespace PixelDice.SaveSystem
         /// <summary>
         /// One bool per entry in TutorialsCompletedArray, in index order.
         /// </summary>
-        static void LoadPlayerTutorialProgres(BinaryReader reader, Player localplayer)
+        internal static void LoadPlayerTutorialProgres(BinaryReader reader, Player localplayer)
         {
             for (int TutIndex = 0; TutIndex < Player.TutorialsCompletedArray.Length; ++TutIndex)
                 Player.TutorialsCompletedArray[TutIndex] = reader.ReadBoolean();
@@ -242,10 +242,10 @@ namespace PixelDice.SaveSystem
             LoadDailyDungeonString(reader, localplayer);
             // The catcher and building data sits between the daily dungeon string and the seen or
             // captured monsters in the stream.
-            LoadDataForMonsterCatcherAndBuldings(reader, localplayer);
+            LoadDataForMonsterCatcherAndBuldingsDepricated(reader, localplayer);
             LoadMonsterSeenOrCaptured(reader, localplayer);
             LoadDiceShardInventory(reader, localplayer);
-            LoadStats(reader, localplayer);
+            LoadStatsDepricated(reader, localplayer);
             LoadPlayerTutorialProgres(reader, localplayer);
 
             // makes sure you cant open add heart on boot 
@@ -428,7 +428,7 @@ namespace PixelDice.SaveSystem
         /// The storage count is stored in the file, and the list is rebuilt from empty. A count of
         /// zero produces an empty list.
         /// </summary>
-        private static void LoadDataForMonsterCatcherAndBuldings(BinaryReader reader, Player localplayer)
+        internal static void LoadDataForMonsterCatcherAndBuldingsDepricated(BinaryReader reader, Player localplayer)
         {
             for (int index = 0; index < Player.BuildingConstructionLevel.Length; ++index)
                 Player.BuildingConstructionLevel[index] = (reader.ReadInt32());

@@ -13,19 +13,19 @@ namespace PixelDice.SaveSystem
         public static void LoadVersion1151(Player localplayer, System.IO.BinaryReader reader,
             bool calledFromCloudSave = false,int FileToRead=0)
         {
-            StaticSaveFunctions.LoadUncutDiceCount(reader, localplayer);
-            StaticSaveFunctions.LoadDateTime(reader, localplayer);
-            StaticSaveFunctions.LoadSignInType(reader, localplayer, calledFromCloudSave);
-            StaticSaveFunctions.LoadPlayerID(reader, localplayer, calledFromCloudSave);
-            StaticSaveFunctions.LoadMetrics_UIDAndQuestData(reader, localplayer);
-            StaticSaveFunctions.LoadDailyDungeonString(reader, localplayer);
+            SaveVersion__115.LoadUncutDiceCount(reader, localplayer);
+            SaveVersion__115.LoadDateTime(reader, localplayer);
+            SaveVersion__115.LoadSignInType(reader, localplayer, calledFromCloudSave);
+            SaveVersion__115.LoadPlayerID(reader, localplayer, calledFromCloudSave);
+            SaveVersion__115.LoadMetrics_UIDAndQuestData(reader, localplayer);
+            SaveVersion__115.LoadDailyDungeonString(reader, localplayer);
             // The Depricated variants are used because this format uses their field layout.
             // Swapping in a newer loader would misalign every read that follows.
-            StaticSaveFunctions.LoadDataForMonsterCatcherAndBuldingsDepricated(reader, localplayer);
-            StaticSaveFunctions.LoadMonsterSeenOrCaptured(reader, localplayer);
-            StaticSaveFunctions.LoadDiceShardInventory(reader, localplayer);
-            StaticSaveFunctions.LoadStatsDepricated(reader, localplayer);
-            StaticSaveFunctions.LoadPlayerTutorialProgres(reader, localplayer);
+            SaveVersion__115.LoadDataForMonsterCatcherAndBuldingsDepricated(reader, localplayer);
+            SaveVersion__115.LoadMonsterSeenOrCaptured(reader, localplayer);
+            SaveVersion__115.LoadDiceShardInventory(reader, localplayer);
+            SaveVersion__115.LoadStatsDepricated(reader, localplayer);
+            SaveVersion__115.LoadPlayerTutorialProgres(reader, localplayer);
             // Present only in this format. It is read after the tutorials and before the stamina
             // byte.
             StaticSaveFunctions.LoadMonsterHunterPredictions(reader, localplayer);

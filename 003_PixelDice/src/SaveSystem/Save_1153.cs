@@ -20,20 +20,20 @@ namespace PixelDice.SaveSystem
 		/// </summary>
 		public static void LoadVersion1153(Player localplayer, BinaryReader reader, bool calledFromCloudSave = false, int FileToRead = 0)
 		{
-		    StaticSaveFunctions.LoadUncutDiceCount (reader, localplayer);
+		    SaveVersion__115.LoadUncutDiceCount (reader, localplayer);
             // Unlike the 1.15.2 layout, this layout has a validators section between the uncut
             // dice count and the date.
             StaticSaveFunctions.LoadVallidators (reader, localplayer);
-		    StaticSaveFunctions.LoadDateTime (reader, localplayer);
-		    StaticSaveFunctions.LoadSignInType (reader, localplayer, calledFromCloudSave);
-		    StaticSaveFunctions.LoadPlayerID (reader, localplayer, calledFromCloudSave);
-		    StaticSaveFunctions.LoadMetrics_UIDAndQuestData (reader, localplayer);
-            StaticSaveFunctions.LoadDailyDungeonString (reader, localplayer);
-            StaticSaveFunctions.LoadDataForMonsterCatcherAndBuldingsDepricated (reader, localplayer);
-            StaticSaveFunctions.LoadMonsterSeenOrCaptured (reader, localplayer);
-		    StaticSaveFunctions.LoadDiceShardInventory (reader, localplayer);
-            StaticSaveFunctions.LoadStatsDepricated (reader, localplayer);
-		    StaticSaveFunctions.LoadPlayerTutorialProgres (reader, localplayer);
+		    SaveVersion__115.LoadDateTime (reader, localplayer);
+		    SaveVersion__115.LoadSignInType (reader, localplayer, calledFromCloudSave);
+		    SaveVersion__115.LoadPlayerID (reader, localplayer, calledFromCloudSave);
+		    SaveVersion__115.LoadMetrics_UIDAndQuestData (reader, localplayer);
+            SaveVersion__115.LoadDailyDungeonString (reader, localplayer);
+            SaveVersion__115.LoadDataForMonsterCatcherAndBuldingsDepricated (reader, localplayer);
+            SaveVersion__115.LoadMonsterSeenOrCaptured (reader, localplayer);
+		    SaveVersion__115.LoadDiceShardInventory (reader, localplayer);
+            SaveVersion__115.LoadStatsDepricated (reader, localplayer);
+		    SaveVersion__115.LoadPlayerTutorialProgres (reader, localplayer);
             StaticSaveFunctions.LoadMonsterHunterPredictions (reader, localplayer);
             StaticSaveFunctions.LoadHeroes (reader, localplayer);
             StaticSaveFunctions.loadLevelProgression (reader, localplayer);

@@ -19,20 +19,20 @@ namespace PixelDice.SaveSystem
         /// </summary>
         public static void LoadVersion1156(Player localplayer, BinaryReader reader, bool calledFromCloudSave = false, int FileToRead = 0)
         {
-            StaticSaveFunctions.LoadUncutDiceCount (reader, localplayer);
+            SaveVersion__115.LoadUncutDiceCount (reader, localplayer);
             StaticSaveFunctions.LoadVallidators (reader, localplayer);
-            StaticSaveFunctions.LoadDateTime (reader, localplayer);
-            StaticSaveFunctions.LoadSignInType (reader, localplayer, calledFromCloudSave);
-            StaticSaveFunctions.LoadPlayerID (reader, localplayer, calledFromCloudSave);
-            StaticSaveFunctions.LoadMetrics_UIDAndQuestData (reader, localplayer);
-            StaticSaveFunctions.LoadDailyDungeonString (reader, localplayer);
+            SaveVersion__115.LoadDateTime (reader, localplayer);
+            SaveVersion__115.LoadSignInType (reader, localplayer, calledFromCloudSave);
+            SaveVersion__115.LoadPlayerID (reader, localplayer, calledFromCloudSave);
+            SaveVersion__115.LoadMetrics_UIDAndQuestData (reader, localplayer);
+            SaveVersion__115.LoadDailyDungeonString (reader, localplayer);
             StaticSaveFunctions.LoadDataForMonsterCatcherAndBuldings (reader, localplayer);
-            StaticSaveFunctions.LoadMonsterSeenOrCaptured (reader, localplayer);
-            StaticSaveFunctions.LoadDiceShardInventory (reader, localplayer);
+            SaveVersion__115.LoadMonsterSeenOrCaptured (reader, localplayer);
+            SaveVersion__115.LoadDiceShardInventory (reader, localplayer);
             // Stats switch from the deprecated reader to the current one in this layout, so using
             // the wrong one would misread everything after this point.
             StaticSaveFunctions.LoadStats (reader, localplayer);
-            StaticSaveFunctions.LoadPlayerTutorialProgres (reader, localplayer);
+            SaveVersion__115.LoadPlayerTutorialProgres (reader, localplayer);
             StaticSaveFunctions.LoadMonsterHunterPredictions (reader, localplayer);
             StaticSaveFunctions.LoadHeroes (reader, localplayer);
             StaticSaveFunctions.loadLevelProgression (reader, localplayer);
