@@ -87,7 +87,7 @@ namespace PixelDice
 
             catchericon = new Shop_ItemIconButton();
             
-            catchericon.SetUpShopIconButton(ShopButtonType.MonsterCatcher, CommonFunctions.V2Zero, localplayer);
+            catchericon.SetUpShopIconButton(ShopButtonType.MonsterCatcher, Vector2.Zero, localplayer);
 
             FadingOut = false;
             floatscaler = new LerpHandler_Float();

@@ -36,7 +36,7 @@ namespace PixelDice
         public void UpdateGameLoop()
         {
             #region New GameLoopOverlay Code (used instead of old CaptureButton, TwoPlayerButton...
-            PixelDice.InGameAssist.CharacterPointer.UpdateTutorialArrow(DeltaTime);
+            CharacterPointer.UpdateTutorialArrow(DeltaTime);
 
             bool gameoverlayclosed = gameOverlaycontroller.UpdateGameOverlay(MultiTouchTapArray, this, DeltaTime, monsters, localplayer.heroes[SelectedLocalPlayerID], localplayer, ref MusicMngr);
             if (gameoverlayclosed)
