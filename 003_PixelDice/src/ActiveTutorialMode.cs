@@ -13,7 +13,7 @@ namespace PixelDice
 	/// Each step has an explicit number, so the order can change without moving any value. Keep the
 	/// numbers unique and never reuse one.
 	/// </summary>
-	enum ActiveTutorialMode{
+	public enum ActiveTutorialMode{
 
 		/// <summary>
 		/// Zero is the first step, so a default or zeroed field of this type starts at the hero
@@ -126,12 +126,10 @@ namespace PixelDice
 		Menu_ItemGet8_Assign1 = 100,
 		Menu_ItemGet9_Assign2 = 101,
 		Menu_ItemGet10_Summary = 102,
-		Welcome = 103,
-		AdvanceGamePlayTutorial_RollForFirstAttack_SkipToBattleStart = 104,
 		/// <summary>
 		/// None is the highest value rather than zero. New steps must be numbered below it, or None
 		/// must be moved up, so that it stays last.
 		/// </summary>
-		None = 105
+		None = 103
 	}
 }

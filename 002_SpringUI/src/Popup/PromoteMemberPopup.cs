@@ -35,9 +35,9 @@ namespace Spring.UI.Popup
         {
             base.UpdatePopUp(player, socialmanager, deltaTime);
 
-            // state is never assigned in the constructor, so this relies on INIT being the enum's
+            // state is never assigned in the constructor, so this relies on CONFIRM being the enum's
             // default value.
-            if (state == PromoteMemberState.INIT)
+            if (state == PromoteMemberState.CONFIRM)
             {
                 int result = -1;
                 UpdatePopUpButtons(player, deltaTime, out result);
@@ -64,7 +64,7 @@ namespace Spring.UI.Popup
                 // Only role-update results are used up.
                 for (int i = BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.Count - 1; i > -1; i--)
                 {
-                    if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == ServerQuery.CurrentServerRequestType.REQ_UPDATE_USER_STATE)
+                    if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.REQ_UPDATE_USER_STATE)
                     {
                         if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.SOCIAL_OK)
                         {

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
 using Spring.UI.Generic;
 using Spring.UI.Popup;
-using Spring.UI.ScollingDisplayContainer;
 using Spring.UI.Themes;
 using Spring.UI.Keyboard;
 using BrasaVel;
@@ -16,7 +15,7 @@ namespace Spring.UI.Panel.SubPanel.FriendCode
     class AddFriendWithCodeManager
     {
         KeyboardLayoutHolder keyboardlayoutholder;
-        ParagraphTeletext teletext;
+        PixelDice.ParagraphTeletext teletext;
         Vector2 LinePos;
 
         bool ShowingWaitScreen;
@@ -100,9 +99,9 @@ namespace Spring.UI.Panel.SubPanel.FriendCode
 
         public void SetPositionsOnRotate(PanelBase rootPanel )
         {
-            teletext = new ParagraphTeletext(false);
+            teletext = new PixelDice.ParagraphTeletext(false);
 
-            float scale = Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
+            float scale = SEngine.Rendering.OrientationMath.GetScaleToMatchRotation(3f, false);
             float width = 300;
 
             // Width is computed but unused; the paragraph uses SubPanelWidth instead.
