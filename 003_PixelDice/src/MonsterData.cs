@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Microsoft.Xna.Framework;
 
 namespace PixelDice
 {
@@ -28,6 +29,29 @@ namespace PixelDice
             {
                 _monstersdataobjects = value;
             }
+        }
+
+        /// <summary>
+        /// Builds the table, one entry per monster ID up to TotalNumberOfMonstersIncludingBosses,
+        /// then the per-quest index lists from it. The monsters' rows (names, sprites, health,
+        /// dice, levels) are not in the code, so every entry is a placeholder in the form
+        /// MonsterEvolutionRectangles uses for its unfilled IDs: a 1 by 1 sprite at the sheet's
+        /// corner, zero points and zero stats, found in no level.
+        /// </summary>
+        static void SetUpMonsterStructs()
+        {
+            MonsterDataObject[] monsters = new MonsterDataObject[GameFlags.TotalNumberOfMonstersIncludingBosses];
+
+            for (int i = 0; i < monsters.Length; i++)
+            {
+                monsters[i] = new MonsterDataObject("", new Rectangle(0, 0, 1, 1), 0, new DiceType[0],
+                    0, 0, 0, 0, 0, 0, 0, new int[0], false, 0, 0, new DiceType[15],
+                    Vector2.Zero, Vector2.Zero, 0, 0, 0, 0);
+            }
+
+            _monstersdataobjects = monsters;
+
+            SetUpLevels();
         }
 
         /// <summary>
