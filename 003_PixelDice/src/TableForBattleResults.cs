@@ -25,6 +25,11 @@ namespace PixelDice
         /// </summary>
         static float HeadingCentre = 200;
 
+        /// <summary>
+        /// A tap array with no tap, for updating the rows' fade without hitting them.
+        /// </summary>
+        static Vector2[] NoTap = new Vector2[] { new Vector2(-1) };
+
         public void SetUpNewTable(Player localplayer)
         {
             WaitingForServerToLoadOpponent = false;
@@ -81,7 +86,7 @@ namespace PixelDice
                 for (int i = 0; i < tableentries.Count; i++)
                 {
                     bool NotUsed, NotUsedEither;
-                    tableentries[i].UpdateTableEntry(scrollbar, TableOrigin, new Vector2[] { new Vector2(-1) }, RowsOffset, out NotUsed, out NotUsedEither);
+                    tableentries[i].UpdateTableEntry(scrollbar, TableOrigin, NoTap, RowsOffset, out NotUsed, out NotUsedEither);
                 }
                 return;
             }
