@@ -15,14 +15,22 @@ namespace PixelDice
         {
         }
 
+        string playerID;
+        string playerDisplayName;
+
+        /// <summary>
+        /// Once the sign-in controller has set it, it reads what was set.
+        /// </summary>
         public string PlayerID
         {
-            get { return IsSignedIn() ? SocialManagerMain.playservicesmanager.GetPlayerUID() : "NULL"; }
+            get { return playerID ?? (IsSignedIn() ? SocialManagerMain.playservicesmanager.GetPlayerUID() : "NULL"); }
+            set { playerID = value; }
         }
 
         public string PlayerDisplayName
         {
-            get { return IsSignedIn() ? SocialManagerMain.playservicesmanager.GetPlayerName() : "NULL"; }
+            get { return playerDisplayName ?? (IsSignedIn() ? SocialManagerMain.playservicesmanager.GetPlayerName() : "NULL"); }
+            set { playerDisplayName = value; }
         }
 
         public bool IsAuthenticated(Player player)

@@ -160,7 +160,7 @@ namespace PixelDice
             }
         }
 
-        public void DrawMonsterPediaMonster(SpriteBatch pointspritebatch, Vector2 GridOriginTopLeft, Texture2D SpriteSheet, SpriteFont GameFont, bool MonsterFusionSCreen, bool SkipSmallVersion)
+        public void DrawMonsterPediaMonster(SpriteBatch pointspritebatch, Vector2 GridOriginTopLeft, Texture2D SpriteSheet, SpriteFont GameFont, bool MonsterFusionScreen, bool SkipSmallVersion)
         {
 
             if (BeyondArray == false)
@@ -194,7 +194,7 @@ namespace PixelDice
                     float NameScale = 3;
                     float YPositionMultiplyer = -120;
 
-                    if (MonsterFusionSCreen)
+                    if (MonsterFusionScreen)
                     {
                         ScreenPos.Y = 400;
                         NameScale = 2;

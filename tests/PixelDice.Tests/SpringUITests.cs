@@ -4,6 +4,9 @@ using Xunit;
 
 namespace PixelDice.Tests
 {
+  // The game's own PixelDice.StringID would hide the panels' text keys here.
+  using StringID = Spring.UI.Localization.StringID;
+
   public class SpringUITests
   {
     // The panels read every label through TextDB in the language last set: each key has a text in
