@@ -185,6 +185,7 @@ namespace PixelDice
             Game1.screenfade.DrawFade(AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet);
             PleaseWaitMessage.DrawPleaseWait(this, AssetContainer.pointspritebatchtoplayer, Game1.GameFont);
             Game1.PDelay.DrawPurchseMessage(Game1.GameFont, AssetContainer.pointspritebatchtoplayer);
+            TRC_Helper.TRC_Main.DrawTRC_Main(AssetContainer.springFont, AssetContainer.SpriteSheet, AssetContainer.pointspritebatchtoplayer);
             // Debug lines are drawn at fixed positions from y 650 to 750, 20 pixels apart.
             if (DebugFlags.ShowPlayerIDsDebugInfo)
             {

@@ -71,6 +71,8 @@ namespace PixelDice
             if (localplayer != null)
             {
                 localplayer.iapusercontainer.UpdateInApP(DeltaTime, localplayer);
+                bool trcStateJustChanged = false;
+                TRC_Helper.TRC_Main.UpdateTRCMain(DeltaTime, AssetContainer.springFont, ref trcStateJustChanged, localplayer.s_player);
             }
 
             AdvertManager.Update();

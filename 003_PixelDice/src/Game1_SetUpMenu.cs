@@ -298,6 +298,10 @@ namespace PixelDice
             }
             // Connects the admin channel to the live server list using the player created above.
             AdminCommManager.Instance.Init(localplayer, Servers.LIVE);
+            // The alerts and notifications the social and server messages post, in the player's
+            // language and font.
+            TRC_Helper.TRC_Main.InitializeTRC_Helper(WhitePixelRect, PlayerStats.SelectedLanguage);
+            TRC_Helper.TRC_Main.SetAssetsOnLoad(AssetContainer.springFont);
         }
         
         /// <summary>

@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
+using BrasaVel.ServerQuery;
+using PixelDice.Server;
+using Spring.Comms;
+using StandInServer;
+using Xunit;
+
+namespace PixelDice.Tests
+{
+  // Starts the game for a test as the README's start command does: the stand-in server first (on a
+  // free port), the game as Program.Start creates it, OpenAL's null driver, and the display this machine
+  // has or, where there is none, an Xvfb of its own. Saves go to a fresh folder. The test runs the frames.
+  // MonoGame's audio allows no second game after one is disposed, so earlier games are left undisposed;
+  // each Start begins the screen state machine again from its first frame, and Stop hands the comms
+  // back as a process without the game has them.
+  static class GameHarness
+  {
+    [DllImport("libc")]
+    static extern int setenv(string name, string value, int overwrite);
+
+    static Process xvfb;
+    static bool stopped;
+
+    public static Game1 Start(out GameServer server)
+    {
+      if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+      {
+        xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x720x24 -nolisten tcp") { RedirectStandardOutput = true });
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => xvfb.Kill();
+        SetNative("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
+      }
+      SetNative("ALSOFT_DRIVERS", "null");
+      Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "PixelDiceTest" + Guid.NewGuid().ToString("N")));
+      SpringCommManager.Singleton.ForceDisconnect();
+      server = new GameServer(0);
+      server.Start();
+      Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
+      if (stopped)
+      {
+        SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Add(AdminCommManager.Instance);
+        AdminCommManager.Instance.OnAppResumed();
+        stopped = false;
+      }
+      Game1.gamestate = GameState.Initialize;
+      Game1.nextgamestate = GameState.Initialize;
+      Game1.menustate = MenuState.TitleScreen;
+      Game1.NextMenuState = MenuState.TitleScreen;
+      return Program.Start();
+    }
+
+    // The game's server requests run through, its connection manager pauses (no heartbeat), the
+    // connection closes, the manager stops listening and the server stops.
+    public static void Stop(Game game, GameServer server)
+    {
+      FramesUntil(game, () => !ServerQueryManager.IsRunningServerRequest);
+      AdminCommManager.Instance.OnAppPaused();
+      SpringCommManager.Singleton.ForceDisconnect();
+      SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
+      stopped = true;
+      server.Stop();
+    }
+
+    // SDL and OpenAL read the process environment, which Environment.SetEnvironmentVariable leaves alone.
+    static void SetNative(string name, string value)
+    {
+      Environment.SetEnvironmentVariable(name, value);
+      setenv(name, value, 1);
+    }
+
+    public static void Frames(Game game, int count)
+    {
+      for (int i = 0; i < count; i++)
+      {
+        game.RunOneFrame();
+      }
+    }
+
+    // Frames until the state is reached (at most 1200, 20 seconds of game time at the least).
+    public static void FramesUntil(Game game, Func<bool> reached)
+    {
+      for (int i = 0; i < 1200 && !reached(); i++)
+      {
+        game.RunOneFrame();
+      }
+      Assert.True(reached());
+    }
+
+    // A finger down for one frame and up for the next at a point of the game's reference screen, through
+    // the touch panel the game reads (the call MonoGame's touch platforms make; DesktopGL makes none).
+    public static void Tap(Game game, Vector2 point)
+    {
+      point = point / Game1.ReferenceScreenRes * Game1.ScreenResolution;
+      MethodInfo addEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
+      addEvent.Invoke(null, new object[] { 1, TouchLocationState.Pressed, point });
+      game.RunOneFrame();
+      addEvent.Invoke(null, new object[] { 1, TouchLocationState.Released, point });
+      game.RunOneFrame();
+    }
+  }
+}
