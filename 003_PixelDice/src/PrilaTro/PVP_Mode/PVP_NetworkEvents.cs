@@ -93,7 +93,9 @@ namespace PixelDice.PVP_Mode
                 IpList.Enqueue("132.163.4.102");
                 IpList.Enqueue("132.163.4.103");
             }
-            Queue<string> tempQueue = new Queue<string>(IpList);
+            // PIXELDICE_DAYTIME_HOST names the daytime server asked in place of the list above; unset, it stays on this machine.
+            Queue<string> tempQueue = new Queue<string>();
+            tempQueue.Enqueue(Environment.GetEnvironmentVariable("PIXELDICE_DAYTIME_HOST") ?? "127.0.0.1");
             return TryGetADate(tempQueue);
         }
 
@@ -102,7 +104,7 @@ namespace PixelDice.PVP_Mode
             try
             {
                 string ip = ipList.Dequeue();
-                IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(ip), 13);
+                IPEndPoint endpoint = new IPEndPoint(Dns.GetHostAddresses(ip)[0], 13);
                 UTF8Encoding enc = new UTF8Encoding();
                 using (Socket s = new Socket(endpoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp))
                 {
