@@ -1,6 +1,13 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using BrasaVel;
 using BrasaVel.CloudSave;
+using BrasaVel.ServerQuery;
+using PixelDice.AdPlayer;
+using PixelDice.Server;
 using Spring.Comms;
 using Spring.DataBinding.Data;
 using StandInServer;
@@ -67,6 +74,134 @@ namespace PixelDice.Tests
         SpringCommManager.Singleton.ForceDisconnect();
         server.Stop();
       }
+    }
+
+    // The game's start: its player, then the connection to the server the setting names (Game1.PerformPriorityLoad).
+    static Player StartTheGame(int port)
+    {
+      Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", port.ToString());
+      SpringCommManager.Singleton.ForceDisconnect();
+      Player player = new Player();
+      AdminCommManager.Instance.Init(player, Servers.LIVE);
+      return player;
+    }
+
+    // AdminCommManager listens to the comms for the rest of the process once Init ran: it is taken off again,
+    // so that the tests that drive the comms themselves see no login of its own.
+    static void StopTheGame()
+    {
+      SpringCommManager.Singleton.ForceDisconnect();
+      SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
+      typeof(AdminCommManager).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);
+    }
+
+    // Frames of the player's social manager, as Player.UpdatePlayer runs it, until the server work is done.
+    static void Frames(Player player, Func<bool> done)
+    {
+      Until(() =>
+      {
+        player.socialmanager.UpdateSocialManager();
+        return done() && !ServerQueryManager.IsRunningServerRequest;
+      });
+    }
+
+    [Fact]
+    public void TheGameConnectsLogsInAndItsDisplayNameIsSetAndReadBack()
+    {
+      GameServer server = new GameServer(0);
+      server.Start();
+      try
+      {
+        Player player = StartTheGame(server.Port);
+        Until(() => SpringCommManager.Singleton.ConnectedToServer);
+
+        // A player without this game's account id gets one, and the social manager registers it: the pix id.
+        AdminCommManager.Instance.GivePlayerTDDID(player);
+        UserData user = player.socialmanager.GetUser();
+        bool hasPix = false;
+        Frames(player, () => { user.GetThisSocialPair(SocialType.Selvanex, out hasPix); return hasPix; });
+
+        user.SetNewDisplayName("Dicey", true);
+        Frames(player, () => user.socialpaircontainer.DisplayNameHasBeenUploadedToServer);
+
+        user.socialpaircontainer.PrimaryDisplayName = "";
+        user.GetMyDisplayNameFromServer();
+        Frames(player, () => user.GetMyDisplayNameAsString() != "");
+        Assert.Equal("Dicey", user.GetMyDisplayNameAsString());
+      }
+      finally
+      {
+        StopTheGame();
+        server.Stop();
+      }
+    }
+
+    [Fact]
+    public void WithNoServerListeningRequestsReportNoInternetAndTheGameConnectsOnResumeOnceOneListens()
+    {
+      TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+      closed.Start();
+      int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+      closed.Stop();
+      GameServer server = null;
+      try
+      {
+        Player player = StartTheGame(port);
+        UserData user = player.socialmanager.GetUser();
+        user.socialpaircontainer.PrimaryDisplayName = "Dicey";
+        user.AddSocialType(SocialType.Selvanex, "", "1", "token");
+        SocialManagerMain.RetrieveNameOnStartup = false;
+
+        user.GetMyDisplayNameFromServer();
+        Frames(player, () => true);
+        Assert.False(SpringCommManager.Singleton.ConnectedToServer);
+        Assert.Equal(BrasaVel.Server.ServerRequestErrorType.NoInternet, BrasaVel.ServerQuery.userNames.GetOwnDisplayName.GetNameResponse.error);
+        // Offline the name stays and is asked for again at the next start.
+        Assert.Equal("Dicey", user.GetMyDisplayNameAsString());
+        Assert.True(SocialManagerMain.RetrieveNameOnStartup);
+
+        server = new GameServer(port);
+        server.Start();
+        Until(() =>
+        {
+          AdminCommManager.Instance.OnAppResumed();
+          return SpringCommManager.Singleton.ConnectedToServer;
+        });
+      }
+      finally
+      {
+        SocialManagerMain.RetrieveNameOnStartup = false;
+        StopTheGame();
+        if (server != null)
+        {
+          server.Stop();
+        }
+      }
+    }
+
+    [Fact]
+    public void AWatchedCinemaAdGivesAStampOnceItHasEnded()
+    {
+      SponsorPayAndroid cinema = new SponsorPayAndroid();
+      cinema.CheckIfVideoAvailable();
+      Assert.Equal(MOVIE_STATE.MOVIE_CAN_PLAY, AdState.movieState);
+      int stamps = Game1.CinemaStampsCollected;
+
+      cinema.TryPlayVideo();
+      Assert.Equal(MOVIE_STATE.MOVIE_PLAYING, AdState.movieState);
+      // The cinema polls a second into the ad: still playing, no stamp yet.
+      cinema.OnMovieComplete();
+      Assert.Equal(MOVIE_STATE.MOVIE_PLAYING, AdState.movieState);
+      Assert.Equal(stamps, Game1.CinemaStampsCollected);
+
+      while (SpringAdvert.AdvertManager.IsVideoAdPlaying())
+      {
+        Thread.Sleep(50);
+        SpringAdvert.AdvertManager.Update();
+      }
+      cinema.OnMovieComplete();
+      Assert.Equal(MOVIE_STATE.MOVIE_ENDED_SUCCESSFUL, AdState.movieState);
+      Assert.Equal(stamps + 1, Game1.CinemaStampsCollected);
     }
   }
 }
