@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -16,7 +17,8 @@ namespace PixelDice.Tests
   // Starts the game for a test as the README's start command does: the stand-in server first (on a
   // free port), the game as Program.Start creates it, OpenAL's null driver, and the display this machine
   // has or, where there is none, an Xvfb of its own. Saves go to a fresh folder. The test runs the frames.
-  // MonoGame's audio allows no second game after one is disposed, so earlier games are left undisposed;
+  // No game may be disposed or finalized while another runs: MonoGame's audio then allows no further
+  // game, and a game's finalizer quits SDL under every window. So every game a test makes is kept (Keep);
   // each Start begins the screen state machine again from its first frame, and Stop hands the comms
   // back as a process without the game has them.
   static class GameHarness
@@ -25,14 +27,20 @@ namespace PixelDice.Tests
     static extern int setenv(string name, string value, int overwrite);
 
     static Process xvfb;
-    static bool stopped;
+    static List<Game> games = new List<Game>();
+
+    public static Game1 Keep(Game1 game)
+    {
+      games.Add(game);
+      return game;
+    }
 
     public static Game1 Start(out GameServer server)
     {
       if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
       {
-        xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x720x24 -nolisten tcp") { RedirectStandardOutput = true });
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => xvfb.Kill();
+        // It ends when the test process's windows close.
+        xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -terminate -screen 0 1280x720x24 -nolisten tcp") { RedirectStandardOutput = true });
         SetNative("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
       }
       SetNative("ALSOFT_DRIVERS", "null");
@@ -41,28 +49,25 @@ namespace PixelDice.Tests
       server = new GameServer(0);
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
-      if (stopped)
-      {
-        SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Add(AdminCommManager.Instance);
-        AdminCommManager.Instance.OnAppResumed();
-        stopped = false;
-      }
+      // What a fresh process has and other tests change: the screens, the store overlay, the fonts
+      // (a Player made outside a game loads them with no content).
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
       Game1.NextMenuState = MenuState.TitleScreen;
-      return Program.Start();
+      IAP_OverLayController.IAPViewerActive = false;
+      Font.FontHolder.HasInit = false;
+      return Keep(Program.Start());
     }
 
-    // The game's server requests run through, its connection manager pauses (no heartbeat), the
-    // connection closes, the manager stops listening and the server stops.
+    // The game's server requests run through, the connection closes and the game's connection manager
+    // stops listening to the comms until the next game's start (as ServerTests' StopTheGame has it).
     public static void Stop(Game game, GameServer server)
     {
       FramesUntil(game, () => !ServerQueryManager.IsRunningServerRequest);
-      AdminCommManager.Instance.OnAppPaused();
       SpringCommManager.Singleton.ForceDisconnect();
       SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
-      stopped = true;
+      typeof(AdminCommManager).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);
       server.Stop();
     }
 

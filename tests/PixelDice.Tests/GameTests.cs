@@ -118,7 +118,7 @@ namespace PixelDice.Tests
         Assert.Equal(Enumerable.Range(low, high - low + 1), faces);
       }
 
-      Game1 game = new Game1();
+      Game1 game = GameHarness.Keep(new Game1());
       typeof(Game1).GetField("Gamedice", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, new[] {
         StoppedDie(DiceType.Attack, 4), StoppedDie(DiceType.Attack, 4), StoppedDie(DiceType.AttackDiceTimestwo, 3), StoppedDie(DiceType.Attack_Multiplier1_3, 2) });
       DicePointsType bonus = DicePointsType.SingleMultiplier;
@@ -184,7 +184,7 @@ namespace PixelDice.Tests
     public void TheTrainShopRefusesAPurchaseThePlayerCannotAfford()
     {
       Player player = NewPlayer();
-      Game1 game = new Game1();
+      Game1 game = GameHarness.Keep(new Game1());
       // No sound effects are loaded here: the player has them muted.
       Game1.SFXVolume = 0;
       Game1.iapoverlay = new IAP_OverLayController();
