@@ -9,10 +9,11 @@ namespace PixelDice.Tests
   public class StartTests
   {
     // The game started as the README starts it runs its boot chain (assets, the splash's loads and the
-    // server login, the preview), and taps on the touch panel skip the preview to the title screen and
-    // leave the title screen for the world map. The language file gives each text its key's name.
+    // server login, the preview), and taps on the touch panel skip the preview to the title screen,
+    // leave the title screen for the world map and open the town. The language file gives each text its
+    // key's name.
     [Fact]
-    public void TheGameBootsAndTapsThroughTheTitleScreenToTheWorldMap()
+    public void TheGameBootsAndTapsThroughTheTitleScreenToTheWorldMapAndTheTown()
     {
       GameServer server;
       Game1 game = GameHarness.Start(out server);
@@ -34,6 +35,14 @@ namespace PixelDice.Tests
         GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
         Assert.True(WorldMap.ViewingMapNotQuests);
         Assert.True(SpringCommManager.Singleton.ConnectedToServer);
+
+        // The town opens from the map once the first level is beaten: a tap on the map's arrow.
+        Player.CompletedLevelsPerArea[0] = 1;
+        game.ReenableAllThsSHitOnTheMenu(game.localplayer);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, new Vector2(65, 520));
+        GameHarness.Frames(game, 60);
+        Assert.True(WorldMap.ViewingOverWorldTown);
       }
       finally
       {
