@@ -39,8 +39,8 @@ namespace PixelDice.Tests
     {
       if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
       {
-        // It ends when the test process's windows close.
         xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -terminate -screen 0 1280x720x24 -nolisten tcp") { RedirectStandardOutput = true });
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => xvfb.Kill();
         SetNative("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
       }
       SetNative("ALSOFT_DRIVERS", "null");
