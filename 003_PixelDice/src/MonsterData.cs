@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
+using SEngine.Localization;
 
 namespace PixelDice
 {
@@ -33,20 +35,33 @@ namespace PixelDice
 
         /// <summary>
         /// Builds the table, one entry per monster ID up to TotalNumberOfMonstersIncludingBosses,
-        /// then the per-quest index lists from it. The monsters' rows (names, sprites, health,
-        /// dice, levels) are not in the code, so every entry is a placeholder in the form
-        /// MonsterEvolutionRectangles uses for its unfilled IDs: a 1 by 1 sprite at the sheet's
-        /// corner, zero points and zero stats, found in no level.
+        /// then the per-quest index lists from it. The monsters' rows (sprites, health, dice,
+        /// levels) are not in the code, so every entry is the same placeholder: named by the
+        /// StringID MonsterName_ keys in their order (the boss table and the tutorial find their
+        /// monsters by these names), a 1 by 1 sprite at the sheet's corner as
+        /// MonsterEvolutionRectangles has for its unfilled IDs, 10 health, one attack die rolled
+        /// once a turn, rarity 1, found in every quest from XP level 0.
         /// </summary>
         static void SetUpMonsterStructs()
         {
             MonsterDataObject[] monsters = new MonsterDataObject[GameFlags.TotalNumberOfMonstersIncludingBosses];
 
-            for (int i = 0; i < monsters.Length; i++)
+            int[] AllQuests = new int[Game1.NumberOfQuests];
+            for (int Q = 0; Q < AllQuests.Length; Q++)
             {
-                monsters[i] = new MonsterDataObject("", new Rectangle(0, 0, 1, 1), 0, new DiceType[0],
-                    0, 0, 0, 0, 0, 0, 0, new int[0], false, 0, 0, new DiceType[15],
-                    Vector2.Zero, Vector2.Zero, 0, 0, 0, 0);
+                AllQuests[Q] = Q;
+            }
+
+            int i = 0;
+            foreach (StringID TextID in Enum.GetValues(typeof(StringID)))
+            {
+                if (i < monsters.Length && TextID.ToString().StartsWith("MonsterName_"))
+                {
+                    monsters[i] = new MonsterDataObject(Localization.GetText((int)TextID), new Rectangle(0, 0, 1, 1), 10,
+                        new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, AllQuests, false, 0, 1, new DiceType[15],
+                        Vector2.Zero, Vector2.Zero, 0, 0, 1, 0);
+                    i++;
+                }
             }
 
             _monstersdataobjects = monsters;

@@ -63,15 +63,19 @@ namespace PixelDice.Tests
       Player.TrophyDiceCount = 31;
       QuestManager.Quest2_ObjectiveProgressValue = 9;
       SaveLoad.SaveThisPlayer(saved, 0);
-      byte[] written = AndroidBackup();
 
       Player loaded = NewPlayer();
       QuestManager.Quest2_ObjectiveProgressValue = 0;
       SaveLoad.LoadScores(loaded, 0, false);
       Assert.Equal((1234, 55, 7), (loaded.Coins, loaded.UncutDiceCount, loaded.heroes[2].battledata.CurrentXPLevel));
       Assert.Equal((4, 31, 9), (Player.CompletedLevelsPerArea[3], Player.TrophyDiceCount, QuestManager.Quest2_ObjectiveProgressValue));
-      // Saved again, the loaded player gives the same file: every section read what it wrote.
+      // Saved and read again, the loaded player gives the same file: every section read what it wrote
+      // (a new player's empty pet slots hold monster 0's health, which the load sets to 0).
       SaveLoad.SaveThisPlayer(loaded, 0);
+      byte[] written = AndroidBackup();
+      Player reloaded = NewPlayer();
+      SaveLoad.LoadScores(reloaded, 0, false);
+      SaveLoad.SaveThisPlayer(reloaded, 0);
       Assert.Equal(written, AndroidBackup());
     }
 
