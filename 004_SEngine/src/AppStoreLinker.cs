@@ -33,9 +33,8 @@ namespace SEngine
 					{
 				var uri = Android.Net.Uri.Parse("fb://profile/100000000000000");
 
-                    // This intent is only stored in the static field and never started, so this
-                    // choice opens nothing.
                     intent = new Intent(Intent.ActionView, uri);
+                    Microsoft.Xna.Framework.Game.Activity.StartActivity(intent);
                     break;
 					}
             case ExternalLinks.HiraganaPixelParty:
@@ -48,6 +47,9 @@ namespace SEngine
                 break;
                 }
             case ExternalLinks.TinyDiceDungeon:
+            // This game's own page on the platform's store.
+            case ExternalLinks.SpecificAppStore:
+            case ExternalLinks.AppStorePage:
                 {
                 LaunchBrowser("https://play.google.com/store/apps/details?id=com.sollenex.mobile.tinydicedungeon.google");
                 break;

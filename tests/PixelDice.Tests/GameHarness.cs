@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
@@ -45,18 +46,32 @@ namespace PixelDice.Tests
       }
       SetNative("ALSOFT_DRIVERS", "null");
       Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "PixelDiceTest" + Guid.NewGuid().ToString("N")));
+      Environment.SetEnvironmentVariable("PIXELDICE_AWS_DIR", null);
+      // Isolated storage keeps the folder it first found for the whole process: its saves are removed.
+      using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+      {
+        foreach (string name in store.GetFileNames())
+        {
+          store.DeleteFile(name);
+        }
+      }
       SpringCommManager.Singleton.ForceDisconnect();
       server = new GameServer(0);
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
-      // What a fresh process has and other tests change: the screens, the store overlay, the fonts
-      // (a Player made outside a game loads them with no content).
+      // What a fresh process has and other tests change: the screens and overlays, the map's view, the
+      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
       Game1.NextMenuState = MenuState.TitleScreen;
       IAP_OverLayController.IAPViewerActive = false;
       Font.FontHolder.HasInit = false;
+      SignInController.mInstance = new SignInController();
+      Game1.overlaymode = OverlayMode.None;
+      WorldMap.ScrollOffestForMap = Vector2.Zero;
+      WorldMap.ViewingMapNotQuests = false;
+      WorldMap.ViewingOverWorldTown = false;
       return Keep(Program.Start());
     }
 

@@ -37,7 +37,7 @@ namespace Amazon.DynamoDBv2
       string root = Environment.GetEnvironmentVariable("PIXELDICE_AWS_DIR");
       if (string.IsNullOrEmpty(root))
       {
-        root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PixelDice", "aws");
+        root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PixelDice", "aws");
       }
       mFolder = Path.Combine(root, "dynamodb");
     }

@@ -21,7 +21,7 @@ namespace Android.Content
     /// <summary>The app's own folder under the user's data folder, with an optional sub-folder, created if missing.</summary>
     internal static string DataFolder(string sub)
     {
-      string folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "PixelDice");
+      string folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), "PixelDice");
       if (!string.IsNullOrEmpty(sub))
       {
         folder = Path.Combine(folder, sub);

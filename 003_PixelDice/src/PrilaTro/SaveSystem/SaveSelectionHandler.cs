@@ -29,6 +29,8 @@ namespace PixelDice.SaveSystem
                         localplayer.evolvedmostertracker = new EvolvedMonstersTracker();
 
                         SavedVersionNumber.LoadVersionNumber(reader);
+                        // The cloud screen refuses a save from a newer game by this number.
+                        CloudSave.SetSavedFileVersionNumber(SavedVersionNumber.VersionNumberFromSave);
                         int VersionNumber = (int)(System.Math.Round(SavedVersionNumber.VersionNumberFromSave));
 
                         if ((SavedVersionNumber.VersionNumberFromSave >= 1) && (SavedVersionNumber.VersionNumberFromSave < 1.105f))
