@@ -60,7 +60,8 @@ namespace PixelDice.Tests
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
-      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in.
+      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
+      // the tutorial step and the player's counts a new Player keeps.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -69,6 +70,9 @@ namespace PixelDice.Tests
       Font.FontHolder.HasInit = false;
       SignInController.mInstance = new SignInController();
       Game1.overlaymode = OverlayMode.None;
+      Game1.tutorialmode = default(ActiveTutorialMode);
+      Player.LevelsPlayed = 0;
+      Player.ShopItems_PhoenixUpItemsStored = 0;
       WorldMap.ScrollOffestForMap = Vector2.Zero;
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using StandInServer;
+using Xunit;
+
+namespace PixelDice.Tests
+{
+  public class BattleJobTests
+  {
+    static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    // A point of the dungeon (monsters, chests) where the screen shows it.
+    static Vector2 OnScreen(Vector2 world)
+    {
+      return Game1.TranslateLocationToWorldOffsetandCustomScale(world, Game1.WorldOriginandScale.Z);
+    }
+
+    static Game1 ToTheWorldMap(out GameServer server)
+    {
+      Game1 game = GameHarness.Start(out server);
+      Vector2 centre = new Vector2(512, 384);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+      GameHarness.Tap(game, centre);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 80);
+      GameHarness.Tap(game, centre);
+      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+      GameHarness.Frames(game, 60);
+      return game;
+    }
+
+    // The first area's icon on the map, then its level's button.
+    static void TapLevel(Game1 game, int level)
+    {
+      GameHarness.Tap(game, game.worldmap.MapIcons.First(icon => icon.worldmapzone == WorldMapZone.NearbyVillage).vLocation);
+      GameHarness.Frames(game, 60);
+      GameHarness.Tap(game, game.submenubuttons.First(b => b.buttonresult == ButtonResult.StartLevel && Field<int>(b, "LevelIndex") == level).vLocation);
+    }
+
+    // A player's taps, one every 15 frames, as the screen asks: in the dungeon the monster the
+    // tutorial points at, the rolling dice, the attack button once they stand, a chest; elsewhere a
+    // tap on no button, which turns a tutorial's or a results screen's page. Returns the screens met.
+    static HashSet<GameState> Play(Game1 game, Func<bool> until)
+    {
+      HashSet<GameState> met = new HashSet<GameState>();
+      for (int frame = 0; frame < 12000 && !until(); frame++)
+      {
+        game.RunOneFrame();
+        met.Add(Game1.gamestate);
+        if (frame % 15 != 0)
+        {
+          continue;
+        }
+        Vector2 tap = new Vector2(512, 150);
+        if (Game1.gamestate == GameState.Game)
+        {
+          Dice rolling = Game1.gameroundstate == GameRoundState.PlayerDiceRolling ? Field<Dice[]>(game, "Gamedice").FirstOrDefault(d => d.rolling) : null;
+          if (Game1.tutorialmode == ActiveTutorialMode.SelectTheEnemy)
+          {
+            SmartObject monster = game.monsters.First(m => !m.Dead);
+            tap = OnScreen(monster.vLocation - new Vector2(0, monster.HeadHeight * monster.scale * 0.5f * Game1.ScreenRatioUpwardsMultiplier.Y));
+          }
+          else if (Game1.gameroundstate == GameRoundState.PlayerDiceRolling && rolling != null)
+          {
+            tap = rolling.vLocation + Field<Vector2>(game, "DiceHudTargetOffset");
+          }
+          else if (Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
+          {
+            tap = Field<GameObject>(game, "AttackButtonHighLight").vLocation;
+          }
+          else if (Game1.gameroundstate == GameRoundState.TreasureRoom)
+          {
+            TreasureChest chest = Field<TreasureChest[]>(Field<TreasureRoom>(game, "treasureroom"), "treasurechests")[0];
+            tap = OnScreen(chest.vLocation - chest.scale * new Vector2(0, chest.DrawRect.Height * 0.5f));
+          }
+        }
+        GameHarness.Tap(game, tap);
+      }
+      Assert.True(until());
+      return met;
+    }
+
+    // A new player's first level, as its tutorial asks for the taps (stop the dice, pick the enemy,
+    // attack), through its rooms, the boss, the treasure chest and the story room to the results,
+    // which give the level, XP and the chest's coins; back on the map the tutorial goes on to the town.
+    [Fact]
+    public void ANewPlayersFirstLevelIsWonThroughItsTutorialAndItsResultsLeadBackToTheMap()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        Hero hero = game.localplayer.heroes[0];
+        TapLevel(game, 1);
+        HashSet<GameState> met = Play(game, () => Game1.gamestate == GameState.Menu && Player.LevelsPlayed == 1);
+
+        Assert.Subset(met, new HashSet<GameState> { GameState.Game, GameState.Results });
+        Assert.DoesNotContain(GameState.Shop, met);
+        Assert.True(hero.battledata.Health > 0 && hero.battledata.CurrentXPProgressInToThisLevel + hero.battledata.CurrentXPLevel > 0 && game.localplayer.Coins > 0);
+        Assert.Equal((1, 2), (Player.CompletedLevelsPerArea[0], Player.UnlockedLevelsPerArea[0]));
+        Assert.Equal(ActiveTutorialMode.Menu_TownRevealGoBackToMap, Game1.tutorialmode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // A player who has beaten the first six levels (as the save holds it) at a level's train shop.
+    static object ToTheShop(Game1 game, int level)
+    {
+      Player.CompletedLevelsPerArea[0] = 6;
+      Player.UnlockedLevelsPerArea[0] = 7;
+      Player.LevelsPlayed = 6;
+      Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.TownRevealInMenu)] = true;
+      game.ReenableAllThsSHitOnTheMenu(game.localplayer);
+      TapLevel(game, level);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Shop && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 60);
+      return Field<object>(game, "shopcontroller");
+    }
+
+    static void StartFromTheShop(Game1 game, object shop)
+    {
+      GameHarness.Tap(game, Field<FramedButton>(Field<object>(shop, "StartButton"), "startbutton").vLocation);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling);
+    }
+
+    // The next level starts through the train shop: its shopkeeper sells a phoenix up for coins and
+    // its start button begins the level.
+    [Fact]
+    public void ALaterLevelStartsFromTheTrainShopAfterAPurchaseWithCoins()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        game.localplayer.Coins = 1000;
+        object shop = ToTheShop(game, 7);
+        Shop_ItemIconButton phoenixUp = Field<Shop_ItemIconButton[]>(Field<object>(shop, "shopsystem"), "ShopButtons").First(b => b.ButtonType == ShopButtonType.PheonixUp);
+        int cost = PurchaseInformation.GetItemCost(game.localplayer, game, ShopButtonType.PheonixUp);
+        GameHarness.Tap(game, phoenixUp.vLocation);
+        // The purchase panel's confirm button, tapped while the panel slides in.
+        for (int i = 0; i < 40 && Player.ShopItems_PhoenixUpItemsStored == 0; i++)
+        {
+          GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.5f + 88, 680));
+        }
+        Assert.Equal((1000 - cost, 1), (game.localplayer.Coins, Player.ShopItems_PhoenixUpItemsStored));
+
+        GameHarness.Frames(game, 60);
+        StartFromTheShop(game, shop);
+        Assert.Equal(7, Game1.ActiveevelNow);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // Replaying a beaten level (no free phoenix there), the hero, worn down to 1 health (kept there),
+    // falls to the monsters' attack; the phoenix is declined and the death confirmed: the results count a loss and
+    // lead back to the map with the progress as it was.
+    [Fact]
+    public void AHeroKilledByTheMonstersLosesTheLevelOnceThePhoenixIsDeclined()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        StartFromTheShop(game, ToTheShop(game, 6));
+        Hero hero = game.localplayer.heroes[0];
+        Play(game, () => (hero.battledata.Health = Math.Min(hero.battledata.Health, 1)) < 1 && Game1.gameroundstate == GameRoundState.PhoenixUp);
+        object popup = Field<object>(game, "pheonixUpPopUp");
+        GameHarness.Frames(game, 120);
+        GameHarness.Tap(game, Field<FramedButton[]>(popup, "framedbuttons")[0].vLocation);
+        GameHarness.Frames(game, 120);
+        GameHarness.Tap(game, Field<FramedButton[]>(Field<object>(popup, "phoenixUpConfirmDaath"), "framedbuttons")[1].vLocation);
+        Play(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+
+        Assert.Equal((true, 1, 6, 6), (Game1.LevelFailed, game.localplayer.Stat_TimesDied, Player.LevelsPlayed, (int)Player.CompletedLevelsPerArea[0]));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+  }
+}
