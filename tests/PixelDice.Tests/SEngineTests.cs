@@ -70,8 +70,10 @@ namespace PixelDice.Tests
       return done.Task;
     }
 
+    // Synchronous: an awaiting test hands the tests after it to another thread, and MonoGame runs on the
+    // thread that first used it.
     [Fact]
-    public async Task DateQueryReadsTheTimeServiceAndReportsWhenNothingAnswers()
+    public void DateQueryReadsTheTimeServiceAndReportsWhenNothingAnswers()
     {
       var server = new TcpListener(IPAddress.Loopback, 0);
       server.Start();
@@ -88,13 +90,13 @@ namespace PixelDice.Tests
         }
       });
 
-      var answered = await QueryDate(port);
+      var answered = QueryDate(port).Result;
       server.Stop();
-      await responder;
+      responder.Wait();
       Assert.Equal(string.Empty, answered.error);
       Assert.Equal(new DateTime(2024, 1, 31, 23, 59, 59), answered.date);
 
-      var unanswered = await QueryDate(port);
+      var unanswered = QueryDate(port).Result;
       Assert.NotEqual(string.Empty, unanswered.error);
     }
   }
