@@ -44,27 +44,37 @@ namespace PixelDice.Tests
         SetNative("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
       }
       SetNative("ALSOFT_DRIVERS", "null");
-      Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "PixelDiceTest" + Guid.NewGuid().ToString("N")));
+      // The folder must exist: for one that doesn't, the user's data folder is "" (the working folder).
+      string data = Directory.CreateTempSubdirectory("PixelDiceTest").FullName;
+      AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(data, true);
+      Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
       SpringCommManager.Singleton.ForceDisconnect();
       server = new GameServer(0);
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
-      // What a fresh process has and other tests change: the screens, the store overlay, the fonts
-      // (a Player made outside a game loads them with no content).
+      // What a fresh process has and other tests change: the screens, the world map's scroll (the town's
+      // when a test went there), the store overlay, the fonts (a Player made outside a game loads them
+      // with no content).
+      WorldMap.ScrollOffestForMap = Vector2.Zero;
+      WorldMap.ViewingOverWorldTown = false;
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
       Game1.NextMenuState = MenuState.TitleScreen;
       IAP_OverLayController.IAPViewerActive = false;
       Font.FontHolder.HasInit = false;
+      // xunit runs each test on a thread of its own choosing; MonoGame allows its calls only on the one
+      // it first ran on (its "UI thread"), so that is this test's.
+      typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").GetField("_mainThreadId", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Environment.CurrentManagedThreadId);
       return Keep(Program.Start());
     }
 
-    // The game's server requests run through, the connection closes and the game's connection manager
-    // stops listening to the comms until the next game's start (as ServerTests' StopTheGame has it).
+    // The game's login and server requests run through (a connection still being made would start its
+    // session on the next test's), the connection closes and the game's connection manager stops
+    // listening to the comms until the next game's start (as ServerTests' StopTheGame has it).
     public static void Stop(Game game, GameServer server)
     {
-      FramesUntil(game, () => !ServerQueryManager.IsRunningServerRequest);
+      FramesUntil(game, () => SpringCommManager.Singleton.ConnectedToServer && !ServerQueryManager.IsRunningServerRequest);
       SpringCommManager.Singleton.ForceDisconnect();
       SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
       typeof(AdminCommManager).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);

@@ -1,5 +1,8 @@
+using Microsoft.Xna.Framework;
 using SEngine.Localization;
+using Spring.UI;
 using Spring.UI.Localization;
+using StandInServer;
 using Xunit;
 
 namespace PixelDice.Tests
@@ -9,9 +12,48 @@ namespace PixelDice.Tests
 
   public class SpringUITests
   {
-    // The panels read every label through TextDB in the language last set: each key has a text in
-    // each language's table, whichever of its names the table fills it under, and a language with no
-    // table of its own reads English.
+    // The social panels as the game runs them: the splash's asset load has set the UI up with the
+    // game's category and sheet, and the player's font load has handed it the font; opened from the world
+    // map as its More button does (with DebugFlags.UseSpringUI on), the game builds the panels for the
+    // player and updates and draws them while a page opens, and their back arrow closes them to the map.
+    [Fact]
+    public void ThePanelsOpenFromTheMapAndTheirBackArrowClosesThemToIt()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        Vector2 centre = new Vector2(512, 384);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+        GameHarness.Tap(game, centre);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+        GameHarness.Frames(game, 80);
+        GameHarness.Tap(game, centre);
+        GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+        Assert.Equal(new[] { SpringUI_Category.LEADERBOARD }, SpringUI_Info.AvailableButtonsList);
+        Assert.Same(AssetContainer.SocialUI, Spring.UI.AssetContainer.SocialSprite);
+        Assert.Same(AssetContainer.springFont, Spring.UI.AssetContainer.Font);
+
+        Game1.nextgamestate = GameState.SpringUISetUp;
+        Game1.screenfade.BeginFade(true);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.SpringUI && !Game1.screenfade.FadeActive);
+        SpringUI_Main.Instance.ChangeState(SubPanelState.CLOUD_SAVE);
+        GameHarness.Frames(game, 60);
+        Assert.NotEqual(GameState.MenuSetUp, Game1.nextgamestate);
+
+        GameHarness.Tap(game, new Vector2(36, 40));
+        Assert.Equal(GameState.MenuSetUp, Game1.nextgamestate);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && Game1.menustate == MenuState.Quests && !Game1.screenfade.FadeActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The panels read every label through TextDB in the language last handed to SpringUI_Main: each
+    // key has a text in each language's table, whichever of its names the table fills it under, and
+    // a language with no table of its own reads English.
     [Fact]
     public void PanelTextFollowsTheLanguageSwitch()
     {
@@ -19,16 +61,16 @@ namespace PixelDice.Tests
         Language.Italian, Language.Chinese_Simplified, Language.Chinese_Traditional, Language.Korean, Language.Portuguese, Language.Vietnamese };
       foreach (var language in tables)
       {
-        TextDB.SetLanguage(language);
+        SpringUI_Main.Instance.SetLanguage(language);
         for (int id = 0; id < (int)StringID.Count; id++)
         {
           Assert.True(TextDB.GetText((StringID)id) != null, language + ": " + (StringID)id);
         }
       }
 
-      TextDB.SetLanguage(Language.German);
+      SpringUI_Main.Instance.SetLanguage(Language.German);
       Assert.Equal("Abbrechen", TextDB.GetText(StringID.Cancel));
-      TextDB.SetLanguage(Language.Hindi);
+      SpringUI_Main.Instance.SetLanguage(Language.Hindi);
       Assert.Equal("Cancel", TextDB.GetText(StringID.Cancel));
       Assert.Equal("Save to cloud", TextDB.GetText(StringID.CloudSaveSave));
       Assert.Equal("Sign In", TextDB.GetText(StringID.SignInHeader));

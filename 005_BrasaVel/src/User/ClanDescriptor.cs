@@ -179,10 +179,10 @@ namespace BrasaVel.User
         }
         public void SaveClanDescriptor(System.IO.BinaryWriter binarywriter)
         {
-            // BinaryWriter.Write(string) throws ArgumentNullException when given null, so ClanName
-            // and ClanID must be set before saving.
-            binarywriter.Write(ClanName);
-            binarywriter.Write(ClanID);
+            // A name or ID never set (a friends list has none) is written empty, as the Writer's
+            // save writes it.
+            binarywriter.Write(ClanName ?? "");
+            binarywriter.Write(ClanID ?? "");
             binarywriter.Write(ClanContainsPlayer);
 
             binarywriter.Write((int)playerrole);
