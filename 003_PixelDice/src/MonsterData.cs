@@ -35,7 +35,8 @@ namespace PixelDice
 
         /// <summary>
         /// Builds the table, one entry per monster ID up to TotalNumberOfMonstersIncludingBosses,
-        /// then the per-quest index lists from it. The monsters' rows (sprites, health, dice,
+        /// then the per-quest index lists from it. The evolved forms take their base ID plus
+        /// FirstEvolvedMonster, so the table reaches that far; the slots between are left null. The monsters' rows (sprites, health, dice,
         /// levels) are not in the code, so every entry is the same placeholder: named by the
         /// StringID MonsterName_ keys in their order (the boss table and the tutorial find their
         /// monsters by these names), a 1 by 1 sprite at the sheet's corner as
@@ -44,7 +45,7 @@ namespace PixelDice
         /// </summary>
         static void SetUpMonsterStructs()
         {
-            MonsterDataObject[] monsters = new MonsterDataObject[GameFlags.TotalNumberOfMonstersIncludingBosses];
+            MonsterDataObject[] monsters = new MonsterDataObject[GameFlags.FirstEvolvedMonster + GameFlags.TotalNumberOfMonstersIncludingBosses];
 
             int[] AllQuests = new int[Game1.NumberOfQuests];
             for (int Q = 0; Q < AllQuests.Length; Q++)
@@ -55,7 +56,7 @@ namespace PixelDice
             int i = 0;
             foreach (StringID TextID in Enum.GetValues(typeof(StringID)))
             {
-                if (i < monsters.Length && TextID.ToString().StartsWith("MonsterName_"))
+                if (i < GameFlags.TotalNumberOfMonstersIncludingBosses && TextID.ToString().StartsWith("MonsterName_"))
                 {
                     monsters[i] = new MonsterDataObject(Localization.GetText((int)TextID), new Rectangle(0, 0, 1, 1), 10,
                         new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, AllQuests, false, 0, 1, new DiceType[15],

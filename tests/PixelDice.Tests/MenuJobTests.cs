@@ -1,0 +1,489 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.IsolatedStorage;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
+using PixelDice.AutoHint;
+using PixelDice.WeeklyMonsters;
+using StandInServer;
+using Xunit;
+
+namespace PixelDice.Tests
+{
+  // The menu's sub-screens and overlays, each reached from the world map as a player reaches it, with
+  // the progress a save holds set where the splash's load has put the save, before the menu is built.
+  public class MenuJobTests
+  {
+    static Game1 Boot(out GameServer server, Action<Player> progress)
+    {
+      Game1 game = GameHarness.Start(out server);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+      progress(game.localplayer);
+      GameHarness.Tap(game, new Vector2(512, 384));
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 80);
+      GameHarness.Tap(game, new Vector2(512, 384));
+      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+      GameHarness.Frames(game, 60);
+      return game;
+    }
+
+    // Every level of the first areas beaten, the next area opened, the menu tutorials done.
+    static void Played(int areas)
+    {
+      for (int a = 0; a < areas; a++)
+      {
+        Player.CompletedLevelsPerArea[a] = 7;
+        Player.UnlockedLevelsPerArea[a] = 8;
+      }
+      Player.UnlockedLevelsPerArea[areas] = 1;
+      Array.Fill(Player.TutorialsCompletedArray, true);
+    }
+
+    // The screens keep their parts to themselves; a test reads them to tap where they are drawn.
+    static T Get<T>(object owner, string name)
+    {
+      Type type = owner as Type ?? owner.GetType();
+      return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner is Type ? null : owner);
+    }
+
+    static void Tap(Game1 game, Vector2 at, int frames = 90)
+    {
+      GameHarness.Tap(game, at);
+      GameHarness.Frames(game, frames);
+    }
+
+    static void Tap(Game1 game, FramedButton button, int frames = 90)
+    {
+      Tap(game, button.vLocation, frames);
+    }
+
+    static CharacterSelect Select(Game1 game)
+    {
+      return Get<Character_MonsterSelectSceen>(game, "character_monsterSelectScreen").characterselect;
+    }
+
+    // The status bar's hero portrait: the selected hero focused in the level select.
+    static void OpenHero(Game1 game)
+    {
+      Tap(game, new Vector2(100, 40));
+      Assert.Equal(CharacterSlectScreenMode.HeroSelect, CharacterSelect.characterSelectScreenMode);
+    }
+
+    // A monster caught in a level, as the results screen adds it to the hero's backup slots.
+    static void Caught(Player player, int monster)
+    {
+      Assert.True(player.heroes[0].TryToAddNewMonsterToBackUpMonsters(monster, new List<Vector3>(), new List<int>()));
+    }
+
+    // The hero's first backup monster put into the first party slot, as ChooseAPartyMonster does.
+    static void PutInParty(Game1 game)
+    {
+      CharacterSelect select = Select(game);
+      Tap(game, select.CharacterSelectIconsNOTGRID[1].vLocation);
+      Assert.Equal(CharacterSlectScreenMode.MonsterSelect, CharacterSelect.characterSelectScreenMode);
+      Tap(game, select.CharacterSelectGridIcons[0].vLocation);
+      Tap(game, Get<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0], 120);
+    }
+
+    // The dice select of the hero's dice bar: its first die tapped.
+    static Dice[] OpenDiceSelect(Game1 game)
+    {
+      Customization_DiceOverlayController hud = CharacterSelect.customizationController.diceHUDcontroller;
+      Tap(game, hud.HudDiceSetForCustomization.DiceList[0].vLocation + hud.diceoffsetmanager.Offset);
+      Assert.Equal(CustomizationMode.DiceSelect, CharacterSelect.customizationController.customizationMode);
+      return CharacterSelect.customizationController.SelectDice_Controller.CustomDiceListForSelectedCharacter;
+    }
+
+    static void TapBackUpDie(Game1 game, Dice[] backup, int slot)
+    {
+      Tap(game, backup[slot].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset);
+    }
+
+    [Fact]
+    public void TheMonsterpediaSelectsASeenMonsterAndTurnsThePage()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(1); player.MonstersSeenOrCaptured[3] = 2; });
+      try
+      {
+        Tap(game, game.framedbuttons[1]);
+        MonsterPedia pedia = Get<MonsterPedia>(game, "monsterpedia");
+        MonsterPediaMonster seen = pedia.pediamonsters[3, 0];
+        Assert.Equal(3, seen.MonsterArrayID);
+        Tap(game, seen.vLocation + new Vector2(40, 240));
+        Assert.Equal(3, pedia.SelectedMonsterID);
+
+        FramedButton next = Get<FramedButton[]>(Get<object>(pedia, "monsterpediaButtons"), "MonsterpediaButtons").First(b => b != null && b.buttonresult == ButtonResult.MonsterPedia_NextPage);
+        Tap(game, next, 120);
+        Assert.Equal(1, pedia.CurrentMonsterPage);
+        Assert.Equal(40, pedia.pediamonsters[0, 0].MonsterArrayID);
+
+        Tap(game, game.framedbuttons[0]);
+        Assert.Equal(MenuState.Quests, Game1.menustate);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void ACaughtMonsterIsPutIntoTheHerosPartyAndOKLeavesTheCustomisation()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); Caught(player, 5); });
+      try
+      {
+        OpenHero(game);
+        PutInParty(game);
+        Assert.Equal(0, game.localplayer.heroes[0].PetMonstersAssignToParty_IndexFromPetMonsters[0]);
+        Assert.Equal(CharacterSelectIconType.MonsterSlotActiveFull, Select(game).CharacterSelectIconsNOTGRID[1].IconType);
+
+        Tap(game, CharacterSelect_Customization_OKButton.OKButton, 120);
+        Assert.Equal(CharacterSlectScreenMode.LevelSelect, CharacterSelect.characterSelectScreenMode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void TheDiceShopSellsTheNextDiePlansForCoins()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); player.heroes[0].battledata.CurrentXPLevel = 10; player.Coins = 5000; });
+      try
+      {
+        OpenHero(game);
+        Dice[] backup = OpenDiceSelect(game);
+        DiceStatusObject slot = game.localplayer.heroes[0].battledata.sDiceStatus[1];
+        Assert.Equal(DiceStatus.PlansAvailableTobuy, slot.dicestatus);
+        TapBackUpDie(game, backup, 1);
+        Assert.Equal(OverlayMode.DiceShop, Game1.overlaymode);
+
+        FramedButton[] buttons = Get<FramedButton[]>(Get<object>(Get<DiceShopController>(game, "Diceshopcontroller"), "disceshopbuttons"), "DiceShopButtonSet");
+        Tap(game, buttons.First(b => b.buttonresult == ButtonResult.DiceShop_BuyRecipe));
+        Assert.Equal(DiceStatus.Unlocked_PlansPurchased, slot.dicestatus);
+        Assert.Equal(5000 - ItemCosts.DiceRecipeCosts.GetDiceRecipeCostinGold(1, backup[1].dicetype), game.localplayer.Coins);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void TheDiceBuilderBuildsABoughtPlanFromShards()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player =>
+      {
+        Played(2);
+        player.heroes[0].battledata.CurrentXPLevel = 10;
+        player.heroes[0].battledata.sDiceStatus[1].dicestatus = DiceStatus.Unlocked_PlansPurchased;
+        for (int t = 0; t < (int)DiceShardType.Count; t++)
+        {
+          player.DiceShardInventory.AddByDiceShardType((DiceShardType)t, 50);
+        }
+      });
+      try
+      {
+        OpenHero(game);
+        TapBackUpDie(game, OpenDiceSelect(game), 1);
+        Assert.Equal(OverlayMode.DiceBuilder, Game1.overlaymode);
+
+        DiceBuilder builder = Get<DiceBuilder>(game, "dicebuilder");
+        FramedButton build = Get<FramedButton[]>(Get<object>(builder, "builderbuttons"), "framedbuttons")[1];
+        Assert.Equal(ButtonResult.DiceBuilder_BuildDice, build.buttonresult);
+        Tap(game, build, 240);
+        FramedButton confirm = Get<DiceBuiltConfirmButton>(Get<object>(builder, "DiceBuiltScreen"), "ConfirmButton").BackButton;
+        Tap(game, confirm, 30);
+        Tap(game, confirm, 120);
+        Assert.Equal(DiceStatus.Unlocked_And_Built, game.localplayer.heroes[0].battledata.sDiceStatus[1].dicestatus);
+        Assert.True(game.localplayer.DiceShardInventory.GetNumberOfShardsInInventory() < 50 * (int)DiceShardType.Count);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void TheInventoryLinksToTheSmasherWhichSmashesAnUncutDieIntoShards()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); player.UncutDiceCount = 3; });
+      try
+      {
+        Tap(game, new Vector2(600, 40));
+        Assert.Equal(OverlayMode.InventoryViewer, Game1.overlaymode);
+        InventoryViewer inventory = Get<InventoryViewer>(game, "inventoryviewer");
+        Tap(game, Get<FramedButton[]>(Get<object>(inventory, "invButtons"), "inventorybuttons")[2]);
+        Assert.Equal(OverlayMode.DiceSmashing, Game1.overlaymode);
+
+        DiceSmasher smasher = Get<DiceSmasher>(game, "diceSmasher");
+        DiceMachineClass machine = Get<DiceMachineClass>(smasher, "DiceMachine");
+        Vector2 at(string button)
+        {
+          GameObject b = Get<GameObject>(machine, button);
+          return machine.vLocation + new Vector2(0, Get<LerpHandler_Float>(machine, "floatLerp").Value) + Get<Vector2>(b, "CenterPoint") * b.scale
+            - b.DrawOrigin * b.scale * new Vector2(1, Game1.ScreenRatioUpwardsMultiplier.Y);
+        }
+        Tap(game, at("AddButton"), 10);
+        Assert.Equal(1, DiceMachineClass.NumberOfDiceToSmash);
+        Tap(game, at("SmashButton"), 10);
+        GameHarness.FramesUntil(game, () => Get<object>(smasher, "diceSmasherExplosion") != null && Get<OKButton>(Get<object>(smasher, "diceSmasherExplosion"), "okbutton") != null);
+        GameHarness.Frames(game, 60);
+        Tap(game, Get<OKButton>(Get<object>(smasher, "diceSmasherExplosion"), "okbutton").BackButton, 10);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.InventoryViewer);
+        Assert.Equal(2, game.localplayer.UncutDiceCount);
+        Assert.True(game.localplayer.DiceShardInventory.GetNumberOfShardsInInventory() > 0);
+
+        GameHarness.Frames(game, 90);
+        Tap(game, Get<FramedButton[]>(Get<object>(inventory, "invButtons"), "inventorybuttons")[0]);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void TheCaptureDiceInfoOpensAndClosesAndAShardBuysACaptureDie()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); player.heroes[0].battledata.CurrentXPLevel = 3; player.DiceShardInventory.AddByDiceShardType(DiceShardType.fire, 2); });
+      try
+      {
+        OpenHero(game);
+        Tap(game, new Vector2(870, 675));
+        Assert.Equal(CustomizationMode.CaptureDiceView, CharacterSelect.customizationController.customizationMode);
+        CaptureDiceScreenController screen = Get<CaptureDiceScreenController>(CharacterSelect.customizationController, "capturedicecontroller");
+
+        Tap(game, Get<OKButton>(screen, "Infobutton").BackButton);
+        Assert.Equal(OverlayMode.InfoAboutCaptureDice, Game1.overlaymode);
+        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(Get<InfoOverlay>(game, "infooverlay"), "okbutton").OKButton);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+
+        Tap(game, Get<OKButton>(screen, "buybutton").BackButton);
+        Assert.Equal(OverlayMode.BuyCaptureDice, Game1.overlaymode);
+        OverlayForBuyingCaptureDice buy = Get<OverlayForBuyingCaptureDice>(game, "buyCaptureDiceOverLay");
+        DiceShardInventory shards = Get<DiceShardInventory>(buy, "inventory");
+        Tap(game, shards.DiceShardsByType[(int)DiceShardType.fire].vLocation + new Vector2(0, Get<LerpHandler_Float>(buy, "lerper").Value));
+        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(buy, "ConfirmButton").OKButton);
+        Assert.Equal((3, 1), (game.localplayer.heroes[0].battledata.CaptureDice, game.localplayer.DiceShardInventory.GetNumberOfShardsInInventory()));
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void APremiumMonsterSlotWithoutUncutDiceGoesToTheStoreWhichEndsUnpaid()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => Played(2));
+      try
+      {
+        OpenHero(game);
+        CharacterSelect select = Select(game);
+        Tap(game, select.CharacterSelectIconsNOTGRID[1].vLocation);
+        Tap(game, select.CharacterSelectGridIcons.First(icon => icon.IconType == CharacterSelectIconType.BackUpMonsterSlotPremium).vLocation);
+        Tap(game, Get<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0]);
+        Assert.Equal(OverlayMode.BuyPremiumMonsterSlot, Game1.overlaymode);
+
+        InGamePremiumPurchase purchase = Get<InGamePremiumPurchase>(Get<object>(game, "Buying_PremiumMonsterSlot"), "premiumpurchase");
+        Tap(game, Get<FramedButton[]>(purchase, "framedbuttons")[1], 120);
+        Assert.True(IAP_OverLayController.IAPViewerActive);
+        // A pack of uncut dice bought in the store: the billing stand-in ends it unpaid.
+        IAP_GoldUncutDiceViewer store = Get<IAP_GoldUncutDiceViewer>(typeof(IAP_OverLayController), "iapoverlay");
+        Table_Entry pack = Get<Table_Entry[]>(Get<TableOfPurchasesConstructor>(store, "purchasetable").table, "TableentriesUncutDiceTab")[0];
+        Tap(game, new Vector2(102 + Get<LerpHandler_Float>(store, "laterallerper").Value + 1024 + Get<float[]>(pack, "XPositions")[2], 160 + pack.VerticalLocation), 1);
+        Assert.True(Game1.PDelay.bActive);
+        GameHarness.FramesUntil(game, () => !Game1.PDelay.bActive);
+        Assert.Equal(0, game.localplayer.UncutDiceCount);
+        Tap(game, new Vector2(100, 700));
+        Assert.False(IAP_OverLayController.IAPViewerActive);
+
+        Assert.Equal(OverlayMode.BuyPremiumMonsterSlot, Game1.overlaymode);
+        Tap(game, Get<FramedButton[]>(purchase, "framedbuttons")[0], 120);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+        Assert.Equal(0, game.localplayer.heroes[0].PremiumMonsterSlotsPurchased);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void FusionSpendsASpareMonsterOnThePartyMonstersExperience()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); Caught(player, 5); player.MonstersSeenOrCaptured[7] = 2; });
+      try
+      {
+        OpenHero(game);
+        PutInParty(game);
+        CharacterSelectIcon slot = Select(game).CharacterSelectIconsNOTGRID[1];
+        Tap(game, slot.vLocation);
+        Assert.True(slot.HotSelected);
+        // The enhance button under the selected party monster.
+        Tap(game, slot.vLocation + new Vector2(0, 30 + CharacterSelect.Largescale * 0.5f * CharacterSelectIcon.HighResFrameRect.Width * 0.5f));
+        Assert.Equal(OverlayMode.Fusion, Game1.overlaymode);
+
+        MonsterPediaFusionManager fusion = Get<MonsterPediaFusionManager>(game, "fusionmanager");
+        MonsterPediaMonster spare = Get<MonsterPedia>(fusion, "monsterpedia_for_Fusion").pediamonsters[0, 0];
+        Assert.Equal(7, spare.MonsterArrayID);
+        Tap(game, spare.vLocation + new Vector2(40, 240));
+        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(Get<object>(fusion, "FuseButton"), "button").OKButton, 120);
+        BattleData pet = game.localplayer.heroes[0].PetMonsters[0].petmonster.battledata;
+        Assert.Equal(1, game.localplayer.MonstersSeenOrCaptured[7]);
+        Assert.True(pet.CurrentXPLevel > 0 || pet.CurrentXPProgressInToThisLevel > 0);
+
+        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(fusion, "okbutton").OKButton);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The time service PIXELDICE_TIME_URL names, on a port of this machine, as the stand-in server's
+    // start serves it: the UTC time to every request, until the listener stops.
+    static TcpListener TimeService()
+    {
+      var listener = new TcpListener(IPAddress.Loopback, 0);
+      listener.Start();
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/Live");
+      Task.Run(() =>
+      {
+        try
+        {
+          while (true)
+          {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+              NetworkStream stream = client.GetStream();
+              stream.Read(new byte[4096], 0, 4096);
+              string body = "\"" + DateTime.UtcNow.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\"\n";
+              byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
+              stream.Write(reply, 0, reply.Length);
+            }
+          }
+        }
+        catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException || e is IOException)
+        {
+        }
+      });
+      return listener;
+    }
+
+    [Fact]
+    public void TheWeeklyMonstersWaitForTheServersTimeAndThenShowTheWeeksHunt()
+    {
+      GameServer server;
+      TcpListener time = TimeService();
+      Game1 game = Boot(out server, player => Played(2));
+      try
+      {
+        Tap(game, Get<BackOKButton>(Get<object>(game.worldmap, "weeklymonstersbuttonmanager"), "backbutton").Back_OKButton, 30);
+        Assert.Equal(OverlayMode.WeeklyMonster, Game1.overlaymode);
+        WeeklyMonstersManager weekly = Get<WeeklyMonstersManager>(game, "weeklymonstermanager");
+        for (int i = 0; i < 100 && Get<object>(weekly, "gohuntingscreenbutton") == null; i++)
+        {
+          GameHarness.Frames(game, 10);
+          System.Threading.Thread.Sleep(50);
+        }
+        Assert.Equal(5, MonstersAvailableByID.MonstersAvailable.Length);
+        Assert.True(MonstersAvailableByID.TimeThisSetWillEnd > DateTime.UtcNow);
+
+        GameHarness.Frames(game, 60);
+        Tap(game, Get<BackOKButton>(Get<object>(weekly, "gohuntingscreenbutton"), "GoHuntButton").Back_OKButton);
+        Assert.True(Get<bool>(Get<object>(weekly, "mainisplaymanager"), "ViewingMonsterGrid"));
+        Assert.Equal(-1024, Get<LerpHandler_Float>(weekly, "EntireScreenLerper").Value);
+
+        // Back: from the hunt to the week's page, then from the page to the map.
+        FramedButton back = Get<BackOKButton>(weekly, "backbutton").Back_OKButton;
+        Tap(game, back);
+        Assert.Equal(0, Get<LerpHandler_Float>(weekly, "EntireScreenLerper").Value);
+        Tap(game, back);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        time.Stop();
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void TheAutoHintInTheLevelSelectListsWhatTheHeroCanUpgrade()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => Played(2));
+      try
+      {
+        Tap(game, game.worldmap.MapIcons.First(icon => icon.worldmapzone == WorldMapZone.NearbyVillage).vLocation, 120);
+        Assert.Equal(CharacterSlectScreenMode.LevelSelect, CharacterSelect.characterSelectScreenMode);
+        AutoHintManager hint = Get<AutoHintManager>(Select(game), "autohintmanager");
+        Tap(game, Get<GameObject>(hint, "autohintbtn").vLocation, 60);
+        Assert.Equal(OverlayMode.AutoHint, Game1.overlaymode);
+        AutoHintHintScreen screen = Get<AutoHintHintScreen>(game, "autohintscreen");
+        Assert.NotEmpty(Get<AutoHintManager>(screen, "hintmanager").hintchecker.characters_with_hints);
+
+        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(screen, "okbutton").OKButton);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    [Fact]
+    public void ASaveThatFailsToLoadShowsTheErrorOverlayWhichItsButtonCloses()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      // A broken save, and a device backup (the activity's TDDSaveData folder) that can't be opened.
+      using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+      using (Stream file = store.OpenFile("highscore", FileMode.Create))
+      {
+        file.Write(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
+      }
+      Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PixelDice", "app_TDDSaveData", "AndroidSave.txt"));
+      try
+      {
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+        Assert.Equal(OverlayMode.Error_LoadFailed_DataRetrievedSetUp, Game1.overlaymode);
+        Tap(game, new Vector2(512, 384));
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+        GameHarness.Frames(game, 60);
+        Assert.Equal(OverlayMode.Error_LoadFailed_DataRetrieved, Game1.overlaymode);
+
+        Tap(game, Get<DiceSmasherCancelButton>(Get<ErrorScreenController>(game, "errorscreencontroller"), "cancelbutton").BackButton);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+  }
+}
