@@ -41,7 +41,10 @@ namespace PixelDice
         /// StringID MonsterName_ keys in their order (the boss table and the tutorial find their
         /// monsters by these names), a 1 by 1 sprite at the sheet's corner as
         /// MonsterEvolutionRectangles has for its unfilled IDs, 10 health, one attack die rolled
-        /// once a turn, rarity 1, found in every quest from XP level 0.
+        /// once a turn, rarity 1, found in every quest from XP level 0. Quest 0 (the list a
+        /// monster made outside a level, the freedom room and the chance fight draw from) holds
+        /// the first row only: a monster found there gets no DNA pick (GameBalancing_DNADrop),
+        /// so the others are found in every quest from 1.
         /// </summary>
         static void SetUpMonsterStructs()
         {
@@ -52,6 +55,8 @@ namespace PixelDice
             {
                 AllQuests[Q] = Q;
             }
+            int[] QuestsFromOne = new int[AllQuests.Length - 1];
+            Array.Copy(AllQuests, 1, QuestsFromOne, 0, QuestsFromOne.Length);
 
             int i = 0;
             foreach (StringID TextID in Enum.GetValues(typeof(StringID)))
@@ -59,7 +64,7 @@ namespace PixelDice
                 if (i < GameFlags.TotalNumberOfMonstersIncludingBosses && TextID.ToString().StartsWith("MonsterName_"))
                 {
                     monsters[i] = new MonsterDataObject(Localization.GetText((int)TextID), new Rectangle(0, 0, 1, 1), 10,
-                        new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, AllQuests, false, 0, 1, new DiceType[15],
+                        new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, i == 0 ? AllQuests : QuestsFromOne, false, 0, 1, new DiceType[15],
                         Vector2.Zero, Vector2.Zero, 0, 0, 1, 0);
                     i++;
                 }
