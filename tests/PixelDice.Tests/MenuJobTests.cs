@@ -364,6 +364,60 @@ namespace PixelDice.Tests
       }
     }
 
+    [Fact]
+    public void APlayerBackFromAnArenaFightBuysHisStaminaBackWithAnUncutDie()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player =>
+      {
+        Played(2);
+        player.UncutDiceCount = 3;
+        player.ReturnedFromPVPBattle = false;
+        player.TimeSinceLastPVPBattle = DateTime.UtcNow;
+        // Saved (with the first monster seen, which the save checks): the arena's lobby loads the save again.
+        player.MonstersSeenOrCaptured[1] = -1;
+        SaveLoad.SaveThisPlayer(player);
+      });
+      try
+      {
+        // The arena signs the player in first (the choice's Google Play button, then back), then opens.
+        MapIconButton arena = game.worldmap.MapIcons.First(icon => icon.worldmapzone == WorldMapZone.Arena);
+        Tap(game, arena.vLocation);
+        Assert.Equal(OverlayMode.SignInTypeSelection, Game1.overlaymode);
+        // Tapped again while its Google Play ID has not come back yet.
+        for (int i = 0; i < 300 && SignInController.mInstance.GetPlayerID() == "NULL"; i++)
+        {
+          if (i % 100 == 0)
+          {
+            GameHarness.Tap(game, new Vector2(160, 440));
+          }
+          GameHarness.Frames(game, 2);
+          System.Threading.Thread.Sleep(20);
+        }
+        Tap(game, Get<DiceSmasherCancelButton>(SignInController.mInstance, "cancelButton").BackButton);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+        Tap(game, arena.vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.HuntingGrounds && !Game1.screenfade.FadeActive);
+        for (int i = 0; i < 20 && Game1.overlaymode != OverlayMode.None; i++)
+        {
+          Tap(game, new Vector2(512, 384), 40);
+        }
+
+        FramedButton[] buttons = Get<FramedButton[]>(Get<HuntingGrounds_RoundSelectMode>(Get<HuntingGroundsManager>(game, "huntinggroundsmanager"), "HuntingGroundSelect").buttons, "buttons");
+        Assert.Equal(ButtonResult.BuyMultiPlayerStaminaReset, buttons[1].buttonresult);
+        Tap(game, buttons[1]);
+        Assert.Equal(OverlayMode.ResetMultiPlayerStamina, Game1.overlaymode);
+        Tap(game, Get<FramedButton[]>(Get<PurchaseSomethingForUncutDiceManager>(game, "StaminaResetManager"), "buttons")[1], 120);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+        Assert.Equal(3 - GameBalancing_ItemCosts.CostToResetMultiPlayerStaminaPerHero, game.localplayer.UncutDiceCount);
+        Assert.True(game.localplayer.ReturnedFromPVPBattle);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // The time service PIXELDICE_TIME_URL names, on a port of this machine, as the stand-in server's
     // start serves it: the UTC time to every request, until the listener stops.
     static TcpListener TimeService()
