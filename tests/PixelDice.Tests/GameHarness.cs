@@ -60,7 +60,8 @@ namespace PixelDice.Tests
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
-      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in.
+      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
+      // the town's building talk.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -72,6 +73,7 @@ namespace PixelDice.Tests
       WorldMap.ScrollOffestForMap = Vector2.Zero;
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;
+      Overworld.OverworldManager.overworldhintmanager = new Overworld.OverWorldHintManager();
       return Keep(Program.Start());
     }
 
