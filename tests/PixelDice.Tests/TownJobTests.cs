@@ -255,5 +255,30 @@ namespace PixelDice.Tests
         GameHarness.Stop(game, server);
       }
     }
+    // The bargain house opens the store on the monster bargain; its buy button starts the
+    // purchase, which ends unpaid: the bargain stays unbought and the store goes back to its packs.
+    [Fact]
+    public void TheBargainHouseOffersTheMonsterBargainWhosePurchaseEndsUnpaid()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_BargainHouse);
+        GameHarness.FramesUntil(game, () => IAP_OverLayController.IAPViewerActive);
+        GameHarness.Frames(game, 60);
+        Assert.True(FirstTimeBuyer_bargains.BargainBuyScreen.bargainScreenActive);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.7f, 640));
+        Assert.False(FirstTimeBuyer_bargains.BargainBuyScreen.bargainScreenActive);
+        Assert.True(Game1.PDelay.bActive);
+        GameHarness.FramesUntil(game, () => !Game1.PDelay.bActive);
+        Assert.Equal(0, Player.PlayerHasPurchasedFirstTimeBuyerPack);
+        Assert.True(IAP_OverLayController.IAPViewerActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
   }
 }
