@@ -61,7 +61,7 @@ namespace PixelDice.Tests
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
       // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
-      // the town's building talk.
+      // the modes a level's end leaves (results, PVP, tower, event), the train shop's inventory.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -70,10 +70,14 @@ namespace PixelDice.Tests
       Font.FontHolder.HasInit = false;
       SignInController.mInstance = new SignInController();
       Game1.overlaymode = OverlayMode.None;
+      Game1.CameFromResultsScreen = false;
+      Game1.PVP_Active = false;
+      Game1.RiskyTowerActive = false;
+      GameFlags.InNetherRealmLegendOfEvil = false;
+      ShopController.shopinventorystatus = null;
       WorldMap.ScrollOffestForMap = Vector2.Zero;
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;
-      Overworld.OverworldManager.overworldhintmanager = new Overworld.OverWorldHintManager();
       return Keep(Program.Start());
     }
 

@@ -342,7 +342,7 @@ namespace Amazon.DynamoDBv2
           AttributeValue v = attribute.Value;
           size += Encoding.UTF8.GetByteCount(attribute.Key) + Encoding.UTF8.GetByteCount(v.S ?? v.N ?? "")
             + (v.SS ?? v.NS ?? new List<string>()).Sum(s => Encoding.UTF8.GetByteCount(s))
-            + (v.BS ?? new List<MemoryStream>()).Sum(m => (int)m.Length);
+            + (v.BS ?? new List<MemoryStream>()).Sum(m => m.ToArray().Length);
         }
       }
       return size;

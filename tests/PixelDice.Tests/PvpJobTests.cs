@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using PixelDice.Database;
+using PixelDice.StickerCollectionScreen;
+using Microsoft.Xna.Framework;
+using Spring.Comms;
+using StandInServer;
+using Xunit;
+
+namespace PixelDice.Tests
+{
+  public class PvpJobTests
+  {
+    // Boots the game to the world map, with the progress of a player who has played the given
+    // number of levels in each area (and seen the first monster on the way, which the save checks),
+    // set where the splash's load has put the save, before the menu is built.
+    static void ToTheMap(Game1 game, params byte[] levels)
+    {
+      Vector2 centre = new Vector2(512, 384);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+      for (int a = 0; a < levels.Length; a++)
+      {
+        Player.CompletedLevelsPerArea[a] = levels[a];
+        Player.UnlockedLevelsPerArea[a] = (byte)Math.Min(levels[a] + 1, 7);
+      }
+      Array.Fill(Player.TutorialsCompletedArray, true);
+      game.localplayer.MonstersSeenOrCaptured[1] = -1;
+      GameHarness.Tap(game, centre);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 80);
+      GameHarness.Tap(game, centre);
+      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+      GameHarness.Frames(game, 60);
+    }
+
+    // The time services the settings point at this machine, as the stand-in server's start serves
+    // them, until the listeners stop: the daytime service on 127.0.0.1 port 13 (PIXELDICE_DAYTIME_HOST's
+    // default) in the NIST servers' form, and the time URL (PIXELDICE_TIME_URL, set here to a port of
+    // its own) answering one quoted line.
+    static TcpListener[] TimeServices()
+    {
+      TcpListener url = Serve(0, true, () =>
+      {
+        string body = "\"" + DateTime.UtcNow.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\"\n";
+        return "HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body;
+      });
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)url.LocalEndpoint).Port + "/Live");
+      return new[] { url, Serve(13, false, () => "\n60000 " + DateTime.UtcNow.ToString("yy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " 00 0 0   0.0 UTC(NIST) *\n") };
+    }
+
+    static TcpListener Serve(int port, bool request, Func<string> answer)
+    {
+      var listener = new TcpListener(IPAddress.Loopback, port);
+      listener.Start();
+      Task.Run(() =>
+      {
+        try
+        {
+          while (true)
+          {
+            using (Socket client = listener.AcceptSocket())
+            {
+              if (request)
+              {
+                client.Receive(new byte[1024]);
+              }
+              client.Send(Encoding.ASCII.GetBytes(answer()));
+            }
+          }
+        }
+        catch (SocketException)
+        {
+        }
+      });
+      return listener;
+    }
+
+    static void Stop(TcpListener[] services)
+    {
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
+      Array.ForEach(services, service => service.Stop());
+    }
+
+    // Another player's party in the hero party table, as the game uploads one: the trophy dice
+    // share, then the hero.
+    static void OpponentParty(Hero hero)
+    {
+      var stream = new MemoryStream();
+      using (var writer = new BinaryWriter(new GZipStream(stream, CompressionMode.Compress)))
+      {
+        writer.Write(3);
+        hero.SaveServer(writer);
+      }
+      string key = "";
+      Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("rival", "Rival", hero.battledata.CurrentXPLevel, new List<MemoryStream> { stream }, ref key, "0,1_"));
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+    }
+
+    // The arena icon of a signed-out player opens the sign-in choice; signed in to Google Play, the
+    // arena opens the hunting grounds, whose battle records' random-enemy button finds the other
+    // player's party on the hero party table and starts the PVP battle against that hero.
+    static void ToTheArenaBattle(Game1 game)
+    {
+      MapIconButton arena = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.Arena);
+      GameHarness.Tap(game, arena.vLocation);
+      GameHarness.Frames(game, 150);
+      Assert.Equal(OverlayMode.SignInTypeSelection, Game1.overlaymode);
+      // The first tap signs in to Google Play; the choice takes the ID at a tap once signed in.
+      Vector3 offset = Field<Lerp_OffsetManager>(SignInController.mInstance, "lerp_game").Offset;
+      Vector2 googlePlay = Field<GameObject>(SignInController.mInstance, "gamebutton").vLocation + new Vector2(offset.X, offset.Y);
+      GameHarness.Tap(game, googlePlay);
+      GameHarness.FramesUntil(game, () => game.localplayer.socialmanager.GetIsSignedIn(SocialType.GooglePlay));
+      GameHarness.Tap(game, googlePlay);
+      GameHarness.FramesUntil(game, () => SignInController.mInstance.GetPlayerID() != "NULL");
+      GameHarness.Tap(game, Field<DiceSmasherCancelButton>(SignInController.mInstance, "cancelButton").BackButton.vLocation);
+      GameHarness.Frames(game, 60);
+      GameHarness.Tap(game, arena.vLocation);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.HuntingGrounds && !Game1.screenfade.FadeActive);
+      for (int i = 0; i < 20 && Game1.overlaymode == OverlayMode.HuntingGroundsIntro; i++)
+      {
+        GameHarness.Frames(game, 40);
+        GameHarness.Tap(game, new Vector2(512, 384));
+      }
+      GameHarness.Frames(game, 60);
+      var select = Field<HuntingGrounds_RoundSelectMode>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "HuntingGroundSelect");
+      FramedButton start = Array.Find(Field<FramedButton[]>(select.buttons, "buttons"), b => b.buttonresult == ButtonResult.StartHuntingGroundsMode);
+      GameHarness.Tap(game, start.vLocation);
+      GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
+      GameHarness.Tap(game, new Vector2(512, TableEntry_BattleResults.RandomEnemyButtonHeight));
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+    }
+
+    [Fact]
+    public void TheHuntingGroundsFindAnotherPlayersPartyAndStartTheBattle()
+    {
+      TcpListener[] time = TimeServices();
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        OpponentParty(game.localplayer.heroes[1]);
+        ToTheArenaBattle(game);
+        Assert.True(Game1.PVP_Active);
+        Assert.Equal("rival", PVP_GameManager.OpponentID);
+        Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+      }
+      finally
+      {
+        Stop(time);
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The daily dungeon icon opens the content hub; the event menu's play button spends one event
+    // stamina and starts the Legend of Evil level.
+    [Fact]
+    public void TheContentHubStartsAnEventLevelForOneEventStamina()
+    {
+      TcpListener[] time = TimeServices();
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 4);
+        MapIconButton hub = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.DailyDungeon);
+        GameHarness.Tap(game, hub.vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.ContentHUB);
+        GameHarness.Frames(game, 120);
+        GameHarness.Tap(game, new Vector2(256, 350));
+        GameHarness.Frames(game, 120);
+        int stamina = game.localplayer.stats.GetEventStamina();
+        object eventmenu = Field<object>(Field<object>(game, "newcontenthub"), "eventmain");
+        GameHarness.Tap(game, Field<PixelDice.GenericUI.TextButton>(eventmenu, "playbuttom").vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+        Assert.Equal(stamina - 1, game.localplayer.stats.GetEventStamina());
+        Assert.True(GameFlags.InNetherRealmLegendOfEvil);
+      }
+      finally
+      {
+        Stop(time);
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // With areas 0-4 played, the tower's map icon, its level button and the train shop's start lead
+    // to the tower's intro, and a tap from there into the tower's first floor.
+    [Fact]
+    public void TheRiskyTowerIntroLeadsIntoTheTowersFirstFloor()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        Player.RiskyTowerRevealed = true;
+        ToTheMap(game, 7, 7, 7, 7, 7);
+        MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
+        GameHarness.Tap(game, tower.vLocation);
+        GameHarness.Frames(game, 120);
+        GameHarness.Tap(game, game.submenubuttons.Find(b => b.buttonresult == ButtonResult.StartLevel).vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Shop && !Game1.screenfade.FadeActive);
+        GameHarness.Frames(game, 60);
+        FramedButton start = Field<FramedButton>(Field<object>(Field<ShopController>(game, "shopcontroller"), "StartButton"), "startbutton");
+        GameHarness.Tap(game, start.vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.RiskyTowerIntro && !Game1.screenfade.FadeActive);
+        GameHarness.Frames(game, 120);
+        GameHarness.Tap(game, new Vector2(512, 384));
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+        Assert.True(Game1.RiskyTowerActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The sticker button of an area's level select opens the sticker album; its back button returns
+    // to the map.
+    [Fact]
+    public void TheStickerAlbumOpensAndGoesBackToTheMap()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        Player.RiskyTowerRevealed = true;
+        ToTheMap(game, 7, 7, 7, 7, 7);
+        MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
+        GameHarness.Tap(game, tower.vLocation);
+        GameHarness.Frames(game, 120);
+        object stickers = typeof(CharacterSelect).GetField("stickerviewbutton", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        GameHarness.Tap(game, Field<FramedButton>(stickers, "btn").vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.StickerViewer && !Game1.screenfade.FadeActive);
+        GameHarness.Frames(game, 120);
+        object album = Field<object>(Field<StickerCollectionManager>(game, "stickerviewer"), "stickercollectionmanager");
+        GameHarness.Tap(game, Field<BackOKButton>(Field<object>(album, "backbutton"), "backbutton").Back_OKButton.vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+  }
+}
