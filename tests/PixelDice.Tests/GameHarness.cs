@@ -61,7 +61,8 @@ namespace PixelDice.Tests
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
       // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
-      // the modes a level's end leaves (results, PVP, tower, event), the train shop's inventory.
+      // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
+      // shop's inventory.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -78,6 +79,7 @@ namespace PixelDice.Tests
       WorldMap.ScrollOffestForMap = Vector2.Zero;
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;
+      Overworld.OverworldManager.overworldhintmanager = new Overworld.OverWorldHintManager();
       return Keep(Program.Start());
     }
 

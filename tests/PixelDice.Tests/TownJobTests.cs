@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
+using PixelDice.Overworld;
+using PixelDice.Overworld.MapPieceTypes;
+using PixelDice.Overworld.WorldLayout;
+using StandInServer;
+using Xunit;
+
+namespace PixelDice.Tests
+{
+  // The town's jobs as a player reaches them: a player who has played the first areas (the levels,
+  // tutorials and building levels the save holds) opens the town from the world map and taps its
+  // buildings where the game draws them.
+  public class TownJobTests
+  {
+    static object Field(object o, string name)
+    {
+      return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    }
+
+    static Game1 StartInTown(out GameServer server, MapPieceType unbuilt = MapPieceType.Empty)
+    {
+      Game1 game = GameHarness.Start(out server);
+      Vector2 centre = new Vector2(512, 384);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+      GameHarness.Tap(game, centre);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 80);
+      GameHarness.Tap(game, centre);
+      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+      // The areas these levels open are open already: no new area waits to be shown on the map.
+      for (int i = 0; i < 3; i++)
+      {
+        Player.CompletedLevelsPerArea[i] = 7;
+        Player.UnlockedLevelsPerArea[i] = 8;
+      }
+      Player.UnlockedLevelsPerArea[3] = 1;
+      Array.Fill(Player.TutorialsCompletedArray, true);
+      Array.Fill(Player.BuildingConstructionLevel, 3);
+      if (unbuilt != MapPieceType.Empty)
+      {
+        Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(unbuilt)] = 0;
+      }
+      game.ReenableAllThsSHitOnTheMenu(game.localplayer);
+      GameHarness.Frames(game, 60);
+      GameHarness.Tap(game, new Vector2(65, 520));
+      GameHarness.Frames(game, 60);
+      Assert.True(WorldMap.ViewingOverWorldTown);
+      return game;
+    }
+
+    static OverworldManager Town(Game1 game)
+    {
+      return (OverworldManager)Field(Field(game.worldmap, "overworldmanager"), "overworldmanager");
+    }
+
+    static MapPiece Building(Game1 game, MapPieceType type)
+    {
+      foreach (MapLayer layer in (List<MapLayer>)Field(Town(game).layoutmanager, "BaseLayers"))
+      {
+        foreach (MapPiece piece in (MapPiece[,])Field(layer, "MapPieces"))
+        {
+          if (piece.piecetype == type)
+          {
+            return piece;
+          }
+        }
+      }
+      return null;
+    }
+
+    // The middle of the building's hit box (MobileBuilding) where the town is dragged to now.
+    static Vector2 Where(MapPiece piece)
+    {
+      Vector2 at = Game1.TranslateLocationToWorldOffsetandScale(MobileDragController.WorldMapOffsetDrag / Game1.WorldOriginandScale.Z + piece.vLocation);
+      return at + new Vector2(piece.DrawRect.Width, piece.DrawRect.Height * Game1.ScreenRatioUpwardsMultiplier.Y) * piece.scale * Game1.WorldOriginandScale.Z * 0.5f;
+    }
+
+    static void Touch(Game game, TouchLocationState state, Vector2 point)
+    {
+      point = point / Game1.ReferenceScreenRes * Game1.ScreenResolution;
+      typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) })
+        .Invoke(null, new object[] { 1, state, point });
+      game.RunOneFrame();
+    }
+
+    // A tap on a building; where it answers with its clerk's talk (a random line, or the build
+    // screen), the talk's button is tapped as well, once it has come on.
+    static void TapBuilding(Game1 game, MapPieceType type)
+    {
+      GameHarness.Tap(game, Where(Building(game, type)));
+      GameHarness.Frames(game, 100);
+      if (OverworldManager.overworldhintmanager.OverWorldHintManagerIsActive)
+      {
+        BackOKButton talk = (BackOKButton)Field(OverworldManager.overworldhintmanager, "backbutton");
+        GameHarness.Tap(game, talk.Back_OKButton.vLocation);
+      }
+    }
+
+    // The town scrolls under a finger dragged up it to its lowest row of buildings, where the
+    // police station, tapped, opens its interior.
+    [Fact]
+    public void TheTownScrollsUnderADragToItsLowestBuildings()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Vector2 drag = MobileDragController.WorldMapOffsetDrag;
+        Vector2 at = new Vector2(500, 600);
+        Touch(game, TouchLocationState.Pressed, at);
+        for (int i = 0; i < 20; i++)
+        {
+          at.Y -= 20;
+          Touch(game, TouchLocationState.Moved, at);
+        }
+        Touch(game, TouchLocationState.Released, at);
+        GameHarness.Frames(game, 30);
+        Assert.True(MobileDragController.WorldMapOffsetDrag.Y < drag.Y);
+
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_PoliceStation);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        Assert.Equal(MapPieceType.Structure_HomeVillage_PoliceStation, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The inn, tapped, takes the player to the hero select of the customisation screen.
+    [Fact]
+    public void TheInnOpensTheHeroSelect()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        CharacterSelect.characterSelectScreenMode = CharacterSlectScreenMode.MonsterSelect;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_inn);
+        GameHarness.Frames(game, 30);
+        Assert.False(WorldMap.ViewingOverWorldTown);
+        Assert.True(Game1.ForcedStateCameFromTownMapShortCut);
+        Assert.Equal(CharacterSlectScreenMode.HeroSelect, CharacterSelect.characterSelectScreenMode);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // A building below its construction level waits to be repaired: its clerk's Repair button
+    // plays the reveal and the building goes up a construction level.
+    [Fact]
+    public void AnUnbuiltBuildingIsRepairedUpAConstructionLevel()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server, MapPieceType.Structure_HomeVillage_CaptureDiceShop);
+      try
+      {
+        int shop = BuildingRevealManager.GetPieceTypeToInt(MapPieceType.Structure_HomeVillage_CaptureDiceShop);
+        Assert.True(Building(game, MapPieceType.Structure_HomeVillage_CaptureDiceShop).buildingmanager.IsWaitingForReveal);
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_CaptureDiceShop);
+        GameHarness.FramesUntil(game, () => Player.BuildingConstructionLevel[shop] == 1);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The quest house opens its interior, the quest board, and its back button closes it again
+    // to the town.
+    [Fact]
+    public void TheQuestHouseOpensItsBoardAndItsBackButtonReturnsToTheTown()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_QuestHouse);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        Assert.Equal(MapPieceType.Structure_HomeVillage_QuestHouse, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
+        GameHarness.Frames(game, 200);
+        object board = Field(Field(game, "shopinteriormanager"), "questinfomanager");
+        GameHarness.Tap(game, ((BackOKButton)Field(board, "okbutton")).Back_OKButton.vLocation);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.None);
+        Assert.True(WorldMap.ViewingOverWorldTown);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // In the cinema the player watches an ad (the ad stand-in plays it to the end) and gets a
+    // stamp for it.
+    [Fact]
+    public void TheCinemaGivesAStampForAnAdWatchedToTheEnd()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_Cinema);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        GameHarness.Frames(game, 200);
+        int stamps = Game1.CinemaStampsCollected;
+        Assert.Equal(MOVIE_STATE.MOVIE_CAN_PLAY, AdState.movieState);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.3f, 450));
+        Assert.Equal(MOVIE_STATE.MOVIE_PLAYING, AdState.movieState);
+        GameHarness.FramesUntil(game, () => AdState.movieState == MOVIE_STATE.MOVIE_AFTER_WATCHING);
+        Assert.Equal(stamps + 1, Game1.CinemaStampsCollected);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The mine opens the store on its uncut dice packs: a pack bought ends unpaid (the billing
+    // stand-in) and gives nothing; on the gold tab uncut dice buy coins.
+    [Fact]
+    public void TheMineOpensTheStoreWhereAPackEndsUnpaidAndUncutDiceBuyCoins()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Player player = game.localplayer;
+        UncutDice.AddUncutDice(GameBalancing_UncutDiceToGold.UnctDiceToCoins_DiceCountLvl1, player);
+        int dice = player.UncutDiceCount;
+        int coins = player.Coins;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_Mine);
+        GameHarness.FramesUntil(game, () => IAP_OverLayController.IAPViewerActive);
+        GameHarness.Frames(game, 60);
+
+        Vector2 firstRow = new Vector2(102 + 770, 160 + 37.5f);
+        GameHarness.Tap(game, firstRow);
+        Assert.True(Game1.PDelay.bActive);
+        GameHarness.FramesUntil(game, () => !Game1.PDelay.bActive);
+        Assert.Equal(dice, player.UncutDiceCount);
+
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.33f, 690));
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, firstRow);
+        Assert.Equal(dice - GameBalancing_UncutDiceToGold.UnctDiceToCoins_DiceCountLvl1, player.UncutDiceCount);
+        Assert.Equal(coins + GameBalancing_UncutDiceToGold.UncutTransaltesToThisMuchGold_Lvl1, player.Coins);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+    // The bargain house opens the store on the monster bargain; its buy button starts the
+    // purchase, which ends unpaid: the bargain stays unbought and the store goes back to its packs.
+    [Fact]
+    public void TheBargainHouseOffersTheMonsterBargainWhosePurchaseEndsUnpaid()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_BargainHouse);
+        GameHarness.FramesUntil(game, () => IAP_OverLayController.IAPViewerActive);
+        GameHarness.Frames(game, 60);
+        Assert.True(FirstTimeBuyer_bargains.BargainBuyScreen.bargainScreenActive);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.7f, 640));
+        Assert.False(FirstTimeBuyer_bargains.BargainBuyScreen.bargainScreenActive);
+        Assert.True(Game1.PDelay.bActive);
+        GameHarness.FramesUntil(game, () => !Game1.PDelay.bActive);
+        Assert.Equal(0, Player.PlayerHasPurchasedFirstTimeBuyerPack);
+        Assert.True(IAP_OverLayController.IAPViewerActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+  }
+}
