@@ -39,8 +39,9 @@ namespace PixelDice
         /// FirstEvolvedMonster, so the table reaches that far; the slots between are left null. The monsters' rows (sprites, health, dice,
         /// levels) are not in the code, so every entry is the same placeholder: named by the
         /// StringID MonsterName_ keys in their order (the boss table and the tutorial find their
-        /// monsters by these names), a 1 by 1 sprite at the sheet's corner as
-        /// MonsterEvolutionRectangles has for its unfilled IDs, 10 health, one attack die rolled
+        /// monsters by these names), a 1 by 1 sprite as MonsterEvolutionRectangles has for its
+        /// unfilled IDs, in the sheet's top row at its ID's column (so no two monsters share a
+        /// picture, which DNALoot's picture changes need), 10 health, one attack die rolled
         /// once a turn, rarity 1, found in every quest from XP level 0.
         /// </summary>
         static void SetUpMonsterStructs()
@@ -58,7 +59,7 @@ namespace PixelDice
             {
                 if (i < GameFlags.TotalNumberOfMonstersIncludingBosses && TextID.ToString().StartsWith("MonsterName_"))
                 {
-                    monsters[i] = new MonsterDataObject(Localization.GetText((int)TextID), new Rectangle(0, 0, 1, 1), 10,
+                    monsters[i] = new MonsterDataObject(Localization.GetText((int)TextID), new Rectangle(i, 0, 1, 1), 10,
                         new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, AllQuests, false, 0, 1, new DiceType[15],
                         Vector2.Zero, Vector2.Zero, 0, 0, 1, 0);
                     i++;

@@ -221,6 +221,38 @@ namespace PixelDice.Tests
       }
     }
 
+    // The cinema's stamp sheet: the first stamp, redeemed for the one stamp the player holds,
+    // gives its coins.
+    [Fact]
+    public void TheCinemaRedeemsAStampForItsReward()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Game1.CinemaStampsCollected = 1;
+        int coins = game.localplayer.Coins;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_Cinema);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        GameHarness.Frames(game, 200);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.7f, 450));
+        GameHarness.Frames(game, 100);
+
+        object sheet = Field(Field(Field(Field(Field(game, "shopinteriormanager"), "cinemaInfoManager"), "watchnommanager"), "redemtionmanager"), "stampsheetmanager");
+        ShopInterirors.CinemaUI.StampSheet.StampEntry first = ((ShopInterirors.CinemaUI.StampSheet.StampEntry[,])Field(sheet, "stampentries"))[0, 0];
+        Vector2 centre = (Vector2)typeof(ShopInterirors.CinemaUI.StampSheet.StampEntry).GetField("Center", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        GameHarness.Tap(game, first.vLocation - centre + new Vector2(512, 300));
+        GameHarness.Frames(game, 100);
+        GameHarness.Tap(game, new Vector2(700, 350));
+        GameHarness.FramesUntil(game, () => game.localplayer.Coins == coins + 25);
+        Assert.Equal(0, Game1.CinemaStampsCollected);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // The mine opens the store on its uncut dice packs: a pack bought ends unpaid (the billing
     // stand-in) and gives nothing; on the gold tab uncut dice buy coins.
     [Fact]
