@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -221,8 +222,8 @@ namespace PixelDice.Tests
       }
     }
 
-    // The cinema's stamp sheet: the first stamp, redeemed for the one stamp the player holds,
-    // gives its coins.
+    // The cinema's stamp sheet: the sixth stamp, redeemed for the six stamps the player holds,
+    // gives its item (a common one).
     [Fact]
     public void TheCinemaRedeemsAStampForItsReward()
     {
@@ -230,8 +231,8 @@ namespace PixelDice.Tests
       Game1 game = StartInTown(out server);
       try
       {
-        Game1.CinemaStampsCollected = 1;
-        int coins = game.localplayer.Coins;
+        Game1.CinemaStampsCollected = 6;
+        int items = game.localplayer.ItemsCollected_Unassigned.Count(i => i > 0);
         TapBuilding(game, MapPieceType.Structure_HomeVillage_Cinema);
         GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
         GameHarness.Frames(game, 200);
@@ -239,13 +240,13 @@ namespace PixelDice.Tests
         GameHarness.Frames(game, 100);
 
         object sheet = Field(Field(Field(Field(Field(game, "shopinteriormanager"), "cinemaInfoManager"), "watchnommanager"), "redemtionmanager"), "stampsheetmanager");
-        ShopInterirors.CinemaUI.StampSheet.StampEntry first = ((ShopInterirors.CinemaUI.StampSheet.StampEntry[,])Field(sheet, "stampentries"))[0, 0];
+        ShopInterirors.CinemaUI.StampSheet.StampEntry sixth = ((ShopInterirors.CinemaUI.StampSheet.StampEntry[,])Field(sheet, "stampentries"))[5, 0];
         Vector2 centre = (Vector2)typeof(ShopInterirors.CinemaUI.StampSheet.StampEntry).GetField("Center", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        GameHarness.Tap(game, first.vLocation - centre + new Vector2(512, 300));
+        GameHarness.Tap(game, sixth.vLocation - centre + new Vector2(512, 300));
         GameHarness.Frames(game, 100);
         GameHarness.Tap(game, new Vector2(700, 350));
-        GameHarness.FramesUntil(game, () => game.localplayer.Coins == coins + 25);
-        Assert.Equal(0, Game1.CinemaStampsCollected);
+        GameHarness.FramesUntil(game, () => Game1.CinemaStampsCollected == 0);
+        Assert.Equal(items + 1, game.localplayer.ItemsCollected_Unassigned.Count(i => i > 0));
       }
       finally
       {
