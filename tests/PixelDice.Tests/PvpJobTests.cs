@@ -164,6 +164,59 @@ namespace PixelDice.Tests
       }
     }
 
+    // A won PVP battle leads from the results to the prize wheel: its button stops the wheel, and
+    // leaving gives the prize (the gold won counted) and goes on to the hunting grounds, or a respin
+    // to the wheel again. The player's hero is five levels above the other player's with doubling
+    // attack dice (as a save holds them), so the battle is won.
+    [Fact]
+    public void APvpWinSpinsThePrizeWheel()
+    {
+      TcpListener[] time = TimeServices();
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        OpponentParty(game.localplayer.heroes[1]);
+        BattleData hero = game.localplayer.heroes[0].battledata;
+        hero.CurrentXPLevel = 5;
+        hero.MaxHealth = hero.VerifyHP_T_XP(game.localplayer.heroes[0].herotype, true, -1);
+        for (int i = 0; i < hero.ActiveDiceList.Length; i++)
+        {
+          if (hero.ActiveDiceList[i] == DiceType.Attack) hero.ActiveDiceList[i] = DiceType.AttackDiceTimestwo;
+        }
+        ToTheArenaBattle(game);
+        for (int i = 0; i < 20000 && Game1.gamestate != GameState.WheelOfFortune; i++)
+        {
+          Vector2 tap = new Vector2(512, 150);
+          if (Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
+          {
+            Dice rolling = Array.Find(Field<Dice[]>(game, "Gamedice"), d => d.rolling);
+            tap = rolling != null ? rolling.vLocation + Field<Vector2>(game, "DiceHudTargetOffset") : game.CurrentAttackValue > 0 ? Field<GameObject>(game, "AttackButtonHighLight").vLocation : -Vector2.One;
+          }
+          if (tap.X >= 0) GameHarness.Tap(game, tap);
+          GameHarness.Frames(game, 13);
+        }
+        Assert.False(Game1.LevelFailed);
+        GameHarness.Frames(game, 400);
+        int coins = game.localplayer.Coins;
+        GameHarness.Tap(game, new Vector2(512, 650));
+        object wheel = Field<object>(game, "wheeloffortune");
+        GameHarness.FramesUntil(game, () => Field<bool>(wheel, "GameIsComplete"));
+        object prize = Field<object>(wheel, "gamecompleteviewer");
+        GameHarness.Tap(game, new Vector2(512, 384));
+        GameHarness.FramesUntil(game, () => Field<bool>(prize, "Fading"));
+        WheelOfFortune.WheelOutcome outcome = Field<WheelOfFortune.WheelOutcome>(prize, "resulttype");
+        Assert.Equal(outcome == WheelOfFortune.WheelOutcome.ReSpin ? GameState.WheelOfFortuneSetUp : GameState.HuntingGroundsSetUp, Game1.nextgamestate);
+        Assert.Equal(coins + (outcome == WheelOfFortune.WheelOutcome.Gold ? Field<int>(prize, "Gold") : 0), game.localplayer.Coins);
+      }
+      finally
+      {
+        Stop(time);
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // The daily dungeon icon opens the content hub; the event menu's play button spends one event
     // stamina and starts the Legend of Evil level.
     [Fact]
