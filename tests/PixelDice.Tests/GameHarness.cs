@@ -62,7 +62,7 @@ namespace PixelDice.Tests
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
       // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
       // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
-      // shop's inventory.
+      // shop's inventory, the tutorial step and the player's counts a new Player keeps.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -76,6 +76,9 @@ namespace PixelDice.Tests
       Game1.RiskyTowerActive = false;
       GameFlags.InNetherRealmLegendOfEvil = false;
       ShopController.shopinventorystatus = null;
+      Game1.tutorialmode = default(ActiveTutorialMode);
+      Player.LevelsPlayed = 0;
+      Player.ShopItems_PhoenixUpItemsStored = 0;
       WorldMap.ScrollOffestForMap = Vector2.Zero;
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;
