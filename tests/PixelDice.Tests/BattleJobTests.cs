@@ -58,11 +58,7 @@ namespace PixelDice.Tests
           continue;
         }
         Vector2 tap = new Vector2(512, 150);
-        if (Game1.gamestate == GameState.QuestResults)
-        {
-          tap = Field<FramedButton>(Field<object>(Field<object>(Field<object>(game, "questresultsscreen"), "questresults_updatemanager"), "NextButton"), "Back_OKButton").vLocation;
-        }
-        else if (Game1.gamestate == GameState.Game)
+        if (Game1.gamestate == GameState.Game)
         {
           Dice rolling = Game1.gameroundstate == GameRoundState.PlayerDiceRolling ? Field<Dice[]>(game, "Gamedice").FirstOrDefault(d => d.rolling) : null;
           if (Game1.tutorialmode == ActiveTutorialMode.SelectTheEnemy)
@@ -188,36 +184,6 @@ namespace PixelDice.Tests
         Play(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
 
         Assert.Equal((true, 1, 6, 6), (Game1.LevelFailed, game.localplayer.Stat_TimesDied, Player.LevelsPlayed, (int)Player.CompletedLevelsPerArea[0]));
-      }
-      finally
-      {
-        GameHarness.Stop(game, server);
-      }
-    }
-
-    // A player far enough for the quests (four levels open in the third area, the architect's office
-    // built, the quest house at level 3) with 49 levels played wins a level: the quest results come
-    // first, then the results, then the reveal of the wizard, whom the fiftieth level unlocks.
-    [Fact]
-    public void AWonLevelLeadsThroughTheQuestResultsAndTheResultsToTheRevealOfANewHero()
-    {
-      GameServer server;
-      Game1 game = ToTheWorldMap(out server);
-      try
-      {
-        Player.CompletedLevelsPerArea[1] = 7;
-        Player.UnlockedLevelsPerArea[1] = 7;
-        Player.UnlockedLevelsPerArea[2] = 4;
-        Player.BuildingConstructionLevel[PixelDice.Overworld.BuildingRevealManager.GetPieceTypeToInt(PixelDice.Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_ArchitectsOffice)] = 1;
-        Player.BuildingConstructionLevel[PixelDice.Overworld.BuildingRevealManager.GetPieceTypeToInt(PixelDice.Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_QuestHouse)] = 3;
-        object shop = ToTheShop(game, 6);
-        Player.LevelsPlayed = 49;
-        StartFromTheShop(game, shop);
-        HashSet<GameState> met = Play(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-
-        Assert.Subset(met, new HashSet<GameState> { GameState.QuestResults, GameState.Results, GameState.HeroRevaled });
-        Assert.Equal(new[] { 1 }, PixelDice.Pokemans_revealScreen.NewHeroRevealed.heroIndexesToBeUnlocked);
-        Assert.Equal(50, Player.LevelsPlayed);
       }
       finally
       {

@@ -68,7 +68,6 @@ namespace PixelDice.Tests
       Game1.menustate = MenuState.TitleScreen;
       Game1.NextMenuState = MenuState.TitleScreen;
       IAP_OverLayController.IAPViewerActive = false;
-      InGamePremiumPurchase.PremiumPopUpActive = false;
       Font.FontHolder.HasInit = false;
       SignInController.mInstance = new SignInController();
       Game1.overlaymode = OverlayMode.None;
