@@ -45,7 +45,9 @@ namespace PixelDice
         /// once a turn, rarity 1, found in every quest from XP level 0. Quest 0 (the list a
         /// monster made outside a level, the freedom room and the chance fight draw from) holds
         /// the first row only: a monster found there gets no DNA pick (GameBalancing_DNADrop),
-        /// so the others are found in every quest from 1.
+        /// so the others are found in every quest from 1. Each evolved form is the same placeholder
+        /// at its own ID's column, with an empty name (the look-ups by name take the last match, and
+        /// must find the base forms) and found in no quest.
         /// </summary>
         static void SetUpMonsterStructs()
         {
@@ -66,6 +68,9 @@ namespace PixelDice
                 {
                     monsters[i] = new MonsterDataObject(Localization.GetText((int)TextID), new Rectangle(i, 0, 1, 1), 10,
                         new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, i == 0 ? AllQuests : QuestsFromOne, false, 0, 1, new DiceType[15],
+                        Vector2.Zero, Vector2.Zero, 0, 0, 1, 0);
+                    monsters[i + GameFlags.FirstEvolvedMonster] = new MonsterDataObject("", new Rectangle(i + GameFlags.FirstEvolvedMonster, 0, 1, 1), 10,
+                        new DiceType[] { DiceType.Attack }, 0, 1, 1, 0, 1, 1, 1, new int[0], false, 0, 1, new DiceType[15],
                         Vector2.Zero, Vector2.Zero, 0, 0, 1, 0);
                     i++;
                 }
