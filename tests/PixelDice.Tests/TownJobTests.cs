@@ -313,5 +313,34 @@ namespace PixelDice.Tests
         GameHarness.Stop(game, server);
       }
     }
+
+    // The phoenix shop sells its items for coins: a phoenix item picked from the shop's row and
+    // confirmed is stored and its coins are taken.
+    [Fact]
+    public void ThePhoenixShopSellsAPhoenixItemForCoins()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Player player = game.localplayer;
+        player.AddOrRemoveCoins(GameBalancing_ItemCosts.ItemCosts_PheonixUp);
+        int coins = player.Coins;
+        int stored = Player.ShopItems_PhoenixUpItemsStored;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_PhoenixUpgradeShop);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        GameHarness.Frames(game, 200);
+        // The first icon of the row (ShopIconWindow), then the confirm button (Shop_Purchase_CancelButtons).
+        GameHarness.Tap(game, new Vector2(100 + (Game1.ReferenceScreenRes.X - 200) / 5, 350));
+        GameHarness.Frames(game, 100);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.5f + 88, 500));
+        Assert.Equal(stored + 1, Player.ShopItems_PhoenixUpItemsStored);
+        Assert.Equal(coins - GameBalancing_ItemCosts.ItemCosts_PheonixUp, player.Coins);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
   }
 }
