@@ -342,5 +342,112 @@ namespace PixelDice.Tests
         GameHarness.Stop(game, server);
       }
     }
+
+    // In the cryo building a monster of the hero's is frozen for uncut dice: the freeze, paid
+    // in the premium pop-up, moves it from its slot to the frozen store.
+    [Fact]
+    public void TheCryoBuildingFreezesAMonsterForUncutDice()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Player player = game.localplayer;
+        Hero hero = player.heroes[game.SelectedLocalPlayerID];
+        Assert.True(hero.TryToAddNewMonsterToBackUpMonsters(1, new List<Vector3>(), new List<int>()));
+        UncutDice.AddUncutDice(GameBalanceStats.CryoFreezeCostInCryo, player);
+        int dice = player.UncutDiceCount;
+        int frozen = Player.MonsterCatcherMonstersStored.Count;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_CryoBuilding);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        GameHarness.Frames(game, 60);
+        object room = Field(Field(game, "shopinteriormanager"), "cryoroomManager");
+        GameHarness.Tap(game, ((BackOKButton)Field(room, "CryoActivateButton")).Back_OKButton.vLocation);
+        GameHarness.Frames(game, 60);
+        // The hero's first monster, the freeze button in the middle, then the pop-up's buy button.
+        ShopInterirors.CryoBuilding.Hero_MonsterScroller scroller = (ShopInterirors.CryoBuilding.Hero_MonsterScroller)Field(Field(room, "monsterswapmanager"), "monsterscroller");
+        GameHarness.Tap(game, scroller.Origin + scroller.monstersandslots.monstericoncontainer[0].monstericon.vLocation);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, Game1.ReferenceScreenRes * 0.5f);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.7f, 510));
+        GameHarness.FramesUntil(game, () => !InGamePremiumPurchase.PremiumPopUpActive);
+        Assert.Equal(frozen + 1, Player.MonsterCatcherMonstersStored.Count);
+        Assert.Equal(-1, hero.PetMonsters[0].MonsterID);
+        Assert.Equal(dice - GameBalanceStats.CryoFreezeCostInCryo, player.UncutDiceCount);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The costume store sells the hero's costume for uncut dice: bought in the premium pop-up,
+    // it is the player's.
+    [Fact]
+    public void TheCostumeStoreSellsTheHerosCostumeForUncutDice()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Player player = game.localplayer;
+        int costume = Costumes.CostmeData.GetintArrayForCostume(player.heroes[game.SelectedLocalPlayerID].TemplateCharacterArrayIndexID, 1);
+        UncutDice.AddUncutDice(GameBalanceStats.CostumeCost, player);
+        int dice = player.UncutDiceCount;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_CostumeStore);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        GameHarness.Frames(game, 60);
+        // The store's buy button (BuyCostumeButton), then the pop-up's.
+        GameHarness.Tap(game, new Vector2(716.8f, 500));
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.7f, 510));
+        GameHarness.FramesUntil(game, () => !InGamePremiumPurchase.PremiumPopUpActive);
+        Assert.True(Player.CostumesPurchased[costume]);
+        Assert.Equal(dice - GameBalanceStats.CostumeCost, player.UncutDiceCount);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The buildings that only tell the player about themselves open their interior, and its
+    // back button closes it to the town again.
+    [Fact]
+    public void TheInfoBuildingsOpenAndCloseAgain()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        foreach (MapPieceType type in new[] { MapPieceType.Structure_HomeVillage_ArchitectsOffice, MapPieceType.Structure_HomeVillage_CosplayConventionCenter, MapPieceType.Structure_HomeVillage_HallOfRecords,
+          MapPieceType.Structure_HomeVillage_JobCenter, MapPieceType.Structure_HomeVillage_DyeShop, MapPieceType.Structure_HomeVillage_MonsterPedia,
+          MapPieceType.Structure_HomeVillage_PunkRockClub, MapPieceType.Structure_HomeVillage_GrowthChamber, MapPieceType.Structure_HomeVillage_StickerMuseeum,
+          MapPieceType.Structure_HomeVillage_YardSale, MapPieceType.Structure_HomeVillage_PoliceStation })
+        {
+          // Half the taps on a built building answer with its clerk's talk, whose button opens it.
+          GameHarness.Tap(game, Where(Building(game, type)));
+          if (OverworldManager.overworldhintmanager.OverWorldHintManagerIsActive)
+          {
+            GameHarness.Frames(game, 40);
+            GameHarness.Tap(game, ((BackOKButton)Field(OverworldManager.overworldhintmanager, "backbutton")).Back_OKButton.vLocation);
+          }
+          GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+          Assert.Equal(type, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
+          GameHarness.Frames(game, 20);
+          object shop = Field(game, "shopinteriormanager");
+          BackOKButton back = shop.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(f => f.GetValue(shop))
+            .Where(m => m != null && m.GetType().GetField("okbutton") != null).Select(m => (BackOKButton)Field(m, "okbutton")).Single();
+          GameHarness.Tap(game, back.Back_OKButton.vLocation);
+          GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.None);
+          GameHarness.Frames(game, 10);
+        }
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
   }
 }
