@@ -59,10 +59,17 @@ namespace PixelDice.Tests
       server = new GameServer(0);
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
+      ResetGameState();
+      return Keep(Program.Start());
+    }
+
+    public static void ResetGameState()
+    {
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
       // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
       // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
-      // shop's inventory, the tutorial step and the player's counts a new Player keeps.
+      // shop's inventory and the reset its purchase view takes back from the store, the tutorial step and
+      // the player's counts a new Player keeps.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -76,6 +83,8 @@ namespace PixelDice.Tests
       Game1.RiskyTowerActive = false;
       GameFlags.InNetherRealmLegendOfEvil = false;
       ShopController.shopinventorystatus = null;
+      IAP_GoldUncutDiceViewer.FromRacconShop = false;
+      PurchaseInformation.ForceResetButtonsFromMoneyIAP = false;
       Game1.tutorialmode = default(ActiveTutorialMode);
       Player.LevelsPlayed = 0;
       Player.ShopItems_PhoenixUpItemsStored = 0;
@@ -83,7 +92,6 @@ namespace PixelDice.Tests
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;
       Overworld.OverworldManager.overworldhintmanager = new Overworld.OverWorldHintManager();
-      return Keep(Program.Start());
     }
 
     // The game's server requests run through, the connection closes and the game's connection manager

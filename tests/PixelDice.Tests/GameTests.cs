@@ -32,10 +32,11 @@ namespace PixelDice.Tests
     static readonly SpriteFont Font = new SpriteFont(null, new List<Rectangle> { new Rectangle(0, 0, 4, 6) },
       new List<Rectangle> { Rectangle.Empty }, new List<char> { '*' }, 6, 1, new List<Vector3> { new Vector3(0, 4, 0) }, '*');
 
-    // As the start does it: the host activity, the random source and metrics ID, the player's
-    // static tables reset, then the player that the sign-in controller holds.
+    // As the start does it: what other tests leave set taken back, the host activity, the random source and
+    // metrics ID, the player's static tables reset, then the player that the sign-in controller holds.
     static Player NewPlayer()
     {
+      GameHarness.ResetGameState();
       Game.Activity = new Activity1();
       Game1.Rnd = new Random(1);
       Player.Metrics_UID = UniqueIdentifier.GenerateUniqueIdentifier();
@@ -122,6 +123,7 @@ namespace PixelDice.Tests
         Assert.Equal(Enumerable.Range(low, high - low + 1), faces);
       }
 
+      GameHarness.ResetGameState();
       Game1 game = GameHarness.Keep(new Game1());
       typeof(Game1).GetField("Gamedice", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, new[] {
         StoppedDie(DiceType.Attack, 4), StoppedDie(DiceType.Attack, 4), StoppedDie(DiceType.AttackDiceTimestwo, 3), StoppedDie(DiceType.Attack_Multiplier1_3, 2) });
