@@ -560,9 +560,8 @@ namespace PixelDice
                                 if (UncutDice.AttemptToUseUncutDice(DiceCost, localplayer))
                                 {
                                     Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Confirm);
-                                    // The costume branch sets the same purchase flag and logs the
-                                    // same transaction type as the monster slot branch.
-                                    OverlayForBuyingMonsterSlotInDiceCustomizationScreen.PlayerPurchasedMonsterSlot = true;
+                                    // The costume store grants the costume on the button press; the
+                                    // transaction logged is the monster slot branch's type.
                                     BeginExit(false);
                                     economy_transactions.SetEconomyTransaction(economytransaction_type.spend_premiummonsterslot, LootType.UncutDice, DiceCost, localplayer);
                                 }
