@@ -58,7 +58,14 @@ namespace PixelDice.Tests
           continue;
         }
         Vector2 tap = new Vector2(512, 150);
-        if (Game1.gamestate == GameState.Game)
+        if (Game1.gamestate == GameState.QuestResults)
+        {
+          // The next button, or a completed quest's confirm button over it.
+          object results = Field<object>(Field<object>(game, "questresultsscreen"), "questresults_updatemanager");
+          object next = Field<bool>(results, "WaitingForAutoNewQuests") ? Field<object>(Field<object>(results, "questcompleteoverlay"), "ConfirmQuestCompleteButton") : Field<object>(results, "NextButton");
+          tap = Field<FramedButton>(next, "Back_OKButton").vLocation;
+        }
+        else if (Game1.gamestate == GameState.Game)
         {
           Dice rolling = Game1.gameroundstate == GameRoundState.PlayerDiceRolling ? Field<Dice[]>(game, "Gamedice").FirstOrDefault(d => d.rolling) : null;
           if (Game1.tutorialmode == ActiveTutorialMode.SelectTheEnemy)
@@ -184,6 +191,44 @@ namespace PixelDice.Tests
         Play(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
 
         Assert.Equal((true, 1, 6, 6), (Game1.LevelFailed, game.localplayer.Stat_TimesDied, Player.LevelsPlayed, (int)Player.CompletedLevelsPerArea[0]));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // A player far enough for the quests (four levels open in the third area, the architect's office
+    // built, the quest house at level 3) with 49 levels played and the pause menu's speed-up on wins a
+    // level (the monsters worn down to 1 health, the hero kept at full health): the quest results
+    // come first, then the results, then the reveal of the wizard, whom the fiftieth level unlocks.
+    [Fact]
+    public void AWonLevelLeadsThroughTheQuestResultsAndTheResultsToTheRevealOfANewHero()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        Player.CompletedLevelsPerArea[1] = 7;
+        Player.UnlockedLevelsPerArea[1] = 7;
+        Player.UnlockedLevelsPerArea[2] = 4;
+        Player.BuildingConstructionLevel[PixelDice.Overworld.BuildingRevealManager.GetPieceTypeToInt(PixelDice.Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_ArchitectsOffice)] = 1;
+        Player.BuildingConstructionLevel[PixelDice.Overworld.BuildingRevealManager.GetPieceTypeToInt(PixelDice.Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_QuestHouse)] = 3;
+        object shop = ToTheShop(game, 6);
+        Player.LevelsPlayed = 49;
+        PauseScreen.pauseMenuSpeedUpPressed = true;
+        StartFromTheShop(game, shop);
+        Hero hero = game.localplayer.heroes[0];
+        HashSet<GameState> met = Play(game, () =>
+        {
+          Array.ForEach(game.monsters, m => m.battledata.Health = Math.Min(m.battledata.Health, 1));
+          hero.battledata.Health = hero.battledata.MaxHealth;
+          return Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive;
+        });
+
+        Assert.Subset(met, new HashSet<GameState> { GameState.QuestResults, GameState.Results, GameState.HeroRevaled });
+        Assert.Equal(new[] { 1 }, PixelDice.Pokemans_revealScreen.NewHeroRevealed.heroIndexesToBeUnlocked);
+        Assert.Equal(50, Player.LevelsPlayed);
       }
       finally
       {

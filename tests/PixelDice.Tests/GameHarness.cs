@@ -60,14 +60,17 @@ namespace PixelDice.Tests
       server.Start();
       Environment.SetEnvironmentVariable("PIXELDICE_SERVER_PORT", server.Port.ToString());
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
-      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
-      // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
-      // shop's inventory, the tutorial step and the player's counts a new Player keeps.
+      // store overlay (and the train shop it was opened from), the fonts (a Player made outside a game
+      // loads them with no content), the sign-in, the town's building talk, the modes a level's end
+      // leaves (results, PVP, tower, event), the train shop's inventory, the tutorial step, the pause
+      // menu's speed-up and the player's counts a new Player keeps.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
       Game1.NextMenuState = MenuState.TitleScreen;
       IAP_OverLayController.IAPViewerActive = false;
+      IAP_GoldUncutDiceViewer.FromRacconShop = false;
+      PurchaseInformation.ForceResetButtonsFromMoneyIAP = false;
       Font.FontHolder.HasInit = false;
       SignInController.mInstance = new SignInController();
       Game1.overlaymode = OverlayMode.None;
@@ -77,6 +80,7 @@ namespace PixelDice.Tests
       GameFlags.InNetherRealmLegendOfEvil = false;
       ShopController.shopinventorystatus = null;
       Game1.tutorialmode = default(ActiveTutorialMode);
+      PauseScreen.pauseMenuSpeedUpPressed = false;
       Player.LevelsPlayed = 0;
       Player.ShopItems_PhoenixUpItemsStored = 0;
       WorldMap.ScrollOffestForMap = Vector2.Zero;
