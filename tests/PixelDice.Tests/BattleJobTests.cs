@@ -119,16 +119,17 @@ namespace PixelDice.Tests
       }
     }
 
-    // A player who has beaten the first six levels (as the save holds it) at a level's train shop.
-    static object ToTheShop(Game1 game, int level)
+    // A player who has beaten the first six levels, or as many as given (as the save holds it), at a
+    // level's train shop, or the screen given.
+    static object ToTheShop(Game1 game, int level, int beaten = 6, GameState screen = GameState.Shop)
     {
-      Player.CompletedLevelsPerArea[0] = 6;
-      Player.UnlockedLevelsPerArea[0] = 7;
-      Player.LevelsPlayed = 6;
+      Player.CompletedLevelsPerArea[0] = (byte)beaten;
+      Player.UnlockedLevelsPerArea[0] = (byte)(beaten + 1);
+      Player.LevelsPlayed = beaten;
       Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.TownRevealInMenu)] = true;
       game.ReenableAllThsSHitOnTheMenu(game.localplayer);
       TapLevel(game, level);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Shop && !Game1.screenfade.FadeActive);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == screen && !Game1.screenfade.FadeActive);
       GameHarness.Frames(game, 60);
       return Field<object>(game, "shopcontroller");
     }
@@ -136,7 +137,7 @@ namespace PixelDice.Tests
     static void StartFromTheShop(Game1 game, object shop)
     {
       GameHarness.Tap(game, Field<FramedButton>(Field<object>(shop, "StartButton"), "startbutton").vLocation);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game && (Game1.gameroundstate == GameRoundState.PlayerDiceRolling || Game1.tutorialmode != ActiveTutorialMode.None));
     }
 
     // The next level starts through the train shop: its shopkeeper sells a phoenix up for coins and
@@ -191,6 +192,110 @@ namespace PixelDice.Tests
         Play(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
 
         Assert.Equal((true, 1, 6, 6), (Game1.LevelFailed, game.localplayer.Stat_TimesDied, Player.LevelsPlayed, (int)Player.CompletedLevelsPerArea[0]));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // On a level not beaten yet the phoenix is free: the hero, worn down to 1 health (kept there)
+    // until he falls, is given a phoenix with the phoenix tutorial and its OK button revives him.
+    [Fact]
+    public void AHeroKilledOnANewLevelIsRevivedByAFreePhoenix()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        StartFromTheShop(game, ToTheShop(game, 7));
+        Hero hero = game.localplayer.heroes[0];
+        Play(game, () => (hero.battledata.Health = Math.Min(hero.battledata.Health, 1)) < 1 && Game1.gameroundstate == GameRoundState.PhoenixUp);
+        GameHarness.Frames(game, 120);
+        GameHarness.Tap(game, Field<FramedButton[]>(Field<object>(game, "pheonixUpPopUp"), "framedbuttons")[0].vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gameroundstate != GameRoundState.PhoenixUp);
+
+        Assert.True(hero.battledata.Health > 0 && Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.InGame_PhoenixTutorial)]);
+        Assert.Equal((0, 0), (Player.ShopItems_PhoenixUpItemsStored, game.localplayer.Stat_TimesDied));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // A hero with a caught monster and an empty party slot, on the way to a level, gets the tip
+    // screen in place of the train shop; its OK button takes him to the monster select.
+    [Fact]
+    public void TheTipScreenSendsAHeroWithACaughtMonsterToHisEmptyPartySlot()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        Assert.True(game.localplayer.heroes[0].TryToAddNewMonsterToBackUpMonsters(5, new List<Vector3>(), new List<int>()));
+        ToTheShop(game, 7, 6, GameState.TipMode);
+        object buttons = Field<object>(Field<object>(game, "tipscreencontroller"), "confirmcancelbuttons");
+        GameHarness.Tap(game, Array.Find(Field<FramedButton[]>(buttons, "fbuttons"), b => b.buttonresult == ButtonResult.PurchaseScreeb_Confirm).vLocation);
+        GameHarness.Frames(game, 60);
+
+        Assert.Equal((GameState.Menu, CharacterSlectScreenMode.MonsterSelect), (Game1.gamestate, CharacterSelect.characterSelectScreenMode));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The second level of a player who has beaten the first teaches the capture: its tutorial has the
+    // first room's monsters caught, and the results put the caught monster in the hero's backup.
+    [Fact]
+    public void TheSecondLevelsTutorialCapturesAMonsterForTheHero()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        StartFromTheShop(game, ToTheShop(game, 2, 1));
+        HashSet<ActiveTutorialMode> steps = new HashSet<ActiveTutorialMode>();
+        HashSet<GameRoundState> rounds = new HashSet<GameRoundState>();
+        Play(game, () =>
+        {
+          steps.Add(Game1.tutorialmode);
+          rounds.Add(Game1.gameroundstate);
+          return Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive;
+        });
+
+        Assert.Subset(steps, new HashSet<ActiveTutorialMode> { ActiveTutorialMode.CaptureMonsters, ActiveTutorialMode.CaptureMonsters2 });
+        Assert.Contains(GameRoundState.MonsterCaptured, rounds);
+        Assert.Single(game.localplayer.heroes[0].PetMonsters, p => p.MonsterID > -1);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The fifth level of a player who has beaten four (the menu's tutorials done) teaches the poison
+    // dice: four boxes as the monsters roll, each closed by a tap once read, and the fight goes on.
+    [Fact]
+    public void TheFifthLevelsTutorialExplainsThePoisonDice()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        Array.Fill(Player.TutorialsCompletedArray, true);
+        StartFromTheShop(game, ToTheShop(game, 5, 4));
+        List<ActiveTutorialMode> steps = new List<ActiveTutorialMode>();
+        Play(game, () =>
+        {
+          if (!steps.Contains(Game1.tutorialmode)) steps.Add(Game1.tutorialmode);
+          return steps.Contains(ActiveTutorialMode.PoisonDice04) && Game1.tutorialmode == ActiveTutorialMode.None;
+        });
+
+        Assert.Equal(new[] { ActiveTutorialMode.None, ActiveTutorialMode.PoisonDice01, ActiveTutorialMode.PoisonDice02, ActiveTutorialMode.PoisonDice03, ActiveTutorialMode.PoisonDice04 }, steps);
+        Assert.Equal(GameState.Game, Game1.gamestate);
       }
       finally
       {
