@@ -68,8 +68,8 @@ namespace PixelDice.Tests
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
       // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
       // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
-      // shop's inventory and the reset its purchase view takes back from the store, the tutorial step and
-      // the player's counts a new Player keeps.
+      // shop's inventory and the reset its purchase view takes back from the store, the tutorial step, the
+      // pause menu's speed-up and the player's counts a new Player keeps.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -86,6 +86,7 @@ namespace PixelDice.Tests
       IAP_GoldUncutDiceViewer.FromRacconShop = false;
       PurchaseInformation.ForceResetButtonsFromMoneyIAP = false;
       Game1.tutorialmode = default(ActiveTutorialMode);
+      PauseScreen.pauseMenuSpeedUpPressed = false;
       Player.LevelsPlayed = 0;
       Player.ShopItems_PhoenixUpItemsStored = 0;
       WorldMap.ScrollOffestForMap = Vector2.Zero;
