@@ -66,7 +66,7 @@ namespace PixelDice.Tests
     public static void ResetGameState()
     {
       // What a fresh process has and other tests change: the screens and overlays, the map's view, the
-      // store overlay, the fonts (a Player made outside a game loads them with no content), the sign-in,
+      // store overlay and the premium pop-up (left open by a test that failed in it), the fonts (a Player made outside a game loads them with no content), the sign-in,
       // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
       // shop's inventory and the reset its purchase view takes back from the store, the tutorial step, the
       // pause menu's speed-up and the player's counts a new Player keeps.
@@ -75,6 +75,7 @@ namespace PixelDice.Tests
       Game1.menustate = MenuState.TitleScreen;
       Game1.NextMenuState = MenuState.TitleScreen;
       IAP_OverLayController.IAPViewerActive = false;
+      InGamePremiumPurchase.PremiumPopUpActive = false;
       Font.FontHolder.HasInit = false;
       SignInController.mInstance = new SignInController();
       Game1.overlaymode = OverlayMode.None;
