@@ -109,9 +109,8 @@ namespace PixelDice.Tests
     }
 
     // The arena icon of a signed-out player opens the sign-in choice; signed in to Google Play, the
-    // arena opens the hunting grounds, whose battle records' random-enemy button finds the other
-    // player's party on the hero party table and starts the PVP battle against that hero.
-    static void ToTheArenaBattle(Game1 game)
+    // arena opens the hunting grounds' lobby.
+    static void ToTheLobby(Game1 game)
     {
       MapIconButton arena = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.Arena);
       GameHarness.Tap(game, arena.vLocation);
@@ -134,9 +133,20 @@ namespace PixelDice.Tests
         GameHarness.Tap(game, new Vector2(512, 384));
       }
       GameHarness.Frames(game, 60);
+    }
+
+    static FramedButton LobbyButton(Game1 game, ButtonResult result)
+    {
       var select = Field<HuntingGrounds_RoundSelectMode>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "HuntingGroundSelect");
-      FramedButton start = Array.Find(Field<FramedButton[]>(select.buttons, "buttons"), b => b.buttonresult == ButtonResult.StartHuntingGroundsMode);
-      GameHarness.Tap(game, start.vLocation);
+      return Array.Find(Field<FramedButton[]>(select.buttons, "buttons"), b => b.buttonresult == result);
+    }
+
+    // The lobby's start button opens the battle records, whose random-enemy button finds the other
+    // player's party on the hero party table and starts the PVP battle against that hero.
+    static void ToTheArenaBattle(Game1 game)
+    {
+      ToTheLobby(game);
+      GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
       GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
       GameHarness.Tap(game, new Vector2(512, TableEntry_BattleResults.RandomEnemyButtonHeight));
       GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
@@ -156,6 +166,36 @@ namespace PixelDice.Tests
         Assert.True(Game1.PVP_Active);
         Assert.Equal("rival", PVP_GameManager.OpponentID);
         Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+      }
+      finally
+      {
+        Stop(time);
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // With a trophy die and 500 coins (as a save holds them), the lobby's trophy rewards button
+    // slides in the upgrade tree; the attack ladder's first rung, tapped, shows its buy button, which
+    // buys the rung for the coins.
+    [Fact]
+    public void TheUpgradeTreeBuysTheFirstRungForCoins()
+    {
+      TcpListener[] time = TimeServices();
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        Player.TrophyDiceCount = 1;
+        game.localplayer.Coins = 500;
+        ToTheLobby(game);
+        GameHarness.Tap(game, LobbyButton(game, ButtonResult.GoToTrophyRewards).vLocation);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, PixelDice.PVP_UpgradeTree.UpgradeArrangement.Origin);
+        GameHarness.Frames(game, 30);
+        GameHarness.Tap(game, new Vector2(827, 580));
+        Assert.Equal(1, Player.Progress_PVP_Tree_Ladder0);
+        Assert.Equal(0, game.localplayer.Coins);
       }
       finally
       {

@@ -4,8 +4,8 @@ using Microsoft.Xna.Framework.Graphics;
 namespace PixelDice.PVP_UpgradeTree
 {
     /// <summary>
-    /// Buy button for one tree entry. It exists only for entries in the Unlockd state; every other
-    /// state leaves ButtonsActive false and the array null.
+    /// Buy button for one tree entry. It exists only for the rung that can be bought next (the Locked
+    /// state); every other state leaves ButtonsActive false and the array null.
     /// </summary>
     class UpgradeTreePurchaseButtons
     {
@@ -16,7 +16,7 @@ namespace PixelDice.PVP_UpgradeTree
 
         public UpgradeTreePurchaseButtons(bool _CanAffordItem, UpgradeTreeEntry _treeentry, Player localplayer)
         {
-            if (_treeentry.status == UpgradeTree_EntryState.Unlockd)
+            if (_treeentry.status == UpgradeTree_EntryState.Locked)
             {
                 framedbuttons = new FramedButton[1];
 
