@@ -204,6 +204,33 @@ namespace PixelDice.Tests
       }
     }
 
+    // The lobby's leaderboards button slides in the rankings panel, and its back button slides the
+    // lobby in again.
+    [Fact]
+    public void TheLeaderboardsPanelSlidesInFromTheLobbyAndBack()
+    {
+      TcpListener[] time = TimeServices();
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        ToTheLobby(game);
+        HuntingGroundsManager lobby = Field<HuntingGroundsManager>(game, "huntinggroundsmanager");
+        GameHarness.Tap(game, LobbyButton(game, ButtonResult.GoToLeaderboards).vLocation);
+        GameHarness.Frames(game, 60);
+        Assert.Equal(0f, lobby.lateralLerperToRewards.Value);
+        GameHarness.Tap(game, Field<BackOKButton>(lobby.leaderboardviewmanager, "backOKButton").Back_OKButton.vLocation);
+        GameHarness.Frames(game, 60);
+        Assert.Equal(1024f, lobby.lateralLerperToRewards.Value);
+      }
+      finally
+      {
+        Stop(time);
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // A won PVP battle leads from the results to the prize wheel: its button stops the wheel, and
     // leaving gives the prize (the gold won counted) and goes on to the hunting grounds, or a respin
     // to the wheel again. The player's hero is five levels above the other player's with doubling
