@@ -430,16 +430,17 @@ namespace PixelDice.Tests
           GameHarness.Tap(game, Where(Building(game, type)));
           if (OverworldManager.overworldhintmanager.OverWorldHintManagerIsActive)
           {
-            GameHarness.Frames(game, 40);
+            GameHarness.Frames(game, 60);
             GameHarness.Tap(game, ((BackOKButton)Field(OverworldManager.overworldhintmanager, "backbutton")).Back_OKButton.vLocation);
           }
           GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
           Assert.Equal(type, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
-          GameHarness.Frames(game, 20);
           object shop = Field(game, "shopinteriormanager");
-          BackOKButton back = shop.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(f => f.GetValue(shop))
-            .Where(m => m != null && m.GetType().GetField("okbutton") != null).Select(m => (BackOKButton)Field(m, "okbutton")).Single();
-          GameHarness.Tap(game, back.Back_OKButton.vLocation);
+          FramedButton back = shop.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(f => f.GetValue(shop))
+            .Where(m => m != null && m.GetType().GetField("okbutton") != null).Select(m => ((BackOKButton)Field(m, "okbutton")).Back_OKButton).Single();
+          // The back button takes a tap once it has slid in to its place.
+          GameHarness.FramesUntil(game, () => back.CanClick && (back.vLocation - back.TargetLocation).Length() < 8);
+          GameHarness.Tap(game, back.TargetLocation);
           GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.None);
           GameHarness.Frames(game, 10);
         }
