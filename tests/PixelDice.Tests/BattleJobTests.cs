@@ -5,16 +5,12 @@ using System.Reflection;
 using Microsoft.Xna.Framework;
 using StandInServer;
 using Xunit;
+using static PixelDice.Tests.GameHarness;
 
 namespace PixelDice.Tests
 {
   public class BattleJobTests
   {
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     // A point of the dungeon (monsters, chests) where the screen shows it.
     static Vector2 OnScreen(Vector2 world)
     {

@@ -6,16 +6,12 @@ using PixelDice.NewContentHUB.Evolution.EvoloutionGrid;
 using PixelDice.NewContentHUB.MainHUBMenu;
 using StandInServer;
 using Xunit;
+using static PixelDice.Tests.GameHarness;
 
 namespace PixelDice.Tests
 {
   public class EvolutionJobTests
   {
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-    }
-
     // A player who has opened the event dungeon holds a caught monster whose affinity is full and the
     // evolution cubes it costs (fields the save loads, set where the splash's load has put the save).
     // The content hub's evolution page evolves it: the cubes are spent, the monster becomes its evolved

@@ -114,6 +114,12 @@ namespace PixelDice.Tests
       setenv(name, value, 1);
     }
 
+    // A field the game keeps to itself, read as a test reads the screens' parts to tap where they are drawn.
+    public static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+    }
+
     public static void Frames(Game game, int count)
     {
       for (int i = 0; i < count; i++)

@@ -8,6 +8,7 @@ using Microsoft.Xna.Framework;
 using PixelDice.SaveSystem;
 using StandInServer;
 using Xunit;
+using static PixelDice.Tests.GameHarness;
 
 namespace PixelDice.Tests
 {
@@ -16,11 +17,6 @@ namespace PixelDice.Tests
   // screen, and the More button.
   public class OptionsJobTests
   {
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-    }
-
     static string SubScreen(Game1 game)
     {
       return Field<Delegate>(game, "mDelegateUpdateFunc")?.Method.Name;

@@ -14,6 +14,7 @@ using Microsoft.Xna.Framework;
 using Spring.Comms;
 using StandInServer;
 using Xunit;
+using static PixelDice.Tests.GameHarness;
 
 namespace PixelDice.Tests
 {
@@ -101,11 +102,6 @@ namespace PixelDice.Tests
       }
       string key = "";
       Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("rival", "Rival", hero.battledata.CurrentXPLevel, new List<MemoryStream> { stream }, ref key, "0,1_"));
-    }
-
-    static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
     }
 
     // The arena icon of a signed-out player opens the sign-in choice; signed in to Google Play, the
