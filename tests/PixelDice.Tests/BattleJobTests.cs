@@ -40,9 +40,11 @@ namespace PixelDice.Tests
     }
 
     // A player's taps, one every 15 frames, as the screen asks: in the dungeon the monster the
-    // tutorial points at, the rolling dice, the attack button once they stand, a chest; elsewhere a
-    // tap on no button, which turns a tutorial's or a results screen's page. Returns the screens met.
-    static HashSet<GameState> Play(Game1 game, Func<bool> until)
+    // tutorial points at, the rolling dice, the attack button once they stand, a chest (in the tower
+    // the sticker machine), the tower's store (its first item, then its OK and leave button), the
+    // capture dice game's button; elsewhere a tap on no button, which turns a tutorial's or a results
+    // screen's page. Returns the screens met.
+    internal static HashSet<GameState> Play(Game1 game, Func<bool> until)
     {
       HashSet<GameState> met = new HashSet<GameState>();
       for (int frame = 0; frame < 20000 && !until(); frame++)
@@ -64,7 +66,18 @@ namespace PixelDice.Tests
         else if (Game1.gamestate == GameState.Game)
         {
           Dice rolling = Game1.gameroundstate == GameRoundState.PlayerDiceRolling ? Field<Dice[]>(game, "Gamedice").FirstOrDefault(d => d.rolling) : null;
-          if (Game1.tutorialmode == ActiveTutorialMode.SelectTheEnemy)
+          object store = Game1.gameroundstate == GameRoundState.StoryRoom && Game1.RiskyTowerActive ? Field<object>(Field<object>(game, "storymanager"), "riskytowerstore") : null;
+          if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.CaptureMonsterGame)
+          {
+            CaptureDiceManager dice = Field<MonsterCaptureGame>(game.gameOverlaycontroller, "monstercapturegame").capturedicemanager;
+            tap = Field<MonsterCapture_ButtonManager>(dice, "capturebutton").Button.vLocation;
+          }
+          else if (store != null && !Field<bool>(store, "StoreIsComplete"))
+          {
+            FramedButton ok = Field<FramedButton>(store, "okbutton");
+            tap = ok != null ? ok.vLocation : Field<PixelDice.RiskyTower.RiskyTowerItemButton[]>(Field<object>(store, "buttonmanager"), "buttons")[0].vLocation;
+          }
+          else if (Game1.tutorialmode == ActiveTutorialMode.SelectTheEnemy)
           {
             SmartObject monster = game.monsters.First(m => !m.Dead);
             tap = OnScreen(monster.vLocation - new Vector2(0, monster.HeadHeight * monster.scale * 0.5f * Game1.ScreenRatioUpwardsMultiplier.Y));
@@ -76,6 +89,11 @@ namespace PixelDice.Tests
           else if (Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
           {
             tap = Field<GameObject>(game, "AttackButtonHighLight").vLocation;
+          }
+          else if (Game1.gameroundstate == GameRoundState.TreasureRoom && Game1.RiskyTowerActive)
+          {
+            StickerDispenser machine = Field<StickerDispenser>(Field<TreasureRoom>(game, "treasureroom").riskyTowerTreasureRoom, "stickerdispenser");
+            tap = OnScreen(machine.vLocation - machine.scale * new Vector2(0, machine.DrawRect.Height * 0.5f));
           }
           else if (Game1.gameroundstate == GameRoundState.TreasureRoom)
           {
@@ -91,7 +109,8 @@ namespace PixelDice.Tests
 
     // A new player's first level, as its tutorial asks for the taps (stop the dice, pick the enemy,
     // attack), through its rooms, the boss, the treasure chest and the story room to the results,
-    // which give the level, XP and the chest's coins; back on the map the tutorial goes on to the town.
+    // which give the level, XP and the chest's coins, and the reveal of the monsters of the hero's new
+    // XP level; back on the map the tutorial goes on to the town, and the save holds the win.
     [Fact]
     public void ANewPlayersFirstLevelIsWonThroughItsTutorialAndItsResultsLeadBackToTheMap()
     {
@@ -101,13 +120,29 @@ namespace PixelDice.Tests
       {
         Hero hero = game.localplayer.heroes[0];
         TapLevel(game, 1);
-        HashSet<GameState> met = Play(game, () => Game1.gamestate == GameState.Menu && Player.LevelsPlayed == 1);
+        List<int> revealed = null;
+        HashSet<GameState> met = Play(game, () =>
+        {
+          if (Game1.gamestate == GameState.MonsterRevealed && revealed == null)
+          {
+            revealed = new List<int>(PixelDice.Pokemans_revealScreen.RevalScreenController.MonsterIDentifiers);
+          }
+          return Game1.gamestate == GameState.Menu && Player.LevelsPlayed == 1;
+        });
 
-        Assert.Subset(met, new HashSet<GameState> { GameState.Game, GameState.Results });
+        Assert.Subset(met, new HashSet<GameState> { GameState.Game, GameState.Results, GameState.MonsterRevealed });
         Assert.DoesNotContain(GameState.Shop, met);
-        Assert.True(hero.battledata.Health > 0 && hero.battledata.CurrentXPProgressInToThisLevel + hero.battledata.CurrentXPLevel > 0 && game.localplayer.Coins > 0);
+        Assert.True(hero.battledata.Health > 0 && game.localplayer.Coins > 0);
         Assert.Equal((1, 2), (Player.CompletedLevelsPerArea[0], Player.UnlockedLevelsPerArea[0]));
         Assert.Equal(ActiveTutorialMode.Menu_TownRevealGoBackToMap, Game1.tutorialmode);
+        // Finishing a level alone gives more XP than XP level 1 takes: the reveal showed that level's monsters.
+        Assert.Equal(1, hero.battledata.CurrentXPLevel);
+        Assert.NotEmpty(revealed);
+        Assert.Equal(MonsterData.GetMonstersForNewXPLevelReached(1), revealed);
+        // The won level is in the save (which a player who has won one and not seen monster 1 never writes).
+        Player saved = new Player();
+        SaveLoad.LoadScores(saved, 0, false);
+        Assert.Equal((1, 1), (Player.CompletedLevelsPerArea[0], saved.heroes[0].battledata.CurrentXPLevel));
       }
       finally
       {
@@ -265,6 +300,48 @@ namespace PixelDice.Tests
         Assert.Subset(steps, new HashSet<ActiveTutorialMode> { ActiveTutorialMode.CaptureMonsters, ActiveTutorialMode.CaptureMonsters2 });
         Assert.Contains(GameRoundState.MonsterCaptured, rounds);
         Assert.Single(game.localplayer.heroes[0].PetMonsters, p => p.MonsterID > -1);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // A player past the second area's first level (so capture dice are on), whose hero is at XP level 40
+    // (every monster meets him) with 20 capture dice built, replays a level, the hero kept at full
+    // health: the last monster of a room, if it has capture dice, is left the health his attack deals
+    // (the others are worn down to 1 health), so the attack catches it, and the capture dice game runs:
+    // the hero's dice beat its defence and the monster is captured.
+    [Fact]
+    public void AMonsterWithCaptureDiceIsCaughtThroughTheCaptureDiceGame()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        PvpJobTests.ToTheMap(game, 7, 1);
+        Hero hero = game.localplayer.heroes[0];
+        hero.battledata.CurrentXPLevel = 40;
+        hero.battledata.CaptureDice = 20;
+        StartFromTheShop(game, ToTheShop(game, 6));
+        int caught = -1;
+        bool diceGame = false;
+        Play(game, () =>
+        {
+          hero.battledata.Health = hero.battledata.MaxHealth;
+          diceGame |= GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.CaptureMonsterGame;
+          SmartObject[] alive = Array.FindAll(game.monsters, m => m.battledata.Health > 0);
+          Array.ForEach(alive, m => m.battledata.Health = alive.Length > 1 || m.battledata.CaptureDice == 0 || !m.CanBeCaught ? Math.Min(m.battledata.Health, 1) : m.battledata.Health);
+          if (alive.Length == 1 && alive[0].battledata.CaptureDice > 0 && alive[0].CanBeCaught && game.CurrentAttackValue > 0 && Game1.gameroundstate == GameRoundState.PlayerDiceRolling && !Field<Dice[]>(game, "Gamedice").Any(d => d.rolling))
+          {
+            alive[0].battledata.Health = game.CurrentAttackValue;
+            caught = ((Monster)alive[0]).TemplateCharacterArrayIndexID;
+          }
+          return Game1.gameroundstate == GameRoundState.MonsterCaptured;
+        });
+
+        Assert.True(diceGame && !CaptureDiceManager.PlayerLostCaptureGameGame);
+        Assert.Equal(1, Field<int[]>(game, "MonstersCapturedThisRound_Temp")[caught]);
       }
       finally
       {

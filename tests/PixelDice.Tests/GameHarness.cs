@@ -69,7 +69,8 @@ namespace PixelDice.Tests
       // store overlay and the premium pop-up (left open by a test that failed in it), the fonts (a Player made outside a game loads them with no content), the sign-in,
       // the town's building talk, the modes a level's end leaves (results, PVP, tower, event), the train
       // shop's inventory and the reset its purchase view takes back from the store, the tutorial step, the
-      // pause menu's speed-up and the player's counts a new Player keeps.
+      // pause menu's speed-up, the player's counts a new Player keeps and the stickers a tower leaves for
+      // the album.
       Game1.gamestate = GameState.Initialize;
       Game1.nextgamestate = GameState.Initialize;
       Game1.menustate = MenuState.TitleScreen;
@@ -94,6 +95,7 @@ namespace PixelDice.Tests
       WorldMap.ViewingMapNotQuests = false;
       WorldMap.ViewingOverWorldTown = false;
       Overworld.OverworldManager.overworldhintmanager = new Overworld.OverWorldHintManager();
+      StickerCollectionScreen.StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower = null;
     }
 
     // The game's server requests run through, the connection closes and the game's connection manager

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -23,7 +24,7 @@ namespace PixelDice.Tests
     // Boots the game to the world map, with the progress of a player who has played the given
     // number of levels in each area (and seen the first monster on the way, which the save checks),
     // set where the splash's load has put the save, before the menu is built.
-    static void ToTheMap(Game1 game, params byte[] levels)
+    internal static void ToTheMap(Game1 game, params byte[] levels)
     {
       Vector2 centre = new Vector2(512, 384);
       GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
@@ -311,10 +312,16 @@ namespace PixelDice.Tests
       }
     }
 
-    // With areas 0-4 played, the tower's map icon, its level button and the train shop's start lead
-    // to the tower's intro, and a tap from there into the tower's first floor.
+    // With areas 0-4 played and a second hero, the tower's map icon, its level button and the train
+    // shop's start lead to the tower's intro, and a tap from there into the tower's first floor: its
+    // store, five rooms (the monsters worn down to 1 health, the hero kept at 1000 health, which none
+    // of their blows takes at once) and the treasure room, whose machine gives a sticker. In the next
+    // room the hero, worn down to 1 health, falls: the floor's results, then the continue screen,
+    // whose continue sends the second hero into that room; when he falls too, its one button stops,
+    // the floor reward screen records that room, and a tap goes on to the album, which takes in the
+    // tower's sticker.
     [Fact]
-    public void TheRiskyTowerIntroLeadsIntoTheTowersFirstFloor()
+    public void TheRiskyTowersFirstFloorLeadsThroughItsTreasureRoomToTheContinueScreenAndTheFloorReward()
     {
       GameServer server;
       Game1 game = GameHarness.Start(out server);
@@ -322,6 +329,7 @@ namespace PixelDice.Tests
       {
         Player.RiskyTowerRevealed = true;
         ToTheMap(game, 7, 7, 7, 7, 7);
+        game.localplayer.heroes[1].IsUnlocked = true;
         MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
         GameHarness.Tap(game, tower.vLocation);
         GameHarness.Frames(game, 120);
@@ -335,6 +343,33 @@ namespace PixelDice.Tests
         GameHarness.Tap(game, new Vector2(512, 384));
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
         Assert.True(Game1.RiskyTowerActive);
+
+        Hero first = game.localplayer.heroes[0];
+        HashSet<GameRoundState> rounds = new HashSet<GameRoundState>();
+        BattleJobTests.Play(game, () =>
+        {
+          rounds.Add(Game1.gameroundstate);
+          Array.ForEach(game.monsters, m => m.battledata.Health = Math.Min(m.battledata.Health, 1));
+          first.battledata.Health = first.battledata.MaxHealth = 1000;
+          return Game1.CurrentRoom == 6 && Game1.gameroundstate == GameRoundState.DungeonIntro;
+        });
+        Assert.Contains(GameRoundState.TreasureRoom, rounds);
+        int sticker = Assert.Single(StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower);
+
+        FallInTheTower(game);
+        int room = Game1.CurrentRoom;
+        GameHarness.Tap(game, Array.Find(ContinueScreenButtons(game), b => b.buttonresult == ButtonResult.PurchaseScreeb_Confirm).vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+        Assert.Equal((1, room), (game.SelectedLocalPlayerID, Game1.CurrentRoom));
+        FallInTheTower(game);
+        FramedButton[] buttons = ContinueScreenButtons(game);
+        GameHarness.Tap(game, Assert.Single(buttons, b => b.vLocation.X > 0).vLocation);
+        GameHarness.FramesUntil(game, () => !Field<bool>(Field<object>(game, "riskytowerresultsmanager"), "ModeIsShowingContinueScreen") && !Game1.screenfade.FadeActive);
+        Assert.Equal(room, game.localplayer.HighestLevelReachedInRiskyTower);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, new Vector2(512, 384));
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.StickerViewer && StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower.Count == 0);
+        Assert.Equal(1, game.localplayer.MonsterStickersCollected[sticker]);
       }
       finally
       {
@@ -342,10 +377,35 @@ namespace PixelDice.Tests
       }
     }
 
-    // The sticker button of an area's level select opens the sticker album; its back button returns
-    // to the map.
+    // The hero in the tower, worn down to 1 health (kept there) until he falls, declines the phoenix
+    // and confirms his death: the floor's results lead to the continue screen.
+    static void FallInTheTower(Game1 game)
+    {
+      Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
+      BattleJobTests.Play(game, () => (hero.battledata.Health = Math.Min(hero.battledata.Health, 1)) < 1 && Game1.gameroundstate == GameRoundState.PhoenixUp);
+      object popup = Field<object>(game, "pheonixUpPopUp");
+      GameHarness.Frames(game, 120);
+      GameHarness.Tap(game, Field<FramedButton[]>(popup, "framedbuttons")[0].vLocation);
+      GameHarness.Frames(game, 120);
+      GameHarness.Tap(game, Field<FramedButton[]>(Field<object>(popup, "phoenixUpConfirmDaath"), "framedbuttons")[1].vLocation);
+      Assert.Contains(GameState.Results, BattleJobTests.Play(game, () => Game1.gamestate == GameState.RiskyTowerRewardScreen && !Game1.screenfade.FadeActive));
+    }
+
+    // The continue screen's buttons, once slid in.
+    static FramedButton[] ContinueScreenButtons(Game1 game)
+    {
+      GameHarness.Frames(game, 120);
+      return Field<FramedButton[]>(Field<object>(Field<object>(Field<object>(game, "riskytowerresultsmanager"), "continuescreen"), "confirmcancelbuttons"), "fbuttons");
+    }
+
+    // The sticker button of an area's level select opens the sticker album. The player holds one
+    // sticker of each of a first-tier set's five monsters (the set the album shows in the middle):
+    // the set is complete, and a tap on it, its trade button and the two confirmations trade it up,
+    // taking the five stickers; the three spinners stop on a tap each and the OK button opens the
+    // album again, which takes in the new stickers, all of the next tier. Its back button returns to
+    // the map.
     [Fact]
-    public void TheStickerAlbumOpensAndGoesBackToTheMap()
+    public void TheStickerAlbumTradesUpACompleteSetAndGoesBackToTheMap()
     {
       GameServer server;
       Game1 game = GameHarness.Start(out server);
@@ -353,6 +413,10 @@ namespace PixelDice.Tests
       {
         Player.RiskyTowerRevealed = true;
         ToTheMap(game, 7, 7, 7, 7, 7);
+        for (int id = 20; id < 25; id++)
+        {
+          game.localplayer.MonsterStickersCollected[id] = 1;
+        }
         MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
         GameHarness.Tap(game, tower.vLocation);
         GameHarness.Frames(game, 120);
@@ -361,6 +425,33 @@ namespace PixelDice.Tests
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.StickerViewer && !Game1.screenfade.FadeActive);
         GameHarness.Frames(game, 120);
         object album = Field<object>(Field<StickerCollectionManager>(game, "stickerviewer"), "stickercollectionmanager");
+        rev_StickerSetFrame set = Field<rev_StickerSetFrame[,]>(album, "stickerset_frames")[0, 4];
+        Assert.True(set.stickerset.SetIsComplete);
+        GameHarness.Tap(game, Game1.TranslateLocationToWorldOffsetandScale(set.vLocation));
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, Field<FramedButton>(Field<object>(album, "trade_in_Button"), "TradeInButton").vLocation);
+        GameHarness.Frames(game, 60);
+        object trade = Field<object>(Field<object>(album, "tradeupcontroller"), "infoBox");
+        for (int step = 0; step < 2; step++)
+        {
+          GameHarness.Tap(game, Array.Find(Field<FramedButton[]>(Field<object>(trade, "confiamcancelbtns"), "fbuttons"), b => b.buttonresult == ButtonResult.PurchaseScreeb_Confirm).vLocation);
+          GameHarness.Frames(game, 60);
+        }
+        List<int> given = new List<int>(StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower);
+        Assert.All(Enumerable.Range(20, 5), id => Assert.Equal(0, game.localplayer.MonsterStickersCollected[id]));
+        Assert.NotEmpty(given);
+        Assert.All(given, id => Assert.Equal(1, MonsterData.monstersdataobjects[id].StickerSetteir));
+        for (int spin = 0; spin < 3; spin++)
+        {
+          GameHarness.Tap(game, new Vector2(512, 384));
+          GameHarness.Frames(game, 30);
+        }
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, Field<OKButton>(Field<object>(trade, "newstickers"), "okbutton").BackButton.vLocation);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.StickerViewer && StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower.Count == 0 && !rev_NewStickersController.StickerRevalActive);
+        Assert.All(given, id => Assert.True(game.localplayer.MonsterStickersCollected[id] > 0));
+        GameHarness.Frames(game, 120);
+        album = Field<object>(Field<StickerCollectionManager>(game, "stickerviewer"), "stickercollectionmanager");
         GameHarness.Tap(game, Field<BackOKButton>(Field<object>(album, "backbutton"), "backbutton").Back_OKButton.vLocation);
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
       }
