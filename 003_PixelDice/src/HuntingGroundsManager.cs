@@ -76,6 +76,8 @@ namespace PixelDice
 
         public void SetUpHuntingGrounds(Player localplayer , int SelectedLocalPlayerID, ClsColour ClearScreenColour)
         {
+            // The saved battle records are loaded before the reveal below downloads new ones into them.
+            PVP_GameManager.SetUpPVP(localplayer.heroes[SelectedLocalPlayerID], localplayer);
             // && binds tighter than ||, so this is ShowUpdatedFreezingMode || (played at least one
             // multiplayer game && came from the world map reveal). The reveal flag is cleared so
             // the reveal plays once per arrival.

@@ -37,7 +37,6 @@ namespace PixelDice
 
             isAtHuntingGrounds = true;
             SetUpStatusBar();
-            PVP_GameManager.SetUpPVP(localplayer.heroes[SelectedLocalPlayerID], localplayer);
             ScreenTimer = 0;
             scrollingbackgroundformenu.SetColourMode(MenuState.HuntingGrounds);
             // The screen starts one screen height above and slides down to offset zero at speed 2.

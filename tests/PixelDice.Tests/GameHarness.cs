@@ -81,6 +81,9 @@ namespace PixelDice.Tests
       Game1.overlaymode = OverlayMode.None;
       Game1.CameFromResultsScreen = false;
       Game1.PVP_Active = false;
+      // The opponent a PVP battle set, and the battle records, which a fresh process has not loaded.
+      PVP_GameManager.NewHeroHasBeenSet = false;
+      PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords = null;
       Game1.RiskyTowerActive = false;
       GameFlags.InNetherRealmLegendOfEvil = false;
       ShopController.shopinventorystatus = null;

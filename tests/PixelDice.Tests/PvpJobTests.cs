@@ -148,6 +148,69 @@ namespace PixelDice.Tests
       GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
     }
 
+    // Taps through the trophy dice reveal's pages until the lobby is back and takes taps. The tap
+    // stands where the new freezes page has its continue button (the left one), which passes that page.
+    static void RevealToTheLobby(Game1 game)
+    {
+      for (int i = 0; i < 60 && HuntingGroundsManager.huntingGroundMode != HuntingGroundsMode.ModeSelect; i++)
+      {
+        GameHarness.Tap(game, new Vector2(304, 710));
+        GameHarness.Frames(game, 20);
+      }
+      Assert.Equal(HuntingGroundsMode.ModeSelect, HuntingGroundsManager.huntingGroundMode);
+      GameHarness.Frames(game, 60);
+    }
+
+    // Two battles of another player against the player's party (dice taken from him) are stored for
+    // the player, who has played before and holds trophy dice (as a save holds them). Arriving from
+    // the map, the lobby's trophy dice reveal downloads them and saves them with the player; the
+    // battle records table shows them as revenge rows, and a row's revenge box fetches that player's
+    // party and starts the battle against it, the record leaving the table.
+    [Fact]
+    public void TheBattleRecordsTableStartsARevengeBattle()
+    {
+      TcpListener[] time = TimeServices();
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        Hero rival = game.localplayer.heroes[1];
+        OpponentParty(rival);
+        Assert.Equal(0, PlayerDataClient.SaveLevelStatusToTable("rival", new[] { rival }));
+        for (int stolen = 2; stolen < 4; stolen++)
+        {
+          var record = new PixelDice.PVP_Mode.PVPBattleRecord { opponentID = "rival", opponentDisplayName = "Rival", opponentHeroIndex = (byte)rival.TemplateCharacterArrayIndexID, trophyDiceStolen = stolen, hasLocalHeroLost = true };
+          // The Google Play player of this machine, whose ID is its user name.
+          Assert.Equal(0, PlayerDataClient.WriteBattleEntryToTable(Environment.UserName, record.ToMemoryStream()));
+        }
+        Player.Stat_AllTime_MultiplayerGamesPlayed = 1;
+        Player.TrophyDiceCount = 5;
+        ToTheLobby(game);
+        RevealToTheLobby(game);
+        // The records are saved with the player: the game's load of the saved records finds them.
+        PixelDice.PVP_Mode.PVPBattleRecord_Manager.LoadlocalbattleRecords(game.localplayer);
+        Assert.Equal(2, PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords.Count);
+        GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
+        GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
+        object table = Field<object>(Field<BattleRecord_ViewManager>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "battleresults"), "BattleResultsTable");
+        Assert.Equal(2, Field<List<TableEntry_BattleResults>>(table, "tableentries").Count);
+        // The first row's revenge box, the table's last column (the table is 800 wide, centred, its
+        // rows 75 high from 250).
+        GameHarness.Tap(game, new Vector2(862, 287));
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+        Assert.True(PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle);
+        Assert.Equal("rival", PVP_GameManager.OpponentID);
+        Assert.Equal(rival.TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+        Assert.Single(PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords);
+      }
+      finally
+      {
+        Stop(time);
+        GameHarness.Stop(game, server);
+      }
+    }
+
     [Fact]
     public void TheHuntingGroundsFindAnotherPlayersPartyAndStartTheBattle()
     {
@@ -272,6 +335,29 @@ namespace PixelDice.Tests
         WheelOfFortune.WheelOutcome outcome = Field<WheelOfFortune.WheelOutcome>(prize, "resulttype");
         Assert.Equal(outcome == WheelOfFortune.WheelOutcome.ReSpin ? GameState.WheelOfFortuneSetUp : GameState.HuntingGroundsSetUp, Game1.nextgamestate);
         Assert.Equal(coins + (outcome == WheelOfFortune.WheelOutcome.Gold ? Field<int>(prize, "Gold") : 0), game.localplayer.Coins);
+        // A respin spins the wheel again until it gives its prize.
+        while (outcome == WheelOfFortune.WheelOutcome.ReSpin)
+        {
+          GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.WheelOfFortune && Field<object>(game, "wheeloffortune") != wheel && !Game1.screenfade.FadeActive);
+          wheel = Field<object>(game, "wheeloffortune");
+          GameHarness.Frames(game, 60);
+          GameHarness.Tap(game, new Vector2(512, 650));
+          GameHarness.FramesUntil(game, () => Field<bool>(wheel, "GameIsComplete"));
+          prize = Field<object>(wheel, "gamecompleteviewer");
+          GameHarness.Tap(game, new Vector2(512, 384));
+          GameHarness.FramesUntil(game, () => Field<bool>(prize, "Fading"));
+          outcome = Field<WheelOfFortune.WheelOutcome>(prize, "resulttype");
+        }
+        // Back in the lobby, the trophy dice reveal reads the battle's result and offers more freezes,
+        // which the player passes by its continue button; the lobby comes back, its start button once
+        // the PVP stamina has come back (ten minutes after the battle).
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.HuntingGrounds && HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.WaitingForFrozen);
+        RevealToTheLobby(game);
+        game.localplayer.TimeSinceLastPVPBattle = game.localplayer.TimeSinceLastPVPBattle.AddMinutes(-GameBalanceStats.TimeForReturningFromPVPBattle);
+        GameHarness.FramesUntil(game, () => LobbyButton(game, ButtonResult.StartHuntingGroundsMode) != null);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
+        GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
       }
       finally
       {

@@ -129,7 +129,7 @@ namespace PixelDice.PVP_Mode
                 if(alreadyContains == false)
                     localbattlerecords.Insert(0, x);
             }
-            
+            SaveLocalBattleRecords(localplayer);
         }
 
         internal static void LoadFromFile(BinaryReader reader)
