@@ -9,7 +9,8 @@ namespace PixelDice
     /// The battle records table of the online lobby: the random opponent button at the top, the
     /// column headings, and one row per kept battle record, which scroll. A tap on the random
     /// button asks for a random opponent; a tap on a revenge row's revenge box starts fetching
-    /// that opponent and marks the coming battle as that record's revenge.
+    /// that opponent and marks the coming battle as that record's revenge, whose stake the
+    /// record's dice give.
     /// </summary>
     class TableForBattleResults
     {
@@ -111,6 +112,7 @@ namespace PixelDice
                 {
                     PVPBattleRecord_Manager.ThisIsARevengeBattle = true;
                     PVPBattleRecord_Manager.IndexOfRevengeBattleRecord = i;
+                    PVP_Mode.PVPReults.PVP_Calculator.InitializeRevengeBattle(tableentries[i]);
                     PVP_GameManager.RetrieveSpecificEnemy(records[i].opponentID, records[i].opponentHeroIndex, localplayer);
 
                     WaitingForServerToLoadOpponent = true;

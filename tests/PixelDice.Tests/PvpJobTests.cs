@@ -165,7 +165,7 @@ namespace PixelDice.Tests
     // the player, who has played before and holds trophy dice (as a save holds them). Arriving from
     // the map, the lobby's trophy dice reveal downloads them and saves them with the player; the
     // battle records table shows them as revenge rows, and a row's revenge box fetches that player's
-    // party and starts the battle against it, the record leaving the table.
+    // party and starts the battle against it for the dice he took, the record leaving the table.
     [Fact]
     public void TheBattleRecordsTableStartsARevengeBattle()
     {
@@ -202,6 +202,8 @@ namespace PixelDice.Tests
         Assert.True(PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle);
         Assert.Equal("rival", PVP_GameManager.OpponentID);
         Assert.Equal(rival.TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+        // The revenge stake the battle shows: the 3 dice taken (the newest record, first) and 2 more.
+        Assert.Equal(5, PVP_GameManager.OponentVulnerableDice + PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
         Assert.Single(PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords);
       }
       finally
