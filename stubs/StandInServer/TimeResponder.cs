@@ -1,8 +1,9 @@
 // Part of the stand-in game server: answers the time queries the engine's TryToGetADate makes, which a setting
 // points at this machine: PIXELDICE_TIME_URL (HTTP GET, one line "dd/MM/yyyy HH:mm:ss" in quotes, UTC) and the
 // daytime service on PIXELDICE_DAYTIME_HOST port 13 (a blank line, then "MJD yy-MM-dd HH:mm:ss ..." as the
-// NIST servers write it). It listens only where the setting names this machine, on 127.0.0.1.
+// NIST servers write it). It listens only where the setting names this machine, on 127.0.0.1, until Stop.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -13,6 +14,8 @@ namespace StandInServer
 {
   public static class TimeResponder
   {
+    static readonly List<TcpListener> listeners = new List<TcpListener>();
+
     public static void Start()
     {
       Uri url = new Uri(Environment.GetEnvironmentVariable("PIXELDICE_TIME_URL") ?? "http://127.0.0.1/Live");
@@ -36,6 +39,15 @@ namespace StandInServer
       }
     }
 
+    public static void Stop()
+    {
+      lock (listeners)
+      {
+        listeners.ForEach(listener => listener.Stop());
+        listeners.Clear();
+      }
+    }
+
     static void Listen(int port, Func<Socket, string> answer)
     {
       TcpListener listener = new TcpListener(IPAddress.Loopback, port);
@@ -49,11 +61,18 @@ namespace StandInServer
         return;
       }
       Console.WriteLine("[StandInServer] time on 127.0.0.1:" + port);
+      lock (listeners)
+      {
+        listeners.Add(listener);
+      }
       new Thread(() =>
       {
         while (true)
         {
-          using (Socket client = listener.AcceptSocket())
+          Socket accepted;
+          try { accepted = listener.AcceptSocket(); }
+          catch (Exception) { return; }
+          using (Socket client = accepted)
           {
             try
             {

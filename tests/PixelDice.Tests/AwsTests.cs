@@ -1,13 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.IO.Compression;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using PixelDice.Database;
 using PixelDice.SaveSystem;
 using Xunit;
@@ -42,53 +36,6 @@ namespace PixelDice.Tests
       var read = new PlayerDataClient.MultiPlayerDiceStruct();
       Assert.Equal(0, PlayerDataClient.ReadMultiplayerDataDice("p", ref read));
       Assert.Equal((3, 4, 5, "p", written.TimeStamp), (read.FrozenDice, read.TrophyDice, read.PrivateDice, read.UID, read.TimeStamp));
-    }
-
-    // Answers the daytime queries on 127.0.0.1 port 13 with the given times in turn, in the NIST servers' form.
-    static Task AnswerDaytime(TcpListener listener, params DateTime[] times)
-    {
-      return Task.Run(() =>
-      {
-        foreach (DateTime time in times)
-        {
-          using (Socket client = listener.AcceptSocket())
-          {
-            client.Send(Encoding.ASCII.GetBytes("\n60000 " + time.ToString("yy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " 00 0 0   0.0 UTC(NIST) *\n"));
-          }
-        }
-      });
-    }
-
-    [Fact]
-    public void AStoredHeroPartyIsFoundAsAnOpponentThroughTheIndex()
-    {
-      UseNewAwsFolder();
-      Environment.SetEnvironmentVariable("PIXELDICE_DAYTIME_HOST", "127.0.0.1");
-      GlobalInstances.RandomObject = new Random(1);
-      SignIn("me");
-      var player = new Player();
-      var listener = new TcpListener(IPAddress.Loopback, 13);
-      listener.Start();
-      try
-      {
-        DateTime opponentTime = DateTime.UtcNow.AddDays(-2);
-        Task answered = AnswerDaytime(listener, opponentTime, DateTime.UtcNow.AddDays(-1));
-        string opponentKey = "", ownKey = "";
-        var party = new List<MemoryStream> { new MemoryStream(new byte[] { 1, 2 }) };
-        Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("rival", "Rival", 7, party, ref opponentKey, "0,1_"));
-        Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("me", "Me", 7, party, ref ownKey, "0,1_"));
-        Assert.True(answered.Wait(10000));
-        Assert.StartsWith(PlayerDataClient.DateTimeToString(opponentTime), opponentKey);
-
-        int code = -1;
-        HeroPartyPackage found = HeroPartyClient.GetFromHeroPartyTable(7, ownKey, ref code, player);
-        Assert.Equal(0, code);
-        Assert.Equal(("rival", "Rival", opponentKey, 1), (found.playerid, found.displayname, found.rangekey, found.heroration[0]));
-      }
-      finally
-      {
-        listener.Stop();
-      }
     }
 
     static void Until(Func<bool> done)

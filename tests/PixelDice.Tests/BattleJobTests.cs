@@ -20,14 +20,7 @@ namespace PixelDice.Tests
     static Game1 ToTheWorldMap(out GameServer server)
     {
       Game1 game = GameHarness.Start(out server);
-      Vector2 centre = new Vector2(512, 384);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-      GameHarness.Frames(game, 60);
+      GameHarness.ToTheWorldMap(game);
       return game;
     }
 

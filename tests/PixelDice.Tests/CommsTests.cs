@@ -37,20 +37,6 @@ namespace PixelDice.Tests
     }
 
     [Fact]
-    public void ASessionRequestIsFramedEncryptedAndItsReplyReadBack()
-    {
-      using RSA rsa = RSA.Create(1024);
-      TcpListener server = Listen();
-      try
-      {
-        using Socket client = Connect(server);
-        Handshake(client, rsa);
-        Assert.True(SpringCommManager.Singleton.IsSessionConnected);
-      }
-      finally { Stop(server); }
-    }
-
-    [Fact]
     public void AnErrorReplyReachesTheRequestsCallbackAsAnErrorDataPacket()
     {
       using RSA rsa = RSA.Create(1024);

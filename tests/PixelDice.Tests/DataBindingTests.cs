@@ -14,17 +14,19 @@ namespace PixelDice.Tests
       public string PID = "x";
     }
 
+    // A request the game sends (the sub-account login), through the worker the comms' start registers.
     [Fact]
-    public void CheckPixBoxInboxRoundTripsThroughItsRegisteredWorker()
+    public void ASubAccountLoginRoundTripsThroughTheWorkerTheGameRegisters()
     {
-      InternalSpringDataSerializer.AllBaseSerializerManagers[typeof(Spring.DataBinding.Data.CheckPixBoxInbox)] = (new BaseSerializer_Manager<CheckPixBoxInbox_SerializerWork>().Initialize());
+      InternalSpringDataSerializer.InitializeManagers();
 
       byte[] bytes = null;
-      SpringDataSerializer.GetSerialzerUnit().DoSerialize<CheckPixBoxInbox>(ref bytes, new CheckPixBoxInbox { PID = "PIX-1234" });
+      SpringDataSerializer.GetSerialzerUnit().DoSerialize<Sub_Login>(ref bytes, new Sub_Login { PIXID = "PIX|1234", ATokenID = "token", SubAcc = true, SubAccID = "GOG|me", REG = "", SType = 3 });
       BaseSerializableData back;
-      SpringDataSerializer.GetSerialzerUnit().DoDeserialize<CheckPixBoxInbox>(ref bytes, out back);
+      SpringDataSerializer.GetSerialzerUnit().DoDeserialize<Sub_Login>(ref bytes, out back);
 
-      Assert.Equal("PIX-1234", ((CheckPixBoxInbox)back).PID);
+      Sub_Login login = (Sub_Login)back;
+      Assert.Equal(("PIX|1234", "token", true, "GOG|me", "", 3), (login.PIXID, login.ATokenID, login.SubAcc, login.SubAccID, login.REG, login.SType));
     }
 
     [Fact]

@@ -23,24 +23,20 @@ namespace PixelDice.Tests
       Game1 game = GameHarness.Start(out server);
       try
       {
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+        GameHarness.ToTheWorldMap(game, saved =>
+        {
+          Player.CompletedLevelsPerArea[0] = 7;
+          Player.UnlockedLevelsPerArea[0] = 7;
+          Player.CompletedLevelsPerArea[1] = 4;
+          Player.UnlockedLevelsPerArea[1] = 5;
+          Array.Fill(Player.TutorialsCompletedArray, true);
+          saved.MonstersSeenOrCaptured[1] = -1;
+          Assert.True(saved.heroes[0].TryToAddNewMonsterToBackUpMonsters(5, new List<Vector3>(), new List<int>()));
+          Array.Find(saved.heroes[0].PetMonsters, p => p.MonsterID == 5).Affinity.ForceSetNewValue(MonsterData.monstersdataobjects[5].EvolutionReq);
+          Field<SEngine.Objects.NumberObfiscatorV1>(saved.stats, "EvolutionCubesHeld").ForceSetNewValue(20);
+        });
         Player player = game.localplayer;
-        Player.CompletedLevelsPerArea[0] = 7;
-        Player.UnlockedLevelsPerArea[0] = 7;
-        Player.CompletedLevelsPerArea[1] = 4;
-        Player.UnlockedLevelsPerArea[1] = 5;
-        Array.Fill(Player.TutorialsCompletedArray, true);
-        player.MonstersSeenOrCaptured[1] = -1;
-        Assert.True(player.heroes[0].TryToAddNewMonsterToBackUpMonsters(5, new List<Vector3>(), new List<int>()));
         Hero_PetMonsterController pet = Array.Find(player.heroes[0].PetMonsters, p => p.MonsterID == 5);
-        pet.Affinity.ForceSetNewValue(MonsterData.monstersdataobjects[5].EvolutionReq);
-        Field<SEngine.Objects.NumberObfiscatorV1>(player.stats, "EvolutionCubesHeld").ForceSetNewValue(20);
-        GameHarness.Tap(game, new Vector2(512, 384));
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-        GameHarness.Frames(game, 80);
-        GameHarness.Tap(game, new Vector2(512, 384));
-        GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-        GameHarness.Frames(game, 60);
 
         GameHarness.Tap(game, Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.DailyDungeon).vLocation);
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.ContentHUB);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.IsolatedStorage;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
@@ -21,7 +23,7 @@ namespace PixelDice.Tests
   // No game may be disposed or finalized while another runs: MonoGame's audio then allows no further
   // game, and a game's finalizer quits SDL under every window. So every game a test makes is kept (Keep);
   // each Start begins the screen state machine again from its first frame, and Stop hands the comms
-  // back as a process without the game has them.
+  // back as a process without the game has them, and stops the time service.
   static class GameHarness
   {
     [DllImport("libc")]
@@ -96,15 +98,55 @@ namespace PixelDice.Tests
       Overworld.OverworldManager.overworldhintmanager = new Overworld.OverWorldHintManager();
     }
 
-    // The game's server requests run through, the connection closes and the game's connection manager
-    // stops listening to the comms until the next game's start (as ServerTests' StopTheGame has it).
+    // The boot as a player taps through it: the preview (where a test sets the progress a save holds, as
+    // the splash's load has put the save, before the menu is built), the title screen, the world map.
+    public static void ToTheWorldMap(Game1 game, Action<Player> progress = null)
+    {
+      Vector2 centre = new Vector2(512, 384);
+      FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
+      progress?.Invoke(game.localplayer);
+      Tap(game, centre);
+      Assert.Equal(GameState.MenuSetUp, Game1.nextgamestate);
+      FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
+      Assert.Equal(MenuState.TitleScreen, Game1.menustate);
+      Frames(game, 80);
+      Assert.False(game.titlescreen.ScreenTrabsitionOffScreen);
+      Tap(game, centre);
+      Assert.True(game.titlescreen.ScreenTrabsitionOffScreen);
+      FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+      Frames(game, 60);
+    }
+
+    // The stand-in server's time service (TimeResponder) for a test, with the time URL on a free port
+    // of this machine and the daytime service on port 13, until Stop (or StopTime).
+    public static void ServeTime()
+    {
+      TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+      free.Start();
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/Live");
+      free.Stop();
+      TimeResponder.Start();
+    }
+
+    public static void StopTime()
+    {
+      TimeResponder.Stop();
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
+    }
+
+    // The game's server requests run through (where a game runs them), the connection closes and the
+    // game's connection manager stops listening to the comms until the next game's start.
     public static void Stop(Game game, GameServer server)
     {
-      FramesUntil(game, () => !ServerQueryManager.IsRunningServerRequest);
+      if (game != null)
+      {
+        FramesUntil(game, () => !ServerQueryManager.IsRunningServerRequest);
+      }
       SpringCommManager.Singleton.ForceDisconnect();
       SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
       typeof(AdminCommManager).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);
-      server.Stop();
+      server?.Stop();
+      StopTime();
     }
 
     // SDL and OpenAL read the process environment, which Environment.SetEnvironmentVariable leaves alone.
@@ -114,10 +156,12 @@ namespace PixelDice.Tests
       setenv(name, value, 1);
     }
 
-    // A field the game keeps to itself, read as a test reads the screens' parts to tap where they are drawn.
+    // A field the game keeps to itself (a static one where the owner is a type), read as a test reads the
+    // screens' parts to tap where they are drawn.
     public static T Field<T>(object owner, string name)
     {
-      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+      Type type = owner as Type ?? owner.GetType();
+      return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner is Type ? null : owner);
     }
 
     public static void Frames(Game game, int count)
@@ -138,15 +182,20 @@ namespace PixelDice.Tests
       Assert.True(reached());
     }
 
-    // A finger down for one frame and up for the next at a point of the game's reference screen, through
-    // the touch panel the game reads (the call MonoGame's touch platforms make; DesktopGL makes none).
+    // A finger down for one frame and up for the next at a point of the game's reference screen.
     public static void Tap(Game game, Vector2 point)
     {
+      Touch(game, TouchLocationState.Pressed, point);
+      Touch(game, TouchLocationState.Released, point);
+    }
+
+    // The finger at a point of the game's reference screen for a frame, through the touch panel the game
+    // reads (the call MonoGame's touch platforms make; DesktopGL makes none).
+    public static void Touch(Game game, TouchLocationState state, Vector2 point)
+    {
       point = point / Game1.ReferenceScreenRes * Game1.ScreenResolution;
-      MethodInfo addEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
-      addEvent.Invoke(null, new object[] { 1, TouchLocationState.Pressed, point });
-      game.RunOneFrame();
-      addEvent.Invoke(null, new object[] { 1, TouchLocationState.Released, point });
+      typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) })
+        .Invoke(null, new object[] { 1, state, point });
       game.RunOneFrame();
     }
   }

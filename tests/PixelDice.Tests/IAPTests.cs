@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using Android.App;
-using Android.Content;
 using Com.Android.Vending.Billing;
 using SEngine;
 using SpringIAP;
@@ -13,27 +10,15 @@ namespace PixelDice.Tests
   public class IAPTests
   {
     const string UncutDice = "com.sollenex.mobile.tinydicedungeon.google.t02_hard";
-    const string Package = "com.sollenex.mobile.tinydicedungeon.google";
 
-    /// <summary>The host's activity: hands its activity results on to the store, as the game's Android activity does.</summary>
-    class HostActivity : Activity
-    {
-      public SpringIAPManager Store;
-
-      protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
-      {
-        Store.OnActivityResult(requestCode, resultCode, data);
-      }
-    }
-
-    /// <summary>The store as InApP.Initialize sets it up.</summary>
+    /// <summary>The store as the start and InApP.Initialize set it up: the program's activity, which hands
+    /// its activity results on to the store, then the store's identifiers.</summary>
     static SpringIAPManager StartStore()
     {
       Flags.SetPlatform();
-      HostActivity activity = new HostActivity { Store = new SpringIAPManager() };
-      activity.Store.Init(activity);
-      activity.Store.SetUpIdentifiers(new List<string> { UncutDice }, Package, Package);
-      return activity.Store;
+      Game1.refmainActivty = new Activity1();
+      InApP.Initialize();
+      return SpringIAPManager.Instance;
     }
 
     [Fact]

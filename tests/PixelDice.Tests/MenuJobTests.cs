@@ -1,19 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using Microsoft.Xna.Framework;
 using PixelDice.AutoHint;
 using PixelDice.WeeklyMonsters;
 using StandInServer;
 using Xunit;
+using static PixelDice.Tests.GameHarness;
 
 namespace PixelDice.Tests
 {
@@ -24,14 +19,7 @@ namespace PixelDice.Tests
     static Game1 Boot(out GameServer server, Action<Player> progress)
     {
       Game1 game = GameHarness.Start(out server);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      progress(game.localplayer);
-      GameHarness.Tap(game, new Vector2(512, 384));
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, new Vector2(512, 384));
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-      GameHarness.Frames(game, 60);
+      GameHarness.ToTheWorldMap(game, progress);
       return game;
     }
 
@@ -47,13 +35,6 @@ namespace PixelDice.Tests
       Array.Fill(Player.TutorialsCompletedArray, true);
     }
 
-    // The screens keep their parts to themselves; a test reads them to tap where they are drawn.
-    static T Get<T>(object owner, string name)
-    {
-      Type type = owner as Type ?? owner.GetType();
-      return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner is Type ? null : owner);
-    }
-
     static void Tap(Game1 game, Vector2 at, int frames = 90)
     {
       GameHarness.Tap(game, at);
@@ -67,7 +48,7 @@ namespace PixelDice.Tests
 
     static CharacterSelect Select(Game1 game)
     {
-      return Get<Character_MonsterSelectSceen>(game, "character_monsterSelectScreen").characterselect;
+      return Field<Character_MonsterSelectSceen>(game, "character_monsterSelectScreen").characterselect;
     }
 
     // The status bar's hero portrait: the selected hero focused in the level select.
@@ -90,7 +71,7 @@ namespace PixelDice.Tests
       Tap(game, select.CharacterSelectIconsNOTGRID[1].vLocation);
       Assert.Equal(CharacterSlectScreenMode.MonsterSelect, CharacterSelect.characterSelectScreenMode);
       Tap(game, select.CharacterSelectGridIcons[0].vLocation);
-      Tap(game, Get<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0], 120);
+      Tap(game, Field<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0], 120);
     }
 
     // The dice select of the hero's dice bar: its first die tapped.
@@ -115,13 +96,13 @@ namespace PixelDice.Tests
       try
       {
         Tap(game, game.framedbuttons[1]);
-        MonsterPedia pedia = Get<MonsterPedia>(game, "monsterpedia");
+        MonsterPedia pedia = Field<MonsterPedia>(game, "monsterpedia");
         MonsterPediaMonster seen = pedia.pediamonsters[3, 0];
         Assert.Equal(3, seen.MonsterArrayID);
         Tap(game, seen.vLocation + new Vector2(40, 240));
         Assert.Equal(3, pedia.SelectedMonsterID);
 
-        FramedButton next = Get<FramedButton[]>(Get<object>(pedia, "monsterpediaButtons"), "MonsterpediaButtons").First(b => b != null && b.buttonresult == ButtonResult.MonsterPedia_NextPage);
+        FramedButton next = Field<FramedButton[]>(Field<object>(pedia, "monsterpediaButtons"), "MonsterpediaButtons").First(b => b != null && b.buttonresult == ButtonResult.MonsterPedia_NextPage);
         Tap(game, next, 120);
         Assert.Equal(1, pedia.CurrentMonsterPage);
         Assert.Equal(40, pedia.pediamonsters[0, 0].MonsterArrayID);
@@ -170,7 +151,7 @@ namespace PixelDice.Tests
         TapBackUpDie(game, backup, 1);
         Assert.Equal(OverlayMode.DiceShop, Game1.overlaymode);
 
-        FramedButton[] buttons = Get<FramedButton[]>(Get<object>(Get<DiceShopController>(game, "Diceshopcontroller"), "disceshopbuttons"), "DiceShopButtonSet");
+        FramedButton[] buttons = Field<FramedButton[]>(Field<object>(Field<DiceShopController>(game, "Diceshopcontroller"), "disceshopbuttons"), "DiceShopButtonSet");
         Tap(game, buttons.First(b => b.buttonresult == ButtonResult.DiceShop_BuyRecipe));
         Assert.Equal(DiceStatus.Unlocked_PlansPurchased, slot.dicestatus);
         Assert.Equal(5000 - ItemCosts.DiceRecipeCosts.GetDiceRecipeCostinGold(1, backup[1].dicetype), game.localplayer.Coins);
@@ -202,11 +183,11 @@ namespace PixelDice.Tests
         TapBackUpDie(game, OpenDiceSelect(game), 1);
         Assert.Equal(OverlayMode.DiceBuilder, Game1.overlaymode);
 
-        DiceBuilder builder = Get<DiceBuilder>(game, "dicebuilder");
-        FramedButton build = Get<FramedButton[]>(Get<object>(builder, "builderbuttons"), "framedbuttons")[1];
+        DiceBuilder builder = Field<DiceBuilder>(game, "dicebuilder");
+        FramedButton build = Field<FramedButton[]>(Field<object>(builder, "builderbuttons"), "framedbuttons")[1];
         Assert.Equal(ButtonResult.DiceBuilder_BuildDice, build.buttonresult);
         Tap(game, build, 240);
-        FramedButton confirm = Get<DiceBuiltConfirmButton>(Get<object>(builder, "DiceBuiltScreen"), "ConfirmButton").BackButton;
+        FramedButton confirm = Field<DiceBuiltConfirmButton>(Field<object>(builder, "DiceBuiltScreen"), "ConfirmButton").BackButton;
         Tap(game, confirm, 30);
         Tap(game, confirm, 120);
         Assert.Equal(DiceStatus.Unlocked_And_Built, game.localplayer.heroes[0].battledata.sDiceStatus[1].dicestatus);
@@ -228,30 +209,30 @@ namespace PixelDice.Tests
       {
         Tap(game, new Vector2(600, 40));
         Assert.Equal(OverlayMode.InventoryViewer, Game1.overlaymode);
-        InventoryViewer inventory = Get<InventoryViewer>(game, "inventoryviewer");
-        Tap(game, Get<FramedButton[]>(Get<object>(inventory, "invButtons"), "inventorybuttons")[2]);
+        InventoryViewer inventory = Field<InventoryViewer>(game, "inventoryviewer");
+        Tap(game, Field<FramedButton[]>(Field<object>(inventory, "invButtons"), "inventorybuttons")[2]);
         Assert.Equal(OverlayMode.DiceSmashing, Game1.overlaymode);
 
-        DiceSmasher smasher = Get<DiceSmasher>(game, "diceSmasher");
-        DiceMachineClass machine = Get<DiceMachineClass>(smasher, "DiceMachine");
+        DiceSmasher smasher = Field<DiceSmasher>(game, "diceSmasher");
+        DiceMachineClass machine = Field<DiceMachineClass>(smasher, "DiceMachine");
         Vector2 at(string button)
         {
-          GameObject b = Get<GameObject>(machine, button);
-          return machine.vLocation + new Vector2(0, Get<LerpHandler_Float>(machine, "floatLerp").Value) + Get<Vector2>(b, "CenterPoint") * b.scale
+          GameObject b = Field<GameObject>(machine, button);
+          return machine.vLocation + new Vector2(0, Field<LerpHandler_Float>(machine, "floatLerp").Value) + Field<Vector2>(b, "CenterPoint") * b.scale
             - b.DrawOrigin * b.scale * new Vector2(1, Game1.ScreenRatioUpwardsMultiplier.Y);
         }
         Tap(game, at("AddButton"), 10);
         Assert.Equal(1, DiceMachineClass.NumberOfDiceToSmash);
         Tap(game, at("SmashButton"), 10);
-        GameHarness.FramesUntil(game, () => Get<object>(smasher, "diceSmasherExplosion") != null && Get<OKButton>(Get<object>(smasher, "diceSmasherExplosion"), "okbutton") != null);
+        GameHarness.FramesUntil(game, () => Field<object>(smasher, "diceSmasherExplosion") != null && Field<OKButton>(Field<object>(smasher, "diceSmasherExplosion"), "okbutton") != null);
         GameHarness.Frames(game, 60);
-        Tap(game, Get<OKButton>(Get<object>(smasher, "diceSmasherExplosion"), "okbutton").BackButton, 10);
+        Tap(game, Field<OKButton>(Field<object>(smasher, "diceSmasherExplosion"), "okbutton").BackButton, 10);
         GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.InventoryViewer);
         Assert.Equal(2, game.localplayer.UncutDiceCount);
         Assert.True(game.localplayer.DiceShardInventory.GetNumberOfShardsInInventory() > 0);
 
         GameHarness.Frames(game, 90);
-        Tap(game, Get<FramedButton[]>(Get<object>(inventory, "invButtons"), "inventorybuttons")[0]);
+        Tap(game, Field<FramedButton[]>(Field<object>(inventory, "invButtons"), "inventorybuttons")[0]);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
       }
       finally
@@ -270,19 +251,19 @@ namespace PixelDice.Tests
         OpenHero(game);
         Tap(game, new Vector2(870, 675));
         Assert.Equal(CustomizationMode.CaptureDiceView, CharacterSelect.customizationController.customizationMode);
-        CaptureDiceScreenController screen = Get<CaptureDiceScreenController>(CharacterSelect.customizationController, "capturedicecontroller");
+        CaptureDiceScreenController screen = Field<CaptureDiceScreenController>(CharacterSelect.customizationController, "capturedicecontroller");
 
-        Tap(game, Get<OKButton>(screen, "Infobutton").BackButton);
+        Tap(game, Field<OKButton>(screen, "Infobutton").BackButton);
         Assert.Equal(OverlayMode.InfoAboutCaptureDice, Game1.overlaymode);
-        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(Get<InfoOverlay>(game, "infooverlay"), "okbutton").OKButton);
+        Tap(game, Field<CharacterSelect_OKButton_NonStatic>(Field<InfoOverlay>(game, "infooverlay"), "okbutton").OKButton);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
 
-        Tap(game, Get<OKButton>(screen, "buybutton").BackButton);
+        Tap(game, Field<OKButton>(screen, "buybutton").BackButton);
         Assert.Equal(OverlayMode.BuyCaptureDice, Game1.overlaymode);
-        OverlayForBuyingCaptureDice buy = Get<OverlayForBuyingCaptureDice>(game, "buyCaptureDiceOverLay");
-        DiceShardInventory shards = Get<DiceShardInventory>(buy, "inventory");
-        Tap(game, shards.DiceShardsByType[(int)DiceShardType.fire].vLocation + new Vector2(0, Get<LerpHandler_Float>(buy, "lerper").Value));
-        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(buy, "ConfirmButton").OKButton);
+        OverlayForBuyingCaptureDice buy = Field<OverlayForBuyingCaptureDice>(game, "buyCaptureDiceOverLay");
+        DiceShardInventory shards = Field<DiceShardInventory>(buy, "inventory");
+        Tap(game, shards.DiceShardsByType[(int)DiceShardType.fire].vLocation + new Vector2(0, Field<LerpHandler_Float>(buy, "lerper").Value));
+        Tap(game, Field<CharacterSelect_OKButton_NonStatic>(buy, "ConfirmButton").OKButton);
         Assert.Equal((3, 1), (game.localplayer.heroes[0].battledata.CaptureDice, game.localplayer.DiceShardInventory.GetNumberOfShardsInInventory()));
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
       }
@@ -303,16 +284,16 @@ namespace PixelDice.Tests
         CharacterSelect select = Select(game);
         Tap(game, select.CharacterSelectIconsNOTGRID[1].vLocation);
         Tap(game, select.CharacterSelectGridIcons.First(icon => icon.IconType == CharacterSelectIconType.BackUpMonsterSlotPremium).vLocation);
-        Tap(game, Get<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0]);
+        Tap(game, Field<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0]);
         Assert.Equal(OverlayMode.BuyPremiumMonsterSlot, Game1.overlaymode);
 
-        InGamePremiumPurchase purchase = Get<InGamePremiumPurchase>(Get<object>(game, "Buying_PremiumMonsterSlot"), "premiumpurchase");
-        Tap(game, Get<FramedButton[]>(purchase, "framedbuttons")[1], 120);
+        InGamePremiumPurchase purchase = Field<InGamePremiumPurchase>(Field<object>(game, "Buying_PremiumMonsterSlot"), "premiumpurchase");
+        Tap(game, Field<FramedButton[]>(purchase, "framedbuttons")[1], 120);
         Assert.True(IAP_OverLayController.IAPViewerActive);
         // A pack of uncut dice bought in the store: the billing stand-in ends it unpaid.
-        IAP_GoldUncutDiceViewer store = Get<IAP_GoldUncutDiceViewer>(typeof(IAP_OverLayController), "iapoverlay");
-        Table_Entry pack = Get<Table_Entry[]>(Get<TableOfPurchasesConstructor>(store, "purchasetable").table, "TableentriesUncutDiceTab")[0];
-        Tap(game, new Vector2(102 + Get<LerpHandler_Float>(store, "laterallerper").Value + 1024 + Get<float[]>(pack, "XPositions")[2], 160 + pack.VerticalLocation), 1);
+        IAP_GoldUncutDiceViewer store = Field<IAP_GoldUncutDiceViewer>(typeof(IAP_OverLayController), "iapoverlay");
+        Table_Entry pack = Field<Table_Entry[]>(Field<TableOfPurchasesConstructor>(store, "purchasetable").table, "TableentriesUncutDiceTab")[0];
+        Tap(game, new Vector2(102 + Field<LerpHandler_Float>(store, "laterallerper").Value + 1024 + Field<float[]>(pack, "XPositions")[2], 160 + pack.VerticalLocation), 1);
         Assert.True(Game1.PDelay.bActive);
         GameHarness.FramesUntil(game, () => !Game1.PDelay.bActive);
         Assert.Equal(0, game.localplayer.UncutDiceCount);
@@ -320,7 +301,7 @@ namespace PixelDice.Tests
         Assert.False(IAP_OverLayController.IAPViewerActive);
 
         Assert.Equal(OverlayMode.BuyPremiumMonsterSlot, Game1.overlaymode);
-        Tap(game, Get<FramedButton[]>(purchase, "framedbuttons")[0], 120);
+        Tap(game, Field<FramedButton[]>(purchase, "framedbuttons")[0], 120);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
         Assert.Equal(0, game.localplayer.heroes[0].PremiumMonsterSlotsPurchased);
       }
@@ -346,16 +327,16 @@ namespace PixelDice.Tests
         Tap(game, slot.vLocation + new Vector2(0, 30 + CharacterSelect.Largescale * 0.5f * CharacterSelectIcon.HighResFrameRect.Width * 0.5f));
         Assert.Equal(OverlayMode.Fusion, Game1.overlaymode);
 
-        MonsterPediaFusionManager fusion = Get<MonsterPediaFusionManager>(game, "fusionmanager");
-        MonsterPediaMonster spare = Get<MonsterPedia>(fusion, "monsterpedia_for_Fusion").pediamonsters[0, 0];
+        MonsterPediaFusionManager fusion = Field<MonsterPediaFusionManager>(game, "fusionmanager");
+        MonsterPediaMonster spare = Field<MonsterPedia>(fusion, "monsterpedia_for_Fusion").pediamonsters[0, 0];
         Assert.Equal(7, spare.MonsterArrayID);
         Tap(game, spare.vLocation + new Vector2(40, 240));
-        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(Get<object>(fusion, "FuseButton"), "button").OKButton, 120);
+        Tap(game, Field<CharacterSelect_OKButton_NonStatic>(Field<object>(fusion, "FuseButton"), "button").OKButton, 120);
         BattleData pet = game.localplayer.heroes[0].PetMonsters[0].petmonster.battledata;
         Assert.Equal(1, game.localplayer.MonstersSeenOrCaptured[7]);
         Assert.True(pet.CurrentXPLevel > 0 || pet.CurrentXPProgressInToThisLevel > 0);
 
-        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(fusion, "okbutton").OKButton);
+        Tap(game, Field<CharacterSelect_OKButton_NonStatic>(fusion, "okbutton").OKButton);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
       }
       finally
@@ -394,7 +375,7 @@ namespace PixelDice.Tests
           GameHarness.Frames(game, 2);
           System.Threading.Thread.Sleep(20);
         }
-        Tap(game, Get<DiceSmasherCancelButton>(SignInController.mInstance, "cancelButton").BackButton);
+        Tap(game, Field<DiceSmasherCancelButton>(SignInController.mInstance, "cancelButton").BackButton);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
         Tap(game, arena.vLocation);
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.HuntingGrounds && !Game1.screenfade.FadeActive);
@@ -403,11 +384,11 @@ namespace PixelDice.Tests
           Tap(game, new Vector2(512, 384), 40);
         }
 
-        FramedButton[] buttons = Get<FramedButton[]>(Get<HuntingGrounds_RoundSelectMode>(Get<HuntingGroundsManager>(game, "huntinggroundsmanager"), "HuntingGroundSelect").buttons, "buttons");
+        FramedButton[] buttons = Field<FramedButton[]>(Field<HuntingGrounds_RoundSelectMode>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "HuntingGroundSelect").buttons, "buttons");
         Assert.Equal(ButtonResult.BuyMultiPlayerStaminaReset, buttons[1].buttonresult);
         Tap(game, buttons[1]);
         Assert.Equal(OverlayMode.ResetMultiPlayerStamina, Game1.overlaymode);
-        Tap(game, Get<FramedButton[]>(Get<PurchaseSomethingForUncutDiceManager>(game, "StaminaResetManager"), "buttons")[1], 120);
+        Tap(game, Field<FramedButton[]>(Field<PurchaseSomethingForUncutDiceManager>(game, "StaminaResetManager"), "buttons")[1], 120);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
         Assert.Equal(3 - GameBalancing_ItemCosts.CostToResetMultiPlayerStaminaPerHero, game.localplayer.UncutDiceCount);
         Assert.True(game.localplayer.ReturnedFromPVPBattle);
@@ -418,48 +399,18 @@ namespace PixelDice.Tests
       }
     }
 
-    // The time service PIXELDICE_TIME_URL names, on a port of this machine, as the stand-in server's
-    // start serves it: the UTC time to every request, until the listener stops.
-    static TcpListener TimeService()
-    {
-      var listener = new TcpListener(IPAddress.Loopback, 0);
-      listener.Start();
-      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/Live");
-      Task.Run(() =>
-      {
-        try
-        {
-          while (true)
-          {
-            using (TcpClient client = listener.AcceptTcpClient())
-            {
-              NetworkStream stream = client.GetStream();
-              stream.Read(new byte[4096], 0, 4096);
-              string body = "\"" + DateTime.UtcNow.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\"\n";
-              byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
-              stream.Write(reply, 0, reply.Length);
-            }
-          }
-        }
-        catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException || e is IOException)
-        {
-        }
-      });
-      return listener;
-    }
-
     [Fact]
     public void TheWeeklyMonstersWaitForTheServersTimeAndThenShowTheWeeksHunt()
     {
       GameServer server;
-      TcpListener time = TimeService();
+      GameHarness.ServeTime();
       Game1 game = Boot(out server, player => Played(2));
       try
       {
-        Tap(game, Get<BackOKButton>(Get<object>(game.worldmap, "weeklymonstersbuttonmanager"), "backbutton").Back_OKButton, 30);
+        Tap(game, Field<BackOKButton>(Field<object>(game.worldmap, "weeklymonstersbuttonmanager"), "backbutton").Back_OKButton, 30);
         Assert.Equal(OverlayMode.WeeklyMonster, Game1.overlaymode);
-        WeeklyMonstersManager weekly = Get<WeeklyMonstersManager>(game, "weeklymonstermanager");
-        for (int i = 0; i < 100 && Get<object>(weekly, "gohuntingscreenbutton") == null; i++)
+        WeeklyMonstersManager weekly = Field<WeeklyMonstersManager>(game, "weeklymonstermanager");
+        for (int i = 0; i < 100 && Field<object>(weekly, "gohuntingscreenbutton") == null; i++)
         {
           GameHarness.Frames(game, 10);
           System.Threading.Thread.Sleep(50);
@@ -468,20 +419,19 @@ namespace PixelDice.Tests
         Assert.True(MonstersAvailableByID.TimeThisSetWillEnd > DateTime.UtcNow);
 
         GameHarness.Frames(game, 60);
-        Tap(game, Get<BackOKButton>(Get<object>(weekly, "gohuntingscreenbutton"), "GoHuntButton").Back_OKButton);
-        Assert.True(Get<bool>(Get<object>(weekly, "mainisplaymanager"), "ViewingMonsterGrid"));
-        Assert.Equal(-1024, Get<LerpHandler_Float>(weekly, "EntireScreenLerper").Value);
+        Tap(game, Field<BackOKButton>(Field<object>(weekly, "gohuntingscreenbutton"), "GoHuntButton").Back_OKButton);
+        Assert.True(Field<bool>(Field<object>(weekly, "mainisplaymanager"), "ViewingMonsterGrid"));
+        Assert.Equal(-1024, Field<LerpHandler_Float>(weekly, "EntireScreenLerper").Value);
 
         // Back: from the hunt to the week's page, then from the page to the map.
-        FramedButton back = Get<BackOKButton>(weekly, "backbutton").Back_OKButton;
+        FramedButton back = Field<BackOKButton>(weekly, "backbutton").Back_OKButton;
         Tap(game, back);
-        Assert.Equal(0, Get<LerpHandler_Float>(weekly, "EntireScreenLerper").Value);
+        Assert.Equal(0, Field<LerpHandler_Float>(weekly, "EntireScreenLerper").Value);
         Tap(game, back);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
       }
       finally
       {
-        time.Stop();
         GameHarness.Stop(game, server);
       }
     }
@@ -495,13 +445,13 @@ namespace PixelDice.Tests
       {
         Tap(game, game.worldmap.MapIcons.First(icon => icon.worldmapzone == WorldMapZone.NearbyVillage).vLocation, 120);
         Assert.Equal(CharacterSlectScreenMode.LevelSelect, CharacterSelect.characterSelectScreenMode);
-        AutoHintManager hint = Get<AutoHintManager>(Select(game), "autohintmanager");
-        Tap(game, Get<GameObject>(hint, "autohintbtn").vLocation, 60);
+        AutoHintManager hint = Field<AutoHintManager>(Select(game), "autohintmanager");
+        Tap(game, Field<GameObject>(hint, "autohintbtn").vLocation, 60);
         Assert.Equal(OverlayMode.AutoHint, Game1.overlaymode);
-        AutoHintHintScreen screen = Get<AutoHintHintScreen>(game, "autohintscreen");
-        Assert.NotEmpty(Get<AutoHintManager>(screen, "hintmanager").hintchecker.characters_with_hints);
+        AutoHintHintScreen screen = Field<AutoHintHintScreen>(game, "autohintscreen");
+        Assert.NotEmpty(Field<AutoHintManager>(screen, "hintmanager").hintchecker.characters_with_hints);
 
-        Tap(game, Get<CharacterSelect_OKButton_NonStatic>(screen, "okbutton").OKButton);
+        Tap(game, Field<CharacterSelect_OKButton_NonStatic>(screen, "okbutton").OKButton);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
       }
       finally
@@ -531,7 +481,7 @@ namespace PixelDice.Tests
         GameHarness.Frames(game, 60);
         Assert.Equal(OverlayMode.Error_LoadFailed_DataRetrieved, Game1.overlaymode);
 
-        Tap(game, Get<DiceSmasherCancelButton>(Get<ErrorScreenController>(game, "errorscreencontroller"), "cancelbutton").BackButton);
+        Tap(game, Field<DiceSmasherCancelButton>(Field<ErrorScreenController>(game, "errorscreencontroller"), "cancelbutton").BackButton);
         Assert.Equal(OverlayMode.None, Game1.overlaymode);
       }
       finally

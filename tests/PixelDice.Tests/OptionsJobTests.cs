@@ -39,19 +39,6 @@ namespace PixelDice.Tests
       return printed.ToString();
     }
 
-    // Boots as StartTests does, through the preview and the title screen to the map.
-    static void ToTheMap(Game1 game)
-    {
-      Vector2 centre = new Vector2(512, 384);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-      GameHarness.Frames(game, 60);
-    }
-
     static void TapModeButton(Game1 game, ButtonResult button)
     {
       GameHarness.Tap(game, game.framedbuttons.Find(b => b.buttonresult == button).vLocation);
@@ -60,7 +47,7 @@ namespace PixelDice.Tests
     // The map's Options button, and the options' buttons settled on the screen.
     static void ToTheOptions(Game1 game)
     {
-      ToTheMap(game);
+      ToTheWorldMap(game);
       TapModeButton(game, ButtonResult.Options);
       GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Options);
       GameHarness.Frames(game, 90);
@@ -323,7 +310,7 @@ namespace PixelDice.Tests
       Game1 game = GameHarness.Start(out server);
       try
       {
-        ToTheMap(game);
+        ToTheWorldMap(game);
         Player.CompletedLevelsPerArea[0] = 1;
         game.SetUpModeButtons();
         GameHarness.Frames(game, 60);

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.IO.Compression;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using PixelDice.Database;
 using PixelDice.StickerCollectionScreen;
 using Microsoft.Xna.Framework;
@@ -25,69 +19,16 @@ namespace PixelDice.Tests
     // set where the splash's load has put the save, before the menu is built.
     static void ToTheMap(Game1 game, params byte[] levels)
     {
-      Vector2 centre = new Vector2(512, 384);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      for (int a = 0; a < levels.Length; a++)
+      ToTheWorldMap(game, player =>
       {
-        Player.CompletedLevelsPerArea[a] = levels[a];
-        Player.UnlockedLevelsPerArea[a] = (byte)Math.Min(levels[a] + 1, 7);
-      }
-      Array.Fill(Player.TutorialsCompletedArray, true);
-      game.localplayer.MonstersSeenOrCaptured[1] = -1;
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-      GameHarness.Frames(game, 60);
-    }
-
-    // The time services the settings point at this machine, as the stand-in server's start serves
-    // them, until the listeners stop: the daytime service on 127.0.0.1 port 13 (PIXELDICE_DAYTIME_HOST's
-    // default) in the NIST servers' form, and the time URL (PIXELDICE_TIME_URL, set here to a port of
-    // its own) answering one quoted line.
-    static TcpListener[] TimeServices()
-    {
-      TcpListener url = Serve(0, true, () =>
-      {
-        string body = "\"" + DateTime.UtcNow.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\"\n";
-        return "HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body;
-      });
-      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)url.LocalEndpoint).Port + "/Live");
-      return new[] { url, Serve(13, false, () => "\n60000 " + DateTime.UtcNow.ToString("yy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " 00 0 0   0.0 UTC(NIST) *\n") };
-    }
-
-    static TcpListener Serve(int port, bool request, Func<string> answer)
-    {
-      var listener = new TcpListener(IPAddress.Loopback, port);
-      listener.Start();
-      Task.Run(() =>
-      {
-        try
+        for (int a = 0; a < levels.Length; a++)
         {
-          while (true)
-          {
-            using (Socket client = listener.AcceptSocket())
-            {
-              if (request)
-              {
-                client.Receive(new byte[1024]);
-              }
-              client.Send(Encoding.ASCII.GetBytes(answer()));
-            }
-          }
+          Player.CompletedLevelsPerArea[a] = levels[a];
+          Player.UnlockedLevelsPerArea[a] = (byte)Math.Min(levels[a] + 1, 7);
         }
-        catch (SocketException)
-        {
-        }
+        Array.Fill(Player.TutorialsCompletedArray, true);
+        player.MonstersSeenOrCaptured[1] = -1;
       });
-      return listener;
-    }
-
-    static void Stop(TcpListener[] services)
-    {
-      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
-      Array.ForEach(services, service => service.Stop());
     }
 
     // Another player's party in the hero party table, as the game uploads one: the trophy dice
@@ -148,36 +89,14 @@ namespace PixelDice.Tests
       GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
     }
 
-    [Fact]
-    public void TheHuntingGroundsFindAnotherPlayersPartyAndStartTheBattle()
-    {
-      TcpListener[] time = TimeServices();
-      GameServer server;
-      Game1 game = GameHarness.Start(out server);
-      try
-      {
-        ToTheMap(game, 7, 6);
-        OpponentParty(game.localplayer.heroes[1]);
-        ToTheArenaBattle(game);
-        Assert.True(Game1.PVP_Active);
-        Assert.Equal("rival", PVP_GameManager.OpponentID);
-        Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
-      }
-      finally
-      {
-        Stop(time);
-        GameHarness.Stop(game, server);
-      }
-    }
-
     // With a trophy die and 500 coins (as a save holds them), the lobby's trophy rewards button
     // slides in the upgrade tree; the attack ladder's first rung, tapped, shows its buy button, which
     // buys the rung for the coins.
     [Fact]
     public void TheUpgradeTreeBuysTheFirstRungForCoins()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -195,7 +114,6 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -205,8 +123,8 @@ namespace PixelDice.Tests
     [Fact]
     public void TheLeaderboardsPanelSlidesInFromTheLobbyAndBack()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -222,20 +140,20 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
 
-    // A won PVP battle leads from the results to the prize wheel: its button stops the wheel, and
-    // leaving gives the prize (the gold won counted) and goes on to the hunting grounds, or a respin
-    // to the wheel again. The player's hero is five levels above the other player's with doubling
-    // attack dice (as a save holds them), so the battle is won.
+    // The hunting grounds find the other player's party on the hero party table and start the PVP
+    // battle against that hero. A won PVP battle leads from the results to the prize wheel: its button
+    // stops the wheel, and leaving gives the prize (the gold won counted) and goes on to the hunting
+    // grounds, or a respin to the wheel again. The player's hero is five levels above the other
+    // player's with doubling attack dice (as a save holds them), so the battle is won.
     [Fact]
     public void APvpWinSpinsThePrizeWheel()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -249,6 +167,9 @@ namespace PixelDice.Tests
           if (hero.ActiveDiceList[i] == DiceType.Attack) hero.ActiveDiceList[i] = DiceType.AttackDiceTimestwo;
         }
         ToTheArenaBattle(game);
+        Assert.True(Game1.PVP_Active);
+        Assert.Equal("rival", PVP_GameManager.OpponentID);
+        Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
         for (int i = 0; i < 20000 && Game1.gamestate != GameState.WheelOfFortune; i++)
         {
           Vector2 tap = new Vector2(512, 150);
@@ -275,7 +196,6 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -285,8 +205,8 @@ namespace PixelDice.Tests
     [Fact]
     public void TheContentHubStartsAnEventLevelForOneEventStamina()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -306,7 +226,6 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -356,7 +275,7 @@ namespace PixelDice.Tests
         MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
         GameHarness.Tap(game, tower.vLocation);
         GameHarness.Frames(game, 120);
-        object stickers = typeof(CharacterSelect).GetField("stickerviewbutton", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        object stickers = Field<object>(typeof(CharacterSelect), "stickerviewbutton");
         GameHarness.Tap(game, Field<FramedButton>(stickers, "btn").vLocation);
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.StickerViewer && !Game1.screenfade.FadeActive);
         GameHarness.Frames(game, 120);

@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using SEngine;
 using SEngine.Objects;
@@ -62,12 +59,11 @@ namespace PixelDice.Tests
       Assert.Equal(Reader.ERROR_CODE.NO_KEY_FOUND, reader.ReadInt("missing", ref gold));
     }
 
-    static Task<(string error, DateTime date)> QueryDate(int port)
+    static (string error, DateTime date) QueryDate()
     {
-      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + port + "/Live");
       var done = new TaskCompletionSource<(string, DateTime)>();
       new TryToGetADate((error, date) => done.TrySetResult((error, date)), true);
-      return done.Task;
+      return done.Task.Result;
     }
 
     // Synchronous: an awaiting test hands the tests after it to another thread, and MonoGame runs on the
@@ -75,28 +71,16 @@ namespace PixelDice.Tests
     [Fact]
     public void DateQueryReadsTheTimeServiceAndReportsWhenNothingAnswers()
     {
-      var server = new TcpListener(IPAddress.Loopback, 0);
-      server.Start();
-      int port = ((IPEndPoint)server.LocalEndpoint).Port;
-      var responder = Task.Run(() =>
-      {
-        using (var client = server.AcceptTcpClient())
-        {
-          var stream = client.GetStream();
-          stream.Read(new byte[4096], 0, 4096);
-          string body = "\"31/01/2024 23:59:59\"\n";
-          byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-          stream.Write(reply, 0, reply.Length);
-        }
-      });
-
-      var answered = QueryDate(port).Result;
-      server.Stop();
-      responder.Wait();
+      GameHarness.ServeTime();
+      string url = Environment.GetEnvironmentVariable("PIXELDICE_TIME_URL");
+      var answered = QueryDate();
+      GameHarness.StopTime();
       Assert.Equal(string.Empty, answered.error);
-      Assert.Equal(new DateTime(2024, 1, 31, 23, 59, 59), answered.date);
+      Assert.InRange(answered.date, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
 
-      var unanswered = QueryDate(port).Result;
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", url);
+      var unanswered = QueryDate();
+      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
       Assert.NotEqual(string.Empty, unanswered.error);
     }
   }

@@ -1,12 +1,10 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using BrasaVel;
 using BrasaVel.CloudSave;
 using BrasaVel.ServerQuery;
-using PixelDice.AdPlayer;
 using PixelDice.Server;
 using Spring.Comms;
 using Spring.DataBinding.Data;
@@ -86,15 +84,6 @@ namespace PixelDice.Tests
       return player;
     }
 
-    // AdminCommManager listens to the comms for the rest of the process once Init ran: it is taken off again,
-    // so that the tests that drive the comms themselves see no login of its own.
-    static void StopTheGame()
-    {
-      SpringCommManager.Singleton.ForceDisconnect();
-      SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
-      typeof(AdminCommManager).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);
-    }
-
     // Frames of the player's social manager, as Player.UpdatePlayer runs it, until the server work is done.
     static void Frames(Player player, Func<bool> done)
     {
@@ -131,8 +120,7 @@ namespace PixelDice.Tests
       }
       finally
       {
-        StopTheGame();
-        server.Stop();
+        GameHarness.Stop(null, server);
       }
     }
 
@@ -171,37 +159,8 @@ namespace PixelDice.Tests
       finally
       {
         SocialManagerMain.RetrieveNameOnStartup = false;
-        StopTheGame();
-        if (server != null)
-        {
-          server.Stop();
-        }
+        GameHarness.Stop(null, server);
       }
-    }
-
-    [Fact]
-    public void AWatchedCinemaAdGivesAStampOnceItHasEnded()
-    {
-      SponsorPayAndroid cinema = new SponsorPayAndroid();
-      cinema.CheckIfVideoAvailable();
-      Assert.Equal(MOVIE_STATE.MOVIE_CAN_PLAY, AdState.movieState);
-      int stamps = Game1.CinemaStampsCollected;
-
-      cinema.TryPlayVideo();
-      Assert.Equal(MOVIE_STATE.MOVIE_PLAYING, AdState.movieState);
-      // The cinema polls a second into the ad: still playing, no stamp yet.
-      cinema.OnMovieComplete();
-      Assert.Equal(MOVIE_STATE.MOVIE_PLAYING, AdState.movieState);
-      Assert.Equal(stamps, Game1.CinemaStampsCollected);
-
-      while (SpringAdvert.AdvertManager.IsVideoAdPlaying())
-      {
-        Thread.Sleep(50);
-        SpringAdvert.AdvertManager.Update();
-      }
-      cinema.OnMovieComplete();
-      Assert.Equal(MOVIE_STATE.MOVIE_ENDED_SUCCESSFUL, AdState.movieState);
-      Assert.Equal(stamps + 1, Game1.CinemaStampsCollected);
     }
   }
 }

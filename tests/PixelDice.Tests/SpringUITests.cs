@@ -23,13 +23,7 @@ namespace PixelDice.Tests
       Game1 game = GameHarness.Start(out server);
       try
       {
-        Vector2 centre = new Vector2(512, 384);
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-        GameHarness.Tap(game, centre);
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-        GameHarness.Frames(game, 80);
-        GameHarness.Tap(game, centre);
-        GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+        GameHarness.ToTheWorldMap(game);
         Assert.Equal(new[] { SpringUI_Category.LEADERBOARD }, SpringUI_Info.AvailableButtonsList);
         Assert.Same(AssetContainer.SocialUI, Spring.UI.AssetContainer.SocialSprite);
         Assert.Same(AssetContainer.springFont, Spring.UI.AssetContainer.Font);

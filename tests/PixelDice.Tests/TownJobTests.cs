@@ -9,6 +9,7 @@ using PixelDice.Overworld.MapPieceTypes;
 using PixelDice.Overworld.WorldLayout;
 using StandInServer;
 using Xunit;
+using static PixelDice.Tests.GameHarness;
 
 namespace PixelDice.Tests
 {
@@ -17,21 +18,10 @@ namespace PixelDice.Tests
   // buildings where the game draws them.
   public class TownJobTests
   {
-    static object Field(object o, string name)
-    {
-      return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-    }
-
     static Game1 StartInTown(out GameServer server, MapPieceType unbuilt = MapPieceType.Empty)
     {
       Game1 game = GameHarness.Start(out server);
-      Vector2 centre = new Vector2(512, 384);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
+      GameHarness.ToTheWorldMap(game);
       // The areas these levels open are open already: no new area waits to be shown on the map.
       for (int i = 0; i < 3; i++)
       {
@@ -55,14 +45,14 @@ namespace PixelDice.Tests
 
     static OverworldManager Town(Game1 game)
     {
-      return (OverworldManager)Field(Field(game.worldmap, "overworldmanager"), "overworldmanager");
+      return Field<OverworldManager>(Field<object>(game.worldmap, "overworldmanager"), "overworldmanager");
     }
 
     static MapPiece Building(Game1 game, MapPieceType type)
     {
-      foreach (MapLayer layer in (List<MapLayer>)Field(Town(game).layoutmanager, "BaseLayers"))
+      foreach (MapLayer layer in Field<List<MapLayer>>(Town(game).layoutmanager, "BaseLayers"))
       {
-        foreach (MapPiece piece in (MapPiece[,])Field(layer, "MapPieces"))
+        foreach (MapPiece piece in Field<MapPiece[,]>(layer, "MapPieces"))
         {
           if (piece.piecetype == type)
           {
@@ -80,14 +70,6 @@ namespace PixelDice.Tests
       return at + new Vector2(piece.DrawRect.Width, piece.DrawRect.Height * Game1.ScreenRatioUpwardsMultiplier.Y) * piece.scale * Game1.WorldOriginandScale.Z * 0.5f;
     }
 
-    static void Touch(Game game, TouchLocationState state, Vector2 point)
-    {
-      point = point / Game1.ReferenceScreenRes * Game1.ScreenResolution;
-      typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) })
-        .Invoke(null, new object[] { 1, state, point });
-      game.RunOneFrame();
-    }
-
     // A tap on a building; where it answers with its clerk's talk (a random line, or the build
     // screen), the talk's button is tapped as well, once it has come on.
     static void TapBuilding(Game1 game, MapPieceType type)
@@ -96,13 +78,12 @@ namespace PixelDice.Tests
       GameHarness.Frames(game, 100);
       if (OverworldManager.overworldhintmanager.OverWorldHintManagerIsActive)
       {
-        BackOKButton talk = (BackOKButton)Field(OverworldManager.overworldhintmanager, "backbutton");
+        BackOKButton talk = Field<BackOKButton>(OverworldManager.overworldhintmanager, "backbutton");
         GameHarness.Tap(game, talk.Back_OKButton.vLocation);
       }
     }
 
-    // The town scrolls under a finger dragged up it to its lowest row of buildings, where the
-    // police station, tapped, opens its interior.
+    // The town scrolls under a finger dragged up it towards its lowest row of buildings.
     [Fact]
     public void TheTownScrollsUnderADragToItsLowestBuildings()
     {
@@ -121,10 +102,6 @@ namespace PixelDice.Tests
         Touch(game, TouchLocationState.Released, at);
         GameHarness.Frames(game, 30);
         Assert.True(MobileDragController.WorldMapOffsetDrag.Y < drag.Y);
-
-        TapBuilding(game, MapPieceType.Structure_HomeVillage_PoliceStation);
-        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
-        Assert.Equal(MapPieceType.Structure_HomeVillage_PoliceStation, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
       }
       finally
       {
@@ -166,30 +143,6 @@ namespace PixelDice.Tests
         Assert.True(Building(game, MapPieceType.Structure_HomeVillage_CaptureDiceShop).buildingmanager.IsWaitingForReveal);
         TapBuilding(game, MapPieceType.Structure_HomeVillage_CaptureDiceShop);
         GameHarness.FramesUntil(game, () => Player.BuildingConstructionLevel[shop] == 1);
-      }
-      finally
-      {
-        GameHarness.Stop(game, server);
-      }
-    }
-
-    // The quest house opens its interior, the quest board, and its back button closes it again
-    // to the town.
-    [Fact]
-    public void TheQuestHouseOpensItsBoardAndItsBackButtonReturnsToTheTown()
-    {
-      GameServer server;
-      Game1 game = StartInTown(out server);
-      try
-      {
-        TapBuilding(game, MapPieceType.Structure_HomeVillage_QuestHouse);
-        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
-        Assert.Equal(MapPieceType.Structure_HomeVillage_QuestHouse, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
-        GameHarness.Frames(game, 200);
-        object board = Field(Field(game, "shopinteriormanager"), "questinfomanager");
-        GameHarness.Tap(game, ((BackOKButton)Field(board, "okbutton")).Back_OKButton.vLocation);
-        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.None);
-        Assert.True(WorldMap.ViewingOverWorldTown);
       }
       finally
       {
@@ -239,9 +192,9 @@ namespace PixelDice.Tests
         GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.7f, 450));
         GameHarness.Frames(game, 100);
 
-        object sheet = Field(Field(Field(Field(Field(game, "shopinteriormanager"), "cinemaInfoManager"), "watchnommanager"), "redemtionmanager"), "stampsheetmanager");
-        ShopInterirors.CinemaUI.StampSheet.StampEntry sixth = ((ShopInterirors.CinemaUI.StampSheet.StampEntry[,])Field(sheet, "stampentries"))[5, 0];
-        Vector2 centre = (Vector2)typeof(ShopInterirors.CinemaUI.StampSheet.StampEntry).GetField("Center", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        object sheet = Field<object>(Field<object>(Field<object>(Field<object>(Field<object>(game, "shopinteriormanager"), "cinemaInfoManager"), "watchnommanager"), "redemtionmanager"), "stampsheetmanager");
+        ShopInterirors.CinemaUI.StampSheet.StampEntry sixth = Field<ShopInterirors.CinemaUI.StampSheet.StampEntry[,]>(sheet, "stampentries")[5, 0];
+        Vector2 centre = Field<Vector2>(typeof(ShopInterirors.CinemaUI.StampSheet.StampEntry), "Center");
         GameHarness.Tap(game, sixth.vLocation - centre + new Vector2(512, 300));
         GameHarness.Frames(game, 100);
         GameHarness.Tap(game, new Vector2(700, 350));
@@ -361,11 +314,11 @@ namespace PixelDice.Tests
         TapBuilding(game, MapPieceType.Structure_HomeVillage_CryoBuilding);
         GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
         GameHarness.Frames(game, 60);
-        object room = Field(Field(game, "shopinteriormanager"), "cryoroomManager");
-        GameHarness.Tap(game, ((BackOKButton)Field(room, "CryoActivateButton")).Back_OKButton.vLocation);
+        object room = Field<object>(Field<object>(game, "shopinteriormanager"), "cryoroomManager");
+        GameHarness.Tap(game, Field<BackOKButton>(room, "CryoActivateButton").Back_OKButton.vLocation);
         GameHarness.Frames(game, 60);
         // The hero's first monster, the freeze button in the middle, then the pop-up's buy button.
-        ShopInterirors.CryoBuilding.Hero_MonsterScroller scroller = (ShopInterirors.CryoBuilding.Hero_MonsterScroller)Field(Field(room, "monsterswapmanager"), "monsterscroller");
+        ShopInterirors.CryoBuilding.Hero_MonsterScroller scroller = Field<ShopInterirors.CryoBuilding.Hero_MonsterScroller>(Field<object>(room, "monsterswapmanager"), "monsterscroller");
         GameHarness.Tap(game, scroller.Origin + scroller.monstersandslots.monstericoncontainer[0].monstericon.vLocation);
         GameHarness.Frames(game, 60);
         GameHarness.Tap(game, Game1.ReferenceScreenRes * 0.5f);
@@ -412,8 +365,8 @@ namespace PixelDice.Tests
       }
     }
 
-    // The buildings that only tell the player about themselves open their interior, and its
-    // back button closes it to the town again.
+    // The buildings that only tell the player about themselves (the quest house its quest board) open
+    // their interior, and its back button closes it to the town again.
     [Fact]
     public void TheInfoBuildingsOpenAndCloseAgain()
     {
@@ -424,24 +377,25 @@ namespace PixelDice.Tests
         foreach (MapPieceType type in new[] { MapPieceType.Structure_HomeVillage_ArchitectsOffice, MapPieceType.Structure_HomeVillage_CosplayConventionCenter, MapPieceType.Structure_HomeVillage_HallOfRecords,
           MapPieceType.Structure_HomeVillage_JobCenter, MapPieceType.Structure_HomeVillage_DyeShop, MapPieceType.Structure_HomeVillage_MonsterPedia,
           MapPieceType.Structure_HomeVillage_PunkRockClub, MapPieceType.Structure_HomeVillage_GrowthChamber, MapPieceType.Structure_HomeVillage_StickerMuseeum,
-          MapPieceType.Structure_HomeVillage_YardSale, MapPieceType.Structure_HomeVillage_PoliceStation })
+          MapPieceType.Structure_HomeVillage_YardSale, MapPieceType.Structure_HomeVillage_PoliceStation, MapPieceType.Structure_HomeVillage_QuestHouse })
         {
           // Half the taps on a built building answer with its clerk's talk, whose button opens it.
           GameHarness.Tap(game, Where(Building(game, type)));
           if (OverworldManager.overworldhintmanager.OverWorldHintManagerIsActive)
           {
             GameHarness.Frames(game, 60);
-            GameHarness.Tap(game, ((BackOKButton)Field(OverworldManager.overworldhintmanager, "backbutton")).Back_OKButton.vLocation);
+            GameHarness.Tap(game, Field<BackOKButton>(OverworldManager.overworldhintmanager, "backbutton").Back_OKButton.vLocation);
           }
           GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
           Assert.Equal(type, ShopInterirors.ShopInteriorManager.InteriorThatWillBeActivated);
-          object shop = Field(game, "shopinteriormanager");
+          object shop = Field<object>(game, "shopinteriormanager");
           FramedButton back = shop.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(f => f.GetValue(shop))
-            .Where(m => m != null && m.GetType().GetField("okbutton") != null).Select(m => ((BackOKButton)Field(m, "okbutton")).Back_OKButton).Single();
+            .Where(m => m != null && m.GetType().GetField("okbutton") != null).Select(m => Field<BackOKButton>(m, "okbutton").Back_OKButton).Single();
           // The back button takes a tap once it has slid in to its place.
           GameHarness.FramesUntil(game, () => back.CanClick && (back.vLocation - back.TargetLocation).Length() < 8);
           GameHarness.Tap(game, back.TargetLocation);
           GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.None);
+          Assert.True(WorldMap.ViewingOverWorldTown);
           GameHarness.Frames(game, 10);
         }
       }
