@@ -2,7 +2,7 @@
 // what earlier requests stored (accounts and their sub-accounts, names, friend codes, cloud saves, inboxes,
 // parties, leaderboards and event scores). Everything is held in memory while the server runs. Ids go over
 // the wire with the client's prefixes ("PIX|" accounts, "TD1|"/"GOG|"... sub-accounts, "PTDD|"... parties).
-// Receipt checks always answer not valid, so purchases stay unpaid.
+// The receipt check (Google) always answers not valid, so purchases stay unpaid.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,6 @@ using Spring.Comms;
 using Spring.Comms.Errors;
 using Spring.DataBinding;
 using Spring.DataBinding.Data;
-using Spring.DataBinding.Shared.IAP;
 
 namespace StandInServer
 {
@@ -46,8 +45,6 @@ namespace StandInServer
       On<Sub_Login, Sub_LoginResponse>(server, SubLogin);
       On<HeartbeatRequest, HeartbeatResponse>(server, r => new HeartbeatResponse());
       On<GetPixID, GetPixIDResponse>(server, r => { Find(r.PID); return new GetPixIDResponse(); });
-      On<GetDateFromServer, GetDateFromServer_Response>(server, r => new GetDateFromServer_Response());
-      On<Get_GameRegionVersion, Get_GameRegionVersionResponse>(server, r => new Get_GameRegionVersionResponse());
 
       On<GetName, GetNameResponse>(server, r =>
       {
@@ -136,7 +133,6 @@ namespace StandInServer
       });
       On<PushToInbox, PushToInboxResponse>(server, r => { Deliver(r.p, r.r); return new PushToInboxResponse { s = true }; });
       On<GetPixBoxInbox, GetPixBoxInboxResponse>(server, r => new GetPixBoxInboxResponse { PMSG = new List<PixPackage>(Find(r.PID).Inbox) });
-      On<CheckPixBoxInbox, CheckPixBoxInboxResponse>(server, r => new CheckPixBoxInboxResponse { PMSG = new List<PixPackage>(Find(r.PID).Inbox) });
       On<ConfirmPixBoxInbox, ConfirmPixBoxInboxResponse>(server, r =>
       {
         Find(r.PID).Inbox.RemoveAll(message => r.MSGRec.Any(received => received.PPID == message.PPID));
@@ -145,14 +141,6 @@ namespace StandInServer
       // Sent messages are delivered at once, so an outbox is always empty.
       On<CheckPixBoxOutbox, CheckPixBoxOutboxResponse>(server, r => new CheckPixBoxOutboxResponse { PMSG = new List<PixPackage>() });
       On<ConfirmPixBoxOutbox, ConfirmPixBoxOutboxResponse>(server, r => new ConfirmPixBoxOutboxResponse());
-      On<SendPixBoxPackage, SendPixBoxPackageResponse>(server, r =>
-      {
-        foreach (string recipient in r.RECID)
-        {
-          Deliver(r.PPCKG, recipient);
-        }
-        return new SendPixBoxPackageResponse { PPID = r.PPCKG.PPID, PLOH = r.PPCKG.PLOH };
-      });
 
       On<AddOrUpdateLeaderboard, AddOrUpdateLeaderboardResponse>(server, r => { mBoard[r.i] = r; return new AddOrUpdateLeaderboardResponse { s = true }; });
       On<GetLeaderboard, GetLeaderboardResponse>(server, r => new GetLeaderboardResponse
@@ -165,9 +153,6 @@ namespace StandInServer
       RegisterEvents(server);
 
       On<IAP_GoogleCheck, IAP_GoogleCheckResponse>(server, r => new IAP_GoogleCheckResponse { SUCCED = false });
-      On<IAP_GoogleCheckV2, IAP_GoogleCheckResponseV2>(server, r => new IAP_GoogleCheckResponseV2 { responseCode = IAP_ResponseResult.FAILED });
-      On<IAP_AmazonCheck, IAP_AmazonCheckResponse>(server, r => new IAP_AmazonCheckResponse { S = false });
-      On<IAP_IOSCheck, IAP_IOSCheckResponse>(server, r => { throw new Refusal("RECEIPT NOT VALID"); });
     }
 
     void RegisterParties(GameServer server)
@@ -274,8 +259,6 @@ namespace StandInServer
         }
         return new Set_GameEventSubmitEventRequest_Response { Updated = better };
       });
-      On<Set_GameEventCollectReward, Set_GameEventCollectReward_Return>(server, r => new Set_GameEventCollectReward_Return());
-      On<Set_GameEventParticipationRequest, Set_GameEventParticipationRequest_Return>(server, r => new Set_GameEventParticipationRequest_Return());
       On<Get_GameEventLeaderBoard, Get_GameEventLeaderBoard_Response>(server, r =>
       {
         Dictionary<string, LBE_Packet> scores;

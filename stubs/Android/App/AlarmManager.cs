@@ -1,7 +1,5 @@
-// Stand-in for Xamarin.Android's Android.App.AlarmManager: alarms are recorded (one per pending
-// intent: setting it again replaces the earlier one, as on Android) and printed; nothing fires them.
+// Stand-in for Xamarin.Android's Android.App.AlarmManager: alarms are printed; nothing fires them.
 using System;
-using System.Collections.Generic;
 
 namespace Android.App
 {
@@ -10,34 +8,19 @@ namespace Android.App
     public const long IntervalHour = 3600000L;
     public const long IntervalDay = 86400000L;
 
-    readonly Dictionary<PendingIntent, string> alarms = new Dictionary<PendingIntent, string>();
-
     public void Set(AlarmType type, long triggerAtMillis, PendingIntent operation)
     {
-      Record(operation, type + " at " + triggerAtMillis);
+      Console.WriteLine("[Android] alarm " + type + " at " + triggerAtMillis + " ms " + operation);
     }
 
     public void SetInexactRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation)
     {
-      Record(operation, type + " at " + triggerAtMillis + " every " + intervalMillis);
+      Console.WriteLine("[Android] alarm " + type + " at " + triggerAtMillis + " every " + intervalMillis + " ms " + operation);
     }
 
     public void Cancel(PendingIntent operation)
     {
-      lock (alarms)
-      {
-        alarms.Remove(operation);
-      }
       Console.WriteLine("[Android] alarm cancelled " + operation);
-    }
-
-    void Record(PendingIntent operation, string when)
-    {
-      lock (alarms)
-      {
-        alarms[operation] = when;
-      }
-      Console.WriteLine("[Android] alarm " + when + " ms " + operation);
     }
   }
 }
