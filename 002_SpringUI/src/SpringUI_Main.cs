@@ -103,7 +103,7 @@ namespace Spring.UI
         /// <param name="spritesheet"></param>
         /// <param name="WillLerpOn"></param>
         /// <param name="useAldezoCloudSave"></param>
-        public static void SetUpSpringUI(SpringFont font, Texture2D spritesheet, List<SocialType> LinksToAldezoGames, List<SpringUI_Category> availablebuttons, SocialType Theme, bool WillLerpOn = true, bool WillLerpOff = true, float topPad = 0.0f, float bottomPad = 0.0f, float leftPad = 0.0f, float rightPad = 0.0f, bool useAldezoCloudSave = true)
+        public static void SetUpSpringUI(SpringFont font, Texture2D spritesheet, List<SocialType> LinksToAldezoGames, List<SpringUI_Category> availablebuttons, List<SocialType> availablelogintypes, SocialType Theme, bool WillLerpOn = true, bool WillLerpOff = true, float topPad = 0.0f, float bottomPad = 0.0f, float leftPad = 0.0f, float rightPad = 0.0f, bool useAldezoCloudSave = true)
         {
             // Setup always starts from a fresh instance, so calling it again also resets the
             // lerper and clears the linked social lists.
@@ -118,11 +118,15 @@ namespace Spring.UI
             SpringUI_Info.PanelsWillLerpOn_OnStart = WillLerpOn;
             SpringUI_Info.UseAldezoServerCloudSave = useAldezoCloudSave;
 
-            // The list is appended to after the constructor has cleared it, so it holds exactly
-            // the passed entries plus later AddLinkedGameAccountTypes calls.
+            // The lists are appended to after the constructor has cleared them, so they hold
+            // exactly the passed entries plus later AddLinkedGameAccountTypes calls.
             for (int i = 0; i < LinksToAldezoGames.Count; i++)
             {
                 LinkedGameAccountSocials.Add(LinksToAldezoGames[i]);
+            }
+            for (int i = 0; i < availablelogintypes.Count; i++)
+            {
+                LinkedSocialLogins.Add(availablelogintypes[i]);
             }
 
             SetAvailableModes(availablebuttons);

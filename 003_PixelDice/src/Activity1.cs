@@ -1,5 +1,5 @@
-// Stand-in for the game's Android host activity (a host program, not in the tree): only what the game's
-// files use of it and what the host handed on to the libraries. The program's start creates it.
+// The program's own activity, which its start (Program.cs) creates as the Android host created the game's
+// activity: only what the game's files use of it and what the host handed on to the libraries.
 using Android.App;
 using Android.Content;
 using SEngine.Localization;

@@ -28,8 +28,15 @@ namespace PixelDice.SpringUI
                 SpringUI_Category.LEADERBOARD //Country Leaderboard
             };
 
+            // The social logins the start sets up (SocialManagerMain.OnCreate_Android): Google Play games and Facebook
+            List<SocialType> logins = new List<SocialType>()
+            {
+                SocialType.GooglePlayServices,
+                SocialType.Facebook
+            };
+
             // Aim of SpringUI Init is to call SpringUI_Main.SetupSpringUI and set the relevant variables up
-            SpringUI_Main.SetUpSpringUI(AssetContainer.springFont, AssetContainer.SocialUI, features, categories,
+            SpringUI_Main.SetUpSpringUI(AssetContainer.springFont, AssetContainer.SocialUI, features, categories, logins,
                 SocialType.MOBILE_RATING,
                 true, // Allow opening URLs?
                 true, // Allow Back Buttons to work?
