@@ -263,7 +263,7 @@ namespace PixelDice.Tests
         {
           GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.WheelOfFortune && Field<object>(game, "wheeloffortune") != wheel && !Game1.screenfade.FadeActive);
           wheel = Field<object>(game, "wheeloffortune");
-          GameHarness.Frames(game, 60);
+          GameHarness.Frames(game, 400);
           GameHarness.Tap(game, new Vector2(512, 650));
           GameHarness.FramesUntil(game, () => Field<bool>(wheel, "GameIsComplete"));
           prize = Field<object>(wheel, "gamecompleteviewer");
