@@ -171,6 +171,8 @@ namespace PixelDice
         {
             IAP_OverLayController.IAPViewerActive = false;
             IAP_OverLayController.IAPScreenIsExitedAndReturningToPreviousView = true;
+            // Stops the town from acting on the lift of the tap that closed the store.
+            Overworld.OverworldManager.CancelReleaseTaps = true;
 
             if (ReturnToResetStaminaPurchaseScreen)
             {

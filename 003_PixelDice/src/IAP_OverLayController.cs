@@ -70,8 +70,13 @@ namespace PixelDice
                     iapoverlay.UpdateIAPSCreen(DeltaTime, MultiTouchTapArray, game1instance, GameFont);
                 }
                     // While either screen is up, the frame's input is cleared after it has been
-                    // handled, so the game underneath never sees those taps.
-                    game1instance.EmptyInput_EachFrame();
+                    // handled, so the game underneath never sees those taps. On the frame the store
+                    // closes onto the town it is kept, as the interiors' exit does, so the town sees
+                    // the finger still down and cancels its lift.
+                    if (IAPViewerActive || !WorldMap.ViewingOverWorldTown || Game1.overlaymode != OverlayMode.None)
+                    {
+                        game1instance.EmptyInput_EachFrame();
+                    }
                
             }
         }

@@ -282,6 +282,14 @@ namespace PixelDice.Tests
         GameHarness.Tap(game, firstRow);
         Assert.Equal(dice - GameBalancing_UncutDiceToGold.UnctDiceToCoins_DiceCountLvl1, player.UncutDiceCount);
         Assert.Equal(coins + GameBalancing_UncutDiceToGold.UncutTransaltesToThisMuchGold_Lvl1, player.Coins);
+
+        // Its back button closes it to the town, and the lift of that tap opens nothing under it.
+        GameHarness.Tap(game, new Vector2(100, 700));
+        GameHarness.Frames(game, 60);
+        Assert.False(IAP_OverLayController.IAPViewerActive);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+        Assert.False(OverworldManager.overworldhintmanager.OverWorldHintManagerIsActive);
+        Assert.True(WorldMap.ViewingOverWorldTown);
       }
       finally
       {
@@ -307,6 +315,39 @@ namespace PixelDice.Tests
         GameHarness.FramesUntil(game, () => !Game1.PDelay.bActive);
         Assert.Equal(0, Player.PlayerHasPurchasedFirstTimeBuyerPack);
         Assert.True(IAP_OverLayController.IAPViewerActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The hunters house sends the hero on a hunt for uncut dice: the monster caught is revealed,
+    // and the reveal's finish button goes back to the town.
+    [Fact]
+    public void AHuntFromTheHuntersHouseEndsBackInTheTown()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
+        int monsters = hero.PetMonsters.Count(m => m.MonsterID != -1);
+        UncutDice.AddUncutDice(GameBalancing_MonsterHunterPriceTeirs.GetUncutDiceCostFromMonsterHunterProiceTeir(2), game.localplayer);
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_HuntersHouse);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.MonsterHunterScreen);
+        GameHarness.Frames(game, 100);
+        // The go-hunt button, then the hunt page's own, then the reveal's finish button, all at the right.
+        GameHarness.Tap(game, new Vector2(924, 700));
+        GameHarness.Frames(game, 100);
+        GameHarness.Tap(game, new Vector2(784, 580));
+        Assert.True(MonsterHunter.MonsterHunterScreenManager.isCurrentlyHunting);
+        GameHarness.Frames(game, 600);
+        GameHarness.Tap(game, new Vector2(924, 700));
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.None && !MonsterHunter.MonsterHunterScreenManager.isCurrentlyHunting);
+        GameHarness.Frames(game, 60);
+        Assert.Equal(monsters + 1, hero.PetMonsters.Count(m => m.MonsterID != -1));
+        Assert.True(WorldMap.ViewingOverWorldTown);
       }
       finally
       {
