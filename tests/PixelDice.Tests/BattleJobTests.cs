@@ -20,14 +20,7 @@ namespace PixelDice.Tests
     static Game1 ToTheWorldMap(out GameServer server)
     {
       Game1 game = GameHarness.Start(out server);
-      Vector2 centre = new Vector2(512, 384);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-      GameHarness.Frames(game, 60);
+      GameHarness.ToTheWorldMap(game);
       return game;
     }
 
@@ -319,10 +312,17 @@ namespace PixelDice.Tests
       Game1 game = GameHarness.Start(out server);
       try
       {
-        PvpJobTests.ToTheMap(game, 7, 1);
+        GameHarness.ToTheWorldMap(game, player =>
+        {
+          Player.CompletedLevelsPerArea[0] = 7;
+          Player.UnlockedLevelsPerArea[0] = 7;
+          Player.CompletedLevelsPerArea[1] = 1;
+          Player.UnlockedLevelsPerArea[1] = 2;
+          Array.Fill(Player.TutorialsCompletedArray, true);
+          player.heroes[0].battledata.CurrentXPLevel = 40;
+          player.heroes[0].battledata.CaptureDice = 20;
+        });
         Hero hero = game.localplayer.heroes[0];
-        hero.battledata.CurrentXPLevel = 40;
-        hero.battledata.CaptureDice = 20;
         StartFromTheShop(game, ToTheShop(game, 6));
         int caught = -1;
         bool diceGame = false;

@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using PixelDice.Database;
 using PixelDice.StickerCollectionScreen;
 using Microsoft.Xna.Framework;
@@ -24,71 +18,18 @@ namespace PixelDice.Tests
     // Boots the game to the world map, with the progress of a player who has played the given
     // number of levels in each area (and seen the first monster on the way, which the save checks),
     // set where the splash's load has put the save, before the menu is built.
-    internal static void ToTheMap(Game1 game, params byte[] levels)
+    static void ToTheMap(Game1 game, params byte[] levels)
     {
-      Vector2 centre = new Vector2(512, 384);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview && !Game1.screenfade.FadeActive);
-      for (int a = 0; a < levels.Length; a++)
+      ToTheWorldMap(game, player =>
       {
-        Player.CompletedLevelsPerArea[a] = levels[a];
-        Player.UnlockedLevelsPerArea[a] = (byte)Math.Min(levels[a] + 1, 7);
-      }
-      Array.Fill(Player.TutorialsCompletedArray, true);
-      game.localplayer.MonstersSeenOrCaptured[1] = -1;
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && !Game1.screenfade.FadeActive);
-      GameHarness.Frames(game, 80);
-      GameHarness.Tap(game, centre);
-      GameHarness.FramesUntil(game, () => Game1.menustate == MenuState.Quests);
-      GameHarness.Frames(game, 60);
-    }
-
-    // The time services the settings point at this machine, as the stand-in server's start serves
-    // them, until the listeners stop: the daytime service on 127.0.0.1 port 13 (PIXELDICE_DAYTIME_HOST's
-    // default) in the NIST servers' form, and the time URL (PIXELDICE_TIME_URL, set here to a port of
-    // its own) answering one quoted line.
-    static TcpListener[] TimeServices()
-    {
-      TcpListener url = Serve(0, true, () =>
-      {
-        string body = "\"" + DateTime.UtcNow.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\"\n";
-        return "HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body;
-      });
-      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)url.LocalEndpoint).Port + "/Live");
-      return new[] { url, Serve(13, false, () => "\n60000 " + DateTime.UtcNow.ToString("yy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " 00 0 0   0.0 UTC(NIST) *\n") };
-    }
-
-    static TcpListener Serve(int port, bool request, Func<string> answer)
-    {
-      var listener = new TcpListener(IPAddress.Loopback, port);
-      listener.Start();
-      Task.Run(() =>
-      {
-        try
+        for (int a = 0; a < levels.Length; a++)
         {
-          while (true)
-          {
-            using (Socket client = listener.AcceptSocket())
-            {
-              if (request)
-              {
-                client.Receive(new byte[1024]);
-              }
-              client.Send(Encoding.ASCII.GetBytes(answer()));
-            }
-          }
+          Player.CompletedLevelsPerArea[a] = levels[a];
+          Player.UnlockedLevelsPerArea[a] = (byte)Math.Min(levels[a] + 1, 7);
         }
-        catch (SocketException)
-        {
-        }
+        Array.Fill(Player.TutorialsCompletedArray, true);
+        player.MonstersSeenOrCaptured[1] = -1;
       });
-      return listener;
-    }
-
-    static void Stop(TcpListener[] services)
-    {
-      Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
-      Array.ForEach(services, service => service.Stop());
     }
 
     // Another player's party in the hero party table, as the game uploads one: the trophy dice
@@ -149,24 +90,66 @@ namespace PixelDice.Tests
       GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
     }
 
-    [Fact]
-    public void TheHuntingGroundsFindAnotherPlayersPartyAndStartTheBattle()
+    // Taps through the trophy dice reveal's pages until the lobby is back and takes taps. The tap
+    // stands where the new freezes page has its continue button (the left one), which passes that page.
+    static void RevealToTheLobby(Game1 game)
     {
-      TcpListener[] time = TimeServices();
+      for (int i = 0; i < 60 && HuntingGroundsManager.huntingGroundMode != HuntingGroundsMode.ModeSelect; i++)
+      {
+        GameHarness.Tap(game, new Vector2(304, 710));
+        GameHarness.Frames(game, 20);
+      }
+      Assert.Equal(HuntingGroundsMode.ModeSelect, HuntingGroundsManager.huntingGroundMode);
+      GameHarness.Frames(game, 60);
+    }
+
+    // Two battles of another player against the player's party (dice taken from him) are stored for
+    // the player, who has played before and holds trophy dice (as a save holds them). Arriving from
+    // the map, the lobby's trophy dice reveal downloads them and saves them with the player; the
+    // battle records table shows them as revenge rows, and a row's revenge box fetches that player's
+    // party and starts the battle against it for the dice he took, the record leaving the table.
+    [Fact]
+    public void TheBattleRecordsTableStartsARevengeBattle()
+    {
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
         ToTheMap(game, 7, 6);
-        OpponentParty(game.localplayer.heroes[1]);
-        ToTheArenaBattle(game);
-        Assert.True(Game1.PVP_Active);
+        Hero rival = game.localplayer.heroes[1];
+        OpponentParty(rival);
+        Assert.Equal(0, PlayerDataClient.SaveLevelStatusToTable("rival", new[] { rival }));
+        for (int stolen = 2; stolen < 4; stolen++)
+        {
+          var record = new PixelDice.PVP_Mode.PVPBattleRecord { opponentID = "rival", opponentDisplayName = "Rival", opponentHeroIndex = (byte)rival.TemplateCharacterArrayIndexID, trophyDiceStolen = stolen, hasLocalHeroLost = true };
+          // The Google Play player of this machine, whose ID is its user name.
+          Assert.Equal(0, PlayerDataClient.WriteBattleEntryToTable(Environment.UserName, record.ToMemoryStream()));
+        }
+        Player.Stat_AllTime_MultiplayerGamesPlayed = 1;
+        Player.TrophyDiceCount = 5;
+        ToTheLobby(game);
+        RevealToTheLobby(game);
+        // The records are saved with the player: the game's load of the saved records finds them.
+        PixelDice.PVP_Mode.PVPBattleRecord_Manager.LoadlocalbattleRecords(game.localplayer);
+        Assert.Equal(2, PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords.Count);
+        GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
+        GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
+        object table = Field<object>(Field<BattleRecord_ViewManager>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "battleresults"), "BattleResultsTable");
+        Assert.Equal(2, Field<List<TableEntry_BattleResults>>(table, "tableentries").Count);
+        // The first row's revenge box, the table's last column (the table is 800 wide, centred, its
+        // rows 75 high from 250).
+        GameHarness.Tap(game, new Vector2(862, 287));
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+        Assert.True(PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle);
         Assert.Equal("rival", PVP_GameManager.OpponentID);
-        Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+        Assert.Equal(rival.TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+        // The revenge stake the battle shows: the 3 dice taken (the newest record, first) and 2 more.
+        Assert.Equal(5, PVP_GameManager.OponentVulnerableDice + PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
+        Assert.Single(PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords);
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -177,8 +160,8 @@ namespace PixelDice.Tests
     [Fact]
     public void TheUpgradeTreeBuysTheFirstRungForCoins()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -196,7 +179,6 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -206,8 +188,8 @@ namespace PixelDice.Tests
     [Fact]
     public void TheLeaderboardsPanelSlidesInFromTheLobbyAndBack()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -223,20 +205,21 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
 
-    // A won PVP battle leads from the results to the prize wheel: its button stops the wheel, and
-    // leaving gives the prize (the gold won counted) and goes on to the hunting grounds, or a respin
-    // to the wheel again. The player's hero is five levels above the other player's with doubling
-    // attack dice (as a save holds them), so the battle is won.
+    // The hunting grounds find the other player's party on the hero party table and start the PVP
+    // battle against that hero. A won PVP battle leads from the results to the prize wheel: its button
+    // stops the wheel, and leaving gives the prize (the gold won counted) and goes on to the hunting
+    // grounds, or a respin to the wheel again; there the trophy dice reveal plays out to the lobby,
+    // ready for another battle. The player's hero is five levels above the other player's with
+    // doubling attack dice (as a save holds them), so the battle is won.
     [Fact]
     public void APvpWinSpinsThePrizeWheel()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -250,6 +233,9 @@ namespace PixelDice.Tests
           if (hero.ActiveDiceList[i] == DiceType.Attack) hero.ActiveDiceList[i] = DiceType.AttackDiceTimestwo;
         }
         ToTheArenaBattle(game);
+        Assert.True(Game1.PVP_Active);
+        Assert.Equal("rival", PVP_GameManager.OpponentID);
+        Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
         for (int i = 0; i < 20000 && Game1.gamestate != GameState.WheelOfFortune; i++)
         {
           Vector2 tap = new Vector2(512, 150);
@@ -273,10 +259,32 @@ namespace PixelDice.Tests
         WheelOfFortune.WheelOutcome outcome = Field<WheelOfFortune.WheelOutcome>(prize, "resulttype");
         Assert.Equal(outcome == WheelOfFortune.WheelOutcome.ReSpin ? GameState.WheelOfFortuneSetUp : GameState.HuntingGroundsSetUp, Game1.nextgamestate);
         Assert.Equal(coins + (outcome == WheelOfFortune.WheelOutcome.Gold ? Field<int>(prize, "Gold") : 0), game.localplayer.Coins);
+        // A respin spins the wheel again until it gives its prize.
+        while (outcome == WheelOfFortune.WheelOutcome.ReSpin)
+        {
+          GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.WheelOfFortune && Field<object>(game, "wheeloffortune") != wheel && !Game1.screenfade.FadeActive);
+          wheel = Field<object>(game, "wheeloffortune");
+          GameHarness.Frames(game, 400);
+          GameHarness.Tap(game, new Vector2(512, 650));
+          GameHarness.FramesUntil(game, () => Field<bool>(wheel, "GameIsComplete"));
+          prize = Field<object>(wheel, "gamecompleteviewer");
+          GameHarness.Tap(game, new Vector2(512, 384));
+          GameHarness.FramesUntil(game, () => Field<bool>(prize, "Fading"));
+          outcome = Field<WheelOfFortune.WheelOutcome>(prize, "resulttype");
+        }
+        // Back in the lobby, the trophy dice reveal reads the battle's result and offers more freezes,
+        // which the player passes by its continue button; the lobby comes back, its start button once
+        // the PVP stamina has come back (ten minutes after the battle).
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.HuntingGrounds && HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.WaitingForFrozen);
+        RevealToTheLobby(game);
+        game.localplayer.TimeSinceLastPVPBattle = game.localplayer.TimeSinceLastPVPBattle.AddMinutes(-GameBalanceStats.TimeForReturningFromPVPBattle);
+        GameHarness.FramesUntil(game, () => LobbyButton(game, ButtonResult.StartHuntingGroundsMode) != null);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
+        GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -286,8 +294,8 @@ namespace PixelDice.Tests
     [Fact]
     public void TheContentHubStartsAnEventLevelForOneEventStamina()
     {
-      TcpListener[] time = TimeServices();
       GameServer server;
+      ServeTime();
       Game1 game = GameHarness.Start(out server);
       try
       {
@@ -307,7 +315,6 @@ namespace PixelDice.Tests
       }
       finally
       {
-        Stop(time);
         GameHarness.Stop(game, server);
       }
     }
@@ -420,7 +427,7 @@ namespace PixelDice.Tests
         MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
         GameHarness.Tap(game, tower.vLocation);
         GameHarness.Frames(game, 120);
-        object stickers = typeof(CharacterSelect).GetField("stickerviewbutton", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        object stickers = Field<object>(typeof(CharacterSelect), "stickerviewbutton");
         GameHarness.Tap(game, Field<FramedButton>(stickers, "btn").vLocation);
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.StickerViewer && !Game1.screenfade.FadeActive);
         GameHarness.Frames(game, 120);
