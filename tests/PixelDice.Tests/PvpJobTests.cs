@@ -323,10 +323,10 @@ namespace PixelDice.Tests
     // shop's start lead to the tower's intro, and a tap from there into the tower's first floor: its
     // store, five rooms (the monsters worn down to 1 health, the hero kept at 1000 health, which none
     // of their blows takes at once) and the treasure room, whose machine gives a sticker. In the next
-    // room the hero, worn down to 1 health, falls: the floor's results, then the continue screen,
-    // whose continue sends the second hero into that room; when he falls too, its one button stops,
-    // the floor reward screen records that room, and a tap goes on to the album, which takes in the
-    // tower's sticker.
+    // room (its monsters left as they come) the hero, worn down to 1 health, falls: the floor's
+    // results, then the continue screen, whose continue sends the second hero into that room; when he
+    // falls too, its one button stops, the floor reward screen records that room, and a tap goes on
+    // to the album, which takes in the tower's sticker.
     [Fact]
     public void TheRiskyTowersFirstFloorLeadsThroughItsTreasureRoomToTheContinueScreenAndTheFloorReward()
     {
@@ -355,10 +355,14 @@ namespace PixelDice.Tests
         HashSet<GameRoundState> rounds = new HashSet<GameRoundState>();
         BattleJobTests.Play(game, () =>
         {
+          if (Game1.CurrentRoom == 6)
+          {
+            return true;
+          }
           rounds.Add(Game1.gameroundstate);
           Array.ForEach(game.monsters, m => m.battledata.Health = Math.Min(m.battledata.Health, 1));
           first.battledata.Health = first.battledata.MaxHealth = 1000;
-          return Game1.CurrentRoom == 6 && Game1.gameroundstate == GameRoundState.DungeonIntro;
+          return false;
         });
         Assert.Contains(GameRoundState.TreasureRoom, rounds);
         int sticker = Assert.Single(StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower);
