@@ -139,17 +139,28 @@ namespace PixelDice.Tests
       Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
     }
 
-    // The game's server requests run through (where a game runs them), the connection closes and the
-    // game's connection manager stops listening to the comms until the next game's start.
+    // The game's server requests run through (where a game runs them), and so do the comms' own once the
+    // game is paused as a closing app is (its heartbeat stops): a heartbeat the close cut off would time
+    // out and start a session (HeartbeatResponseHandler) on the next test's connection. Then the
+    // connection closes and the game's connection manager stops listening to the comms, unpaused, until
+    // the next game's start.
     public static void Stop(Game game, GameServer server)
     {
       if (game != null)
       {
         FramesUntil(game, () => !ServerQueryManager.IsRunningServerRequest);
       }
+      AdminCommManager.Instance.OnAppPaused();
+      for (int i = 0; i < 220 && SpringCommManager.Singleton.mNumberOfRunningRequest > 0; i++)
+      {
+        System.Threading.Thread.Sleep(50);
+      }
       SpringCommManager.Singleton.ForceDisconnect();
       SpringCommManager.Singleton.TCPSocketInterManager.SocketLists.Remove(AdminCommManager.Instance);
-      typeof(AdminCommManager).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);
+      foreach (string field in new[] { "initialized", "paused" })
+      {
+        typeof(AdminCommManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdminCommManager.Instance, false);
+      }
       server?.Stop();
       StopTime();
     }
