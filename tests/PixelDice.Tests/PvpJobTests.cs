@@ -213,8 +213,9 @@ namespace PixelDice.Tests
     // battle against that hero. A won PVP battle leads from the results to the prize wheel: its button
     // stops the wheel, and leaving gives the prize (the gold won counted) and goes on to the hunting
     // grounds, or a respin to the wheel again; there the trophy dice reveal plays out to the lobby,
-    // ready for another battle. The player's hero is five levels above the other player's with
-    // doubling attack dice (as a save holds them), so the battle is won.
+    // ready for another battle. The player's hero is five levels above the other player's (as far as
+    // the party search reaches) with doubling attack dice (as a save holds them), and holds out in the
+    // battle with 1000 health, so the battle is won.
     [Fact]
     public void APvpWinSpinsThePrizeWheel()
     {
@@ -234,6 +235,7 @@ namespace PixelDice.Tests
         }
         ToTheArenaBattle(game);
         Assert.True(Game1.PVP_Active);
+        hero.Health = hero.MaxHealth = 1000;
         Assert.Equal("rival", PVP_GameManager.OpponentID);
         Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
         for (int i = 0; i < 20000 && Game1.gamestate != GameState.WheelOfFortune; i++)
