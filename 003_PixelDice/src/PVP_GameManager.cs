@@ -229,6 +229,7 @@ namespace PixelDice
         {
             RecievingBattleRecordsFromServer = false;
             PixelDice.PVP_Mode.PVPBattleRecord_Manager.AddNewBattleRecordsToList(localplayer);
+            ClearBattleRecord();
         }
 
         public static void OnBattleRecordFailure()

@@ -79,15 +79,41 @@ namespace PixelDice.Tests
       return Array.Find(Field<FramedButton[]>(select.buttons, "buttons"), b => b.buttonresult == result);
     }
 
+    // The lobby's start button, once there (the PVP stamina back), opens the battle records table.
+    static object ToTheRecordsTable(Game1 game)
+    {
+      GameHarness.FramesUntil(game, () => LobbyButton(game, ButtonResult.StartHuntingGroundsMode) != null);
+      GameHarness.Frames(game, 60);
+      GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
+      GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
+      return Field<object>(Field<BattleRecord_ViewManager>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "battleresults"), "BattleResultsTable");
+    }
+
     // The lobby's start button opens the battle records, whose random-enemy button finds the other
     // player's party on the hero party table and starts the PVP battle against that hero.
     static void ToTheArenaBattle(Game1 game)
     {
       ToTheLobby(game);
-      GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
-      GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
+      ToTheRecordsTable(game);
       GameHarness.Tap(game, new Vector2(512, TableEntry_BattleResults.RandomEnemyButtonHeight));
       GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+    }
+
+    // Plays the battle as a player does (each rolling die stopped, the attack button tapped while the
+    // dice give an attack) and taps on through its results, until done.
+    static void PlayTheBattle(Game1 game, Func<bool> done)
+    {
+      for (int i = 0; i < 20000 && !done(); i++)
+      {
+        Vector2 tap = new Vector2(512, 150);
+        if (Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
+        {
+          Dice rolling = Array.Find(Field<Dice[]>(game, "Gamedice"), d => d.rolling);
+          tap = rolling != null ? rolling.vLocation + Field<Vector2>(game, "DiceHudTargetOffset") : game.CurrentAttackValue > 0 ? Field<GameObject>(game, "AttackButtonHighLight").vLocation : -Vector2.One;
+        }
+        if (tap.X >= 0) GameHarness.Tap(game, tap);
+        GameHarness.Frames(game, 13);
+      }
     }
 
     // Taps through the trophy dice reveal's pages until the lobby is back and takes taps. The tap
@@ -107,7 +133,8 @@ namespace PixelDice.Tests
     // the player, who has played before and holds trophy dice (as a save holds them). Arriving from
     // the map, the lobby's trophy dice reveal downloads them and saves them with the player; the
     // battle records table shows them as revenge rows, and a row's revenge box fetches that player's
-    // party and starts the battle against it for the dice he took, the record leaving the table.
+    // party and starts the battle against it for the dice he took, the record leaving the table. The
+    // download empties the player's battle slot, so after the battle the avenged record stays gone.
     [Fact]
     public void TheBattleRecordsTableStartsARevengeBattle()
     {
@@ -133,9 +160,7 @@ namespace PixelDice.Tests
         // The records are saved with the player: the game's load of the saved records finds them.
         PixelDice.PVP_Mode.PVPBattleRecord_Manager.LoadlocalbattleRecords(game.localplayer);
         Assert.Equal(2, PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords.Count);
-        GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
-        GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
-        object table = Field<object>(Field<BattleRecord_ViewManager>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "battleresults"), "BattleResultsTable");
+        object table = ToTheRecordsTable(game);
         Assert.Equal(2, Field<List<TableEntry_BattleResults>>(table, "tableentries").Count);
         // The first row's revenge box, the table's last column (the table is 800 wide, centred, its
         // rows 75 high from 250).
@@ -147,6 +172,18 @@ namespace PixelDice.Tests
         // The revenge stake the battle shows: the 3 dice taken (the newest record, first) and 2 more.
         Assert.Equal(5, PVP_GameManager.OponentVulnerableDice + PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
         Assert.Single(PixelDice.PVP_Mode.PVPBattleRecord_Manager.localbattlerecords);
+        // The player loses the battle (his heroes at 1 health); back in the lobby, the records table
+        // holds the other record only: the first download emptied the player's battle slot.
+        foreach (Hero hero in game.localplayer.heroes) hero.battledata.Health = 1;
+        PlayTheBattle(game, () => Game1.gamestate == GameState.HuntingGrounds && HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.WaitingForFrozen);
+        RevealToTheLobby(game);
+        var slot = new List<MemoryStream>();
+        string version = "";
+        Assert.Equal(0, PlayerDataClient.GetBattleEntryFromTable(Environment.UserName, ref slot, ref version));
+        Assert.Empty(slot);
+        game.localplayer.TimeSinceLastPVPBattle = game.localplayer.TimeSinceLastPVPBattle.AddMinutes(-GameBalanceStats.TimeForReturningFromPVPBattle);
+        table = ToTheRecordsTable(game);
+        Assert.Equal(2, Assert.Single(Field<List<TableEntry_BattleResults>>(table, "tableentries")).MasterPvPBattleRecord.trophyDiceStolen);
       }
       finally
       {
@@ -238,17 +275,7 @@ namespace PixelDice.Tests
         hero.Health = hero.MaxHealth = 1000;
         Assert.Equal("rival", PVP_GameManager.OpponentID);
         Assert.Equal(game.localplayer.heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
-        for (int i = 0; i < 20000 && Game1.gamestate != GameState.WheelOfFortune; i++)
-        {
-          Vector2 tap = new Vector2(512, 150);
-          if (Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
-          {
-            Dice rolling = Array.Find(Field<Dice[]>(game, "Gamedice"), d => d.rolling);
-            tap = rolling != null ? rolling.vLocation + Field<Vector2>(game, "DiceHudTargetOffset") : game.CurrentAttackValue > 0 ? Field<GameObject>(game, "AttackButtonHighLight").vLocation : -Vector2.One;
-          }
-          if (tap.X >= 0) GameHarness.Tap(game, tap);
-          GameHarness.Frames(game, 13);
-        }
+        PlayTheBattle(game, () => Game1.gamestate == GameState.WheelOfFortune);
         Assert.False(Game1.LevelFailed);
         GameHarness.Frames(game, 400);
         int coins = game.localplayer.Coins;
@@ -280,10 +307,7 @@ namespace PixelDice.Tests
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.HuntingGrounds && HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.WaitingForFrozen);
         RevealToTheLobby(game);
         game.localplayer.TimeSinceLastPVPBattle = game.localplayer.TimeSinceLastPVPBattle.AddMinutes(-GameBalanceStats.TimeForReturningFromPVPBattle);
-        GameHarness.FramesUntil(game, () => LobbyButton(game, ButtonResult.StartHuntingGroundsMode) != null);
-        GameHarness.Frames(game, 60);
-        GameHarness.Tap(game, LobbyButton(game, ButtonResult.StartHuntingGroundsMode).vLocation);
-        GameHarness.FramesUntil(game, () => HuntingGroundsManager.huntingGroundMode == HuntingGroundsMode.BattleRecordsViewerPreBattle && !Game1.screenfade.FadeActive);
+        ToTheRecordsTable(game);
       }
       finally
       {
