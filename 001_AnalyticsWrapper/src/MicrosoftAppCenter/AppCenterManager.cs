@@ -36,6 +36,11 @@ namespace AnalyticsWrapper.MicrosoftAppCenter
             {
                 return;
             }
+            crashManager = new CrashManager();
+            if (enableCrashes)
+            {
+                crashManager.SetConfirmationHook(appContext);
+            }
             if(enableCrashes && !enableAnalytics)
             {
                 AppCenter.Start(appSecret, typeof(Crashes));
@@ -46,10 +51,9 @@ namespace AnalyticsWrapper.MicrosoftAppCenter
             {
                 AppCenter.Start(appSecret, typeof(Analytics), typeof(Crashes));
             }
-            // Created only after a successful start, so these stay null when Initialize returned
+            // Created only when a service starts, so these stay null when Initialize returned
             // early.
             analyticsManager = new AnalyticsManager();
-            crashManager = new CrashManager();
 
             // Both Init calls are async void and are not awaited, so this task finishes before
             // their state is set, and their exceptions are not observed here.
@@ -95,8 +99,8 @@ namespace AnalyticsWrapper.MicrosoftAppCenter
             internal async void Init(Context appContext)
             {
                 IsEnabled = await Crashes.IsEnabledAsync();
-                // Only when crashes are enabled is the last session checked, and only then is the
-                // confirmation hook installed.
+                // Only when crashes are enabled is the last session checked; the confirmation hook
+                // was installed by Initialize before the start.
                 if (IsEnabled)
                 {
                     Console.WriteLine("[AppCenterManager] Crashes enabled");
@@ -106,15 +110,18 @@ namespace AnalyticsWrapper.MicrosoftAppCenter
                         Console.WriteLine("[AppCenterManager] Crash detected");
 
                         ErrorReport report = await Crashes.GetLastSessionCrashReportAsync();
-                        // Returning true makes the crash service hold reports until
-                        // NotifyUserConfirmation is called from one of the buttons.
-                        Crashes.ShouldAwaitUserConfirmation = ()=> {                      
-                            //Create Confirmation Dialog
-                            CreateUserConfirmationDialog(appContext);                         
-                            return true;
-                        };
                     }
                 }
+            }
+
+            internal void SetConfirmationHook(Context appContext)
+            {
+                // Returning true makes the crash service hold reports until
+                // NotifyUserConfirmation is called from one of the buttons.
+                Crashes.ShouldAwaitUserConfirmation = ()=> {
+                    CreateUserConfirmationDialog(appContext);
+                    return true;
+                };
             }
 
             void CreateUserConfirmationDialog(Context context)
@@ -126,7 +133,7 @@ namespace AnalyticsWrapper.MicrosoftAppCenter
               .SetNegativeButton("Don't send", OnDontSendClicked)
               .SetNeutralButton("Send", OnSendClicked)
               .SetPositiveButton("Always send", OnAlwaysSendClicked)
-              .Create();
+              .Show();
             }
 
             void OnDontSendClicked(object sender, EventArgs e)

@@ -61,6 +61,11 @@ namespace Android.App
       {
         return new AlertDialog(title, message);
       }
+
+      public AlertDialog Show()
+      {
+        return Create();
+      }
     }
   }
 }
