@@ -47,7 +47,7 @@ namespace Spring.UI.ButtonNew
             float ScaledTextWidth = SEngine.SpringFontUtil.MeasureString(text, AssetContainer.Font).X * TextObject.scale;
             // Measured before the caps conversion below, so capitalised text may be wider than the
             // fit assumed.
-            if (ScaledTextWidth > ButtonLength - 10)
+            if (ButtonLength - 10 > 0 && ScaledTextWidth > ButtonLength - 10)
             {
                 TextObject.scale *= ((ButtonLength - 10) / ScaledTextWidth);
             }
