@@ -163,6 +163,7 @@ namespace Spring.UI.LanguageSelect
                             refTempSelectedIndex -= refTempSelectedIndex - (flagbuttons.Length - 6);
                         }
                         if (refTempSelectedIndex > 0) { refTempSelectedIndex--; }
+                        DragOffset.Y = MathHelper.Max(-refTempSelectedIndex * Gap, MinY);
                         EXlerper.UpdateLerpHandler(DeltaTime);
                     }
                 }
