@@ -185,7 +185,7 @@ namespace Spring.UI.Localization
             string text = "";
             bool found = false;
 
-            if (id < stringConversionTable.Count() && stringConversionTable[id].Length > 0)
+            if (id < stringConversionTable.Count() && !string.IsNullOrEmpty(stringConversionTable[id]))
             {
                 // In crowd-source mode the numeric ID is prefixed, so ID 12 with the text "Play"
                 // shows as "12Play".
@@ -198,7 +198,7 @@ namespace Spring.UI.Localization
                 found = false;
             }
 
-            if (!found && selectedLanguage != 0 && id < stringConversionBackupTable.Count() && stringConversionBackupTable[id].Length > 0)
+            if (!found && selectedLanguage != 0 && id < stringConversionBackupTable.Count() && !string.IsNullOrEmpty(stringConversionBackupTable[id]))
             {
                 text = AddIDToAllStringsForCrowdSource ? id.ToString() + stringConversionBackupTable[id] : stringConversionBackupTable[id];
                 found = true;
@@ -209,7 +209,7 @@ namespace Spring.UI.Localization
                 return text;
             }
 
-            if (id < stringConversionStringIDTable.Count() && stringConversionStringIDTable[id].Length > 0)
+            if (id < stringConversionStringIDTable.Count() && !string.IsNullOrEmpty(stringConversionStringIDTable[id]))
             {
                 return AddIDToAllStringsForCrowdSource ? id.ToString() + stringConversionStringIDTable[id] : stringConversionStringIDTable[id];
             }

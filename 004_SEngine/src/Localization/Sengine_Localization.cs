@@ -167,7 +167,7 @@ namespace SEngine.Localization
             {
                 string foundText = "";
                 bool foundText2 = false;
-                if (id < stringConversionTable.Count() && stringConversionTable[id].Count() > 0)    //word is found!
+                if (id < stringConversionTable.Count() && !string.IsNullOrEmpty(stringConversionTable[id]))    //word is found!
                 {
                     // With the flag on, the prefixed text is what gets compared against "MISSING",
                     // so such cells are never treated as missing.
@@ -187,7 +187,7 @@ namespace SEngine.Localization
                 if (foundText.ToUpper() == "MISSING")
                     foundText2 = false;
 
-                if (!foundText2 && selectedLanguage != 0 && id < stringConversionBackupTable.Count() && stringConversionBackupTable[id].Count() > 0)    //word is found in backup!
+                if (!foundText2 && selectedLanguage != 0 && id < stringConversionBackupTable.Count() && !string.IsNullOrEmpty(stringConversionBackupTable[id]))    //word is found in backup!
                 {
                     if (AddIDToAllStringsForCrowdSource)
                         foundText = id.ToString() + stringConversionBackupTable[id];
@@ -201,7 +201,7 @@ namespace SEngine.Localization
                     return foundText;
                 else
                 {
-                    if (id < stringConversionStringIDTable.Count() && stringConversionStringIDTable[id].Count() > 0)
+                    if (id < stringConversionStringIDTable.Count() && !string.IsNullOrEmpty(stringConversionStringIDTable[id]))
                     {
                         if (AddIDToAllStringsForCrowdSource)
                             return id.ToString() + stringConversionStringIDTable[id];
