@@ -1,3 +1,4 @@
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using SEngine.Localization;
 using Spring.UI;
@@ -38,6 +39,36 @@ namespace PixelDice.Tests
         GameHarness.Tap(game, new Vector2(36, 40));
         Assert.Equal(GameState.MenuSetUp, Game1.nextgamestate);
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Menu && Game1.menustate == MenuState.Quests && !Game1.screenfade.FadeActive);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // Signed in, the friend code page's Add button slides in the add screen, and the heading drawn shows
+    // the add screen's title.
+    [Fact]
+    public void TheFriendCodePageHeadingShowsTheAddScreenTitle()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        GameHarness.ToTheWorldMap(game);
+        game.localplayer.socialmanager.SignInTo(Spring.Comms.SocialType.GooglePlay);
+        Game1.nextgamestate = GameState.SpringUISetUp;
+        Game1.screenfade.BeginFade(true);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.SpringUI && !Game1.screenfade.FadeActive);
+        SpringUI_Main.Instance.ChangeState(SubPanelState.FRIEND_CODE);
+        GameHarness.Frames(game, 60);
+        object subPanel = GameHarness.Field<object>(SpringUI_Main.Instance, "SubPanelManager");
+        object page = GameHarness.Field<object>(subPanel, "friendCodeManager");
+        GameHarness.Tap(game, GameHarness.Field<Spring.UI.ButtonNew.newButtonBase>(page, "addButton").Location);
+
+        var header = (Spring.UI.Panel.Header.PanelHeader)typeof(Spring.UI.Panel.PanelBase).GetField("header", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(subPanel);
+        Assert.Equal(TextDB.GetText(StringID.AddFriendFromCode).ToUpper(), header.GetPanelHeaderText().ToUpper());
+        Assert.Equal(header.GetPanelHeaderText(), GameHarness.Field<string>(GameHarness.Field<object>(header, "headerFrame"), "Text"));
       }
       finally
       {

@@ -81,13 +81,13 @@ namespace Spring.UI.Panel.Header
         /// </summary>
         public void SetPanelHeaderText(string text)
         {
-            // Only the stored text changes. The heading frame keeps the old text until
-            // SetPositionsOnRotate rebuilds it.
+            // The heading frame is given the new text too, so it is shown straight away.
             headerText = text;
             if (CurrentTheme.RenderTextInCaps)
             {
                 headerText = headerText.ToUpper();
             }
+            headerFrame.SetText(headerText);
         }
 
         public string GetPanelHeaderText()
