@@ -104,9 +104,10 @@ namespace Spring.UI.Panel
                     spacing *= Sengine.ScreenRatioUpwardsMultiplier.Y;
                 yOffset += ButtonList[i].GetHeight() + spacing;
             }
-            // The total is measured from the panel start, not from zero, so it includes the panel
-            // offset.
-            totalHeight = yOffset;
+            // The total is measured from the panel start, so the panel offset is excluded.
+            totalHeight = yOffset - rootPanel.GetPanelStartY();
+            // The zone size is replaced by the panel size before the scroll check uses it.
+            dragHandler.SizeOfZone = rootPanel.GetPanelSize();
             if (totalHeight > dragHandler.SizeOfZone.Y)
             {
                 // The overflow becomes the maximum upward drag, e.g. total 900 and zone 700 allow
@@ -119,9 +120,6 @@ namespace Spring.UI.Panel
             {
                 canScroll = false;
             }
-            // The zone size is replaced by the panel size after the scroll check used the old zone
-            // size.
-            dragHandler.SizeOfZone = rootPanel.GetPanelSize();
             dragHandler.OverWriteMinMax(minYOffset, maxYOffset);
         }
     }
