@@ -140,6 +140,10 @@ namespace Spring.UI.Panel.SubPanel.FriendCode
         public void SetPositionsOnRotate(PanelBase rootPanel)
         {
             myFriendCodeManager.SetPositionsOnRotate(rootPanel);
+            if (addFriendWithCodeManager != null)
+            {
+                addFriendWithCodeManager.SetPositionsOnRotate(rootPanel);
+            }
             addButton.SetPositionsOnRotate();
             // The add button's gap from the bottom is a fixed 100 here, not the button height used
             // by the constructor.
