@@ -50,8 +50,8 @@ namespace Spring.UI.Panel.SubPanel.FriendCode.WaitingConfirm
                             bool hasdata;
                             UserData thisData = socialmanager.GetUser();
                             // On success, the friend must also appear in the connected players. If
-                            // not, status stays Waiting but the result is still removed, so no
-                            // later result is expected.
+                            // not, status stays Waiting and the result is kept, so it is checked
+                            // again on the next update.
                             ConnectedPlayer thisPlayer = thisData.connectedPlayers.GetConnectedPlayerByID(Spring.Comms.SocialType.FRIENDCODE, FriendCode, out hasdata);
                             if (hasdata)
                             {
@@ -64,7 +64,10 @@ namespace Spring.UI.Panel.SubPanel.FriendCode.WaitingConfirm
                             status = FriendCodeScreenStatus.Fail;
                             waiter.SwitchStateToError(ServerRequestPublicStatue.serversresults[i].error);
                         }
-                        ServerRequestPublicStatue.serversresults.RemoveAt(i);
+                        if (status != FriendCodeScreenStatus.Waiting)
+                        {
+                            ServerRequestPublicStatue.serversresults.RemoveAt(i);
+                        }
                     }
                 }
             }
