@@ -151,7 +151,7 @@ namespace Spring.UI.Popup
 						if(BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].error==BrasaVel.ServerCommunicationErrorType.NO_ERROR)
 						{
 							// On success the popup stays waiting until the new friend appears in
-							// the connected list, yet the result entry is still removed below.
+							// the connected list, and the result entry is kept until then.
 							BrasaVel.Friends.ConnectedPlayer cp=socialmanager.GetUser().connectedPlayers.GetConnectedPlayerByID(Spring.Comms.SocialType.FRIENDCODE, FriendCodeRequested, out bool found);
 
 							if(found)
@@ -170,7 +170,10 @@ namespace Spring.UI.Popup
 							SetBlockDismiss(false);
 						}
 
-						BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.RemoveAt(i);
+						if(!IsWaiting)
+						{
+							BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.RemoveAt(i);
+						}
 					}
 				}
 			}
