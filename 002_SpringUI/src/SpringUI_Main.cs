@@ -757,8 +757,8 @@ namespace Spring.UI
             }
             container.AddRow_callAFterSettingUpColumns(info, "CLANUID", true, WhitePixelRect);
 
-            // Each member row adds three cells. The rows after the three info rows assume
-            // ShowCheckbox is true, or they carry one cell more than there are columns.
+            // Each member row adds two text cells, plus a checkbox cell when ShowCheckbox is
+            // true, so the cells match the columns.
             if (ShowMembers)
             {
                 for (int i = 0; i < clan.PixUIDS_OfLeaders.Count; i++)
@@ -774,7 +774,8 @@ namespace Spring.UI
                     {
                         info.Add(new CellInfo(friend.socialdata.PrimaryDisplayName, TextJustification.Left));
                         info.Add(new CellInfo("Leader", TextJustification.Left));
-                        info.Add(new CellInfo(false, CellType.CheckBox));
+                        if (ShowCheckbox)
+                            info.Add(new CellInfo(false, CellType.CheckBox));
 
                         container.AddRow_callAFterSettingUpColumns(info, clan.PixUIDS_OfLeaders[i], false, WhitePixelRect);
 
@@ -799,7 +800,8 @@ namespace Spring.UI
                     {
                         info.Add(new CellInfo(friend.socialdata.PrimaryDisplayName, TextJustification.Left));
                         info.Add(new CellInfo("Moderator", TextJustification.Left));
-                        info.Add(new CellInfo(false, CellType.CheckBox));
+                        if (ShowCheckbox)
+                            info.Add(new CellInfo(false, CellType.CheckBox));
 
                         container.AddRow_callAFterSettingUpColumns(info, clan.PixUIDS_OfModerators[i], false, WhitePixelRect);
 
@@ -822,7 +824,8 @@ namespace Spring.UI
                     {
                         info.Add(new CellInfo(friend.socialdata.PrimaryDisplayName, TextJustification.Left));
                         info.Add(new CellInfo("Member", TextJustification.Left));
-                        info.Add(new CellInfo(false, CellType.CheckBox));
+                        if (ShowCheckbox)
+                            info.Add(new CellInfo(false, CellType.CheckBox));
 
                         container.AddRow_callAFterSettingUpColumns(info, clan.PixUIDS_OfMembers[i], false, WhitePixelRect);
 
