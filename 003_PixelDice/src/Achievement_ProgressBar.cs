@@ -80,9 +80,11 @@ namespace PixelDice
 				if (mPercentageAmountToAdd - moveAmount < 0)
 					moveAmount = mPercentageAmountToAdd;
 				
-				// A step that would pass 1 is skipped entirely, so the remainder stays queued and
-				// the bar stalls below 1 rather than reaching it.
-				if (mCurrentPercentage + moveAmount <= 1) {
+				// A step that would pass 1 is shortened to end exactly at 1, and the remainder
+				// stays queued.
+				if (mCurrentPercentage + moveAmount > 1)
+					moveAmount = 1 - mCurrentPercentage;
+				if (moveAmount > 0) {
 					mCurrentPercentage += moveAmount;
 					mPercentageAmountToAdd -= moveAmount;
 				}
