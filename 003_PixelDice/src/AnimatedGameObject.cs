@@ -144,9 +144,8 @@ namespace PixelDice
                         {
 							if(PlayOnlyOnce)
 							{
-								// Holding at MaxFrames, not MaxFrames - 1, points one frame past
-								// the last in the strip.
-								Frame = MaxFrames;
+								// Holding at MaxFrames - 1 keeps the last frame in the strip.
+								Frame = MaxFrames - 1;
 							}
 							else
 							{
