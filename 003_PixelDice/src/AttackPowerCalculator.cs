@@ -307,9 +307,9 @@ namespace PixelDice
         /// </summary>
         internal static float GetAttackPower_ZeroToOne()
         {
-            // Values of 2000 or more skip every branch and keep this default of 0.25, lower than
-            // the grade below them.
-            float power = 0.25f;
+            // Values of 2000 or more skip every branch and keep this default of 1, the maximum
+            // grade.
+            float power = 1f;
             if (FinalAttackValue < 30)
             {
                 power = 0.0f;
