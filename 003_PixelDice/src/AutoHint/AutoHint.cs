@@ -48,6 +48,7 @@ namespace PixelDice.AutoHint
 
                 OriginalLoction = hintcharacter.Character.vLocation;
                 OriginalScale = hintcharacter.Character.scale;
+                OriginalDrawOrigin = hintcharacter.Character.DrawOrigin;
 
                 Index = _Index;
                 hintcharacter.Character.SetDrawOriginToCentre();
@@ -68,6 +69,7 @@ namespace PixelDice.AutoHint
                 Height.Y *= 0.5f;
                 Height.Y *= NewScale;
                 NewDrawOrigin = hintcharacter.Character.DrawOrigin;
+                hintcharacter.Character.DrawOrigin = OriginalDrawOrigin;
             }
 
         }
@@ -147,6 +149,7 @@ namespace PixelDice.AutoHint
 
             hintcharacter.Character.vLocation = OriginalLoction;
             hintcharacter.Character.scale = OriginalScale;
+            hintcharacter.Character.DrawOrigin = OriginalDrawOrigin;
         }
     }
     class AutoHintHintScreen
