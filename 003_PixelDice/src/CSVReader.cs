@@ -148,9 +148,14 @@ namespace PixelDice
             if (langText.Contains(dblQuote))
             {
                 langText = langText.Remove(0, 1);
-                for (int i = classLang + 1; i < tempdblQuoteCheck.Count(); i++)
+                bool closedInPiece = langText.EndsWith(dblQuote.ToString());
+                if (closedInPiece)
                 {
-                    langText = System.String.Concat(langText, tempdblQuoteCheck.ElementAt(i));
+                    langText = langText.Remove(langText.Count() - 1);
+                }
+                for (int i = classLang + 1; !closedInPiece && i < tempdblQuoteCheck.Count(); i++)
+                {
+                    langText = System.String.Concat(langText, delimiter.ToString(), tempdblQuoteCheck.ElementAt(i));
 
                     if (tempdblQuoteCheck.ElementAt(i).Contains(dblQuote))
                     {
