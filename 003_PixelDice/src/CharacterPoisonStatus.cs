@@ -59,7 +59,7 @@ namespace PixelDice
             {
                 FadeIn();
             }
-            if (numlerper.CurrentTransitioningValue <= 0)
+            if (numlerper.CurrentTransitioningValue <= 0 && fTargetAlpha != 0)
             {
                 FadeOut();
             }
@@ -71,8 +71,8 @@ namespace PixelDice
         private void FadeIn()
         {
             // FadeIn starts only from a zero target, so it is not restarted every frame while the
-            // badge is visible. FadeOut has no such check and is called again each frame while the
-            // count is 0.
+            // badge is visible. FadeOut has no such check, so its callers only call it while the
+            // target alpha is not 0.
             if (fTargetAlpha == 0)
             {
                 SetAlpha(true, 0.3f, 0, 1);
