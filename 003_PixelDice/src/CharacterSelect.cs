@@ -376,10 +376,9 @@ namespace PixelDice
                         CharacterSelect_MonsterSwapButtons.BlockLerpBackOn = true;
                         if (UnassignMonster)
                         {
-                            // ExcludeGridPosition is an icon index, and icon 0 is the hero, so -1
-                            // steps back to the slot before it; InitiateMonsterSwap has already
-                            // set the unassigned icon itself to empty.
-                            CharacterSelectIconsNOTGRID[ExcludeGridPosition - 1].IconType = CharacterSelectIconType.MonsterSlotActiveEmpty;
+                            // ExcludeGridPosition is already an icon index (icon 0 is the hero),
+                            // so it names the unassigned icon itself, which is kept empty here.
+                            CharacterSelectIconsNOTGRID[ExcludeGridPosition].IconType = CharacterSelectIconType.MonsterSlotActiveEmpty;
                         }
                         monsterSwapButtons.CycleNewButtons(SelectedPetMonsterControllerID, CharacterSelectIconsNOTGRID, CharacterSelectGridIcons, localplayer.heroes[SelectedHeroID], false); 
 

@@ -137,6 +137,30 @@ namespace PixelDice.Tests
       }
     }
 
+    // The party monster's unassign button, offered when it is selected on the grid again, empties
+    // its own slot and leaves the hero's icon before it.
+    [Fact]
+    public void UnassigningAPartyMonsterEmptiesItsSlotAndKeepsTheHerosIcon()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); Caught(player, 5); });
+      try
+      {
+        OpenHero(game);
+        PutInParty(game);
+        CharacterSelect select = Select(game);
+        Assert.Equal(CharacterSelectIconType.Hero, select.CharacterSelectIconsNOTGRID[0].IconType);
+        Tap(game, select.CharacterSelectGridIcons[0].vLocation);
+        Tap(game, Field<FramedButton[]>(CharacterSelect.monsterSwapButtons, "framedbuttons")[0], 120);
+        Assert.Equal(-1, game.localplayer.heroes[0].PetMonstersAssignToParty_IndexFromPetMonsters[0]);
+        Assert.Equal(CharacterSelectIconType.Hero, select.CharacterSelectIconsNOTGRID[0].IconType);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     [Fact]
     public void TheDiceShopSellsTheNextDiePlansForCoins()
     {
