@@ -187,9 +187,7 @@ namespace PixelDice
 			// new character.
 			if (LerpingOff_willBeLerpigOnAgain && lerper.Value == OffScreenLocation) {
 
-				if (NextCharacter != null && NextCharacter.battledata.CurrentXPLevel == GameBalancing_LevelCap.playerLevelCap) {
-					hasReachedMaxLevel = true;
-				}
+				hasReachedMaxLevel = NextCharacter != null && NextCharacter.battledata.CurrentXPLevel == GameBalancing_LevelCap.playerLevelCap;
 
 				LevelInfo [0] = SEngine.Localization.Localization.GetText(1400) + Level;
 				LerpOnScreen ();
