@@ -232,8 +232,7 @@ namespace PixelDice
                     }
                 }
 
-                // For heroes 6 and 7, text and progress are only set while the goal is unmet. Once
-                // it is met, they return "" and 0.
+                // For heroes 6 and 7, text and progress are set whether or not the goal is met.
                 if (Health >= 400)
                 {
                     if (localplayer.heroes[HeroIndex].IsUnlocked == false && UnlockNewCharacters)
@@ -246,10 +245,8 @@ namespace PixelDice
                         ReadyToUnlock = true;
                     }
                 }
-                else
-                {    StringToUse = SEngine.Localization.Localization.GetText(1333);
-                    PercentComplete = MathStuff.GetPercent(Health, 400);
-                }
+                StringToUse = SEngine.Localization.Localization.GetText(1333);
+                PercentComplete = MathStuff.GetPercent(Health, 400);
 
 
             }
@@ -267,11 +264,8 @@ namespace PixelDice
                         ReadyToUnlock = true;
                     }
                 }
-                else
-                {
-                    StringToUse = SEngine.Localization.Localization.GetText(1334);
-                    PercentComplete = MathStuff.GetPercent(localplayer.Coins, 10000);
-                }
+                StringToUse = SEngine.Localization.Localization.GetText(1334);
+                PercentComplete = MathStuff.GetPercent(localplayer.Coins, 10000);
 
             }
 
