@@ -292,10 +292,10 @@ namespace PixelDice
             }
 
 
-            if (PerformingSecretAUtoBackUpSave) { PlayerID = "AutoBack" + PlayerID; ; PerformingSecretAUtoBackUpSave = false; }
+            // A missing ID clears mIsUploading and marks the upload as failed.
+            if (PlayerID == "NULL" || PlayerID == "") { mHasUploadingFailed = true; mIsUploadingSuccessful = false; mIsUploading = false; return; }
 
-            // A missing ID returns without clearing mIsUploading or setting a failure flag.
-            if (PlayerID == "NULL" || PlayerID == "") { return; }
+            if (PerformingSecretAUtoBackUpSave) { PlayerID = "AutoBack" + PlayerID; ; PerformingSecretAUtoBackUpSave = false; }
 
             PutObjectRequest request = new PutObjectRequest();
             request.BucketName = "aldezo.tinydiceversion";

@@ -79,6 +79,12 @@ namespace PixelDice.Tests
       CloudSave.Download(new Player());
       Until(() => !CloudSave.IsDownloading);
       Assert.True(CloudSave.HasDownloadingFailed);
+
+      // Nor does a signed-out player's upload go anywhere: it fails, so its wait screen ends.
+      CloudSave.Reset();
+      SignInController.mInstance = new SignInController();
+      CloudSave._Upload(new MemoryStream());
+      Assert.True(CloudSave.HasUploadingFailed);
     }
   }
 }
