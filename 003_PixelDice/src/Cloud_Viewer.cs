@@ -762,6 +762,7 @@ namespace PixelDice
                 if (mIsUploadDownloadChange == 0)//Change Account
                 {
                     mIsChangeAccount = true;
+                    mNextAccountType = "";
 
                     if (SignInController.mInstance.GetSignInType() == "Sollenex")
                     {
@@ -862,6 +863,7 @@ namespace PixelDice
             {
                 
 
+                mGame1LocalPlayer.playerinput.BackbuttonPressed = false;
                 Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroCancel);
                 CloudLerpOutYesNo();
                 mIsYesOrNo = false;
