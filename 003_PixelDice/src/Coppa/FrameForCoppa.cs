@@ -27,7 +27,7 @@ namespace PixelDice.Coppa
 		internal void Exit()
 		{
 			// Restarts the lerp for the exit slide over 2 seconds.
-			lerper.SetLerp(false, 0, 0.0f, 2.0f);
+			lerper.SetLerp(false, -600.0f, 0.0f, 2.0f);
 		}
 
 		internal void UpdateFrameForCoppa(float DeltaTime)
