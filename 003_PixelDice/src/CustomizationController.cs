@@ -243,6 +243,11 @@ namespace PixelDice
                 }
                 else if (ForceExitCustomization)
                 {
+                    if (this.customizationMode == CustomizationMode.SelectItems)
+                    {
+                        ItemsScreenController.ForceExitItemsScreen = true;
+                    }
+
                     // Entering dice select raises the reselect flag, which makes the block further
                     // down treat this as a re-tap of the same slot on this same frame.
                     if (this.customizationMode != CustomizationMode.DiceSelect)
