@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SEngine.Localization;
 using System.Text;
 
@@ -153,9 +154,9 @@ namespace PixelDice
                     }
                     else
                     {
-                        // Parsed as a whole number, so "1.5" throws a FormatException; the value
-                        // is stored into a float.
-                        MonsterHealthMultiplier = Convert.ToInt32(str.ToString());
+                        // Parsed as a float with '.' as the decimal separator, so "1.5" is
+                        // accepted.
+                        MonsterHealthMultiplier = float.Parse(str.ToString(), CultureInfo.InvariantCulture);
                         status += 1;
                         str = new StringBuilder("");
                     }
