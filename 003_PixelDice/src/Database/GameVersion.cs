@@ -61,6 +61,7 @@ namespace PixelDice.Database
                 Console.WriteLine("Accessing " + url);
 
                 string Answer;
+                mRetrievingFailed = false;
 
                 try
                 {
