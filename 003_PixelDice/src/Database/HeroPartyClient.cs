@@ -379,7 +379,7 @@ namespace PixelDice.Database
 			
 			var response = mDynamoDBClient.GetItem(request);
 			
-			if (response.GetItemResult.Item != null){
+			if (response.GetItemResult.Item != null && response.GetItemResult.Item.Count > 0){
 				code = 0;	
 				Console.WriteLine("Auto Retrieve randomvalue: " + response.GetItemResult.Item["randomvalue"].S);
 				Console.WriteLine("\nConsumed capacity from heroparty: " 
