@@ -66,7 +66,7 @@ namespace PixelDice
             diceTypeToBuild = _dicetypetoBuild;
 
             // Only Build runs a setup. Defrost and Repair just record the mode, and builderbuttons
-            // stays unset for them, yet the update and draw paths use it unconditionally.
+            // stays unset for them, so the update path checks it before use.
             if (dicestatus.dicestatus == DiceStatus.Unlocked_PlansPurchased)
             {
                 dicebuildermode = DiceBuilderMode.Build;
@@ -159,7 +159,7 @@ namespace PixelDice
             Lerp_LateralOffsetForDiceSmasher.UpdateLerp(DeltaTime);
 
             ButtonResult btnresult = ButtonResult.None;
-            Boolean DicebuilderButtonTap = builderbuttons.UpdateDicBuilderButtons(MultiTouchTapArray,DeltaTime, out btnresult, localplayer);
+            Boolean DicebuilderButtonTap = builderbuttons != null && builderbuttons.UpdateDicBuilderButtons(MultiTouchTapArray,DeltaTime, out btnresult, localplayer);
             Boolean DiceSmasherButtonTap = smashuncutbutton.UpdateSmashDiceButton(DeltaTime, MultiTouchTapArray);
             // A tap on "not enough shards" acts like the smash button. The feature flag can cancel
             // either route, so the smasher never opens while it is disabled.
