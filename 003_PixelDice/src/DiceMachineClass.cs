@@ -153,7 +153,8 @@ namespace PixelDice
                     DiceSmasherProbabilityDisplay.SetUpScreen();
                     test++;
                 }
-                DiceSmasherProbabilityDisplay.AddDiceToFrame();
+                if (Minus)
+                    DiceSmasherProbabilityDisplay.AddDiceToFrame();
             }
 
             RemovePressed = RemoveButton.UpdateButton(MultiTouchTouchLocations, vLocation + new Vector2(0, floatLerp.Value), DeltaTime);
@@ -161,9 +162,11 @@ namespace PixelDice
             {
                 Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Prev);
 
+                bool DiceRemoved = NumberOfDiceToSmash > 0;
                 RemoveUncutDiceFromMachine(localplayer);
                 RemoveButton.SetPressed(true);
-                DiceSmasherProbabilityDisplay.RemoveDiceFromFrame();
+                if (DiceRemoved)
+                    DiceSmasherProbabilityDisplay.RemoveDiceFromFrame();
             }
 
             // Returns true only when a die was actually added; it does not report removes.
