@@ -240,10 +240,10 @@ namespace PixelDice
 
 
 
-					// The && binds tighter than ||, so while the mode is DiceSmashingSetUp this
-					// holds with no back press at all.
-					if (localplayer.playerinput.BackbuttonPressed == true && Game1.overlaymode == OverlayMode.DiceSmashing ||
-							Game1.overlaymode == OverlayMode.DiceSmashingSetUp)
+					// A back press is required in both DiceSmashing and DiceSmashingSetUp
+					// modes.
+					if (localplayer.playerinput.BackbuttonPressed == true && (Game1.overlaymode == OverlayMode.DiceSmashing ||
+							Game1.overlaymode == OverlayMode.DiceSmashingSetUp))
 					{
 
 						if (ScreenExiting == false)
