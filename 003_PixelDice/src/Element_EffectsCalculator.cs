@@ -16,9 +16,9 @@ namespace PixelDice
         /// </summary>
         public static float GetBaseValueForAttackMultiplier(BattleData attacker, BattleData Target, ItemsHeldByCharacter itemsofattacker, ItemsHeldByCharacter itemsofTarget, out string VsString)
         {
-            // Reset to 1 before the table, so an attacker element outside the four listed keeps a
-            // multiplier of 1 while every listed pairing overwrites it.
-            ElementAttackModifier = 1;
+            // Reset to 0 before the table, so an attacker element outside the four listed keeps a
+            // multiplier of 0 while every listed pairing overwrites it.
+            ElementAttackModifier = 0;
             VsString = "";
             // Each row is one attacker element, and within it Fire beats Forest, Water beats Fire
             // and Forest beats Water at +1, the reverse pairings get -0.5, and the rest get 0.
