@@ -275,7 +275,7 @@ namespace PixelDice
             Vector2 TempDirection = Vector2.Zero;
             if (slideOnFromSide)
             {
-                // Only level 0 picks a side; for other levels the direction stays zero on this
+                // Only level 0 can pick the nearest side; other levels follow LeftOrTop on this
                 // branch.
                 if (LevelIndex == 0)
                 {
@@ -298,6 +298,10 @@ namespace PixelDice
                     }
 
                 }//else screens all fly in the same direction.
+                else
+                {
+                    TempDirection = new Vector2(LeftOrTop ? -1 : 1, 0);
+                }
             }
 
             else if (SlideOnFromTop)
@@ -320,8 +324,8 @@ namespace PixelDice
                     TempDirection = new Vector2(0, 1);
                 }
             }
-            // Normalising a zero vector gives NaN, so a side slide with LevelIndex not 0 ends with
-            // a NaN start position on X.
+            // Normalising a zero vector gives NaN, so every branch above sets a non-zero
+            // direction.
             TempDirection.Normalize();
             TargetLocation = vLocation;
 
