@@ -53,7 +53,7 @@ namespace PixelDice
 					foreach (FramedButton x in framedbuttons)
 					{ 
 						// Only the first and last buttons are tested against the limits; if both
-						// are over, the last one's overshoot overwrites DragLimitToUse.
+						// are over, the first one's overshoot is kept in DragLimitToUse.
 						if(index==0 || index+1 == framedbuttons.Count)
                         {
 							if(index==0 && x.ActiveTargetLocation.Y >swipeDownLimit)
@@ -64,7 +64,7 @@ namespace PixelDice
 								DragLimitToUse = swipeDownLimit - x.ActiveTargetLocation.Y;
 
 							}
-							else if(index+1 == framedbuttons.Count && x.ActiveTargetLocation.Y< swipeUpLimit)
+							else if(!DownOver && index+1 == framedbuttons.Count && x.ActiveTargetLocation.Y< swipeUpLimit)
                             {//if top most card less that swipe UP LImit, push down limit
 								UpOver = true;
 								DragLimitToUse = swipeUpLimit - x.ActiveTargetLocation.Y;
@@ -245,10 +245,9 @@ namespace PixelDice
 
 						if (Game1.tutorialmode == ActiveTutorialMode.None)
 						{
-							// Here PercentComplete is indexed by a counter of drawn locked levels,
-							// which only advances outside tutorials and for visible buttons.
+							// Here PercentComplete is indexed by a counter of locked levels, which
+							// advances for every locked level button in the list.
 							Game1.DrawObjectiveProgressBar(x.vLocation + ScrollerOffsetForTransitions + LevelProgressToDraw, x.DrawRect.Width, x.scale * SEngine.Sengine.UltraWideSreenDownardsMultiplier, PercentComplete[ItemIndex], pointspritebatch, SpriteSheet);
-							ItemIndex++;
 						}
 						// The text colour and scale are set on the button itself and persist after
 						// this draw.
@@ -263,6 +262,8 @@ namespace PixelDice
 						x.DrawButton(pointspritebatch, SpriteSheet, GameFont, SpriteSheet, spriteBatch, ScrollerOffsetForTransitions, SEngine.Sengine.UltraWideSreenDownardsMultiplier);
 					}
 				}
+				if (x.buttonresult == ButtonResult.StartLevel_SpecialLocked)
+					ItemIndex++;
 			}
 			}
 			else
