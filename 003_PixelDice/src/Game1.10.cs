@@ -894,7 +894,7 @@ namespace PixelDice
 				{
 					for (int i = 0; i < monsters.Length; i++)
 					{
-						if (monsters[i].Attacking)
+						if (monsters[i].Attacking && monsters[i].battledata.itemsheld != null)
 						{
 							monsters[i].battledata.itemsheld.DrawItems(AssetContainer.pointspritebatchtoplayer, AssetContainer.SpriteSheet, EnemyTurnOffSet + DiceHudOffset);
 						}
