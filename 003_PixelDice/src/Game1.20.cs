@@ -392,6 +392,7 @@ namespace PixelDice {
 					if (this.MultiTouchTapArray[0].X > 0) {
 						if (this.tutorialbox.paragraph.ParagraphIsComplete) {
 							DeactivateTutorial();
+							FullyCancelInput = false;
 						}
 					}
 				}
@@ -413,6 +414,7 @@ namespace PixelDice {
 								for (int i = 0; i < this.MultiTouchTapArray.Length; i++) {
 									if (this.MultiTouchTapArray[i].X > 0) {
 										this.DeactivateTutorial();
+										break;
 									}
 								}
 							}

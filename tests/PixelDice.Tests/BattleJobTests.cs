@@ -350,7 +350,8 @@ namespace PixelDice.Tests
     }
 
     // The fifth level of a player who has beaten four (the menu's tutorials done) teaches the poison
-    // dice: four boxes as the monsters roll, each closed by a tap once read, and the fight goes on.
+    // dice: four boxes as the monsters roll, each closed by a tap once read, and the fight goes on
+    // with the health bars shown.
     [Fact]
     public void TheFifthLevelsTutorialExplainsThePoisonDice()
     {
@@ -369,6 +370,7 @@ namespace PixelDice.Tests
 
         Assert.Equal(new[] { ActiveTutorialMode.None, ActiveTutorialMode.PoisonDice01, ActiveTutorialMode.PoisonDice02, ActiveTutorialMode.PoisonDice03, ActiveTutorialMode.PoisonDice04 }, steps);
         Assert.Equal(GameState.Game, Game1.gamestate);
+        Assert.True(Hero.DrawHudBarForHero && Monster.DrawHealthBarsForMonsters);
       }
       finally
       {
