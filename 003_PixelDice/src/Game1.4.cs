@@ -300,7 +300,7 @@ namespace PixelDice
                         // Caught only when the attack is at least the remaining health and
                         // overshoots it by no more than the allowed overroll. With health 10 and
                         // overroll 3, attacks from 10 to 13 catch it and 14 does not.
-                        if (this.monsters[monsterloopcount].battledata.Health >= 0 && this.monsters[monsterloopcount].battledata.Health <= Attackvalue &&
+                        if (this.monsters[monsterloopcount].battledata.Health > 0 && this.monsters[monsterloopcount].battledata.Health <= Attackvalue &&
                             monsters[monsterloopcount].battledata.Health >= Attackvalue - Shop_PurchasedItemsWaitingForTransfer.GetOverrollValueForCapture() && this.monsters[monsterloopcount].CanBeCaught == true)
                         {
                             this.monsters[monsterloopcount].HasBeenCaught = true;
