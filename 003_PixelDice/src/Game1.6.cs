@@ -98,9 +98,11 @@ namespace PixelDice
             {
                 if (!Check)
                 {
-                    // This runs once per tap slot that is still unchecked, not once per frame, so
-                    // with 4 slots the timer gains 4 × DeltaTime each frame.
-                    ReRollTimer += DeltaTime;
+                    // The timer gains DeltaTime once per call, on the first tap slot only.
+                    if (i == 0)
+                    {
+                        ReRollTimer += DeltaTime;
+                    }
 
                     if (RollComplete && CheckReroll)
                     {
