@@ -700,7 +700,7 @@ namespace PixelDice
                         }
                         else if (cointype == 2)
                         {
-                            CoinsFound -= 10;
+                            CoinsFound -= 25;
                             CascadeCoinsWaitingToBeSpawned -= 25;
                         }
                     }
