@@ -339,7 +339,7 @@ namespace PixelDice
 			float SwipeDistanceMin = ScreenResolution.X / 32;
 			float SwipeTimeStampMax = 1.9f;
 
-			float newvar = TouchLocation.Length() - TouchStartLocation.Length();
+			float newvar = (TouchLocation - TouchStartLocation).Length();
 			newvar = Math.Abs(newvar);
 			if (newvar > SwipeDistanceMin && TouchTimeStamp < SwipeTimeStampMax)//you moved the mouse a decent distance
 			{

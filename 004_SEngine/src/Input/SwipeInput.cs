@@ -31,14 +31,12 @@ namespace SEngine.Input
 
             float TouchThreshholdForSwipe = 1.5f;
 
-            // This compares distances from the origin, not the distance between the points, so
-            // movement along a circle around the origin reads as near zero.
-            float dist = CurrentTouchLocation.Length() - TouchStartLocation.Length();
+            float dist = (CurrentTouchLocation - TouchStartLocation).Length();
             // On the release frame the current point is the off-screen sentinel, so last frame's
             // point stands in for it.
             if (RegisterSwipesOnReleaseOnly && TouchLocationLastFrame.X >= 0 && CurrentTouchLocation.X <= 0)
             {
-                dist = TouchLocationLastFrame.Length() - TouchStartLocation.Length(); 
+                dist = (TouchLocationLastFrame - TouchStartLocation).Length(); 
             }
 
             dist = Math.Abs(dist);
