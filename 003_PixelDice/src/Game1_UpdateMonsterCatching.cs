@@ -627,11 +627,10 @@ namespace PixelDice
     {
         Vector2 Results = Vector2.Zero;
 
-        // Both branches do the same thing: each axis is scaled by screen width, so the ScaleonX
-        // flag makes no difference.
+        // Each axis is scaled by screen width when ScaleonX is true, otherwise by screen height.
         if (ScaleonX == true)
             Results = Position / ReferenceScreenRes * new Vector2(ScreenResolution.X, ScreenResolution.X);
-        else Results = Position / ReferenceScreenRes * new Vector2(ScreenResolution.X, ScreenResolution.X);
+        else Results = Position / ReferenceScreenRes * new Vector2(ScreenResolution.Y, ScreenResolution.Y);
 
 
         return Results;
