@@ -199,8 +199,8 @@ namespace PixelDice
         {
             bool Found = false;
             int ContentsCount = 0;
-            // Draws source slots at random with replacement, so a content can be copied into
-            // several chests and another left out; it ends only when every chest is filled.
+            // Draws source slots at random without replacement, so each content goes to exactly
+            // one chest; it ends only when every chest is filled.
             while (!Found)
             {
                 if (ContentsCount < contents.Length)
@@ -210,6 +210,7 @@ namespace PixelDice
                     if (unasignedcontents[Rand] != TreasureContents.None)
                     {
                         contents[ContentsCount] = unasignedcontents[Rand];
+                        unasignedcontents[Rand] = TreasureContents.None;
                         ContentsCount++;
                     }
                 }
