@@ -68,7 +68,7 @@ namespace PixelDice
 						// qualify here.
 						if (localplayer.MonstersSeenOrCaptured[SelectedMonster] >= -1 && !MonsterData.monstersdataobjects[SelectedMonster].IsBoss)
 						{
-							if (FindMonsterForQuest && SelectedMonster > -1 && (SelectedMonster < MonsterData.monstersdataobjects.Length - 1) && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn.Length > 0)
+							if (FindMonsterForQuest && SelectedMonster > -1 && (SelectedMonster < MonsterData.monstersdataobjects.Length - 1) && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn != null && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn.Length > 0)
 							{
 								G = SelectedMonster;
 							}
@@ -85,7 +85,7 @@ namespace PixelDice
 					Tries++;
 					// After 30 tries (200 for quests), any non-boss with rarity 0 that appears in
 					// at least one level is accepted.
-					if (Tries > TriesUntilPickingRareShardInsteadOfDNAForQuests && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn.Length > 0
+					if (Tries > TriesUntilPickingRareShardInsteadOfDNAForQuests && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn != null && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn.Length > 0
 						&& !MonsterData.monstersdataobjects[SelectedMonster].IsBoss && MonsterData.monstersdataobjects[SelectedMonster].Rarity == 0)
 					{
 						G = SelectedMonster;
@@ -93,7 +93,7 @@ namespace PixelDice
 
 					// After 100 tries (300 for quests), any non-boss that appears in a level is
 					// accepted, whatever its rarity.
-					if (Tries > TriesUntilPickingRareShardInsteadOfDNAFOrRandom && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn.Length > 0
+					if (Tries > TriesUntilPickingRareShardInsteadOfDNAFOrRandom && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn != null && MonsterData.monstersdataobjects[SelectedMonster].LevelsFoundIn.Length > 0
 						&& !MonsterData.monstersdataobjects[SelectedMonster].IsBoss)
 					{ //No Ultras for Random monsters.
 						G = SelectedMonster;
