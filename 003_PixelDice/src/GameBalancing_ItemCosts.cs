@@ -33,16 +33,16 @@ namespace PixelDice
 		internal static int CostToResetMultiPlayerStaminaPerHero = 1;
 
 		/// <summary>
-		/// Uses the Monster Catcher base cost and multiplier, not the Phoenix Up fields. Example:
-		/// at level 3 the cost is 1000 * (2 * 2) = 4000.
+		/// Uses the Phoenix Up base cost and multiplier. Example:
+		/// at level 3 the cost is 500 * (2 * 2) = 2000.
 		/// </summary>
 		internal static int GetCostOfNextLevelOfPhoenixUp()
 		{
-			int CostToUpgrade = ItemCosts_MonsterCatcher_upgradeBaseCost;
+			int CostToUpgrade = ItemCosts_PheonixUp_UpgardeBase;
 
 			if (Player.ShopItems_PheonixUp_UpgradeLevelLevel > 1) // Alone there is no multiplier on the base cost.
 			{
-				CostToUpgrade = (int)(CostToUpgrade * (ItemCosts_MonsterCatcher_BaseCostMultiplier * (Player.ShopItems_PheonixUp_UpgradeLevelLevel - 1)));
+				CostToUpgrade = (int)(CostToUpgrade * (ItemCosts_PheonixUp_BaseCostMultiplier * (Player.ShopItems_PheonixUp_UpgradeLevelLevel - 1)));
 			}
 
 			return CostToUpgrade;
