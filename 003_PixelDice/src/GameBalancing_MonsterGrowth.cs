@@ -14,13 +14,12 @@ namespace PixelDice
             float MaxGrowUnitPerTick = 0.005f;
             float Delta = Enemy.battledata.CurrentXPLevel - petmonstertoGrow.battledata.CurrentXPLevel;
 
-            // Only a level gap over 1 is scaled, by 0.01 and capped at 0.05. A gap of 1 or less,
-            // including a negative one, is added at full size.
-            if (Delta > 1)
+            // The level gap is scaled by 0.01 and kept between 0 and 0.05.
+            if (Delta != 0)
             {
                 Delta *= 0.01f;
                 
-                Delta = Math.Min(0.05f, Delta);
+                Delta = Math.Max(0f, Math.Min(0.05f, Delta));
 
             }
 
