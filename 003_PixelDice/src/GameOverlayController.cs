@@ -97,6 +97,7 @@ namespace PixelDice
 				}
 				if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.TrophyDiceStolenSetUp || GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.TrophyDiceStolen)
 				{
+					this.ScreenTimer += DeltaTime;
 					if (this.TrophyDiceStolenManager.UpdateStolenTrophyDice(DeltaTime, monsters, Game1Instance))
 					{
 						GameOverlayController.gameloopOverLayMode = GameLoopOverLayMode.None;
