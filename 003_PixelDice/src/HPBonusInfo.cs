@@ -23,6 +23,7 @@ namespace PixelDice
         public void SetUpHPBonusInfo(Hero hero)
         {
             ScreenTimer = 0;
+            XPIncreaseStarted = false;
             ALphaMult = 1;
             //Count the characters that should have a bar
             //Check if the hero should use the bar
