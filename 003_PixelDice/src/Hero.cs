@@ -563,11 +563,10 @@ namespace PixelDice
 				num2 = 0;
 			skin_Appearance = (byte)num2;
 			battledata.SecondaryColour.X = num;
+			// After loading, SecondaryColour.X is -1 only when no colour was saved, so
+			// DrawSmartObject then skips the secondary-colour pass for this hero.
 			if (num == 0f)
 				battledata.SecondaryColour.X = -1f;
-			// After loading, SecondaryColour.X always ends as -1, so DrawSmartObject skips the
-			// secondary-colour pass for this hero.
-			battledata.SecondaryColour.X = -1f;
 		}
 
 		/// <summary>
