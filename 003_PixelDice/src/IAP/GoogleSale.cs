@@ -282,9 +282,9 @@ namespace PixelDice.GoogleSummerSaleSplash
                 vLocation = new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y + (66 * 1) * Game1.ScreenRatioUpwardsMultiplier.Y)
             };
             // Rect bottom is 195+129=324, so with grassY 278 the grass sits 46*6=276 pixels above
-            // the foreground's anchor point; the hard-coded 6 matches the scale only when the
-            // reduction multiplier is 1.
-            float groundY = foreGround.vLocation.Y - (((foreGround.DrawRect.Y + foreGround.DrawRect.Height) - grassY) * 6);
+            // the foreground's anchor point, times the reduction multiplier to match the sprite
+            // scale.
+            float groundY = foreGround.vLocation.Y - (((foreGround.DrawRect.Y + foreGround.DrawRect.Height) - grassY) * 6 * Game1.ScreenRationReductionMultiplier.Y);
 
             background = new GameObject
             {
@@ -333,9 +333,9 @@ namespace PixelDice.GoogleSummerSaleSplash
                 DrawRect = new Rectangle(194, 325, 16, 7),
                 vLocation = box.vLocation + new Vector2(170 * Game1.ScreenRationReductionMultiplier.Y, -240)
             };
-            // Lid is placed at the box top (22*6=132 above the ground), and shifted left by half
-            // the scaled box width.
-            float boxy = box.vLocation.Y - ((box.DrawRect.Height) * 6);
+            // Lid is placed at the box top (22*6=132 above the ground, times the reduction
+            // multiplier), and shifted left by half the scaled box width.
+            float boxy = box.vLocation.Y - ((box.DrawRect.Height) * 6 * Game1.ScreenRationReductionMultiplier.Y);
             float boxX = box.vLocation.X - (((box.DrawRect.Width * 0.5f) * 6) * Game1.ScreenRationReductionMultiplier.Y);
             boxLidOpened = new GameObject
             {
