@@ -53,7 +53,7 @@ namespace PixelDice
 
             shardoffset.UpdateLerp(DeltaTime);
             uncutdiceviewer.UpdateUncutDiceViewer(DeltaTime);
-            shardinventory.UpdateInventory(DeltaTime, MultiTouchTapArray, ReleaseTapArray, Vector2.Zero);
+            shardinventory.UpdateInventory(DeltaTime, MultiTouchTapArray, ReleaseTapArray, new Vector2(shardoffset.Offset.X, shardoffset.Offset.Y + 223));
             statscycler.UpdateStatsViewer(DeltaTime, shardoffset);
             // The +500 must match the coin viewer's draw offset so its tap areas line up.
             bool OpenCoinPurchaseAndShowMore = coinViewer.UpdateCoinViewer(DeltaTime, MultiTouchTapArray, localplayer, new Vector2(shardoffset.Offset.X, shardoffset.Offset.Y+500));
