@@ -156,7 +156,7 @@ namespace PixelDice
 				}
 				else if (ElementOfAttacker == Element_Or_AttackType.Forest && ElementOfDefender == Element_Or_AttackType.Fire)
 				{
-					multiplecance = multiplecance - FireDefenceMultiplier;
+					multiplecance = multiplecance - ForestDefenceMultiplier;
 					hasfound = true;
 				}
 				else if (ElementOfAttacker == Element_Or_AttackType.Water && ElementOfDefender == Element_Or_AttackType.Forest)
