@@ -47,9 +47,9 @@ namespace PixelDice
 
             displayeditems = new DisplayedItemList(ItemsToBeDisplayedNext);
 
-            // The list is rebuilt while hidden, and slides in from zero only if no slide-off is
-            // pending.
-            if (LerpingOffScreenForSwap == false) LerpOnScreen_ForceFromZero();
+            // The list is rebuilt while hidden, and slides in from zero unless it is hidden for
+            // ever.
+            if (LerpOffScreenForEver == false) LerpOnScreen_ForceFromZero();
         }
 
         public void LerpOffScreen(bool LerpOffScreenForEver)
