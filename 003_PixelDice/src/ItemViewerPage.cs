@@ -68,6 +68,7 @@ namespace PixelDice
 					localplayer.heroes[SelectedPlayerID].PetMonsters[selectedPetMonsterID].petmonster.battledata.itemsheld.items[j].SetItemPositionsForeSlots(j, true);
 				}
 			}
+			this.TutorialBoxActive = false;
 			this.SetUpItemArray(ItemFilter.All, localplayer);
 			Vector2 absolutePositionForItemSwapCascade = new Vector2(870f, 170f);
 			absolutePositionForItemSwapCascade = new Vector2(720f, 300f);
@@ -82,6 +83,7 @@ namespace PixelDice
 		{
 			int num = 0;
 			this.CurentItemFilter = item_filter;
+			this.Xwidth = 8;
 			int num2 = 0;
 			for (int i = 0; i < localplayer.ItemsCollected_Unassigned.Length; i++)
 			{
@@ -110,8 +112,7 @@ namespace PixelDice
 			if (Game1.TutoialForItemsActive)
 			{
 				// In item tutorial mode the grid shrinks to a single cell holding the tutorial
-				// item. Xwidth stays 1 after this, so later calls also build grids one column
-				// wide.
+				// item. Xwidth is set to 1 here and restored at the start of the next call.
 				this.itemsforItemScreen = new Item[1, 1];
 				this.itemsforItemScreen[0, 0] = new Item(Game1.ItemIndexForItemsTutorial, true);
 				this.itemsforItemScreen[0, 0].vLocation = vector + new Vector2(num3 * 0f, num4 * 0f);
