@@ -219,6 +219,13 @@ namespace PixelDice.Leaderboards {
                         }
                     }
                 }
+
+                if (PlayerAdded == false) { //every other row has more dice, so the player goes last
+                    LeaderboardEntry insert = new LeaderboardEntry(SignInController.mInstance.GetDisplayName(), Player.TrophyDiceCount, RankToProvide, SignInController.mInstance.GetPlayerID());
+                    leaderboardentries[ArrayPlacementIndex] = insert;
+                    PlayerAdded = true;
+                    _LeaderboardPosition = insert.Rank;
+                }
             } 
             return _LeaderboardPosition;
         } //when we create the leaderboard we then cache the players position, but here we return the player position if there is no error, or we should re-generate where the player should be because there was an error.
