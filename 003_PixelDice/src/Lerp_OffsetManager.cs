@@ -117,12 +117,12 @@ namespace PixelDice
             }
             else
             {
-                // Both branches aim at OffSCreenLocation; the flag only changes which point Offset
-                // is snapped to first.
-                if(TargetOffset != OffSCreenLocation)
+                // This branch aims at OnScreenLocation; the flag snaps Offset to OffSCreenLocation
+                // first.
+                if(TargetOffset != OnScreenLocation)
                 {
                     LerpTimer = 0;
-                    TargetOffset = OffSCreenLocation;
+                    TargetOffset = OnScreenLocation;
                 }
 
                 if (ForceToLerpStartPoint)
