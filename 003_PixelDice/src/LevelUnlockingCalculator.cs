@@ -374,10 +374,9 @@ namespace PixelDice
 			if (Game1.PVP_Active == false) {
 				int zone = GetWorldZoneToInt (WorldMap.ActiveAreainWorldMap);
 		
-				// The comparison uses the raw level number, but the stored value has
-				// Game1.ActiveLevelAreaModifier subtracted. With a modifier above zero, replaying
-				// an old level can pass this test again.
-				if (ActiveLevelThatWasJustCompleted > Player.CompletedLevelsPerArea [zone]) {
+				// The comparison and the stored value both have
+				// Game1.ActiveLevelAreaModifier subtracted.
+				if (ActiveLevelThatWasJustCompleted - Game1.ActiveLevelAreaModifier > Player.CompletedLevelsPerArea [zone]) {
 					Player.CompletedLevelsPerArea [zone] = (byte)(ActiveLevelThatWasJustCompleted - Game1.ActiveLevelAreaModifier);
 					LevelWillBeCounted = true;
 				}
