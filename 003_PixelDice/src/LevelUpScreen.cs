@@ -24,8 +24,10 @@ namespace PixelDice
 		public void IncreaseLevel (int Index, int NumberOfLevelsEarned)
 		{
 			this.LevelUpScreenShouldBeSkipped = false;
-			// Starting from -1, the first increase stores one less than the levels earned. For
-			// example, gaining 2 stores 1.
+			// Starting from -1, the entry is set to 0 before the first increase. For
+			// example, gaining 2 stores 2.
+			if (this.LevelsGainedByPortraitID [Index] == -1)
+				this.LevelsGainedByPortraitID [Index] = 0;
 			this.LevelsGainedByPortraitID [Index] += NumberOfLevelsEarned;
 		}
 
