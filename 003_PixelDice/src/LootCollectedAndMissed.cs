@@ -277,7 +277,7 @@ namespace PixelDice
             if (!MissionFailed)
             {
                 // Missed things are drawn without SetDrawOriginToCentre, unlike their collected
-                // counterparts, and missed building materials are never drawn here.
+                // counterparts.
                 foreach (UncutDice du in LootDropList.MissedUncutDice)
                 {
                     du.DrawUncutDice(pointspritebatch, Vector2.Zero, SpriteSheet);
@@ -296,6 +296,11 @@ namespace PixelDice
                 foreach (SmartObject so in LootDropList.MissedCreatures)
                 {
                     so.Draw(pointspritebatch, SpriteSheet);
+                }
+
+                foreach (BuildingMaterial bm in LootDropList.MissedBuildingMaterials)
+                {
+                    bm.DrawBuildingMaterial(pointspritebatch, SpriteSheet, Vector2.Zero);
                 }
             }
         }
