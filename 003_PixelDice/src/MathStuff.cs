@@ -316,7 +316,7 @@ namespace PixelDice
             else if (Location.X + (Width * scale) > Game1.ReferenceScreenRes.X)
             {
                 OverlapScreenBounds = true;
-                ResetPositionByAddingThisOffset.X = (Game1.ReferenceScreenRes.X - Location.X + (Width * scale));
+                ResetPositionByAddingThisOffset.X = (Game1.ReferenceScreenRes.X - (Location.X + (Width * scale)));
             }
 
             if (Location.Y - (Height * scale) < 0)
@@ -327,7 +327,7 @@ namespace PixelDice
             else if (Location.Y + (Height * scale) > Game1.ReferenceScreenRes.Y)
             {
                 OverlapScreenBounds = true;
-                ResetPositionByAddingThisOffset.Y = (Game1.ReferenceScreenRes.Y - Location.Y + (Height * scale));
+                ResetPositionByAddingThisOffset.Y = (Game1.ReferenceScreenRes.Y - (Location.Y + (Height * scale)));
             }
 
             return OverlapScreenBounds;
@@ -472,7 +472,7 @@ namespace PixelDice
                 Velocity = TerminalVelocity;
             }
 
-            if (CurrentValue - TargetValue < SlowDownRange)
+            if (TargetValue - CurrentValue < SlowDownRange)
             {
                 Velocity = (Velocity) * ((TargetValue - CurrentValue) / SlowDownRange);
             }
