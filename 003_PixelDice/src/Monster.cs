@@ -389,7 +389,6 @@ namespace PixelDice
                 // list holds at least one template this hero can meet.
                 while (FoundMonster == false)
                 {
-                    int RandomMonsterToPickFromList = Rnd.Next(0, MonsterData.MonsterIndexesByLevel[Game1.ActiveevelNow].Length);
                     int MonsterLevelToUse = Game1.ActiveevelNow;
 
                     // In the risky tower, and for level numbers 500 to 600, the level 1 monster
@@ -399,8 +398,10 @@ namespace PixelDice
                         MonsterLevelToUse = 1;
                     }
 
-                    // The pick's index range comes from the list for ActiveevelNow and is then
-                    // applied to the list for MonsterLevelToUse.
+                    int RandomMonsterToPickFromList = Rnd.Next(0, MonsterData.MonsterIndexesByLevel[MonsterLevelToUse].Length);
+
+                    // The pick's index range comes from the list for MonsterLevelToUse and is
+                    // applied to that same list.
                     FoundMonster = SetMonsterData(MonsterData.MonsterIndexesByLevel[MonsterLevelToUse][RandomMonsterToPickFromList], Rnd);
 
 
