@@ -239,7 +239,7 @@ namespace PixelDice
                 int LowestHealth = hero.battledata.Health;
                 Boolean IsPlayer=true;
 
-                TargettedEnemy = -1;
+                TargettedEnemy = 0;
                int temphighhealthtarget=0;
                int partysize = 1;
                 // TargettedEnemy uses party slot + 1, matching the numbering SelectTargetEnemy
@@ -251,7 +251,7 @@ namespace PixelDice
                         if (hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.Health > 0)
                         { partysize++;
                         // TargettedEnemy changes only when a pet is weaker than the hero, so it
-                        // stays -1 when the hero is weakest. It is never set to 0 in this method.
+                        // stays 0 (the hero) when the hero is weakest.
                         if (hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.Health < LowestHealth)
                         {
                             LowestHealth = hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.Health;
