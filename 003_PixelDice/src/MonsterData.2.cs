@@ -190,7 +190,8 @@ namespace PixelDice
             AttackOrigin = _AttackOrigin;
             WeakpointPrimary = _WeakpointPrimary;
             XPLevelRequiredToAppear = _XPLevelRequiredToAppear;
-            
+            MaximumBackUpDiceSlots = _MaxBackUpDiceSlots;
+            MaximumActiveDiceSlots = _MaxActiveDiceSlots;
 
             Resistance_CaptureDiceCount = _Resistance_DefenceDiceCount;
             element = elementtype;
