@@ -29,7 +29,7 @@ namespace PixelDice.MonsterIsland.MonsterIslandUI
         {
             clanFramedButtons = new List<FramedButton>();
             // The buttons are built from the clan list only once, so members added later do not
-            // appear, and an empty clan fails at clanFramedButtons[0] below.
+            // appear.
             for (int i = 0; i < ClanManager.ClanManager.clanList.Count; i++)
             {
                 // Buttons are stacked 60 pixels apart in list space; the scroller shifts them when
@@ -43,7 +43,7 @@ namespace PixelDice.MonsterIsland.MonsterIslandUI
             clanFramedScroller = new FramedButtonScroller();
             // The scroll window is as wide as one drawn button and 80% of the reference screen
             // height, starting 80 pixels down.
-            clanFramedScroller.SetNewScrollWindow(new Rectangle(0, 80, (int)(clanFramedButtons[0].DrawRect.Width * clanFramedButtons[0].scale), (int)(Game1.ReferenceScreenRes.Y * 0.8f)));
+            clanFramedScroller.SetNewScrollWindow(new Rectangle(0, 80, (int)(92 * 2.6f), (int)(Game1.ReferenceScreenRes.Y * 0.8f)));
 
         }
 
