@@ -247,9 +247,9 @@ namespace PixelDice
                             ArrayIDForMonstersSeenOrCollected_LongStripWithPages++;
                         }
 
-                        // The last cell marks the page's skip count as final, so skips counted
-                        // after this point on the same build are not recorded.
-                        if (j == MonsterGridX-1 && i == MonsterGridY - 1)
+                        // Once the last cell ends its search, the page's skip count is marked
+                        // final, so later builds of the same page do not record skips again.
+                        if (j == MonsterGridX-1 && i == MonsterGridY - 1 && Catchable)
                         {
                             MonstersSkippedSetFinish[CurrentMonsterPage] = true;
                         }

@@ -116,6 +116,35 @@ namespace PixelDice.Tests
       }
     }
 
+    // In the seen filter the first page's last cell passes two unseen monsters to show the next seen
+    // one; the next page starts after it. The filter's right arrow sits under the status bar, whose
+    // inventory opens with it and is closed again.
+    [Fact]
+    public void TheMonsterpediasSeenFilterStartsTheNextPageAfterTheLastMonsterShown()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(1); for (int i = 0; i < 80; i++) player.MonstersSeenOrCaptured[i] = i == 39 || i == 40 ? -2 : -1; });
+      try
+      {
+        Tap(game, game.framedbuttons[1]);
+        MonsterPedia pedia = Field<MonsterPedia>(game, "monsterpedia");
+        Tap(game, Field<UIObject[]>(Field<TweakButton>(Field<object>(pedia, "tweakbutton"), "TweakMode"), "mTriButton")[1].vLocation, 240);
+        Tap(game, Field<FramedButton[]>(Field<object>(Field<InventoryViewer>(game, "inventoryviewer"), "invButtons"), "inventorybuttons")[0]);
+        Assert.Equal(OverlayMode.None, Game1.overlaymode);
+        Assert.Equal(MonsterPediaPageType.SeenMonsters, pedia.monsterpediapageType);
+        Assert.Equal(41, pedia.pediamonsters[7, 4].MonsterArrayID);
+
+        FramedButton next = Field<FramedButton[]>(Field<object>(pedia, "monsterpediaButtons"), "MonsterpediaButtons").First(b => b != null && b.buttonresult == ButtonResult.MonsterPedia_NextPage);
+        Tap(game, next, 120);
+        Assert.Equal(1, pedia.CurrentMonsterPage);
+        Assert.Equal(42, pedia.pediamonsters[0, 0].MonsterArrayID);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     [Fact]
     public void ACaughtMonsterIsPutIntoTheHerosPartyAndOKLeavesTheCustomisation()
     {
