@@ -110,9 +110,9 @@ namespace PixelDice
                         XButton = TestButton.canPressBackButton(okbuttonForReturnToPreviousScreen);
                     }
 
-                    // && binds tighter than ||, so in FusionSetUp mode this branch runs whatever
-                    // XButton is.
-                    if (XButton == true && Game1.overlaymode == OverlayMode.Fusion || Game1.overlaymode == OverlayMode.FusionSetUp)
+                    // The mode test is grouped, so this branch runs only when XButton is set in
+                    // either fusion mode.
+                    if (XButton == true && (Game1.overlaymode == OverlayMode.Fusion || Game1.overlaymode == OverlayMode.FusionSetUp))
                     {
                         // The back press is consumed here so it does not also trigger the main
                         // exit on a later frame.
@@ -129,9 +129,9 @@ namespace PixelDice
                 ontoscreenlerperforfocusedmonster.UpdateLerpHandler(DeltaTime);
 
                 exitbutton = okbutton.UpdateOKButton(MultitouchTapArray, DeltaTime);
-                // Same precedence as above: in FusionSetUp mode the back-button test runs even
-                // with no back press.
-                if (localplayer.playerinput.BackbuttonPressed == true && Game1.overlaymode == OverlayMode.Fusion || Game1.overlaymode == OverlayMode.FusionSetUp)
+                // Same grouping as above: the back-button test runs only on a back press in
+                // either fusion mode.
+                if (localplayer.playerinput.BackbuttonPressed == true && (Game1.overlaymode == OverlayMode.Fusion || Game1.overlaymode == OverlayMode.FusionSetUp))
                 {
                     exitbutton = TestButton.canPressBackButton(okbutton);
                 }
