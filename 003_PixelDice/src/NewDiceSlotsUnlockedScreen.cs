@@ -200,7 +200,7 @@ namespace PixelDice
                                     int NumberTosee = (FirstIterationRequiredLevel - HeroCharracter.PetMonsters[HeroCharracter.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.CurrentXPLevel);
                                     // On a gap equal to the current one, a coin flip decides, so
                                     // tied characters get an even chance of being named.
-                                    if (NumberTosee < ClosestDiceSlotUnlock)
+                                    if (ClosestDiceSlotUnlock == -1 || NumberTosee < ClosestDiceSlotUnlock)
                                     {
                                         ClosestDiceSlotUnlock = (FirstIterationRequiredLevel - HeroCharracter.PetMonsters[HeroCharracter.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.CurrentXPLevel);
 
