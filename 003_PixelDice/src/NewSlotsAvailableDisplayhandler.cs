@@ -137,8 +137,8 @@ namespace PixelDice
             if (((newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock > 0) && (newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock < BiggestViewableLevelGap))
                 || ((newdiceslotsUnlockedScreen.ClosestBackUpMonsterSlotUnlock > 0) && (newdiceslotsUnlockedScreen.ClosestBackUpMonsterSlotUnlock < BiggestViewableLevelGap)))
             {
-                // Holds the chosen gap, which is never read again. Only str, the text for the slot
-                // kind, is used.
+                // Holds the chosen gap, shown together with str, the text for the slot
+                // kind.
                 int biggestindex = 0;
                 string str = SEngine.Localization.Localization.GetText(1901);
 
@@ -172,12 +172,12 @@ namespace PixelDice
 
                 }
 
-                // The level count in the text is always the primary gap, even when the backup text
+                // The level count in the text is the gap of the slot kind whose text
                 // was chosen.
-                if (newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock > 1)
+                if (biggestindex > 1)
                 {
                     slotstrings[n].SetUpString(newdiceslotsUnlockedScreen.HeroName +
-                        SEngine.Localization.Localization.GetText(1898) + newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock +
+                        SEngine.Localization.Localization.GetText(1898) + biggestindex +
                          SEngine.Localization.Localization.GetText(1903) + str, SlightlySmallerScale,hero);
 
                 }
