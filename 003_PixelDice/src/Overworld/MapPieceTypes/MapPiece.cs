@@ -80,7 +80,7 @@ namespace PixelDice.Overworld.MapPieceTypes
 			// counts as 7, so a 32-high sprite gives a Y of 16 - 3.5 = 12.5.
 			OffsetToCenter = new Vector2((float)DrawRect.Width, (float)DrawRect.Height);
 			Vector2 tOriginText = Vector2.Zero;
-			for (int D = 0; D < PieceRectangles.Length; D++)
+			for (int D = 0; D < Math.Min(PieceRectangles.Length, tOrigins.Length); D++)
 			{
 				tOriginText.Y = Math.Max(tOrigins[D].Y, tOriginText.Y);
 			}
