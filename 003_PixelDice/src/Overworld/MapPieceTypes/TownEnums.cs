@@ -231,7 +231,7 @@ namespace PixelDice.Overworld.MapPieceTypes
         [Description("Cliff_HomeVillage_CliffHorizontalBase32")]
         Cliff_HomeVillage_CliffHorizontalBase32,
 
-        [Description("Cliff_HomeVillage_CliffHorizontalBase32")]
+        [Description("Cliff_HomeVillage_CliffHorizontalBase16")]
         Cliff_HomeVillage_CliffHorizontalBase16,
 
         [Description("Cliff_HomeVillage_CliffVerticalTopLeft1632")]
@@ -286,7 +286,7 @@ namespace PixelDice.Overworld.MapPieceTypes
         [Description("Cliff_HomeVillage_CliffFace45DegreeBaseDownUp")]
         Cliff_HomeVillage_CliffFace45DegreeBaseDownUp,
 
-        [Description("Cliff_HomeVillage_CliffFace45DegreeBaseDownUp")]
+        [Description("Cliff_HomeVillage_DarkFace3232")]
         Cliff_HomeVillage_DarkFace3232,
 
         [Description("Cliff_HomeVillage_CliffRightShadow16")]
