@@ -50,6 +50,7 @@ namespace PixelDice.PVP_Criticals
 			// here.
 			CanncelScreenFromCancelledIAP = false;
 			WaitingForIAPToEnd = false;
+			Exiting = false;
 
 			Active = true;
 			overlaybasics = new BasicInGameOverlay ();
