@@ -114,6 +114,7 @@ namespace PixelDice
                     else if (Error == (int)PlatformState.HTTP_ERRORS.NO_RECORDS_FOUND)
                     {
                         PixelDice.PVP_Mode.PVPBattleRecord_Manager.PurgeRevengeBattleOpponentThatIsNoLongerInDataBase(localplayer);
+                        OnRetrieveSpecificEnemyFailed();
                     }
                     else
                     {
@@ -134,6 +135,7 @@ namespace PixelDice
         static void OnRetrieveSpecificEnemyFailed()
         {
             System.Console.WriteLine("Unable to find specific enemy.");
+            RecievingSpecificEnemyFromServer = false;
         }
 
         /// <summary>
@@ -299,8 +301,8 @@ namespace PixelDice
         }
 
         /// <summary>
-        /// On failure none of the flags set here are cleared, so RecievingHeroFromServer and the
-        /// specific-enemy wait stay true.
+        /// On failure the wait flags set here and the specific-enemy wait are cleared, while
+        /// NewHeroHasBeenSet stays false.
         /// </summary>
         public static void ReadOponentsPrivateTrophyDiceFromServer()
         {
@@ -320,6 +322,9 @@ namespace PixelDice
                    else
                    {
                        System.Console.WriteLine("failed to read opponent trophy dice");
+                       RetrieveingPrivateOpponentTrophyDiceCountFromServer = false;
+                       RecievingSpecificEnemyFromServer = false;
+                       RecievingHeroFromServer = false;
                    }
 
                }
@@ -432,12 +437,10 @@ namespace PixelDice
                 for (int b = 0; b < monsters[a].battledata.itemsheld.items.Length; b++)
                 {
                     monsters[a].battledata.itemsheld.items[b].SetItemPositionsForeSlots(b, false);
-
-                    // ResetForGame sits inside the item loop, so it runs once per held item and
-                    // never for a monster holding no items.
-                    monsters[a].ResetForGame();
                 }
 
+                // ResetForGame runs once per monster, after its held items are placed.
+                monsters[a].ResetForGame();
             }
         }
 
