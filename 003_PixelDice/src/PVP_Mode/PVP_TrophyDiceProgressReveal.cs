@@ -287,6 +287,7 @@ namespace PixelDice.PVP_Mode
 
                 if (!WaitingToSHowProgression && OverLayActivated)
                 {
+                    OverLayActivated = false;
                     Deactivate();
                 }
 
