@@ -43,8 +43,8 @@ namespace PixelDice.PVP_Mode.TrophyDiceProgressReveal
                 verticallerper.UpdateLerpHandler(DeltaTime);
                 OffsetForBuyPage = new Vector2(0, verticallerper.Value);
                 // The purchase screen is drawn one reference-screen height above the lerped
-                // offset, so it slides down into view as the offset goes from the screen height to
-                // 0.
+                // offset, so it slides down into view as the offset goes from 0 to the screen
+                // height.
                 bool buyonebuttonpressed = DiceFreezingBuyScreen.UpdatePurchaseSCreen(DeltaTime, MultiTouchTapArray, multiTouchTouchLocations, localplayer, GameFont, new Vector2(0, (OffsetForBuyPage.Y - Game1.ReferenceScreenRes.Y)), dicegrid, textcontroller);
                 if (buyonebuttonpressed == true)
                 {
@@ -90,7 +90,7 @@ namespace PixelDice.PVP_Mode.TrophyDiceProgressReveal
             DiceFreezingBuyScreen = new FreezeDicePurchaseScreen(GameFont, localplayer);
             ShowingBuyScreen = true;
             verticallerper = new LerpHandler_Float();
-            // Slides from a full screen height down to 0.
+            // Slides from 0 up to a full screen height.
             verticallerper.SetLerp(true, Game1.ReferenceScreenRes.Y, 0, 3f);
         }
         public void DrawMoreDiceManager(Texture2D SpriteSheet, SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet, Player localplayer)
