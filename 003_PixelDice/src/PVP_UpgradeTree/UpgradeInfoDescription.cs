@@ -208,8 +208,8 @@ namespace PixelDice.PVP_UpgradeTree
                         Description = Localization.GetText(881);
                         break;
                     case PVP_UpgradeType.Investment_hunter_15percentreductionincostofmonstercatcher:
-                        // This case uses the same text id as the XP Focus cost reduction above.
-                        Description = Localization.GetText(877);
+                        // This case uses its own text id, next in sequence after the XP shield reduction above.
+                        Description = Localization.GetText(882);
                         break;
                     case PVP_UpgradeType.Investment_8percentgreaterchanceofdicesharddrop:
                         Description = Localization.GetText(883);
