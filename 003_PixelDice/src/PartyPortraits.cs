@@ -58,10 +58,10 @@ namespace PixelDice
 			}
 
 			// Six or more slots use two rows; fewer use one row. With odd counts over six, the
-			// last slot is left unset.
-			int Iterations = LocationObjectsForSelectableCharacters.Length / 2;
+			// second row holds one fewer slot.
+			int Iterations = (LocationObjectsForSelectableCharacters.Length + 1) / 2;
 			int Rows = 2;
-			if (Iterations < 3)
+			if (LocationObjectsForSelectableCharacters.Length < 6)
 			{
 				Iterations = LocationObjectsForSelectableCharacters.Length;
 				Rows = 1;
@@ -77,7 +77,7 @@ namespace PixelDice
 			{
 				for (int j = 0; j < Rows; j++)
 				{
-					for (int i = 0; i < Iterations; i++)
+					for (int i = 0; i < Iterations && i + Iterations * j < LocationObjectsForSelectableCharacters.Length; i++)
 					{
 						// The portrait of the hero already chosen starts from the party slot and
 						// slides into the grid, and only once.
@@ -104,7 +104,7 @@ namespace PixelDice
 			{
 				for (int j = 0; j < Rows; j++ )
 				{
-					for (int i = 0; i < Iterations; i++)
+					for (int i = 0; i < Iterations && i + Iterations * j < LocationObjectsForSelectableCharacters.Length; i++)
 					{
 						// Monster columns start at i rather than i + 1, so they sit one spacing
 						// further left than the hero grid.
@@ -346,6 +346,7 @@ namespace PixelDice
 								{
 									if (portraitScreenMode == PortraitScreenMode.MonsterSelect)
 									{
+										NewlySelectedID = SelectedLocalPlayerID;
 										SelectedHeroLerpinfOffSCreen = true;
 										TransitioningToMonstareSelect = false;
 										for (int I = 0; I < LocationObjectsForSelectableCharacters.Length; I++)
