@@ -27,9 +27,9 @@ namespace PixelDice
             
 
             // Reads the current tutorial flag. Note that the first-time text is chosen when this
-            // flag is already true.
+            // tutorial has not been completed yet.
             IsFirstTutoial =
-            Player.TutorialsCompletedArray[
+            !Player.TutorialsCompletedArray[
 
             TutorialArrayConverter.GetTutorialToInt(TutorialType.InGame_PhoenixTutorial)];
             IsFinalMessage = IsFinalMessageTellingPlayerToPay;

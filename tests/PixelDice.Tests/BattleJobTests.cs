@@ -224,7 +224,8 @@ namespace PixelDice.Tests
     }
 
     // On a level not beaten yet the phoenix is free: the hero, worn down to 1 health (kept there)
-    // until he falls, is given a phoenix with the phoenix tutorial and its OK button revives him.
+    // until he falls, is given a phoenix with the phoenix tutorial (its introduction, as he has not
+    // seen it yet) and its OK button revives him.
     [Fact]
     public void AHeroKilledOnANewLevelIsRevivedByAFreePhoenix()
     {
@@ -236,6 +237,7 @@ namespace PixelDice.Tests
         Hero hero = game.localplayer.heroes[0];
         Play(game, () => (hero.battledata.Health = Math.Min(hero.battledata.Health, 1)) < 1 && Game1.gameroundstate == GameRoundState.PhoenixUp);
         GameHarness.Frames(game, 120);
+        Assert.Equal(TransitionalText.PhoenixUpIntroTutorial, Field<PhoenixUpTutorialSystem>(Field<object>(game, "pheonixUpPopUp"), "phoenixtutorial").TextBoxString);
         GameHarness.Tap(game, Field<FramedButton[]>(Field<object>(game, "pheonixUpPopUp"), "framedbuttons")[0].vLocation);
         GameHarness.FramesUntil(game, () => Game1.gameroundstate != GameRoundState.PhoenixUp);
 
