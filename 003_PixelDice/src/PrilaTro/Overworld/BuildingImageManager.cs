@@ -81,7 +81,7 @@ namespace PixelDice.Overworld
                 // Any level other than the minimum means the building is part-way built, so the
                 // reveal copy shows the next construction stage (current level + 1) instead of the
                 // finished look.
-                if (BuildingLevelOfConstructionForThisBuilding != MinimumConstructionLevelForThisBuilding)
+                if (mappieceForReveal != null && BuildingLevelOfConstructionForThisBuilding != MinimumConstructionLevelForThisBuilding)
                 {
                     //We want to show it in construction
                     BuildingManager.SetBuildingUnderConstruction(BuildingLevelOfConstructionForThisBuilding + 1, mappieceForReveal, mappiece.piecetype);
