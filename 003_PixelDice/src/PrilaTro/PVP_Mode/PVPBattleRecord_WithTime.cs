@@ -44,7 +44,7 @@ namespace PixelDice.PVP_Mode
 
                 TimeSpan tts = new TimeSpan(ts);
 
-                Hours = GameBalanceStats.ExpiryTimeForPVPBalle_InHours - tts.Hours - 1;
+                Hours = GameBalanceStats.ExpiryTimeForPVPBalle_InHours - (int)tts.TotalHours - 1;
                 Minutes = 60 - tts.Minutes - 1;
                 Seconds = 60 - tts.Seconds;
 
@@ -80,8 +80,8 @@ namespace PixelDice.PVP_Mode
 
                 TimeUntilExpiryString = HoursStr + "h:" + MinutesStr + "m:" + SecondsStr;
 
-                if (tts.Hours > GameBalanceStats.ExpiryTimeForPVPBalle_InHours 
-                    || tts.Hours == GameBalanceStats.ExpiryTimeForPVPBalle_InHours && (tts.Minutes > 0 || tts.Seconds > 0))
+                if ((int)tts.TotalHours > GameBalanceStats.ExpiryTimeForPVPBalle_InHours 
+                    || (int)tts.TotalHours == GameBalanceStats.ExpiryTimeForPVPBalle_InHours && (tts.Minutes > 0 || tts.Seconds > 0))
                 {
                     IsRevengeBattle = false;
                     TimeUntilExpiryString = Localization.GetText((int)StringID.BattleRecord_Expired);
