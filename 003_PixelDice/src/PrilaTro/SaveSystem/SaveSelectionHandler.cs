@@ -188,6 +188,7 @@ namespace PixelDice.SaveSystem
                                             catch (System.Exception e)
                                             {
                                                 System.Console.WriteLine("ERROR TRYING TO LOAD USING LOAD FUNCTIONS: MESSAGE: " + e.Message);
+                                                StartOfficerJoeOverlayForCorruptSave(ref localplayer);
                                             }
                                         }
                                     }catch(System.Exception e)
