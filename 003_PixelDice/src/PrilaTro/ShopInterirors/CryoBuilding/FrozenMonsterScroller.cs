@@ -55,6 +55,8 @@ namespace PixelDice.ShopInterirors.CryoBuilding
                 else
                 {
                     freezebutton.deselectedfrozenmonster();
+                    NewlySelectedMonsterID = -1;
+                    CurrentlySelectedFrozenMonster = -1;
                 }
                 SecondaryColourOfSelectedFrozenMonster = SecondaryColourJustSelected;
             }
