@@ -22,7 +22,7 @@ namespace PixelDice.ShopInterirors.CryoBuilding
         {
             
             // One slot per stored monster, but null entries are skipped, leaving null containers
-            // that the update and draw loops still dereference.
+            // that the update and draw loops pass over.
             monstericoncontainer = new MonsterIconInfoContainer[Player.MonsterCatcherMonstersStored.Count];
             for (int i = 0; i < monstericoncontainer.Length; i++)
             {
@@ -47,6 +47,7 @@ namespace PixelDice.ShopInterirors.CryoBuilding
             SelectedIndex = -1;
             for (int i = 0; i < monstericoncontainer.Length; i++)
             {
+                if (monstericoncontainer[i] == null) continue;
                 bool Selected = monstericoncontainer[i].UpdateMonsterIconInfoContainer(SelectedLocalPlayerID, DeltaTime, MultiTouchTapArray, LowerOrigin, Page,i);
 
                 if (Selected == true)
@@ -58,7 +59,7 @@ namespace PixelDice.ShopInterirors.CryoBuilding
                         toReturn = true;
                         for (int j = 0; j < monstericoncontainer.Length; j++)
                         {
-                            monstericoncontainer[j].monstericon.HotSelected = false;
+                            if (monstericoncontainer[j] != null) monstericoncontainer[j].monstericon.HotSelected = false;
                         }
                         monstericoncontainer[i].monstericon.HotSelected = true;
                         SecondaryColour = monstericoncontainer[i].monstericon.SecondaryColour;
@@ -87,6 +88,7 @@ namespace PixelDice.ShopInterirors.CryoBuilding
         {
             for (int i = 0; i < monstericoncontainer.Length; i++)
             {
+                if (monstericoncontainer[i] == null) continue;
                 // The page-turn scroll and the parent's horizontal scroll are both added, so icons
                 // and stats slide together during a page change.
                 monstericoncontainer[i].DrawIconForMonsterContainer(pointspritebatch, SpriteSheet, GameFont, localplayer, SelectedLocalPlayerID, Offset+new Vector2(pagemanager.buttonsScrollLerper.Value+HorizontalParentSCroll,0), Page, i);
