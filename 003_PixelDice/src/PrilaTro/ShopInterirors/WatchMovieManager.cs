@@ -194,9 +194,7 @@ namespace PixelDice.ShopInterirors
 
 
                 //hacky code, BUT!!! it works
-                if (SpringAdvert.AdvertManager.GetAdvertResult() != SpringAdvert.AdvertResult.Started ||
-                    SpringAdvert.AdvertManager.GetAdvertResult() != SpringAdvert.AdvertResult.Success ||
-                    SpringAdvert.AdvertManager.GetAdvertResult() != SpringAdvert.AdvertResult.Failure)
+                if (SpringAdvert.AdvertManager.GetAdvertResult() != SpringAdvert.AdvertResult.Started)
                 {
                     tddSponsorPay.OnMovieComplete();
                     StartAdTimerHackyFix = 0f;
