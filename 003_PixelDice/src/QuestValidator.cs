@@ -338,11 +338,11 @@ namespace PixelDice
             // The hero and every assigned companion must each have used only one die.
             bool MakesProgress = CheckBattleDataDiceForOnlyOneAssigned(hero.battledata);
             bool SidekickPassesChecks = true;
-            // The loop starts at party slot 1, so the monster in slot 0 is never checked.
-            for (int index = 1; index < hero.PetMonstersAssignToParty_IndexFromPetMonsters.Length; index++)
+            // The loop covers every party slot, starting at slot 0.
+            for (int index = 0; index < hero.PetMonstersAssignToParty_IndexFromPetMonsters.Length; index++)
             {
                 // Once one companion fails, later ones are not checked and the result stays false.
-                if(SidekickPassesChecks && hero.PetMonstersAssignToParty_IndexFromPetMonsters[index] != -1)
+                if(SidekickPassesChecks && hero.PetMonstersAssignToParty_IndexFromPetMonsters[index] != -1 && hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[index]].petmonster != null)
                 {
                     SidekickPassesChecks = CheckBattleDataDiceForOnlyOneAssigned(hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[index]].petmonster.battledata);
                 }
