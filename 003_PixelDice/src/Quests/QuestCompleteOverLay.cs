@@ -43,7 +43,7 @@ namespace PixelDice.Quests
             // Whole hundreds completed, e.g. 237 gives 2.
             int NumberOfNewRanksPlayerHasEarned = (int)Math.Floor((float)( (float)Player.NumberOfQuestsCompleted / 100f));
             diff = Math.Max(0, diff);
-            if (NumberOfNewRanksPlayerHasEarned < Player.RankedUpThisManyTimesInQuests)
+            if (NumberOfNewRanksPlayerHasEarned > Player.RankedUpThisManyTimesInQuests)
             {
                 WaitingToRankUp = true;
             }
@@ -122,9 +122,10 @@ namespace PixelDice.Quests
                 for (int petmonsterindex = 0; petmonsterindex < localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters.Length; petmonsterindex++)
                 {
                     // Only pets assigned to the party and still alive get the bonus.
-                    if ((localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[petmonsterindex] > -1) && (localplayer.heroes[SelectedLocalPlayerID].PetMonsters[petmonsterindex].petmonster.battledata.Health > 0))
+                    int partypetindex = localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[petmonsterindex];
+                    if ((partypetindex > -1) && (localplayer.heroes[SelectedLocalPlayerID].PetMonsters[partypetindex].petmonster.battledata.Health > 0))
                     {
-                            localplayer.heroes[SelectedLocalPlayerID].PetMonsters[petmonsterindex].petmonster.battledata.NewXPEarnedThisRound += localplayer.heroes[SelectedLocalPlayerID].PetMonsters[petmonsterindex].petmonster.battledata.NewXPEarnedThisRound / 2;
+                            localplayer.heroes[SelectedLocalPlayerID].PetMonsters[partypetindex].petmonster.battledata.NewXPEarnedThisRound += localplayer.heroes[SelectedLocalPlayerID].PetMonsters[partypetindex].petmonster.battledata.NewXPEarnedThisRound / 2;
                  
                     }
                 }
