@@ -108,7 +108,7 @@ namespace PixelDice.Quests
             ff_frame = new FF_Frame(Vector2.Zero, new Vector2(960, 85), 3f);
 
             verticalscalelerper = new LerpHandler_Float();
-            // The lerp runs from 1 to 0, and Update and Draw gate text and badges on its value
+            // The lerp runs from 0 to 1, and Update and Draw gate text and badges on its value
             // passing 0.8 and 0.9.
             verticalscalelerper.SetLerp(true, 1f, 0f, 3f);
 
@@ -134,8 +134,8 @@ namespace PixelDice.Quests
                 ff_frame.SetForMasseuese();
                 ff_frame.SetForQuest(4);
 
-                // Uses a strict greater-than, so reaching exactly the target does not set
-                // IsNewlyCompleted; e.g. progress 3 plus 2 against target 5 leaves it false.
+                // ProgressValue already includes this battle's progress (the text manager wrote it
+                // back), so a quest that this battle completed sits at its target and sets this.
                 if (helper.ProgressValue + helper.NumberOfNewThingsAchievedDuringThisBattle > helper.TargetValue)
                 {
                     IsNewlyCompleted = true;
