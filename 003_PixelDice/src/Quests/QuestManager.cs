@@ -105,6 +105,7 @@ namespace PixelDice.Quests
             // A level is drawn once up front. Branches that set QuestLevel to -1 make the quest
             // not tied to a specific level.
             QuestLevel = GetValidLevelNumber();
+            int DrawnLevel = QuestLevel;
 
             bool QuestFound = false;
             // Loops until some branch sets QuestFound to true. A roll that matches no case, hits
@@ -113,6 +114,10 @@ namespace PixelDice.Quests
             // CheckForDuplicates against the three active slots.
             while(QuestFound == false)
             {
+                // Each roll starts from the drawn level and default target and extra values.
+                QuestLevel = DrawnLevel;
+                Quest_ObjectiveTargetValue = -1;
+                Quest_ExtraValue = -1;
                 // Next's upper bound is exclusive, so the roll is 1 to 39 and is cast straight to
                 // QuestObjecteType. Changing enum values or their order changes which quests can
                 // be drawn.
