@@ -484,9 +484,9 @@ namespace PixelDice
                     newslotsdisplay.DrawNewDiceUnlockedScreen(pointspritebatch, SpriteSheet, GameFont, newdiceslotsUnlockedScreen);
                 }
 
-                // The character-unlock art is drawn only in the set-up mode, not in the unlocked
-                // mode that the update moves to.
-                if (resultsscreenMode == ResultsScreenMode.SHowingNewHerosUnlockedSetUp && Game1.LevelFailed == false)
+                // The character-unlock art is drawn in the unlocked mode that the update moves to
+                // after set-up.
+                if (resultsscreenMode == ResultsScreenMode.SHowingNewHerosUnlocked && Game1.LevelFailed == false)
                 {
                     newcharacterunlockedscreen.DrawCharacterUnlocked();
                 }
