@@ -84,12 +84,13 @@ namespace PixelDice
         }
         /// <summary>
         /// Called when the screen opens; it sets up the first monster again, so the constructor's
-        /// earlier call is replaced and the index moves on by one.
+        /// earlier call is replaced and the index restarts from the first monster.
         /// </summary>
         public bool SetUpMonstersSeen()
         {
             if(ScreenToShow)
             {
+                CurrentMonsterSHowingIndex = 0;
                 LerpOnNewMonster();
                 BackGround = new NameThatPokemansBackGround();
                BackGround.SetUpNewPokemansBackGround(true);
