@@ -42,12 +42,13 @@ namespace PixelDice.RiskyTower
             {
                 if (hero.PetMonstersAssignToParty_IndexFromPetMonsters[i] != -1)
                 {
-                    if (!hero.PetMonsters[i].petmonster.Dead && hero.PetMonsters[i].petmonster.battledata.Health > 0)
+                    int petIndex = hero.PetMonstersAssignToParty_IndexFromPetMonsters[i];
+                    if (!hero.PetMonsters[petIndex].petmonster.Dead && hero.PetMonsters[petIndex].petmonster.battledata.Health > 0)
                     {
 
-                        if (hero.PetMonsters[i].MonsterID > -1)
+                        if (hero.PetMonsters[petIndex].MonsterID > -1)
                         {
-                            TotalFoodpointhealth += hero.PetMonsters[i].petmonster.battledata.Health;
+                            TotalFoodpointhealth += hero.PetMonsters[petIndex].petmonster.battledata.Health;
                         }
                     }
                 }
