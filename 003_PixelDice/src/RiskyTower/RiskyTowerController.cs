@@ -48,9 +48,9 @@ namespace PixelDice.RiskyTower
                 bool AFoundOne = false;
                 for (int i = 0; i < Game1.TotalNumberOfHeroes; i++)
                 {
-                    // The non-short-circuit & has the same effect here. The first hero that has
-                    // not battled is chosen, whether it is locked or not.
-                    if (!localplayer.heroes[i].HasBattledInRiskyTowerThisGame & !AFoundOne)
+                    // The non-short-circuit & has the same effect here. The first unlocked hero
+                    // that has not battled is chosen.
+                    if (localplayer.heroes[i].IsUnlocked & !localplayer.heroes[i].HasBattledInRiskyTowerThisGame & !AFoundOne)
                     {
                         SelectedLocalPlayer = i;
                         AFoundOne = true;
