@@ -363,18 +363,7 @@ namespace PixelDice.Tests
         Player.RiskyTowerRevealed = true;
         ToTheMap(game, 7, 7, 7, 7, 7);
         game.localplayer.heroes[1].IsUnlocked = true;
-        MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
-        GameHarness.Tap(game, tower.vLocation);
-        GameHarness.Frames(game, 120);
-        GameHarness.Tap(game, game.submenubuttons.Find(b => b.buttonresult == ButtonResult.StartLevel).vLocation);
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Shop && !Game1.screenfade.FadeActive);
-        GameHarness.Frames(game, 60);
-        FramedButton start = Field<FramedButton>(Field<object>(Field<ShopController>(game, "shopcontroller"), "StartButton"), "startbutton");
-        GameHarness.Tap(game, start.vLocation);
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.RiskyTowerIntro && !Game1.screenfade.FadeActive);
-        GameHarness.Frames(game, 120);
-        GameHarness.Tap(game, new Vector2(512, 384));
-        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
+        IntoTheTower(game);
         Assert.True(Game1.RiskyTowerActive);
 
         Hero first = game.localplayer.heroes[0];
@@ -412,6 +401,49 @@ namespace PixelDice.Tests
       {
         GameHarness.Stop(game, server);
       }
+    }
+
+    // A player whose best tower floor is the twentieth enters the tower with his one hero, who falls
+    // in its first room: the continue screen's one button stops, and the floor reward screen keeps
+    // his best floor.
+    [Fact]
+    public void AFallBelowThePlayersBestTowerFloorKeepsHisBestFloor()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        Player.RiskyTowerRevealed = true;
+        ToTheMap(game, 7, 7, 7, 7, 7);
+        game.localplayer.HighestLevelReachedInRiskyTower = 20;
+        IntoTheTower(game);
+        FallInTheTower(game);
+        GameHarness.Tap(game, Assert.Single(ContinueScreenButtons(game), b => b.vLocation.X > 0).vLocation);
+        GameHarness.FramesUntil(game, () => !Field<bool>(Field<object>(game, "riskytowerresultsmanager"), "ModeIsShowingContinueScreen") && !Game1.screenfade.FadeActive);
+        Assert.Equal(20, game.localplayer.HighestLevelReachedInRiskyTower);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // The tower's map icon and its start button, through its first floor's shop and the tower's intro,
+    // into the first room's fight.
+    static void IntoTheTower(Game1 game)
+    {
+      MapIconButton tower = Array.Find(game.worldmap.MapIcons, icon => icon.worldmapzone == WorldMapZone.RiskyTower);
+      GameHarness.Tap(game, tower.vLocation);
+      GameHarness.Frames(game, 120);
+      GameHarness.Tap(game, game.submenubuttons.Find(b => b.buttonresult == ButtonResult.StartLevel).vLocation);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Shop && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 60);
+      FramedButton start = Field<FramedButton>(Field<object>(Field<ShopController>(game, "shopcontroller"), "StartButton"), "startbutton");
+      GameHarness.Tap(game, start.vLocation);
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.RiskyTowerIntro && !Game1.screenfade.FadeActive);
+      GameHarness.Frames(game, 120);
+      GameHarness.Tap(game, new Vector2(512, 384));
+      GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
     }
 
     // The hero in the tower, worn down to 1 health (kept there) until he falls, declines the phoenix

@@ -38,9 +38,11 @@ namespace PixelDice.RiskyTower
                 NewHighestLevelScoreEarned = true;
             }
 
-            // The stored value is always CurrentRoom + 1, capped at 51, even when it is lower than
-            // the old record.
-            localplayer.HighestLevelReachedInRiskyTower = Game1.CurrentRoom + 1;
+            // The stored value is CurrentRoom + 1, capped at 51, and only replaces a lower old record.
+            if (Game1.CurrentRoom + 1 > localplayer.HighestLevelReachedInRiskyTower)
+            {
+                localplayer.HighestLevelReachedInRiskyTower = Game1.CurrentRoom + 1;
+            }
 
             if (localplayer.HighestLevelReachedInRiskyTower > 51)
             {
