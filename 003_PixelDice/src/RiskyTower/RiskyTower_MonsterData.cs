@@ -93,7 +93,7 @@ namespace PixelDice.RiskyTower
                 // maps to.
                 for (int i = 0; i < RiskyTowerMonsterData.Length; i++)
                 {
-                    if (RiskyTowerMonsterData[i].LowestLevelCanAppear <= Game1.CurrentRoom && Game1.CurrentRoom - 1 <= RiskyTowerMonsterData[i].HighestLevelCanAppear && RiskyTowerMonsterData[i].HasAppearedInThisTower == false)
+                    if (RiskyTowerMonsterData[i].LowestLevelCanAppear <= Game1.CurrentRoom && Game1.CurrentRoom <= RiskyTowerMonsterData[i].HighestLevelCanAppear && RiskyTowerMonsterData[i].HasAppearedInThisTower == false)
                     {
                         MonstersInPool--;
 
