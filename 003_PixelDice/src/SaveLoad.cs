@@ -95,12 +95,12 @@ namespace PixelDice
                         catch (Exception e)
                         {
                             Console.WriteLine("ERROR TRYING TO WRITE TO INITIAL STREAM VERSION NUMBER: MESSAGE: " + e.Message);
+                            return;
                         }
 
 
-                        // Each stage catches its own exception, so a failed version write still
-                        // lets the player data and the file write run. The result can then be a
-                        // partial file.
+                        // Each stage catches its own exception. A failed stage stops the save
+                        // before the file is opened, so the existing file is kept.
                         try
                         {
                             //Write the save data to the stream
@@ -109,6 +109,7 @@ namespace PixelDice
                         catch (Exception e)
                         {
                             Console.WriteLine("ERROR TRYING TO WRITE TO INITIAL STREAM SAVE GAME DATA: MESSAGE: " + e.Message);
+                            return;
                         }
 
                         //write the file from the memory stream to the actual save file
