@@ -135,8 +135,8 @@ namespace PixelDice
 
         void ApplyValue(Vector2 DragDistance)
         {
-            // When both axes are free, only this branch runs, because of the else-if below, so X
-            // is then never moved by the drag.
+            // When both axes are free, both branches below run, so X and Y are both moved by the
+            // drag.
             if (RestrictToVertical == true || (RestrictToHorizontal == false && RestrictToVertical == false))
             {
                 if (Offset.Y < ScrollStart.Y + FallOffDistance.Y && DragDistance.Y < 0)
@@ -157,7 +157,7 @@ namespace PixelDice
                     Offset.Y += DragDistance.Y;
                 }
             }
-            else if (RestrictToHorizontal == true || (RestrictToHorizontal == false && RestrictToVertical == false))
+            if (RestrictToHorizontal == true || (RestrictToHorizontal == false && RestrictToVertical == false))
             {
                 if (Offset.X < ScrollStart.X + FallOffDistance.X && DragDistance.X < 0)
                 {
