@@ -38,7 +38,7 @@ namespace PixelDice.ShopInterirors.CosplayCostumeStore
             }
 
             lerperforBuyIcon = new LerpHandler_Float();
-            // Slides from 0 to -1024.
+            // Slides from -1024 to 0.
             lerperforBuyIcon.SetLerp(true, 0, -1024, 3);
         }
 
