@@ -376,6 +376,45 @@ namespace PixelDice.Tests
       }
     }
 
+    // A monster the store holds frozen with a levelled-up die (as a save keeps it) is thawed in the
+    // cryo building, confirmed in its pop-up, into the hero's empty slot with that die's level.
+    [Fact]
+    public void TheCryoBuildingThawsAFrozenMonsterWithItsDiceLevels()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
+        MonsterHunterMonster stored = new MonsterHunterMonster { MonsterID = 1, HP = 10, HeroTypeThatCaptyredIt = (byte)game.SelectedLocalPlayerID };
+        stored.DiceUnlocked_ZeroLocked_onePlansPurchased_TwoBuilt[0] = 2;
+        stored.DiceLevel[0] = 3;
+        Player.MonsterCatcherMonstersStored.Add(stored);
+        int index = Player.MonsterCatcherMonstersStored.Count - 1;
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_CryoBuilding);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        GameHarness.Frames(game, 60);
+        object room = Field<object>(Field<object>(game, "shopinteriormanager"), "cryoroomManager");
+        GameHarness.Tap(game, Field<BackOKButton>(room, "CryoActivateButton").Back_OKButton.vLocation);
+        GameHarness.Frames(game, 60);
+        // The frozen monster's icon, the thaw button in the middle, then the pop-up's confirm button.
+        object swap = Field<object>(room, "monsterswapmanager");
+        ShopInterirors.CryoBuilding.FrozenMonsterScroller frozen = Field<ShopInterirors.CryoBuilding.FrozenMonsterScroller>(swap, "frozenmonsterscroller");
+        GameHarness.Tap(game, frozen.LowerOrigin + Field<ShopInterirors.CryoBuilding.FrozenMonsters>(frozen, "frozenmonsters").monstericoncontainer[index].monstericon.vLocation);
+        GameHarness.Frames(game, 60);
+        GameHarness.Tap(game, Game1.ReferenceScreenRes * 0.5f);
+        GameHarness.Frames(game, 120);
+        object confirm = Field<object>(Field<object>(swap, "cryoconfirmationmanager"), "confirmcancelbuttons");
+        GameHarness.Tap(game, Array.Find(Field<FramedButton[]>(confirm, "fbuttons"), b => b.buttonresult == ButtonResult.PurchaseScreeb_Confirm).vLocation);
+        GameHarness.FramesUntil(game, () => hero.PetMonsters[0].MonsterID == 1);
+        Assert.Equal(3, hero.PetMonsters[0].petmonster.battledata.sDiceStatus[0].DiceLevel);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // The costume store sells the hero's costume for uncut dice: bought in the premium pop-up,
     // it is the player's.
     [Fact]

@@ -462,6 +462,10 @@ namespace PixelDice.ShopInterirors.CryoBuilding
                                     {
                                         localplayer.heroes[SelectedLocalPlayerID].PetMonsters[IndexToSetNewMonsterTo].petmonster.battledata.sDiceStatus[i].dicestatus = DiceStatus.Unlocked_And_Built;
                                     }
+                                    if (i < Player.MonsterCatcherMonstersStored[frozenmonsterscroller.CurrentlySelectedFrozenMonster].DiceLevel.Length)
+                                    {
+                                        localplayer.heroes[SelectedLocalPlayerID].PetMonsters[IndexToSetNewMonsterTo].petmonster.battledata.sDiceStatus[i].DiceLevel = Player.MonsterCatcherMonstersStored[frozenmonsterscroller.CurrentlySelectedFrozenMonster].DiceLevel[i];
+                                    }
                                 }
 
                             }
