@@ -177,12 +177,14 @@ namespace PixelDice.ShopInterirors
 					}
 					else if (TextCounter == 4)
 					{
-					// TextCounter does not move here, so the same question repeats.
+					// TextCounter steps back here, so the same question repeats.
 					TextForScreen = SEngine.Localization.Localization.GetText(2215);
+					TextCounter--;
 					}
 					else if (TextCounter == 9)
 					{
 					TextForScreen = SEngine.Localization.Localization.GetText(2216);
+					TextCounter--;
 					}
 					else
 					{
