@@ -278,8 +278,8 @@ namespace PixelDice.ShopInterirors
             }
 
 
-            // Starting to close runs the entry slide backwards: the menu goes from -768 back
-            // toward 0 and the shop graphics lerp off.
+            // Starting to close runs the entry slide backwards: the menu goes from 0 back
+            // toward -768 and the shop graphics lerp off.
             if (ShouldStartUnMenuing == true)
             {
                 
