@@ -23,6 +23,7 @@ namespace PixelDice
         static string Type;
         TutorialBox tutbox;
         SolleviaButton kongbutton;
+        ScrollingBackground ownBackground;
         static bool SolleviaLocked;
 
         /// <summary>
@@ -153,6 +154,7 @@ namespace PixelDice
                 Random Ran = new Random();
                 scrollingBG1 = new ScrollingBackground(Ran);
             }
+            ownBackground = scrollingBG1;
         }
 
 
@@ -163,7 +165,7 @@ namespace PixelDice
         /// <param name="scrollingbackgroundformenu"></param>
         public void UpdateSigninChange(float DeltaTime, ScrollingBackground scrollingbackgroundformenu, Vector2[] MultiTouchTapArray, Player player)
         {
-            scrollingbackgroundformenu.UpdateScrollingBackGround(DeltaTime);
+            (scrollingbackgroundformenu ?? ownBackground).UpdateScrollingBackGround(DeltaTime);
             tutbox.UpdateTutorialBox(DeltaTime);
 
             kongbutton.UpdateColours(DeltaTime);
@@ -194,7 +196,7 @@ namespace PixelDice
         /// <param name="scrollingBG"></param>
         public void DrawSigninCHange(SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet, ScrollingBackground scrollingBG, Texture2D SpriteSheet)
         {
-            scrollingBG.DrawScrollingBackGround(pointspritebatch, SpriteSheet);
+            (scrollingBG ?? ownBackground).DrawScrollingBackGround(pointspritebatch, SpriteSheet);
             tutbox.DrawTutorialBox(GameFont, pointspritebatch, HUDSheet);
             TextFunctions.DrawJustifiedText(Localization.GetText(1955), 7.0f, new Vector2(512, 100), Color.Goldenrod, CharacterSelect.FastFlashingLessExtreme.fRed, GameFont, pointspritebatch, true, true);
 
