@@ -365,7 +365,7 @@ namespace PixelDice
 
             if (SollenexApple.mInstance.GetUserID() != 0)
             {
-                SetSignInType("GameCentre", this.localplayer);
+                SetSignInType("Sollenex", this.localplayer);
             }
             
         }
@@ -979,8 +979,17 @@ namespace PixelDice
         {
             mIsSignInToGameCentre = false;
 
-            // This picks a message from initStatus as it was before sign-out, because initStatus
-            // is not updated here.
+            // Status 2 drops to 0 and status 3 drops to 1, then a message is picked from the new
+            // value.
+            if (initStatus == 2)
+            {
+                initStatus = 0;
+            }
+            else if (initStatus == 3)
+            {
+                initStatus = 1;
+            }
+
             if (initStatus == 0)
             {
                 SignedInToNoneMessage();
