@@ -65,7 +65,7 @@ namespace PixelDice
             SinRateX = XSpeed;
 
             SinValueX = 0.0f;
-            SinValueY = 0.0f;
+            SinValueY = 1.0f;
 
 
             XOscilate = OscialateX;
