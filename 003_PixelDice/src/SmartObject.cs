@@ -268,7 +268,7 @@ namespace PixelDice
             {
                 if (this is Monster)
                 {
-                    Draw(pointspritebatch, SpriteSheet, vLocation + CameraShakeOffset, scale, 0, true, new Rectangle(DrawRect.X + DrawRect.Width + 1, DrawRect.Y, DrawRect.Width, DrawRect.Height), fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
+                    Draw(pointspritebatch, SpriteSheet, vLocation + CameraShakeOffset, new Vector2(scale * FlipValue, scale * Game1.ScreenRatioUpwardsMultiplier.Y), 0, true, new Rectangle(DrawRect.X + DrawRect.Width + 1, DrawRect.Y, DrawRect.Width, DrawRect.Height), fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
                 }
                 else
                 {
@@ -783,7 +783,7 @@ namespace PixelDice
                                 {
                                     float Fh = FlightHeight * scale * Game1.ScreenRatioUpwardsMultiplier.Y;
                                     float hh = HeadHeight * scale * 0.5f * Game1.ScreenRatioUpwardsMultiplier.Y;
-                                    VirtualYLocaction = -(Fh + hh);
+                                    VirtualYLocaction = vLocation.Y - (Fh + hh);
                                 }
 
                                 float XBonus = 1;
