@@ -185,9 +185,9 @@ namespace PixelDice.StickerCollectionScreen
                         }
                         if (!didLastYDraw)
                         {
-                            // vTargetPosition is added on top of vLocation, so the offset counts
-                            // twice unless one of the two is zero.
-                            Draw(pointspritebatch, HUDSheet, vTargetPosition + new Vector2(vLocation.X + (numXDrawn * TopLeftCorner.Width * scale), vLocation.Y + yDrawCounter), new Vector2(scale, YScaleToDraw), 0f, true, currentBorder, fAlpha, GetColour());
+                            // Tiles are placed relative to vLocation, the same origin the gradient
+                            // uses.
+                            Draw(pointspritebatch, HUDSheet, new Vector2(vLocation.X + (numXDrawn * TopLeftCorner.Width * scale), vLocation.Y + yDrawCounter), new Vector2(scale, YScaleToDraw), 0f, true, currentBorder, fAlpha, GetColour());
                         }
                         else
                         {
@@ -195,7 +195,7 @@ namespace PixelDice.StickerCollectionScreen
                             // upward from the frame's bottom, so it lines up whatever height the
                             // rows stepped to.
                             Vector2 overridedrawOrigin = new Vector2(DrawOrigin.X, TopLeftCorner.Height);
-                            Draw(pointspritebatch, HUDSheet, vTargetPosition + new Vector2(vLocation.X + (numXDrawn * TopLeftCorner.Width * scale), vLocation.Y + (VerticalScale * vFrameScale.Y)), new Vector2(scale, YScaleToDraw), 0f, true, currentBorder, fAlpha, GetColour(), overridedrawOrigin);
+                            Draw(pointspritebatch, HUDSheet, new Vector2(vLocation.X + (numXDrawn * TopLeftCorner.Width * scale), vLocation.Y + (VerticalScale * vFrameScale.Y)), new Vector2(scale, YScaleToDraw), 0f, true, currentBorder, fAlpha, GetColour(), overridedrawOrigin);
                         }
                     }
                     xDrawCounter += TopLeftCorner.Width * scale;
