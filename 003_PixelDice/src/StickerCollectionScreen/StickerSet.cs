@@ -270,16 +270,18 @@ namespace PixelDice.StickerCollectionScreen
                                 // and line up at the bottom. The *2 hard-codes the sticker scale
                                 // of 2.
                                 yAfterPad = ((int)arrayOfStickerSets[tier, set].vSheetPosition.Y + arrayOfStickerSets[tier, set].stickerSetRectHeight) - (arrayOfStickerSets[tier, set].padStickerAndFrameBottom + arrayOfStickerSets[tier, set].numberHeight + arrayOfStickerSets[tier, set].padStickerAndNumber + (arrayOfStickerSets[tier, set].singleStickerSet[stickerNum].DrawRect.Height * 2));
-                                if (stickerNum == 0)
+                                int prev = stickerNum - 1;
+                                while (prev >= 0 && arrayOfStickerSets[tier, set].singleStickerSet[prev] == null) prev--;
+                                if (prev < 0)
                                 {
                                     arrayOfStickerSets[tier, set].singleStickerSet[stickerNum].vLocation = new Vector2(arrayOfStickerSets[tier, set].vSheetPosition.X + arrayOfStickerSets[tier, set].padTextAndFrameSide,
                                         yAfterPad);
                                 }
                                 else
                                 {
-                                    // Each sticker is placed after the one before it, so a null at
-                                    // stickerNum-1 throws here.
-                                    arrayOfStickerSets[tier, set].singleStickerSet[stickerNum].vLocation = new Vector2(arrayOfStickerSets[tier, set].singleStickerSet[stickerNum - 1].vLocation.X + (arrayOfStickerSets[tier, set].singleStickerSet[stickerNum - 1].DrawRect.Width * 2) + arrayOfStickerSets[tier, set].padBetweenStickers,
+                                    // Each sticker is placed after the nearest non-null sticker
+                                    // before it.
+                                    arrayOfStickerSets[tier, set].singleStickerSet[stickerNum].vLocation = new Vector2(arrayOfStickerSets[tier, set].singleStickerSet[prev].vLocation.X + (arrayOfStickerSets[tier, set].singleStickerSet[prev].DrawRect.Width * 2) + arrayOfStickerSets[tier, set].padBetweenStickers,
                                         yAfterPad);
                                 }
                                 // The Orig copies keep the unscaled layout position so it can be
