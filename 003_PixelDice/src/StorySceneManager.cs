@@ -391,16 +391,19 @@ namespace PixelDice
 
                     else
                     {
-                        // Each positive tap in the array is handled in turn, so two taps in one
-                        // frame can finish the text and then advance. The tap array seems to mark
+                        // Each positive tap in the array is handled in turn. A tap either finishes
+                        // the text or, once tapDelay has run out, advances. The tap array seems to mark
                         // empty slots with non-positive coordinates.
                         foreach (Vector2 vector2 in MultiTouchTapArray)
                         {
                             if(vector2.X > 0 && vector2.Y > 0)
                             {
-                                tutbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
-                                
-                                if (tutbox.paragraph.ParagraphIsComplete)
+                                if (!tutbox.paragraph.ParagraphIsComplete)
+                                {
+                                    tutbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
+                                    tapDelay = 0.2f;
+                                }
+                                else if (tapDelay <= 0)
                                 {
                                     SetUpStoryEvent(GameFont, Game1Instance);
                                     tapDelay = 0.2f;

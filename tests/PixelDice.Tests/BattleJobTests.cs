@@ -143,6 +143,31 @@ namespace PixelDice.Tests
       }
     }
 
+    // In the first level's story room a tap while a line is still typing shows the whole line, and a
+    // second tap right after it does not turn the line away unread.
+    [Fact]
+    public void AQuickSecondTapInTheStoryRoomLeavesTheLineItFinishedOnScreen()
+    {
+      GameServer server;
+      Game1 game = ToTheWorldMap(out server);
+      try
+      {
+        TapLevel(game, 1);
+        Func<TutorialBox> box = () => Field<TutorialBox>(Field<object>(game, "storymanager"), "tutbox");
+        Play(game, () => Game1.gameroundstate == GameRoundState.StoryRoom && box() != null && Field<float>(box(), "timer") > TutorialBox.tapDelay && !box().paragraph.ParagraphIsComplete);
+        int line = Field<int>(Field<object>(game, "storymanager"), "EventID");
+        GameHarness.Tap(game, new Vector2(512, 150));
+        GameHarness.Tap(game, new Vector2(512, 150));
+
+        Assert.True(box().paragraph.ParagraphIsComplete);
+        Assert.Equal(line, Field<int>(Field<object>(game, "storymanager"), "EventID"));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // A player who has beaten the first six levels, or as many as given (as the save holds it), at a
     // level's train shop, or the screen given.
     static object ToTheShop(Game1 game, int level, int beaten = 6, GameState screen = GameState.Shop)
