@@ -198,11 +198,10 @@ namespace PixelDice
                 {
                     if (!PressedButton)
                     {
-                        // The hit box is the whole cell of column 2, at the unscaled
-                        // VerticalLocation. DrawTableEntry scales the vertical position by the
-                        // screen multiplier, so the hit box and the drawn box line up only when
-                        // that multiplier is 1.
-                        PressedButton = MathStuff.CheckPointCollision(true, TableOrigin + new Vector2(XPositions[2], VerticalLocation), 1, widths[2], rowHeight, MultiTouchTapArray[i]);
+                        // The hit box is the whole cell of column 2, with VerticalLocation scaled
+                        // by the screen multiplier in the same way DrawTableEntry scales it, so the
+                        // hit box and the drawn box line up.
+                        PressedButton = MathStuff.CheckPointCollision(true, TableOrigin + new Vector2(XPositions[2], VerticalLocation * SEngine.Sengine.UltraWideSreenDownardsMultiplier), 1, widths[2], rowHeight, MultiTouchTapArray[i]);
                         if (PressedButton)
                         {
                             PressedButton = true;
