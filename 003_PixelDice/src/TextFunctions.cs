@@ -206,6 +206,7 @@ namespace PixelDice
 
 			if (ConvertToUpper) {
 				FullStringWithConcatinatedAdded = FullStringWithConcatinatedAdded.ToUpper ();
+				stings = Array.ConvertAll (stings, s => s?.ToUpper ());
 			}
 		
 			// This full measurement is not used to place the pieces.
@@ -215,8 +216,7 @@ namespace PixelDice
 			string CurrentString = "";
 			for (int i = 0; i < stings.Length; i++) {
 
-				// Each piece starts at the width of the pieces already drawn. These are measured
-				// as given, without uppercasing, even when ConvertToUpper is set.
+				// Each piece starts at the width of the pieces already drawn.
 				Vector2 CurrentStringMeasurement = ThisFont.MeasureString (CurrentString);
 				CurrentStringMeasurement.X *= scale;
 				CurrentStringMeasurement.Y = 0;
@@ -520,7 +520,7 @@ namespace PixelDice
 			// Both strings are uppercased so the centring width matches the text that is drawn.
 			if (Uppercase == true) {
 				stringToDraw = stringToDraw.ToUpper ();
-				StringToMeasure = StringToMeasure.ToUpper ();
+				StringToMeasure = StringToMeasure != null ? StringToMeasure.ToUpper () : null;
 			}
 			Vector2 BoundBox = new Vector2(0,0);
 			// A null measure string gives a zero box, which leaves Location at the top left corner
