@@ -38,6 +38,11 @@ namespace PixelDice.TipScreen
         /// </summary>
         internal static List<int> monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots;
 
+        /// <summary>
+        /// Party slot positions matching each entry of the list above, in the same order.
+        /// </summary>
+        static List<int> partySlots_WaitingToGetDiceInTheirSlots;
+
 
         TutorialBox tutbox;
 
@@ -140,6 +145,7 @@ namespace PixelDice.TipScreen
 
             // Rebuilt on every check, so pets listed by an earlier call do not carry over.
             monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots = new List<int>();
+            partySlots_WaitingToGetDiceInTheirSlots = new List<int>();
             //PETS
             for (int i = 0; i < localplayer.heroes[SeletcedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
             {
@@ -155,6 +161,7 @@ namespace PixelDice.TipScreen
                         if (characterhintdata.SpareDice > 0 && characterhintdata.EmptyUnlockedDiceSlots > 0)
                         {
                             monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots.Add(localplayer.heroes[SeletcedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]);
+                            partySlots_WaitingToGetDiceInTheirSlots.Add(i);
                             ActivteBubbleTutorial = true;
                         }
 
@@ -299,10 +306,10 @@ namespace PixelDice.TipScreen
                     }
                     else if (monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots.Count > 0)
                     {
-                        // The first waiting pet's PetMonsters index is used both as the monster to
-                        // show and as the slot to select.
+                        // The first waiting pet's PetMonsters index is used as the monster to
+                        // show, and its party slot position as the slot to select.
                         Game1.PetMonstersIndex_toShow = monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots[0];
-                        Game1.PetMonstersActiveMonsterSlot_toSelect = monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots[0];
+                        Game1.PetMonstersActiveMonsterSlot_toSelect = partySlots_WaitingToGetDiceInTheirSlots[0];
 
                         Game1.forcemenustatetoThis = CustomizationMode.ForceToMonsterDiceSelectForMonsterWithoutDice;
 
