@@ -576,7 +576,7 @@ namespace PixelDice
         }
         public ButtonResult UpdateDealButtons(Microsoft.Xna.Framework.Vector2[] MultiTouchTapArray, float DeltaTime, Player localplayer, SpriteFont GameFont)
         {
-            if (LerpingOfSCreen == false)
+            if (LerpingOfSCreen == false && DealButtons != null)
             {
                 // The tutorial box only updates once the button is within 15 units of its target.
                 // IsComingOnSCreenAndISNowOnSCreen uses a looser 25.
@@ -631,7 +631,7 @@ namespace PixelDice
         {
             bool returnval = false;
 
-            if (LerpingOfSCreen == false)
+            if (LerpingOfSCreen == false && DealButtons != null)
             {
                 if ((DealButtons[0].vLocation - DealButtons[0].ActiveTargetLocation).Length() < 25)
                 {
@@ -644,7 +644,7 @@ namespace PixelDice
 
         public void DrawDealButtons(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont, Texture2D HUDSheet)
         {
-            if (LerpingOfSCreen == false)
+            if (LerpingOfSCreen == false && DealButtons != null)
             {
                 if ((DealButtons[0].vLocation - DealButtons[0].ActiveTargetLocation).Length() < 15)
                 {
@@ -732,9 +732,10 @@ namespace PixelDice
                         }
                     }
 
-                    // The player's own vulnerable dice plus the bonus stake are spawned. The
-                    // message instead shows the opponent's count plus the same bonus.
-                    game1instance.SpawnGameCoinsWithValues(PVP_GameManager.PlayerVulnerableDice + PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow, returnvector, lob);
+                    // The opponent's vulnerable dice plus the bonus stake are spawned, matching
+                    // the count the message shows.
+                    game1instance.SpawnGameCoinsWithValues(PVP_GameManager.OponentVulnerableDice + PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow, returnvector, lob);
+                    DiceSpawned = true;
                 }
             }
 
