@@ -59,14 +59,14 @@ namespace PixelDice
                     else if (_elasticity > 0 && _bounceCount <= 0)
                     {
                         // With only an elasticity given, the count is how many bounces it takes to
-                        // drop below 0.001 height; it must stay at or below BOUNCES_MAX (10) or
-                        // the arrays overflow.
+                        // drop below 0.001 height; bounceCount is capped at BOUNCES_MAX (10), the
+                        // arrays' size.
                         _bounceCount =
                             (int)(Math.Log(0.001f) /
                             Math.Log(_elasticity));
                     }
                     bounceDurationProgress = 0;
-                    bounceCount = _bounceCount;
+                    bounceCount = Math.Min(_bounceCount, BOUNCES_MAX);
                     bounceElasticity = _elasticity;
                     startFromTop = _startFromTop;
 
