@@ -86,7 +86,7 @@ namespace PixelDice
 
                 currTrophyCount -= (tableSize * tableX);
                 
-                if (currTrophyCount > tableSize)
+                if (trophyCount > tableSize)
                 {
                     isMoreThenGrid = true;
                 }
