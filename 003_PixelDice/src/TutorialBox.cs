@@ -51,6 +51,7 @@ namespace PixelDice
         {
             timer = 0f;
             VerticalScale = 0f;
+            Deactivating = false;
 
             ActiveForUpdate = true;
             StringToDraw = StringToDraw.ToUpper();
