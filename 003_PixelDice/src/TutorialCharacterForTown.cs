@@ -16,7 +16,7 @@ namespace PixelDice
 			this.DrawOrigin.Y = this.DrawRect.Height;
 			this.vLocation = new Microsoft.Xna.Framework.Vector2(250f, 600f);
 			this.lerper = new LerpHandler_Float();
-			// The offset eases from 0 to -500 over 3 seconds, moving the character 500 units left
+			// The offset eases from -500 to 0 over 3 seconds, bringing the character in from 500 units left
 			// of vLocation; lerpOffScreen reverses this over 2 seconds.
 			this.lerper.SetLerp(true, 0f, -500f, 3f);
 		}
