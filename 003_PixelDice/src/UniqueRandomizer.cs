@@ -63,9 +63,9 @@ namespace PixelDice
             Array.Copy(mSource, mShuffleArray, mNumOfElements);
 
             int randomIndex;
-            for (int i = 1; i < (mNumOfElements - 1); i++)
+            for (int i = 1; i < mNumOfElements; i++)
             {
-                randomIndex = mRandomizer.Next(mMin, mMax) - mMin;
+                randomIndex = mRandomizer.Next(0, i + 1);
                 Swap(ref mShuffleArray[randomIndex], ref mShuffleArray[i]);
             }
 
