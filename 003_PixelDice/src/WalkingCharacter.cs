@@ -224,11 +224,14 @@ namespace PixelDice
                     Math.Abs(character.vLocation.X - characters [i].character.vLocation.X) < 80)
                 {
                     isFullTransparent = true;
-                    TextAlpha.SetAlpha(
-                        true,
-                        0.1f,
-                        1.0f,
-                        0);
+                    if (TextAlpha.fTargetAlpha > 0f)
+                    {
+                        TextAlpha.SetAlpha(
+                            true,
+                            0.1f,
+                            1.0f,
+                            0);
+                    }
                 }
             }         
 
