@@ -225,10 +225,12 @@ namespace PixelDice {
             bool Exiting;
             bool Fading;
             int Gold;
+            int UncutDiceWon;
 
             public GameCompleteViewer(WheelOutcome winningwheelresult, int _Gold, int _UncutDiceWon)
             {
                 Gold = _Gold;
+                UncutDiceWon = _UncutDiceWon;
                 Fading = false;
                 resulttype = winningwheelresult;
                 lerper = new LerpHandler_Float();
@@ -314,7 +316,7 @@ namespace PixelDice {
                         }
                         else if (resulttype == WheelOutcome.UncutDice)
                         {
-                            UncutDice.AddUncutDice(1, localplayer);
+                            UncutDice.AddUncutDice(UncutDiceWon, localplayer);
                         }
                         else//i assume this is last so normal loss
                         {
