@@ -112,9 +112,9 @@ namespace PixelDice
             }
 
 
-            // Counts only the levels the bonus alone crosses from CurrentLevel, not the existing
-            // progress. Because the test is strict, landing exactly on a target is not a level.
-            currXP = XPBonus;
+            // Counts the levels the existing progress plus the bonus crosses from CurrentLevel.
+            // Because the test is strict, landing exactly on a target is not a level.
+            currXP = XPProgressThisLevelbeforeAddingBonus + XPBonus;
             currLevel = CurrentLevel;
             nextLevelTarget = GetXPTargetForNextLevel(currLevel);
 
@@ -184,7 +184,7 @@ namespace PixelDice
         /// </summary>
         public void SetNewMonsterLevel(float XPProgressThisLevelbeforeAddingBonus, float XPBonus, int CurrentLevel)
         {
-            float WorkingXP = XPBonus;
+            float WorkingXP = XPProgressThisLevelbeforeAddingBonus + XPBonus;
             int WorkingLevel = CurrentLevel;
             int XPTargetForNextLevel = GetXPTargetForNextLevel(WorkingLevel);
 
@@ -486,7 +486,7 @@ namespace PixelDice
         {
             if (fAlpha > 0)
             {
-                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(1240), scale, OriginOfParent + new Vector2(0, -LevelUpMessageVerticalOffset - 20), Color.White, fAlpha, GameFont, pointspritebatch, true, true);
+                TextFunctions.DrawJustifiedText(SEngine.Localization.Localization.GetText(1240), scale, OriginOfParent + vLocation + new Vector2(0, -LevelUpMessageVerticalOffset - 20), Color.White, fAlpha, GameFont, pointspritebatch, true, true);
             }
         }
 
