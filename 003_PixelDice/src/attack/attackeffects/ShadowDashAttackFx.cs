@@ -322,10 +322,8 @@ namespace PixelDice.attack.attackeffects
         {
             if (!mFirstUpdate)
             {
-                // Draw can run before the first update, while mGfxCopy is still null. This check
-                // only returns early when no sprite batch exists.
-                if (SimpleSprite.PointSpriteBatch == null)
-                    return;
+                // Draw can run before the first update, while mGfxCopy is still null.
+                return;
             }
 
             for (int i = 0; i < mShadows.Count; i++)

@@ -100,8 +100,8 @@ namespace PixelDice.attack.attackeffects
                 {
                     mScale.X = -1;
                 }
-                // This loop never adds to mShadows or mAlpha, so both lists stay empty and the
-                // afterimage loops and shadow draws below do nothing.
+                // Each copy starts invisible; the afterimage loops below set its alpha and
+                // position.
                 for (int i = 0; i < 5; i++)
                 {
                     GameObject data = new GameObject();
@@ -110,6 +110,9 @@ namespace PixelDice.attack.attackeffects
                     data.DrawRect = new Rectangle(origin.DrawRect.Left, origin.DrawRect.Top + (origin.DrawRect.Height + 1), origin.DrawRect.Width, origin.DrawRect.Height);
                     data.scale = origin.scale;
                     data.vLocation = origin.vLocation;
+
+                    mShadows.Add(data);
+                    mAlpha.Add(0);
 
                     mModifiedColor = origin.GetModfiedColour();
                 }
@@ -293,8 +296,7 @@ namespace PixelDice.attack.attackeffects
         {
             if (!mFirstUpdate)
             {
-                if (SimpleSprite.PointSpriteBatch == null)
-                    return;
+                return;
             }
 
             for (int i = 0; i < mShadows.Count; i++)

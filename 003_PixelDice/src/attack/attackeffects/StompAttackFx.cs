@@ -154,12 +154,10 @@ namespace PixelDice.attack.attackeffects
 
         internal override void Draw()
         {
-            // Because this flag is inverted, the null check only runs after setup; before setup it
-            // falls through with mGfxCopy still null.
-            if (!mFirstUpdate)
+            // The flag is inverted: it stays true until setup, while mGfxCopy is still null.
+            if (mFirstUpdate || SimpleSprite.PointSpriteBatch == null)
             {
-                if (SimpleSprite.PointSpriteBatch == null)
-                    return;
+                return;
             }
 
 
