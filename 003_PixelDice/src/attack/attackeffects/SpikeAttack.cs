@@ -96,7 +96,7 @@ namespace PixelDice.attack.attackeffects
 
                 // Clamped to the resting height so a large step cannot pass through it; the
                 // landing check just below then fires on the same frame.
-                if (mSpritePos.Y >= mSpriteObj.DrawRect.Height / 2 * -mOriginScale)
+                if (mSpritePos.Y <= mSpriteObj.DrawRect.Height / 2 * -mOriginScale)
                 {
                     mSpritePos.Y = mSpriteObj.DrawRect.Height / 2 * -mOriginScale;
                 }
