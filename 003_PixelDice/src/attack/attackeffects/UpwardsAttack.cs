@@ -268,7 +268,7 @@ namespace PixelDice.attack.attackeffects
 						mSpriteObj.fAlpha = 0.5f;
 					}
 
-					mSpriteObj.Draw (mSpritePos, mOriginScale/2.0f, mRotation,1);
+					mSpriteObj.Draw (mSpritePos, mOriginScale/2.0f, mRotation,mAlpha);
 					
 			}
 		}
