@@ -12,30 +12,40 @@ namespace PixelDice
         static Vector2 StatsPlayerInventoryOrigin = new Vector2(900f, 220);
         ItemDescription PlayerItemtext;
         ItemStatViewer_ForItemSwapPage statDisplayPlayerInventoryItem;
+        int lastItemSlot;
+        int lastItemID;
        
 
         public void setup_ff_infoScreen()
         {
             PlayerItemtext = new ItemDescription();
+            statDisplayPlayerInventoryItem = null;
         }
 
         /// <summary>
-        /// The stat viewer and description are rebuilt every call, which restarts their animations
-        /// each frame. HudDrawPressed is never read.
+        /// The stat viewer and description are rebuilt only when the selection changes.
+        /// HudDrawPressed is never read.
         /// </summary>
         public void Updateff_InfoManager(float DeltaTime, SpriteFont GameFont)
         {
             bool HudDrawPressed = false;
 
             //display all the stuff
-            statDisplayPlayerInventoryItem = new ItemStatViewer_ForItemSwapPage(StatsPlayerInventoryOrigin);
-            statDisplayPlayerInventoryItem.SetUpCascade(CharacterSelect.SelectedItemForCustomization_PLAYERSLOT);
+            if (statDisplayPlayerInventoryItem == null
+                || lastItemSlot != CharacterSelect.SelectedItemForCustomization_PLAYERSLOT
+                || lastItemID != CharacterSelect.SelectedItemForCustomizationID)
+            {
+                lastItemSlot = CharacterSelect.SelectedItemForCustomization_PLAYERSLOT;
+                lastItemID = CharacterSelect.SelectedItemForCustomizationID;
+                statDisplayPlayerInventoryItem = new ItemStatViewer_ForItemSwapPage(StatsPlayerInventoryOrigin);
+                statDisplayPlayerInventoryItem.SetUpCascade(CharacterSelect.SelectedItemForCustomization_PLAYERSLOT);
 
-            PlayerItemtext.SetUpNewItemDescription(CharacterSelect.SelectedItemForCustomizationID, GameFont, true);
+                PlayerItemtext.SetUpNewItemDescription(CharacterSelect.SelectedItemForCustomizationID, GameFont, true);
+            }
 
             //Update Description Test...
             PlayerItemtext.UpdateItemDesciption(DeltaTime);
-            // The viewer was just assigned, so this check only matters if the constructor path
+            // The viewer is assigned above, so this check only matters if the constructor path
             // changes.
             if (statDisplayPlayerInventoryItem != null) {
 
