@@ -39,7 +39,7 @@ namespace PixelDice
 
         public override void DrawButton(SpriteBatch pointspritebatch, Texture2D TileSheet, SpriteFont GameFont, Texture2D SpriteSheet, SpriteBatch spritebatch, Vector2 AdditionalOffsetForTransitions, float ScaleMult = 1.0f)
         {
-            base.DrawButton(pointspritebatch, SpriteSheet, GameFont, SpriteSheet, pointspritebatch, AdditionalOffsetForTransitions, ScaleMult);
+            base.DrawButton(pointspritebatch, TileSheet, GameFont, SpriteSheet, pointspritebatch, AdditionalOffsetForTransitions, ScaleMult);
             // Drawn after the base button so the icon sits on top, and moved with the same
             // transition offset so it slides along with the button.
             diceObjToDraw.DrawUncutDice(pointspritebatch, AdditionalOffsetForTransitions + vLocation + diceObjOffset * Sengine.UltraWideSreenDownardsMultiplier, SpriteSheet, false);
