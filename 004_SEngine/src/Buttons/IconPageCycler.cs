@@ -147,8 +147,8 @@ namespace SEngine.Buttons
                         if (CountedForRowcount > IconsPerPage)
                         {
                             NumberOfRows++;
-                            RowOffset += RowOffset;
-                            CountedForRowcount = 0;
+                            RowOffset += BaseOffset;
+                            CountedForRowcount = 1;
                         }
 
                         IconsGhostCopy[i].vLocation += RowOffset;
@@ -218,7 +218,7 @@ namespace SEngine.Buttons
                                 GoUp = true;
                         }
 
-                        for (int j = 0; j < IconsGhostCopy.Length; j++)
+                        for (int j = 0; j < IconsPerPage * RowCount && j + (IconsPerPage * RowCount * Page) < IconsGhostCopy.Length; j++)
                         {
                             if (TouchHasBeenTutilizedx == false)
                             {
@@ -226,7 +226,7 @@ namespace SEngine.Buttons
 
                                 if (TouchHasBeenTutilizedx)
                                 {
-                                    IconTapped = (j + (IconsPerPage * Page));
+                                    IconTapped = (j + (IconsPerPage * RowCount * Page));
                                 }
                             }
                         }
@@ -267,8 +267,8 @@ namespace SEngine.Buttons
 
 				if (Page < 0)
 				{
-					float Decimal = ((float)IconsGhostCopy.Length / (float)IconsPerPage);
-					Page = (IconsGhostCopy.Length / IconsPerPage);
+					float Decimal = ((float)IconsGhostCopy.Length / (float)(IconsPerPage * RowCount));
+					Page = (IconsGhostCopy.Length / (IconsPerPage * RowCount));
 					if (Decimal % 1f == 0)
 					{
 						if (Page > 0)
@@ -283,7 +283,7 @@ namespace SEngine.Buttons
 				Page++;
 
 
-				if (Page * IconsPerPage >= IconsGhostCopy.Length)
+				if (Page * IconsPerPage * RowCount >= IconsGhostCopy.Length)
 				{
 					Page = 0;
 				}
@@ -350,7 +350,7 @@ namespace SEngine.Buttons
 
 
 
-            int VisualPage = (Page * IconsPerPage);
+            int VisualPage = (Page * IconsPerPage * RowCount);
 
 			AllAlphasAtZeroCanSkipLerpThisFrame = true;
 			for (int i = 0; i < (IconsPerPage * RowCount) ; i++)
