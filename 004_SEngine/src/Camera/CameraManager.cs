@@ -147,14 +147,14 @@ namespace SEngine.Camera
                 }
                 else
                 {
-                    // This branch does not apply OneDividedByZDepth, so its X range ignores depth.
-                    LeftRght.X = Sengine.WorldOriginandScale.X + (Sengine.ReferenceScreenRes.X - Sengine.ZoomOrigin.X) / Sengine.WorldOriginandScale.Z;
-                LeftRght.Y = Sengine.WorldOriginandScale.X - (Sengine.ReferenceScreenRes.X - (Sengine.ReferenceScreenRes.X - Sengine.ZoomOrigin.X)) / Sengine.WorldOriginandScale.Z;
+                    // This branch scales each side by OneDividedByZDepth.
+                    LeftRght.Y = Sengine.WorldOriginandScale.X + (Sengine.ReferenceScreenRes.X - Sengine.ZoomOrigin.X) / Sengine.WorldOriginandScale.Z * OneDividedByZDepth;
+                LeftRght.X = Sengine.WorldOriginandScale.X - (Sengine.ReferenceScreenRes.X - (Sengine.ReferenceScreenRes.X - Sengine.ZoomOrigin.X)) / Sengine.WorldOriginandScale.Z * OneDividedByZDepth;
                 }
 
-                // Tested on ZoomOrigin.X, not Y, so the vertical branch choice follows the
-                // horizontal zoom origin.
-                if (Sengine.ZoomOrigin.X == 384f)
+                // When the zoom origin sits on this Y, the view is vertically symmetric around
+                // the world origin.
+                if (Sengine.ZoomOrigin.Y == 384f)
                 {
                     float Add = (Sengine.ReferenceScreenRes.Y - Sengine.ZoomOrigin.Y) / Sengine.WorldOriginandScale.Z;
                     
@@ -166,8 +166,8 @@ namespace SEngine.Camera
                 }
                 else
                 {
-                    TopBottom.X = Sengine.WorldOriginandScale.Y + (Sengine.ReferenceScreenRes.Y - Sengine.ZoomOrigin.Y) / Sengine.WorldOriginandScale.Z * OneDividedByZDepth;
-                    TopBottom.Y = Sengine.WorldOriginandScale.Y - (Sengine.ReferenceScreenRes.Y - (Sengine.ReferenceScreenRes.Y - Sengine.ZoomOrigin.Y)) / Sengine.WorldOriginandScale.Z * OneDividedByZDepth;
+                    TopBottom.Y = Sengine.WorldOriginandScale.Y + (Sengine.ReferenceScreenRes.Y - Sengine.ZoomOrigin.Y) / Sengine.WorldOriginandScale.Z * OneDividedByZDepth;
+                    TopBottom.X = Sengine.WorldOriginandScale.Y - (Sengine.ReferenceScreenRes.Y - (Sengine.ReferenceScreenRes.Y - Sengine.ZoomOrigin.Y)) / Sengine.WorldOriginandScale.Z * OneDividedByZDepth;
                 }
         }
 
