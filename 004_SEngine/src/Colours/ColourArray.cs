@@ -91,6 +91,26 @@ namespace  SEngine.Colours
             }
 
 
+            if (!ScanDownwards)
+            {
+                int MinScanRow = 0;
+                if (MaxPixelScaneFromStartPoint > -1 && Ypos - MaxPixelScaneFromStartPoint + 1 > 0)
+                {
+                    MinScanRow = Ypos - MaxPixelScaneFromStartPoint + 1;
+                }
+
+                for (int y = Ypos; y >= MinScanRow; y--)
+                {
+                    if (colors2D[XPos, y].A != 0)
+                    {
+                        DidCollide = true;
+                        return y;
+                    }
+                }
+
+                return -1;
+            }
+
             // this gets the first opaque occurance in a y length
             for (int y = Ypos; y < MaxScaneDistance; y++)
             {
