@@ -59,6 +59,15 @@ namespace PixelDice.Tests
       Assert.Equal(Reader.ERROR_CODE.NO_KEY_FOUND, reader.ReadInt("missing", ref gold));
     }
 
+    [Fact]
+    public void ACellEndingInAQuoteWrittenForCsvReadsBackThroughTheCsvReader()
+    {
+      var csv = new SEngine.FileInOut.CSVFileReader();
+      string row = SEngine.FileInOut.CSVFileReader.ConvertStringToCSVFormat("Say \"hi\"") + ",next";
+      csv.ReadFromStreamReader(new StreamReader(SEngine.FileInOut.CSVFileReader.GenerateStreamFromString(row)));
+      Assert.Equal(new[] { "Say \"hi\"", "next" }, csv.csvFile[0]);
+    }
+
     static (string error, DateTime date) QueryDate()
     {
       var done = new TaskCompletionSource<(string, DateTime)>();

@@ -428,7 +428,7 @@ namespace SEngine.FileInOut
             {
                 return true;
             }
-            else if (input.Count() > 2 && stopIndex > 2 && input.ElementAt(stopIndex - 1) == '"' && input.ElementAt(stopIndex - 2) != '"')
+            else if (input.Substring(startIndex + 1, stopIndex - startIndex - 1).Reverse().TakeWhile(c => c == '"').Count() % 2 == 1)
             {
                 return true;
             }
