@@ -32,9 +32,9 @@ namespace SEngine
             {
                 Speed += Acceleration * DeltaTime;
                 CurrentValue += Speed * DeltaTime;
-                // Completion also needs the speed to point at the target, so a value that starts
-                // already past the target is not snapped until the motion turns towards it.
-                if ((CurrentValue >= TargetValue && Speed > 0) || (CurrentValue <= TargetValue && Speed < 0))
+                // Completion also needs the speed to follow the acceleration, so a starting speed
+                // away from the target is not snapped until the motion turns towards it.
+                if ((CurrentValue >= TargetValue && Speed > 0 && Acceleration >= 0) || (CurrentValue <= TargetValue && Speed < 0 && Acceleration <= 0))
                 {
                     Active = false;
                     CurrentValue = TargetValue;
