@@ -384,8 +384,11 @@ namespace SEngine.Lerp
             {
                 float C1 = CurrentTransitioningValue - ValueAtLastSet;
                 float C2 = CurrentTargetValue_DoNotDraw - ValueAtLastSet;
-                // If the target equals the value at the last set, C2 is 0 and the division gives
-                // NaN or infinity.
+                // If the target equals the value at the last set, there is nothing to transition.
+                if (C2 == 0)
+                {
+                    return 1;
+                }
                 C1 /= C2;
 
                 return Math.Abs(C1);
@@ -1165,9 +1168,11 @@ namespace SEngine.Lerp
 
         public void SetValues(float ValueToHardSet)
         {
-            // Value is not changed here, and PercentThrough is left as it was.
+            // Value is set at once and the lerp is marked as finished.
             StartValue = ValueToHardSet;
             TargetValue = ValueToHardSet;
+            Value = ValueToHardSet;
+            PercentThrough = 1;
         }
         /// <summary>
         /// Used to perform smoothed fades between two different float values.
