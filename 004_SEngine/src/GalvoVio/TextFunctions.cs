@@ -211,7 +211,7 @@ namespace SEngine
                     // Two characters are removed: the one that overflowed, plus one more to leave
                     // room for a dash or similar that the caller appends. For example, with
                     // "ABCDEF" overflowing at "ABCDE", the result is "ABC" instead of "ABCD".
-                    TrimmedString.Remove(TrimmedString.Length - 2, 2);
+                    TrimmedString.Length = Math.Max(0, TrimmedString.Length - 2);
                 }
                 else
                 {
@@ -510,6 +510,7 @@ namespace SEngine
             if (ConvertToUpper)
             {
                 FullString = FullString.ToUpper();
+                stings = stings.Select(s => s?.ToUpper()).ToArray();
             }
 
             Vector2 ThisStringMeasure = Vector2.Zero;
@@ -757,33 +758,46 @@ namespace SEngine
                 // This shadow offset is added after Reposition, so it is 2 screen pixels whatever
                 // the resolution.
                 Vector2 Dig = new Vector2(2, 2);
-                spritebatch.DrawString(BigFont, FirststringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X, Location.Y - (FirstStringXY.Y * VertHandle))), Color.Black * FirstAlpha,
+                DrawJustifiedPiece(spritebatch, BigFont, springFont, FirststringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X, Location.Y - (FirstStringXY.Y * VertHandle))), Color.Black * FirstAlpha,
                                           0, new Vector2(0f, 0f), Firstscale, SpriteEffects.None, 0f);
 
-                spritebatch.DrawString(BigFont, SecondstringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X, Location.Y - (SecondstringXY.Y * VertHandle))), Color.Black * SecondAlpha,
+                DrawJustifiedPiece(spritebatch, BigFont, springFont, SecondstringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X, Location.Y - (SecondstringXY.Y * VertHandle))), Color.Black * SecondAlpha,
                                           0, new Vector2(0f, 0f), Secondscale, SpriteEffects.None, 0f);
 
-                spritebatch.DrawString(BigFont, ThirdstringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X + SecondstringXY.X, Location.Y - (ThirdstringXY.Y * VertHandle))), Color.Black * ThirdAlpha,
+                DrawJustifiedPiece(spritebatch, BigFont, springFont, ThirdstringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X + SecondstringXY.X, Location.Y - (ThirdstringXY.Y * VertHandle))), Color.Black * ThirdAlpha,
                                          0, new Vector2(0f, 0f), Thirdscale, SpriteEffects.None, 0f);
 
-                spritebatch.DrawString(BigFont, FourthstringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X + SecondstringXY.X + ThirdstringXY.X, Location.Y - (FourthstringXY.Y * VertHandle))), Color.Black * FourthAlpha,
+                DrawJustifiedPiece(spritebatch, BigFont, springFont, FourthstringToDraw, Dig + RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X + SecondstringXY.X + ThirdstringXY.X, Location.Y - (FourthstringXY.Y * VertHandle))), Color.Black * FourthAlpha,
                                         0, new Vector2(0f, 0f), Fourthscale, SpriteEffects.None, 0f);
             }
 
-            spritebatch.DrawString(BigFont, FirststringToDraw, RenderMath.Reposition(new Vector2(TopLeft.X, Location.Y - (FirstStringXY.Y * VertHandle))), Firstclr * FirstAlpha,
+            DrawJustifiedPiece(spritebatch, BigFont, springFont, FirststringToDraw, RenderMath.Reposition(new Vector2(TopLeft.X, Location.Y - (FirstStringXY.Y * VertHandle))), Firstclr * FirstAlpha,
                                        0, new Vector2(0f, 0f), Firstscale, SpriteEffects.None, 0f);
 
-            spritebatch.DrawString(BigFont, SecondstringToDraw, RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X, Location.Y - (SecondstringXY.Y * VertHandle))), Secondclr * SecondAlpha,
+            DrawJustifiedPiece(spritebatch, BigFont, springFont, SecondstringToDraw, RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X, Location.Y - (SecondstringXY.Y * VertHandle))), Secondclr * SecondAlpha,
                                       0, new Vector2(0f, 0f), Secondscale, SpriteEffects.None, 0f);
 
-            spritebatch.DrawString(BigFont, ThirdstringToDraw, RenderMath.Reposition(new Vector2((TopLeft.X + FirstStringXY.X + SecondstringXY.X), Location.Y - (ThirdstringXY.Y * VertHandle))), Thirdclr * ThirdAlpha,
+            DrawJustifiedPiece(spritebatch, BigFont, springFont, ThirdstringToDraw, RenderMath.Reposition(new Vector2((TopLeft.X + FirstStringXY.X + SecondstringXY.X), Location.Y - (ThirdstringXY.Y * VertHandle))), Thirdclr * ThirdAlpha,
                                       0, new Vector2(0f, 0f), Thirdscale, SpriteEffects.None, 0f);
 
-            spritebatch.DrawString(BigFont, FourthstringToDraw, RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X + SecondstringXY.X + ThirdstringXY.X, Location.Y - (FourthstringXY.Y * VertHandle))), Fourthclr * FourthAlpha,
+            DrawJustifiedPiece(spritebatch, BigFont, springFont, FourthstringToDraw, RenderMath.Reposition(new Vector2(TopLeft.X + FirstStringXY.X + SecondstringXY.X + ThirdstringXY.X, Location.Y - (FourthstringXY.Y * VertHandle))), Fourthclr * FourthAlpha,
                                       0, new Vector2(0f, 0f), Fourthscale, SpriteEffects.None, 0f);
         }
 
 
+
+        private static void DrawJustifiedPiece(SpriteBatch spritebatch, SpriteFont BigFont, SpringFont springFont, string text, Vector2 position, Color colour,
+                                               float rotation, Vector2 origin, float scale, SpriteEffects effects, float depth)
+        {
+            if (BigFont != null)
+            {
+                spritebatch.DrawString(BigFont, text, position, colour, rotation, origin, scale, effects, depth);
+            }
+            else if (springFont != null)
+            {
+                SpringFontUtil.DrawString(spritebatch, springFont, text, position, colour, rotation, origin, scale, effects, depth);
+            }
+        }
 
         //you use this if you want to keep the text bold, and maintain the justification as you vary the scale in the text.
         //This is most noticeable in the score in Game over.
