@@ -40,6 +40,8 @@ namespace SEngine
 
 			ZDepth = 0;
 
+			ZDepth_Inverted = 1;
+
 			FlipRender = false;
 
 		}
