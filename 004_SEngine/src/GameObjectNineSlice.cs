@@ -115,6 +115,7 @@ namespace SEngine
             }
             else
             {
+               pieces[1].SetDrawOriginToPoint(DrawOriginPosition.TopLeft);
                pieces[1].Draw(spritebatch, SpriteSheet, Offset + TotalScale * -0.5f + new Vector2(SideWidth, 0), new Vector2(EdgeScaleX, scale *  OrientationMultipler_VerticalMoves));
             }
             pieces[2].Draw(spritebatch, SpriteSheet, Offset + TotalScale * new Vector2(.5f, -.5f));
@@ -137,6 +138,7 @@ namespace SEngine
             }
             else
             {
+                pieces[7].SetDrawOriginToPoint(DrawOriginPosition.BottomLeft);
                 pieces[7].Draw(spritebatch, SpriteSheet, Offset + new Vector2(TotalScale.X * -0.5f, TotalScale.Y * 0.5f) + new Vector2(SideWidth, 0), new Vector2(EdgeScaleX, scale * Sengine.ScreenRatioUpwardsMultiplier.Y));
             }
           
