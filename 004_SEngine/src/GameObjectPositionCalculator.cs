@@ -25,7 +25,7 @@ namespace SEngine
         public void UpdateWorldOffsetDrawPositions(GameObject G_object, Vector2 Offset, float AdjustedWOrldScale, bool CheckCull = true)
         {
             IsCulled = false;
-            DrawLocation = RenderMath.TranslateWorldSpaceToScreenSpace(G_object.vLocation);
+            DrawLocation = RenderMath.TranslateWorldSpaceToScreenSpace(G_object.vLocation + Offset);
             DrawLocation += CameraShake.CameraShakeOffset;
             // The zoom offset is scaled by the same world scale the sprite uses, so sprites stay
             // anchored to the zoom origin as scale changes.
