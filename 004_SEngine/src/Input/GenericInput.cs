@@ -129,13 +129,12 @@ namespace SEngine.Input
 			PC_KeyState.UpdateKeyboardState(ref Controller_StartButtonHeld, ref Controller_StartButtonReleased, ref Controller_StartButtonPressedThisFrame, currentState.IsButtonDown(Buttons.Start), currentState.IsButtonUp(Buttons.Start));
 			PC_KeyState.UpdateKeyboardState(ref Controller_BackButtonHeld, ref Controller_BackButtonReleased, ref Controller_BackButtonPressedThisFrame, currentState.IsButtonDown(Buttons.Back), currentState.IsButtonUp(Buttons.Back));
 
-			// The D-pad fields are declared as Held, Pressed, Released, so here the second ref
-			// receives what the other rows pass as released and the third what they pass as
-			// pressed.
-			PC_KeyState.UpdateKeyboardState(ref Controller_DPadUpHeld, ref Controller_DPadUpPressedThisFrame, ref Controller_DPadUpReleasedThisFrame, currentState.IsButtonDown(Buttons.DPadUp), currentState.IsButtonUp(Buttons.DPadUp));
-			PC_KeyState.UpdateKeyboardState(ref Controller_DPadDownHeld, ref Controller_DPadDownPressedThisFrame, ref Controller_DPadDownReleasedThisFrame, currentState.IsButtonDown(Buttons.DPadDown), currentState.IsButtonUp(Buttons.DPadDown));
-			PC_KeyState.UpdateKeyboardState(ref Controller_DPadLeftHeld, ref Controller_DPadLeftPressedThisFrame, ref Controller_DPadLeftReleasedThisFrame, currentState.IsButtonDown(Buttons.DPadLeft), currentState.IsButtonUp(Buttons.DPadLeft));
-			PC_KeyState.UpdateKeyboardState(ref Controller_DPadRightHeld, ref Controller_DPadRightPressedThisFrame, ref Controller_DPadRightReleasedThisFrame, currentState.IsButtonDown(Buttons.DPadRight), currentState.IsButtonUp(Buttons.DPadRight));
+			// The D-pad fields are declared as Held, Pressed, Released, but are passed in the same
+			// order as the other rows: held, released, then pressed.
+			PC_KeyState.UpdateKeyboardState(ref Controller_DPadUpHeld, ref Controller_DPadUpReleasedThisFrame, ref Controller_DPadUpPressedThisFrame, currentState.IsButtonDown(Buttons.DPadUp), currentState.IsButtonUp(Buttons.DPadUp));
+			PC_KeyState.UpdateKeyboardState(ref Controller_DPadDownHeld, ref Controller_DPadDownReleasedThisFrame, ref Controller_DPadDownPressedThisFrame, currentState.IsButtonDown(Buttons.DPadDown), currentState.IsButtonUp(Buttons.DPadDown));
+			PC_KeyState.UpdateKeyboardState(ref Controller_DPadLeftHeld, ref Controller_DPadLeftReleasedThisFrame, ref Controller_DPadLeftPressedThisFrame, currentState.IsButtonDown(Buttons.DPadLeft), currentState.IsButtonUp(Buttons.DPadLeft));
+			PC_KeyState.UpdateKeyboardState(ref Controller_DPadRightHeld, ref Controller_DPadRightReleasedThisFrame, ref Controller_DPadRightPressedThisFrame, currentState.IsButtonDown(Buttons.DPadRight), currentState.IsButtonUp(Buttons.DPadRight));
 
 			// L2, R2, L3, R3 and Back are left out, so triggers, stick clicks and Back never raise
 			// AnyButtonPressedThisFrame.
