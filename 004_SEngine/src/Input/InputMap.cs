@@ -26,6 +26,15 @@ namespace SEngine.Input
 			{
 				DigitalMovementX = 1;
 			}
+
+			if (genericinput.currentState.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+			{
+				DigitalMovementY = -1;
+			}
+			else if (genericinput.currentState.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+			{
+				DigitalMovementY = 1;
+			}
 		}
 	}
 }
