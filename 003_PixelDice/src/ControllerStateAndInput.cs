@@ -178,13 +178,11 @@ namespace PixelDice
             //Do the back Button Here from touch controls
             if (Game1.Platform_GamePadSupported == false)
             {
-                // Arguments are passed in Held, Released, Pressed order, so the Tapped field
-                // receives the held state, the Held field receives the pressed edge, and Released
-                // holds the release edge.
+                // Arguments are passed in Held, Released, Pressed order.
                 GamePadState_PreMap.UpdateButtonState(
-                    ref MobileBackButtonIsTapped,
-                    ref MobileBackButtonIsReleased,
                     ref MobileBackButtonIsHeld,
+                    ref MobileBackButtonIsReleased,
+                    ref MobileBackButtonIsTapped,
                     padstate.Buttons.Back == ButtonState.Pressed);
             }
         }

@@ -92,5 +92,34 @@ namespace PixelDice.Tests
       Environment.SetEnvironmentVariable("PIXELDICE_TIME_URL", null);
       Assert.NotEqual(string.Empty, unanswered.error);
     }
+
+    // The phone's back button held down for two frames and let go: it taps once, is held on both frames
+    // and releases once, in SEngine's mobile buttons and in the game's own, which the player's back
+    // input reads.
+    [Fact]
+    public void AHeldMobileBackButtonTapsOnceAndReleasesOnce()
+    {
+      var down = new Microsoft.Xna.Framework.Input.GamePadState(new Microsoft.Xna.Framework.Input.GamePadThumbSticks(), new Microsoft.Xna.Framework.Input.GamePadTriggers(),
+        new Microsoft.Xna.Framework.Input.GamePadButtons(Microsoft.Xna.Framework.Input.Buttons.Back), new Microsoft.Xna.Framework.Input.GamePadDPad());
+      var up = new Microsoft.Xna.Framework.Input.GamePadState();
+      var engine = new SEngine.Input.MobileButtonState_PreMap();
+      var game = new MobileButtonState_PreMap();
+      bool gamePadSupported = Game1.Platform_GamePadSupported;
+      Game1.Platform_GamePadSupported = false;
+      try
+      {
+        foreach (var (state, tapped, held, released) in new[] { (down, true, true, false), (down, false, true, false), (up, false, false, true) })
+        {
+          engine.SetNewState(state);
+          game.SetNewState(state);
+          Assert.Equal((tapped, held, released), (engine.MobileBackButtonIsTapped, engine.MobileBackButtonIsHeld, engine.MobileBackButtonIsReleased));
+          Assert.Equal((tapped, held, released), (game.MobileBackButtonIsTapped, game.MobileBackButtonIsHeld, game.MobileBackButtonIsReleased));
+        }
+      }
+      finally
+      {
+        Game1.Platform_GamePadSupported = gamePadSupported;
+      }
+    }
   }
 }

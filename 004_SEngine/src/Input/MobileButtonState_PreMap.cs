@@ -6,9 +6,9 @@ namespace SEngine.Input
 
 		public void SetNewState(Microsoft.Xna.Framework.Input.GamePadState padstate)
 		{
-			// The ref arguments are passed as tapped, released, held, while the mouse calls pass
+			// The ref arguments are passed as held, released, tapped, matching the mouse calls'
 			// held, released, clicked.
-			GamePadState_PreMap.UpdateButtonState(ref MobileBackButtonIsTapped, ref MobileBackButtonIsReleased, ref MobileBackButtonIsHeld, padstate.Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed);
+			GamePadState_PreMap.UpdateButtonState(ref MobileBackButtonIsHeld, ref MobileBackButtonIsReleased, ref MobileBackButtonIsTapped, padstate.Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed);
 			
 		}
 
