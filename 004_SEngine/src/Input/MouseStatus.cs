@@ -31,8 +31,8 @@ namespace SEngine.Input
 			if (MouseSet)
 			{
 				// The delta is measured against MousePosition, which is already in reference
-				// units, while RawMousePos is still in screen pixels.
-				MousePositionPositionDelta = MousePosition - RawMousePos;
+				// units, so RawMousePos is rescaled to reference units first.
+				MousePositionPositionDelta = MousePosition - (RawMousePos / Game1.ScreenResolution * Sengine.ReferenceScreenRes);
 			}
 			else
 			{
