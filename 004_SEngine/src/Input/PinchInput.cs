@@ -15,8 +15,8 @@ namespace SEngine.Input
         private static Vector2 SecondFingerPositionLastFrame = Vector2.Zero;
 
         /// <summary>
-        /// Sentinel meaning no center; callers receive it every frame because the computed center
-        /// is never kept here.
+        /// Sentinel meaning no center while no pinch is active; otherwise holds the midpoint of
+        /// the two fingers where the pinch began.
         /// </summary>
         private static Vector2 CenterPointOfDrag = new Vector2(-100000,-100000);
         private static float OriginalLength = 0f;
@@ -64,9 +64,8 @@ namespace SEngine.Input
                         {
                             SecondFingerPosition = MultiTouchLocations[i];
                             SecondFingerPositionLastFrame = SecondFingerPosition;
-                            // This value is overwritten at the end of the method, so callers never
-                            // see it.
-                            CenterPointOfPinch = SecondFingerPosition + ((SecondFingerPosition - FirstFingerPosition) * 0.5f);
+                            // Kept so the end of the method reports it to callers.
+                            CenterPointOfDrag = FirstFingerPosition + ((SecondFingerPosition - FirstFingerPosition) * 0.5f);
                             counter2++;
                         }
 
