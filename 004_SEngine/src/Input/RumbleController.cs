@@ -47,8 +47,8 @@ namespace SEngine.Input
             if(!foundPlace)
             {
                 RumbleCurve Rumble = new RumbleCurve();
-                // A new curve gets hand multipliers of 1, not the values passed in.
-                Rumble.BeginRumble(IntensityL, IntensityR, TimeForRumle);
+                // A new curve gets the hand multipliers passed in.
+                Rumble.BeginRumble(IntensityL, IntensityR, TimeForRumle, LeftHandMult, RightHandMult);
                 rumbles.Add(Rumble);
             }
         }
@@ -118,8 +118,8 @@ namespace SEngine.Input
             Timer = TimeForRumble;
             StartTime = TimeForRumble;
             Active = true;
-            StartRightMotor = IntensityR;
-            // Both motors take the right intensity; the left intensity is not stored.
+            StartRightMotor = IntensityL;
+            // Each motor takes its own intensity.
             StarteRightMotor = IntensityR;
             LeftHandMult = _LeftHandMult;
             RightHandMult = _RightHandMult;
@@ -142,8 +142,8 @@ namespace SEngine.Input
                     // Example: 0.25 left of 1.0 seconds gives 0.25 of the start intensity.
                     float multipler = Timer / StartTime;
 
-                    IntensityL += StartRightMotor * multipler;
-                    IntensityR += StarteRightMotor * multipler;
+                    IntensityL += StartRightMotor * multipler * LeftHandMult;
+                    IntensityR += StarteRightMotor * multipler * RightHandMult;
                     if (IntensityL > 1)
                     {
                         IntensityL = 1f;
