@@ -592,8 +592,8 @@ public partial class Game1 : Microsoft.Xna.Framework.Game
         float TouchHistoryTimer;
         bool waitaframetoslearhistory;
         bool mouseButtonDown;
-        Vector2 TouchStartLocation;
-        Vector2 TouchLocation;
+        Vector2 TouchStartLocation = new Vector2(-1000, -1000);
+        Vector2 TouchLocation = new Vector2(-1000, -1000);
         bool TapOnRelease;
         float TouchTimeStamp;
         bool SwipeUp;

@@ -129,8 +129,8 @@ namespace SEngine.Input
         
         public float TouchTimeStamp = 0;
         public Vector2 DragVector = new Vector2(0, 0);
-        public Vector2 TouchStartLocation = new Vector2();
-        public Vector2 TouchLocation = new Vector2();
+        public Vector2 TouchStartLocation = new Vector2(-1000, -1000);
+        public Vector2 TouchLocation = new Vector2(-1000, -1000);
         public Vector2 TouchSTartLocationLastFrameForReleaseSwipe = new Vector2();
         private float DragSpeed = 0;
         private bool DragUsedAsSwipe = false;
@@ -155,6 +155,7 @@ namespace SEngine.Input
         {
 
             TouchCounter = 0;
+            bool gestureTapSetThisFrame = false;
             TouchCollection touches = TouchPanel.GetState();
             releasecounter = 0;
 
@@ -230,6 +231,7 @@ namespace SEngine.Input
                     if (location.State == TouchLocationState.Pressed)
                     {
                         GestureTapLocation = location.Position;
+                        gestureTapSetThisFrame = true;
                         // At most four touches are kept; extra ones are ignored.
                         if (Touchlocationcntr < 4)
                         {
@@ -298,8 +300,8 @@ namespace SEngine.Input
                 ModifyInputFor3DS();
             }
 
-            // Scaled here rather than when set, so it is scaled once per frame.
-            if (GestureTapLocation.X >= 0)
+            // Scaled here rather than when set, only in the frame it was set, so it is scaled once.
+            if (gestureTapSetThisFrame && GestureTapLocation.X >= 0)
             {
                 GestureTapLocation = (GestureTapLocation / Game1.ScreenResolution) * Sengine.ReferenceScreenRes;
             }
