@@ -160,9 +160,13 @@ namespace PixelDice
             LerpAmount = DeltaTime / LerpAmount;
             LerpAmount = Math.Min(LerpAmount, 1);
             location += (TargetLocation - location) * LerpAmount;
+            if (LerpAmount >= 1)
+            {
+                location = TargetLocation;
+            }
             LerpTimer += DeltaTime;
-            // The timer resets only on exact equality. This reliably happens once the step
-            // fraction has been capped at 1.
+            // The timer resets only on exact equality, which the snap above guarantees once the
+            // step fraction has been capped at 1.
             if (TargetLocation == location)
             {
                 LerpTimer = 0;

@@ -44,10 +44,14 @@ namespace SEngine
             // point lands exactly on the target.
             LerpPercent = (float)Math.Min(LerpPercent, 1);
             location += (TargetLocation - location) * (LerpPercent);
+            if (LerpPercent >= 1)
+            {
+                location = TargetLocation;
+            }
 
             LerpTimer += DeltaTime;
 
-            // The timer resets only on an exact match, which the capped step guarantees once time
+            // The timer resets only on an exact match, which the snap above guarantees once time
             // runs out.
             if (TargetLocation == location)
             {
