@@ -82,10 +82,9 @@ namespace SEngine.Objects
 
         public FixedPointNumberToOneDecimalPlace DivideReturnFixedPoint(FixedPointNumberToOneDecimalPlace ValueToDivideBy)
         {
-            // The result is written into the argument and that object is returned; the quotient is
-            // not rescaled, so 75 / 20 is stored as 3, meaning 0.3.
-            ValueToDivideBy.FixedPointValue = FixedPointValue / ValueToDivideBy.FixedPointValue;
-            return ValueToDivideBy;
+            // The quotient is rescaled by the multiplier and returned as a new object, so 75 / 20 is
+            // stored as 37, meaning 3.7.
+            return new FixedPointNumberToOneDecimalPlace(FixedPointValue * MultiplierForPrecision / ValueToDivideBy.FixedPointValue);
         }
 
         public int Multiply(int ValueToMultiplyBy)
@@ -97,10 +96,9 @@ namespace SEngine.Objects
         public int Multiply(FixedPointNumberToOneDecimalPlace ValueToMultiplyBy)
         {
             
-            // Overwrites the argument, then divides the doubled multiplier out once, so 2.5 * 2
-            // returns 50, which is 5.0 still times ten.
-            ValueToMultiplyBy.FixedPointValue = ValueToMultiplyBy.FixedPointValue * FixedPointValue;
-            return (int)(ValueToMultiplyBy.FixedPointValue / MultiplierForPrecision);
+            // The product carries the multiplier squared, which is divided out, so 2.5 * 2
+            // returns 5.
+            return (int)(ValueToMultiplyBy.FixedPointValue * FixedPointValue / (MultiplierForPrecision * MultiplierForPrecision));
         }
 
         public FixedPointNumberToOneDecimalPlace MultiplyReturnFixedPoint(int ValueToMultiplyBy)
@@ -111,9 +109,9 @@ namespace SEngine.Objects
 
         public FixedPointNumberToOneDecimalPlace MultiplyReturnFixedPoint(FixedPointNumberToOneDecimalPlace ValueToMultiplyBy)
         {
-            // The product is left with the multiplier squared, so 2.5 * 2 is stored as 500.
-            ValueToMultiplyBy.FixedPointValue = ValueToMultiplyBy.FixedPointValue * FixedPointValue;
-            return ValueToMultiplyBy;
+            // The product carries the multiplier squared, so one multiplier is divided out and
+            // 2.5 * 2 is stored as 50.
+            return new FixedPointNumberToOneDecimalPlace(ValueToMultiplyBy.FixedPointValue * FixedPointValue / MultiplierForPrecision);
         }
 
         #endregion
