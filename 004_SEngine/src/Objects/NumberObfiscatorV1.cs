@@ -225,13 +225,9 @@ namespace SEngine.Objects
         /// </summary>
         public bool SetNewValue(int NewValue)
         {
-            if (CheckVallidationIsAcurate() == true)
-            {
-                SetValue(NewValue);
-                ForceVallidate();
-                return true;
-            }
-            return false;
+            SetValue(NewValue);
+            ForceVallidate();
+            return true;
         }
 
         /// <summary>
@@ -239,22 +235,23 @@ namespace SEngine.Objects
         /// </summary>
         public bool SmartAddValue_MinimumThreshold(bool QukcAdd, int ValueToAddOrRemove, int Min, int ErrorValue = 0)
         {
-            // Returns true only when the sum lands exactly on Min; a sum below Min is clamped to
-            // Min but still returns false.
+            // Returns true when the sum lands on or below Min or past int range; below Min or past
+            // int range the value is clamped to Min.
             var crash = false;
 
             // With QukcAdd false, a value that fails the check is reset to ErrorValue before the
             // addition.
             var FinalValue = SmartGetValue(QukcAdd, ErrorValue);
 
-            // The addition is plain int arithmetic, so a sum beyond int range wraps before it is
-            // compared with Min.
-            if ((FinalValue + ValueToAddOrRemove) >= Min)
-                ForceSetNewValue(Game1.Rnd, FinalValue + ValueToAddOrRemove);
+            // The addition is done in long arithmetic, so a sum beyond int range is caught before
+            // it is compared with Min.
+            long Sum = (long)FinalValue + ValueToAddOrRemove;
+            if (Sum >= Min && Sum <= int.MaxValue)
+                ForceSetNewValue(Game1.Rnd, (int)Sum);
             else
                 ForceSetNewValue(Game1.Rnd, Min);
 
-            if ((FinalValue + ValueToAddOrRemove) == Min) //insured integer overflow saftey, but need to know when it actually type overflow in this case, or youl loose the opportunity to dsiplay this motivating overlfow event your data has suffered.
+            if (Sum <= Min || Sum > int.MaxValue) //insured integer overflow saftey, but need to know when it actually type overflow in this case, or youl loose the opportunity to dsiplay this motivating overlfow event your data has suffered.
                 crash = true;
             return crash;
         }
