@@ -57,12 +57,12 @@ namespace SEngine.Objects
             bool AttemptSucceeded = false;
             int Attempt = 0;
 
-            // Loops until a cooled-down index is drawn; if MinBeforeRepeat is above max + 1, or
-            // every index is still cooling, this never ends.
+            // Loops until a cooled-down index is drawn; the threshold is capped at max so that
+            // at least one index has always cooled down.
             while (false == AttemptSucceeded)
             {
                 Attempt = rnd.Next(0, max);
-                if (Age[Attempt] >= MinBeforeRepeat)
+                if (Age[Attempt] >= Math.Min(MinBeforeRepeat, max))
                 {
                     AttemptSucceeded = true;
                     // The chosen age is set to 0 and then raised to 1 by the loop below, so it
