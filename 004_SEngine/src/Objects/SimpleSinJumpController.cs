@@ -172,9 +172,9 @@ namespace SEngine.Objects
 
                 if (jumpstate == JumpingState.Jumping)
                 {
-                    // X moves by ForwardSSpeed each update with no direction sign, so a negative
-                    // speed is needed to move left.
-                    CurrentLocation.X += ForwardSSpeed * DeltaTime; //we need to instead let the Y oscillator dictate the distance to move next with it's driving frequency, which will allow the forwardspeed to be constant with the X velocity, for our controlled parabola.
+                    // X moves by the size of ForwardSSpeed each update, signed by the jump
+                    // direction.
+                    CurrentLocation.X += Math.Abs(ForwardSSpeed) * IsJumpingRight * DeltaTime; //we need to instead let the Y oscillator dictate the distance to move next with it's driving frequency, which will allow the forwardspeed to be constant with the X velocity, for our controlled parabola.
 
                     float x = CurrentLocation.X - StartLocation.X;
                     float y = FinalLocation.X - StartLocation.X;
