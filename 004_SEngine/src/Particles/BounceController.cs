@@ -100,9 +100,9 @@ namespace SEngine.Particles
                         // current X and replaces any ground passed to Reset or ForceGroundY.
                         GroundY = simpleparticlecollider.GetFloorNow(CurrentLoc.X);
                     }
-                    // Both halves test the same condition, so the ground check is identical
-                    // whether or not Y is inverted.
-                    if ((CurrentLoc.Y > GroundY && YFlip == 1) || (CurrentLoc.Y > GroundY && YFlip == -1))
+                    // With Y inverted the point falls toward smaller Y, so the ground is passed
+                    // from the other side.
+                    if ((CurrentLoc.Y > GroundY && YFlip == 1) || (CurrentLoc.Y < GroundY && YFlip == -1))
                     {
                         // Snapping to the ground stops the point sinking below it before the
                         // reflected velocity carries it back.
