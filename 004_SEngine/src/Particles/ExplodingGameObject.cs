@@ -168,9 +168,9 @@ namespace SEngine.Particles
                     if (ForceFixWorldOffset)
                     {
                         pieces[i].vLocation += StartPosition;
-                        // The location was already moved by StartPosition, so adding it again puts
-                        // the start at twice StartPosition plus the tile's fixed offset.
-                        ExtraOffset = StartPosition + pieces[i].vLocation;
+                        // The location was already moved by StartPosition, so it already holds
+                        // StartPosition plus the tile's fixed offset.
+                        ExtraOffset = pieces[i].vLocation;
                     }
                     // Each tile gets its own random sideways speed and launch velocity; the ground
                     // is offset per row through TempLocations.
