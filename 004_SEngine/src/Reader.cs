@@ -327,6 +327,8 @@ foreach(KeyValuePair<string, ReadWriteData> kvp in m_data)
 	count						+= kvp.Value.queueOfFloats.Count;
 	count						+= kvp.Value.queueOfStrings.Count;
 	count						+= kvp.Value.queueOfUShorts.Count;
+	count						+= kvp.Value.queueOfUInts.Count;
+	count						+= kvp.Value.queueOfShorts.Count;
 	count						+= kvp.Value.queueOfBytes.Count;
 	count						+= kvp.Value.queueOfChars.Count;
 	count						+= kvp.Value.queueOfDecimals.Count;
@@ -391,6 +393,20 @@ else if (typeof(T) == typeof(ushort))
 	foreach(KeyValuePair<string, ReadWriteData> kvp in m_data)
 	{
 	count						+= kvp.Value.queueOfUShorts.Count;
+	}
+}
+else if (typeof(T) == typeof(uint))
+{
+	foreach(KeyValuePair<string, ReadWriteData> kvp in m_data)
+	{
+	count						+= kvp.Value.queueOfUInts.Count;
+	}
+}
+else if (typeof(T) == typeof(short))
+{
+	foreach(KeyValuePair<string, ReadWriteData> kvp in m_data)
+	{
+	count						+= kvp.Value.queueOfShorts.Count;
 	}
 }
 else if (typeof(T) == typeof(byte))
