@@ -66,12 +66,12 @@ namespace SEngine
         {
             float NewDistance = 0;
 
-            // The two subtractions together remove 1, so the second half maps to -0.5..0 before
+            // The second half is mirrored, so 0.5..1 maps back to 0.5..0 before
             // the curve is applied.
             if (DistanceThroughZeroToOne > .5f)
             {
                 DistanceThroughZeroToOne -= .5f;
-                DistanceThroughZeroToOne -= .5f;
+                DistanceThroughZeroToOne = .5f - DistanceThroughZeroToOne;
             }
 
             switch (curveType)
