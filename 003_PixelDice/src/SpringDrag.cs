@@ -48,15 +48,14 @@ namespace PixelDice
                     }
                 }
             }
-            // Movement above Max is hard-capped at SpringWidth past Max. Movement that would go
-            // more than SpringWidth below Min is cancelled for this frame.
+            // Movement is hard-capped at SpringWidth past Max and at SpringWidth below Min.
             if ((Current + DragThisFrame) > (Max + SpringWidth))
             {
                 DragThisFrame = Max - Current + SpringWidth;
             }
             else if ((DragThisFrame + Current) < (Min - SpringWidth))
             {
-                DragThisFrame = 0f;
+                DragThisFrame = Min - Current - SpringWidth;
             }
 
             return DragThisFrame;

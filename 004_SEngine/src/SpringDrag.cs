@@ -60,7 +60,7 @@ namespace SEngine
             }
             else if (Current + DragThisFrame < Min - SpringWidth && DragThisFrame < 0)
             {
-                DragThisFrame = 0;
+                DragThisFrame = Min - Current - SpringWidth;
             }
 
             return DragThisFrame;

@@ -68,6 +68,15 @@ namespace PixelDice.Tests
       Assert.Equal(new[] { "Say \"hi\"", "next" }, csv.csvFile[0]);
     }
 
+    // A list scrolled to its end and flicked on by more than the spring width stretches to the spring
+    // limit, as at the other end, in both copies of the drag.
+    [Fact]
+    public void AFlickPastTheListEndStretchesToTheSpringLimit()
+    {
+      Assert.Equal(-100f, SEngine.SpringDrag.UpdateSpringyDrag(true, -150f, 100f, -500f, 0f, -500f));
+      Assert.Equal(-100f, PixelDice.SpringDrag.UpdateSpringyDrag(true, -150f, 100f, -500f, 0f, -500f));
+    }
+
     static (string error, DateTime date) QueryDate()
     {
       var done = new TaskCompletionSource<(string, DateTime)>();
