@@ -169,12 +169,14 @@ namespace SEngine
                 }
                 // A missing glyph starts a load for the whole text and is measured as '*' for now.
                 // This means '*' must always be present in the dictionary.
-                forceprocess = springFont.SpringFontDictionary.TryGetValue(c, out ch);
+                lock (springFont.SpringFontDictionary)
+                    forceprocess = springFont.SpringFontDictionary.TryGetValue(c, out ch);
                 if (!forceprocess)
                 {
                     /// best solution i think could be ignore (yet skip) then load asap!
                     LoadLanguageOnCharacter(springFont, text);
-                    springFont.SpringFontDictionary.TryGetValue('*', out ch);
+                    lock (springFont.SpringFontDictionary)
+                        springFont.SpringFontDictionary.TryGetValue('*', out ch);
                     forceprocess = true;
                 }
 
@@ -275,17 +277,19 @@ namespace SEngine
                 }
 
                 // Missing glyphs start a load and draw as '*' until the load completes.
-                forceprocess = springFont.SpringFontDictionary.TryGetValue(c, out ch);
+                lock (springFont.SpringFontDictionary)
+                    forceprocess = springFont.SpringFontDictionary.TryGetValue(c, out ch);
                 if (!forceprocess)
                 {
                     /// best solution i think could be ignore (yet skip) then load asap!
                     LoadLanguageOnCharacter(springFont, text);
-                    springFont.SpringFontDictionary.TryGetValue('*', out ch);
+                    lock (springFont.SpringFontDictionary)
+                        springFont.SpringFontDictionary.TryGetValue('*', out ch);
                     forceprocess = true;
                 }
 
-                tCh.Y = -ch.BottomPadding;
                 Vector2 p = tCh;
+                p.Y -= ch.BottomPadding;
                 Vector2.Transform(ref p, ref transformation, out p);
                 // Positions are rounded to whole pixels to keep glyph edges crisp.
                 int x = (int)Math.Round(p.X);
@@ -296,7 +300,7 @@ namespace SEngine
 
                 // The sheet is chosen by the glyph's own character, so a '*' fallback comes from
                 // the sheet that covers '*'.
-                spriteBatch.Draw(GetLanguageTexture(springFont, ch.Character), destinationRectangle, ch.DrawRect, color, rotation, Vector2.Zero, effects, 0f);
+                spriteBatch.Draw(GetLanguageTexture(springFont, ch.Character), destinationRectangle, ch.DrawRect, color, rotation, Vector2.Zero, effects, depth);
             }
         }
     }
@@ -467,7 +471,8 @@ namespace SEngine
                         {
                             if (!springFont.fonts[i].isLoaded)
                             {
-                                springFont.fonts[i].CreateFontSet(springFont.SpringFontDictionary);
+                                lock (springFont.SpringFontDictionary)
+                                    springFont.fonts[i].CreateFontSet(springFont.SpringFontDictionary);
                                 springFont.fonts[i].isLoaded = true;
                             }
                         }
@@ -527,7 +532,8 @@ namespace SEngine
                             {
                                 if (!springFont.fonts[i].isLoaded)
                                 {
-                                    springFont.fonts[i].CreateFontSet(springFont.SpringFontDictionary);
+                                    lock (springFont.SpringFontDictionary)
+                                        springFont.fonts[i].CreateFontSet(springFont.SpringFontDictionary);
                                     springFont.fonts[i].isLoaded = true;
                                     break;
                                 }
