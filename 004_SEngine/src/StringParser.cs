@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.Xna.Framework;
 
 
@@ -261,11 +262,11 @@ namespace SEngine
         {
             float Number = 0;
 
-            // The first try uses the current culture's number format. If that throws, the text is
+            // The first try uses the invariant culture's number format. If that throws, the text is
             // split on periods by hand instead.
             try
             {
-                Number = (float)Convert.ToDouble(Text);
+                Number = (float)Convert.ToDouble(Text, CultureInfo.InvariantCulture);
 
                 return Number;
             }
