@@ -31,8 +31,12 @@ namespace SEngine.Text
             URLS = new List<string>();
             for (int i = 0; i < texttostrip.Length; i++)
             {
-                // The last five characters are never tested as the start of a link; they are only
-                // copied through when no link is open.
+                if (CountForwardUntilSpace && texttostrip[i] != ' ')
+                {
+                    CurStringOnHold += texttostrip[i];
+                }
+                // The last five characters are never tested as the start of a link; they are
+                // copied through when no link is open, and a space there still closes an open link.
                 if (i < texttostrip.Length - 5)
                 {
                     if (texttostrip[i] == 'H' || texttostrip[i] == 'h')
@@ -64,10 +68,19 @@ namespace SEngine.Text
                     }
 
                 }
+                else if (CountForwardUntilSpace && texttostrip[i] == ' ')
+                {
+                    URLS.Add(CurStringOnHold);
+                    CountForwardUntilSpace = false;
+                }
                 else if (!CountForwardUntilSpace)
                 {
                     NewStringWithout += texttostrip[i];
                 }
+            }
+            if (CountForwardUntilSpace)
+            {
+                URLS.Add(CurStringOnHold);
             }
             return NewStringWithout;
         }
@@ -254,16 +267,16 @@ namespace SEngine.Text
                         if (Found)
                         {
                             NewStringWithout += ReplaceWithThis;
-                            // Jumps to the first character after the match. That character is
-                            // copied below without being tested as the start of another match.
-                            i += (StringToRemove.Length);
+                            // Moves to the last character of the match, so the next pass tests
+                            // the character after it as the start of another match.
+                            i += (StringToRemove.Length - 1);
+                            continue;
                         }
 
                         Found = false;
                     }
                 }
-                // Needed because the jump can step past the last character when a match ends the
-                // text.
+                // Guards the copy against an index past the end of the text.
                 if (i < texttostrip.Length)
                 {
                     NewStringWithout += texttostrip[i].ToString();
