@@ -58,6 +58,7 @@ namespace SEngine.Text
 		{
 			while (this.LetterCounter < this.TargetString.Length)
 			{
+				this.builder[this.LetterCounter] = this.TargetString[this.LetterCounter];
 				// A '^' is copied into builder but never into builderNoCursor, so the cursor-free
 				// copy keeps a space at that position.
 				if (this.TargetString[this.LetterCounter] != '^')
