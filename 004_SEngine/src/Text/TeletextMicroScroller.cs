@@ -25,7 +25,7 @@ namespace SEngine.Text
 		public void AddLines(int NumberOfLines)
 		{
 			TotalLinesInThisParagraph += NumberOfLines;
-			UpdateToThisLine = Math.Min(LinesPerPage, TotalLinesInThisParagraph);
+			UpdateToThisLine = Math.Min(BaseFirstLine + LinesPerPage, TotalLinesInThisParagraph);
 		}
 
 		public bool IsOnFinalLine()
