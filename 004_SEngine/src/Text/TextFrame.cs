@@ -285,7 +285,7 @@ namespace SEngine.Text
                 }
                 else
                 {
-                    DefaultFramePercent /= DrawRect.Height * scale;
+                    DefaultFramePercent /= TopLeftCorner.Height * scale;
                 }
             }
 
