@@ -43,7 +43,7 @@ namespace PixelDice.Tests
         hero.SaveServer(writer);
       }
       string key = "";
-      Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("rival", "Rival", hero.battledata.CurrentXPLevel, new List<MemoryStream> { stream }, ref key, "0,1_"));
+      Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("rival", "Rival of the Arena", hero.battledata.CurrentXPLevel, new List<MemoryStream> { stream }, ref key, "0,1_"));
     }
 
     // The arena icon of a signed-out player opens the sign-in choice; signed in to Google Play, the
@@ -168,6 +168,7 @@ namespace PixelDice.Tests
         GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Game);
         Assert.True(PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle);
         Assert.Equal("rival", PVP_GameManager.OpponentID);
+        Assert.Equal("Rival of the Arena", PVP_GameManager.OpponentDisplayName);
         Assert.Equal(rival.TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
         // The revenge stake the battle shows: the 3 dice taken (the newest record, first) and 2 more.
         Assert.Equal(5, PVP_GameManager.OponentVulnerableDice + PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
