@@ -648,6 +648,7 @@ namespace SEngine
             ReplaceNullWithEmpty(ref _key);
             ReplaceNullWithEmpty(ref _x);
             BlockRestrictedCharacters(_key);
+            BlockRestrictedCharacters(_x);
 
             if (m_data.ContainsKey(_key) == false)
                 throw new ArgumentException("this key does not exist: " + _key);
@@ -785,6 +786,7 @@ namespace SEngine
         {
             ReplaceNullWithEmpty(ref _key);
             BlockRestrictedCharacters(_key);
+            BlockRestrictedCharacters(string.Empty + _x);
 
             if (m_data.ContainsKey(_key) == false)
                 throw new ArgumentException("this key does not exist: " + _key);
