@@ -57,6 +57,7 @@ namespace BrasaVel.Friends
         /// </summary>
         public void SetRef_friendEntry(UserData user)
         {
+            Ref_friendEntry = null;
             for (int i = 0; i < user.connectedPlayers.connectedplayers.Count; i++)
 			{
             bool found;
