@@ -48,9 +48,6 @@ namespace BrasaVel.Friends
                     break;
             }
 
-            // An empty SocialPair is appended on every call, so each queried type adds one blank
-            // entry.
-            socials.Add(new SocialPair());
         }
     }
 }
