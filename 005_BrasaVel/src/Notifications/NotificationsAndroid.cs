@@ -46,6 +46,9 @@ namespace BrasaVel.Notifications
 
 		public override void OnReceive(Context context, Intent intent)
 		{
+			if (intent.Action == Intent.ActionBootCompleted) {
+				return;
+			}
 			NotificationManager notificationManager = (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
 			var contentIntent = context.PackageManager.GetLaunchIntentForPackage(context.PackageName);
 			contentIntent.AddFlags(ActivityFlags.ClearTop);

@@ -10,6 +10,7 @@ namespace Android.Content
   {
     public const string ActionView = "android.intent.action.VIEW";
     public const string ActionSend = "android.intent.action.SEND";
+    public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
     public const string ExtraEmail = "android.intent.extra.EMAIL";
     public const string ExtraSubject = "android.intent.extra.SUBJECT";
     public const string ExtraText = "android.intent.extra.TEXT";
@@ -18,7 +19,7 @@ namespace Android.Content
     const string ExtraIntent = "android.intent.extra.INTENT";
     const string ExtraTitle = "android.intent.extra.TITLE";
 
-    internal string Action;
+    public string Action;
     internal Android.Net.Uri Data;
     internal string MimeType;
     internal string Package;
