@@ -67,7 +67,7 @@ namespace BrasaVel.Notifications
 		/*
 		 * Creates a notification that fires at TimeOfFire.
 		 * */
-		public void CreateLocalNotification(string heading, string body, DateTime TimeOfFire, out bool NotificationsAreEnabled, bool WillVibrate = false, SoundEffect notificationsound = null, int UniqueIDForMessageType = 0, RepeatType RepeatUnit = RepeatType.Minute)
+		public void CreateLocalNotification(string heading, string body, DateTime TimeOfFire, out bool NotificationsAreEnabled, bool WillVibrate = false, SoundEffect notificationsound = null, int UniqueIDForMessageType = 0, RepeatType RepeatUnit = RepeatType.None)
 		{
 			// WillVibrate is not passed on; vibration is always set in OnReceive.
 			androidNotifications.CreateNotification (heading, body, TimeOfFire, out NotificationsAreEnabled, notificationsound, UniqueIDForMessageType, RepeatUnit);
