@@ -202,7 +202,7 @@ namespace BrasaVel.PixBox.Messages
 				MessageHeading = "GP_OK";
 				// The display name and UID are joined with no separator, e.g. "Sam" and "42" give
 				// "Sam42".
-				MessagePayLoad = "GIFT DELIVERY Made To " + user.socialpaircontainer.PrimaryDisplayName + socialpair.UID + ", StuffGot";
+				MessagePayLoad = "GIFT DELIVERY Made To " + user.socialpaircontainer.PrimaryDisplayName + socialpair.UID + ", " + StuffGot;
 			}
 		}
 
