@@ -124,17 +124,21 @@ namespace BrasaVel.ScreenGrab
                     String filename = "Screenshot_" + System.Environment.TickCount;
 
                    
-                    // The texture is newly created and is not filled from the screen before
-                    // saving.
+                    // The texture is filled from the back buffer before saving.
+                    int shotWidth = gfxdevice.PresentationParameters.BackBufferWidth;
+                    int shotHeight = gfxdevice.PresentationParameters.BackBufferHeight;
+                    int[] backBufferData = new int[shotWidth * shotHeight];
+                    gfxdevice.GetBackBufferData(backBufferData);
                     Texture2D screenshot = new Texture2D(gfxdevice,
-                       gfxdevice.DisplayMode.Width,
-                        gfxdevice.DisplayMode.Height);
+                       shotWidth,
+                        shotHeight);
+                    screenshot.SetData(backBufferData);
 
                     using (FileStream fs = new FileStream(path + "/" + filename + ".jpg", FileMode.Create))
                     {
                         screenshot.SaveAsJpeg(fs,
-                           gfxdevice.DisplayMode.Width,
-                            gfxdevice.DisplayMode.Height);
+                           shotWidth,
+                            shotHeight);
 
                         screenshot.Dispose();
 
