@@ -149,9 +149,6 @@ namespace BrasaVel.ScreenGrab
             }
         }
 
-        /// <summary>
-        /// Throws rather than returning false when the name is absent.
-        /// </summary>
         public bool HasThisShot(string ReferenceName){
             return (screenshotpack.HasThisShot(ReferenceName) );
         }

@@ -26,7 +26,7 @@ namespace BrasaVel.ScreenGrab
                 }
             }
 
-            throw new Exception("SCREEN SHOT DID NOT EXIST WILL RETURN NULL IMAGE");
+            return false;
         }
 
         /// <summary>
