@@ -102,6 +102,48 @@ namespace PixelDice.Tests
     }
 
     [Fact]
+    public void AnEventWithFewDetailsStillEndsTheEventsFetch()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = CommsTests.Listen();
+      try
+      {
+        using Socket client = CommsTests.Connect(server);
+        CommsTests.Handshake(client, rsa);
+        SpringCommManager.Singleton.Login();
+        int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
+        CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
+        for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          SpringCommManager.Singleton.PumpAndDump();
+        }
+
+        SocialManagerMain manager = NewSocialManager();
+        manager.GetEventsFromServer();
+        id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
+        CommsTests.Reply(client, id, new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = 5, IDS = new[] { "E1" } });
+        for (int i = 0; i < 100 && client.Available == 0; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        // Four strings of details: fewer than the parse needs.
+        id = CommsTests.Read(client, "Get_GameEventGetEventMetaFromEventID", CommsTests.Cspk, out Get_GameEventGetEventMetaFromEventID meta);
+        Assert.Equal("E1", meta.ID);
+        CommsTests.Reply(client, id, new Get_GameEventGetEventMetaFromEventID_Response { SEME = new[] { "EventUID", "E1", "EventName", "Spring" } });
+        for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        Assert.False(ServerQueryManager.IsRunningServerRequest);
+        Assert.Equal(5, manager.GetUser().userEvents.LastEventIndexGet);
+      }
+      finally { CommsTests.Stop(server); }
+    }
+
+    [Fact]
     public void ASavedSocialManagerLoadsBackTheSameUser()
     {
       SpringCommManager.Singleton.ForceDisconnect();

@@ -120,13 +120,15 @@ namespace BrasaVel.ServerQuery.Events
                           EventBase eventbase = null;
                           if (response.SEME != null)
                           {
-                              // Details of 30 characters or fewer call neither branch, so the
-                              // inCallback is never called and the events counter never reaches
-                              // zero.
+                              // Details of 30 strings or fewer are reported as null.
                               if (response.SEME.Length > 30)
                               {
                                   eventbase = EventBase.GetEventBaseFromStringArr(response.SEME);
                                   inCallback(eventbase);
+                              }
+                              else
+                              {
+                                  inCallback(null);
                               }
                           }
                           else
