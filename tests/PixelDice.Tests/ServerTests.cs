@@ -125,6 +125,39 @@ namespace PixelDice.Tests
     }
 
     [Fact]
+    public void SearchingByIdForTheClanThePlayerIsInReportsThatNoClanToJoinWasFound()
+    {
+      GameServer server = new GameServer(0);
+      server.Start();
+      try
+      {
+        Player player = StartTheGame(server.Port);
+        Until(() => SpringCommManager.Singleton.ConnectedToServer);
+        AdminCommManager.Instance.GivePlayerTDDID(player);
+        UserData user = player.socialmanager.GetUser();
+        bool hasPix = false;
+        Frames(player, () => { user.GetThisSocialPair(SocialType.Selvanex, out hasPix); return hasPix; });
+
+        user.CreateParty(PartyType.clan, "Dicers");
+        bool hasClan = false;
+        BrasaVel.Friends.PartyList clan = null;
+        Frames(player, () => { clan = user.Partylists.GetThisParty(PartyType.clan, out hasClan); return hasClan; });
+
+        user.FindPartyByID(PartyType.clan, clan.GetClanDescriptor().ClanID);
+        Frames(player, () => ServerRequestPublicStatue.serversresults.Exists(r => r.serverrequesttype == CurrentServerRequestType.FindPartyById));
+        ServerResultsEntry found = ServerRequestPublicStatue.serversresults.Find(r => r.serverrequesttype == CurrentServerRequestType.FindPartyById);
+        Assert.NotEqual(ServerCommunicationErrorType.SOCIAL_OK, found.error);
+        user.Partylists.GetThisParty(PartyType.clan, out hasClan);
+        Assert.True(hasClan);
+      }
+      finally
+      {
+        ServerRequestPublicStatue.serversresults.RemoveAll(r => r.serverrequesttype == CurrentServerRequestType.CreateParty || r.serverrequesttype == CurrentServerRequestType.FindPartyById);
+        GameHarness.Stop(null, server);
+      }
+    }
+
+    [Fact]
     public void WithNoServerListeningRequestsReportNoInternetAndTheGameConnectsOnResumeOnceOneListens()
     {
       TcpListener closed = new TcpListener(IPAddress.Loopback, 0);

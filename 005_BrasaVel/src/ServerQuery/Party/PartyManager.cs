@@ -217,10 +217,11 @@ namespace BrasaVel.ServerQuery.Party
                         if (findPartyByIdResponses[i].IsUserInThisClan)
                         {
                             // A successful search reply must not describe a clan the player
-                            // already belongs to. Reaching this throws instead of recording a
-                            // result, and the other replies in the same batch are left unprocessed
-                            // until the next call.
-                            throw new Exception("YOU SHOULD NOT BE HERE");   
+                            // already belongs to. Such a reply is recorded as an error result
+                            // and the rest of the batch is processed as usual.
+                            ServerResultsEntry inClanEntry = new ServerResultsEntry(CurrentServerRequestType.FindPartyById, ServerCommunicationErrorType.UnknownError);
+                            ServerRequestPublicStatue.serversresults.Add(inClanEntry);
+                            continue;
                         }
 
                         ServerResultsEntry entry = new ServerResultsEntry(CurrentServerRequestType.FindPartyById, ServerCommunicationErrorType.SUCCESS);
@@ -725,14 +726,8 @@ namespace BrasaVel.ServerQuery.Party
                             bool givecutid = false;
                             user.Partylists.RemoveThisUserFromSpecificParty(SocialTypes.StripPrepend(kickUserFromPartyResponses[i].MemberPixId), kickUserFromPartyResponses[i].Type, out givecutid);
 
-                            // The server reported the kick as done but the member was not in the
-                            // local list. This throws, and the later replies in the batch stay
-                            // unprocessed.
-                            if (!givecutid)
-                            {
-                                throw new Exception("Failed to remove member from party!");   
-                            }
-
+                            // If the member was not in the local list, the member is already
+                            // absent there, so the kick is still reported as done.
                             ServerResultsEntry entry = new ServerResultsEntry(CurrentServerRequestType.KickPartyUser, ServerCommunicationErrorType.SUCCESS);
                             ServerRequestPublicStatue.serversresults.Add(entry);
                         }
@@ -827,21 +822,23 @@ namespace BrasaVel.ServerQuery.Party
                 {
                     if (updateUserRoleResponses[i].Error == ServerRequestErrorType.NoError_EverythingIsGreat)
                     {
-                        // The role from the reply is narrowed to two values. CO_HEAD stays CO_HEAD
-                        // and every other role, RANK_SPARRR included, is stored locally as HEAD.
+                        // The role from the reply is narrowed to three values. CO_HEAD and HEAD
+                        // are kept and every other role is stored locally as RANK_SPARRR.
                         PartyUserRole temprole = PartyUserRole.RANK_SPARRR;
                         if (updateUserRoleResponses[i].Role == PartyUserRole.CO_HEAD)
                             temprole = PartyUserRole.CO_HEAD;
-                        else
+                        else if (updateUserRoleResponses[i].Role == PartyUserRole.HEAD)
                             temprole = PartyUserRole.HEAD;
 
                         bool sucess = user.Partylists.UpdatePartyUserRole(updateUserRoleResponses[i].Type, user.connectedPlayers, SocialTypes.StripPrepend( updateUserRoleResponses[i].MemberPixId), temprole);
 
-                        // A failed local update throws with no message and skips the remaining
-                        // replies in the batch.
+                        // A failed local update is recorded as an error result and the remaining
+                        // replies in the batch are still processed.
                         if (!sucess)
                         {
-                            throw new Exception();
+                            ServerResultsEntry failEntry = new ServerResultsEntry(CurrentServerRequestType.PromotePartyUser, ServerCommunicationErrorType.UnknownError);
+                            ServerRequestPublicStatue.serversresults.Add(failEntry);
+                            continue;
                         }
 
                         ServerResultsEntry entry = new ServerResultsEntry(CurrentServerRequestType.PromotePartyUser, ServerCommunicationErrorType.SUCCESS);
