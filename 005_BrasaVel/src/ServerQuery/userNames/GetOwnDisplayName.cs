@@ -77,6 +77,12 @@ namespace BrasaVel.ServerQuery.userNames
                       
                 }
 
+                    if (AccountConflict.AccountConflictStatus.AccountNeedsToRefreshData)
+                    {
+                        AccountConflict.AccountConflictStatus.DisplayNameRefreshed = false;
+                        AccountConflict.AccountConflictStatus.IsRefreshing = false;
+                    }
+
                     // Any other error, PixID_Ghosted included, still counts as handled, so the
                     // caller stops polling.
                     return true;
