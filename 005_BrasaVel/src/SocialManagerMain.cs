@@ -660,7 +660,7 @@ namespace BrasaVel
                     }
 
                 }
-                else if((!User.socialpaircontainer.DisplayNameHasBeenUploadedToServer)&&(HasFriendsList))
+                else if((!User.socialpaircontainer.DisplayNameHasBeenUploadedToServer)&&(HasFriendsList)&&(!string.IsNullOrEmpty(User.socialpaircontainer.PrimaryDisplayName)))
                 {
                     //if this is a new player, we need to upload their name once they have pixid
 
