@@ -42,11 +42,11 @@ namespace BrasaVel
 
                 socials = new List<SocialPair>();
                 // Google added first, then a Google plus Game Centre pair for the same UID; this
-                // scenario asserts two connected players.
+                // scenario asserts a single connected player.
                 SimpleAddToList(ref socials, "UID_Goo1", "Player1", SocialType.Google_Play);
                 SimpleAddToList(ref socials, "UID_GC1", "Player1", SocialType.Apple_Game_Centre);
                 user.AddFriend(socials, PartyType.OnlineTable, false);
-                if (user.connectedPlayers.connectedplayers.Count != 2)
+                if (user.connectedPlayers.connectedplayers.Count != 1)
                 {
                     throw new Exception("TEST FAILED...Probably double added someone");
                 }
