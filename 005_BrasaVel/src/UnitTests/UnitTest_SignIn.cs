@@ -58,8 +58,8 @@ namespace BrasaVel.UnitTests
         {
             if (testtype != TestType.None)
             {
-                // TestStep only grows in ServerUnifiedCallback, so until that succeeds the cue
-                // sheet is rebuilt on each update.
+                // The cue sheet is rebuilt on each update until TestStep moves past the first
+                // cue.
                 if (TestStep == 0)
                 {
                     Console.WriteLine("STARTING THE TEST");
@@ -71,6 +71,7 @@ namespace BrasaVel.UnitTests
                 switch (CurrentEvent)
                 {
                     case SignInEventType.ClearAllTestDataFromServer:
+                    case SignInEventType.TestComplete:
                         break;
                     case SignInEventType.FacebookLogin:
                         // When the Facebook pair is not yet registered nothing happens and the
@@ -180,12 +181,14 @@ namespace BrasaVel.UnitTests
 
         private static void DoNextEvent(SocialManagerMain manager, UserData user)
         {
-            // Only one event may be in flight; the flag is cleared only by a successful
-            // ServerUnifiedCallback.
+            // Only one event may be in flight; the flag is held only while a server request
+            // awaits a successful ServerUnifiedCallback.
             if (IsWaitingForCallback) { return; }
-            IsWaitingForCallback = true;
             // TestStep must index inside TestEventsToRun.
-            switch(TestEventsToRun[TestStep])
+            CurrentEvent = TestEventsToRun[TestStep];
+            IsWaitingForCallback = CurrentEvent == SignInEventType.ClearAllTestDataFromServer;
+            if (!IsWaitingForCallback) { TestStep++; }
+            switch(CurrentEvent)
             {
                 case SignInEventType.ClearAllTestDataFromServer:
                     ClearAllTestDataFromServer(user);
