@@ -2,8 +2,11 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.Collections.Generic;
 using BrasaVel;
 using BrasaVel.ServerQuery;
+using BrasaVel.ServerQuery.Events;
+using BrasaVel.User.LStats;
 using Spring.Comms;
 using Spring.Comms.Errors;
 using Spring.DataBinding.Data;
@@ -166,6 +169,27 @@ namespace PixelDice.Tests
       Assert.Equal(manager.GetUser().socialpaircontainer.PrimaryDisplayName, loaded.GetUser().socialpaircontainer.PrimaryDisplayName);
       Assert.False(after.RegisteredWithServer);
       Assert.Equal(saved.Length, saved.Position);
+    }
+
+    // Two pages of a leaderboard as the server sends them, the one around the player and then the top.
+    [Fact]
+    public void ALeaderboardsPagesMergeInRankOrder()
+    {
+      LiveStats stats = new LiveStats();
+      List<ScoreEntry> Page(int first)
+      {
+        List<ScoreEntry> page = new List<ScoreEntry>();
+        for (int rank = first; rank < first + 4; rank++)
+        {
+          page.Add(new ScoreEntry { Rank = rank, UserName = "P" + rank, Score = 1000 - rank, PIX_ID = rank.ToString() });
+        }
+        return page;
+      }
+      stats.GotLeaderboard(Page(5), "board", false);
+      stats.GotLeaderboard(Page(1), "board", false);
+
+      List<LeaderboardEntry> top = stats.GetThisLeaderboard("board", false).GetRangedEntriesFromThisScoreBoard(1, 8, true);
+      Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, top.ConvertAll(e => e.Rank));
     }
   }
 }

@@ -25,13 +25,13 @@ namespace BrasaVel.User.LStats
         }
 
         /// <summary>
-        /// A lower rank sorts first. When A's rank is lower the method returns 0, not a negative
-        /// value, so the resulting order depends on List.Sort and is not guaranteed.
+        /// A lower rank sorts first. When A's rank is lower the method returns a negative
+        /// value.
         /// </summary>
         internal static int SortThis(LeaderboardEntry A, LeaderboardEntry B)
         {
             if (A.Rank > B.Rank) return 1;
-            else if (A.Rank < B.Rank) return 0;
+            else if (A.Rank < B.Rank) return -1;
             else return 0;
         }
     }
@@ -49,7 +49,7 @@ namespace BrasaVel.User.LStats
         /// </summary>
         public LeaderboardEntry GetMyEntryFromThisLeaderBoard(UserData user, PartyType GetThisClan = PartyType.COUNT)
         {
-            if (GetThisClan != PartyType.COUNT)
+            if (GetThisClan == PartyType.COUNT)
             {
                 bool found;
                 string myUID = user.GetPixUID(out found);
@@ -141,7 +141,7 @@ namespace BrasaVel.User.LStats
                         }
                         // Restarts the scan from the end after each removal, because removing an
                         // item shifts the indexes below i.
-                        i = returnedscores.Count - 1;
+                        i = returnedscores.Count;
                     }
                 }
             }
