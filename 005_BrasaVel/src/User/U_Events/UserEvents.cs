@@ -264,9 +264,9 @@ namespace BrasaVel.User.U_Events
             List<UserEvent> returnEvents = new List<UserEvent>();
             for (int i = 0; i < events.Count; i++)
             {
-                // This uses GetIsActive, not GetExpired, so it returns events that are still
-                // running at the given time.
-                if (events[i].GetIsActive(TimeToCheckAgainst))
+                // This uses GetExpired, so it returns events that have expired by the given
+                // time.
+                if (events[i].GetExpired(TimeToCheckAgainst))
                 {
                     if (UnclaimedOnly && events[i].HasBeenClaimed)
                     {
