@@ -81,7 +81,7 @@ namespace Spring.Comms
 			DataPacket handler = (DataPacket)Activator.CreateInstance(typeof(T));
 			handler.DeserializeJSON (inJSON);
 			
-			return (T)default(T);
+			return (T)(object)handler;
 		}
 	}
 	
