@@ -38,14 +38,13 @@ namespace Spring.Comms.HTTP
 
                 System.Text.StringBuilder lPostStringASCII = new System.Text.StringBuilder();
 
-                // The values are not URL-encoded, so a value that contains '&' or '=' would split
-                // the form fields.
-                lPostStringASCII.Append("V=" + Version + "&");
-                lPostStringASCII.Append("PK=" + inUserCommunicationKey + "&");
-                lPostStringASCII.Append("EReq=" + inRequestHeader + "&");
-                lPostStringASCII.Append("EData=" + inRequestString );
+                // The values are URL-encoded, so a value that contains '&' or '=' stays within
+                // its own form field.
+                lPostStringASCII.Append("V=" + WebUtility.UrlEncode(Version) + "&");
+                lPostStringASCII.Append("PK=" + WebUtility.UrlEncode(inUserCommunicationKey) + "&");
+                lPostStringASCII.Append("EReq=" + WebUtility.UrlEncode(inRequestHeader) + "&");
+                lPostStringASCII.Append("EData=" + WebUtility.UrlEncode(inRequestString) );
 
-                // ASCII encoding turns any non-ASCII character into '?'.
                 byte[] buffer = System.Text.Encoding.ASCII.GetBytes(lPostStringASCII.ToString());
 
                 request.ContentLength = buffer.Length;
@@ -68,7 +67,7 @@ namespace Spring.Comms.HTTP
                 }
                 catch
                 {
-
+                    throw;
                 }
                 response.Close();
                 reader.Close();
