@@ -138,7 +138,7 @@ namespace Spring.Comms
 				
 				// The delegate takes precedence. The response handler is used only when no
 				// delegate was given.
-				if(responseFunctionForCallback != null)
+				if(responseFunctionForCallback != null && outHandler != null)
 				{
 					if(inPump == false)
 					{
@@ -151,14 +151,14 @@ namespace Spring.Comms
 						SpringCommManager.PumpMGR().AddEventToCall(responseFunctionForCallback, outHandler);
 					}
 				}
-				else if(inResponseHandlerForCallback != null)
+				else if(responseFunctionForCallback == null && inResponseHandlerForCallback != null)
 				{
 					// The response handler is always called directly on this task, never through
 					// the pump.
 					inResponseHandlerForCallback.HandleResponse(outHandler);
 				}
 				
-				if(outHandler == null)
+				if(outHandler == null && responseFunctionForCallback != null)
 				{
 					if(inPump == false)
 					{
