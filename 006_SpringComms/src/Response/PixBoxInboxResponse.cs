@@ -43,12 +43,12 @@ namespace Spring.Comms.Response
         }
 
         /// <summary>
-        /// Does not poll again after a failed inbox check, so the inbox loop ends here, unlike the
-        /// outbox loop.
+        /// Polls again after a failed inbox check, like the outbox loop.
         /// </summary>
         public override void HandleFailedResponse(ErrorDataPacket inFailedResponse)
         {
-            //Nothing here
+            System.Threading.Thread.Sleep(SpringCommManager.Singleton.mPixBoxCheckTime);
+            SpringCommManager.Singleton.CheckInbox();
         }
     }
 
