@@ -36,6 +36,32 @@ namespace PixelDice.Tests
       Assert.Equal("some text", StringCipher.Decrypt(StringCipher.Encrypt("some text", GeneralKey), GeneralKey));
     }
 
+    // A finalize the server answers with SUCCED false leaves the client out of session; it asks for a
+    // new session, and the server's next finalize connects it.
+    [Fact]
+    public void ASessionTheServerDoesNotFinalizeIsNotConnectedAndTheClientStartsAnother()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = Listen();
+      try
+      {
+        using Socket client = Connect(server);
+        SpringCommManager.Singleton.StartSession();
+        RSAParameters key = rsa.ExportParameters(false);
+        SessionResponse keyReply = new SessionResponse { SMO = Convert.ToBase64String(key.Modulus), SEX = Convert.ToBase64String(key.Exponent) };
+        Reply(client, Read(client, "Session", GeneralKey, out Session session), keyReply);
+        Reply(client, Read(client, "SessionFinalizeRequest", GeneralKey, out SessionFinalizeRequest finalize), new SessionFinalizeResponse { SUCCED = false });
+
+        int id = Read(client, "Session", GeneralKey, out session);
+        Assert.False(SpringCommManager.Singleton.IsSessionConnected);
+        Reply(client, id, keyReply);
+        Reply(client, Read(client, "SessionFinalizeRequest", GeneralKey, out finalize), new SessionFinalizeResponse { SUCCED = true });
+        for (int i = 0; i < 100 && !SpringCommManager.Singleton.IsSessionConnected; i++) System.Threading.Thread.Sleep(50);
+        Assert.True(SpringCommManager.Singleton.IsSessionConnected);
+      }
+      finally { Stop(server); }
+    }
+
     [Fact]
     public void AnErrorReplyReachesTheRequestsCallbackAsAnErrorDataPacket()
     {

@@ -15,12 +15,19 @@ namespace Spring.Comms.Response
 
         public override void HandleResponse(SessionFinalizeResponse inResponse)
         {
-            // SUCCED is logged but not checked, so listeners hear SessionConnected whatever its
-            // value.
+            // SUCCED is logged and checked; listeners hear SessionConnected only when it is set,
+            // and SessionDisconnected otherwise.
             Console.WriteLine(inResponse.SUCCED);
             foreach (SpringTCPSocketInterface _springTcpSocketInterface in SpringCommManager.TCPSocketInterManager.SocketLists)
             {
-                _springTcpSocketInterface.SessionConnected();
+                if (inResponse.SUCCED)
+                {
+                    _springTcpSocketInterface.SessionConnected();
+                }
+                else
+                {
+                    _springTcpSocketInterface.SessionDisconnected();
+                }
             }
         }
 
