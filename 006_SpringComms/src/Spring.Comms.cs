@@ -692,6 +692,14 @@ namespace Spring.Comms
             {
                 return GenericPixBoxBaseMessageType.RemoteUserChangedClanName;
             }
+            else if (TextInHeader == headingstrings[(int)GenericPixBoxBaseMessageType.RemoteUserApprovedYouToJoinClan])//5
+            {
+                return GenericPixBoxBaseMessageType.RemoteUserApprovedYouToJoinClan;
+            }
+            else if (TextInHeader == headingstrings[(int)GenericPixBoxBaseMessageType.RemoteUserRejectedYouToJoinClan])//6
+            {
+                return GenericPixBoxBaseMessageType.RemoteUserRejectedYouToJoinClan;
+            }
             return GenericPixBoxBaseMessageType.NotGenericMessage;
         }
     }
