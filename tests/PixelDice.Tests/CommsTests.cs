@@ -90,6 +90,40 @@ namespace PixelDice.Tests
       finally { Stop(server); }
     }
 
+    // A reply of some kilobytes that a slow link delivers bit by bit over a few seconds: the data
+    // waiting to be read is no sign that the server went away.
+    [Fact]
+    public void AReplyThatArrivesSlowlyReachesTheRequestsCallback()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = Listen();
+      try
+      {
+        using Socket client = Connect(server);
+        client.NoDelay = true;
+        Handshake(client, rsa);
+        object answer = null;
+        Assert.True(SpringCommManager.Singleton.LoginWithSubAccount("token", SocialType.None, r => answer = r));
+
+        int id = Read(client, "Sub_Login", Cspk, out Sub_Login login);
+        string token = new string('t', 5000);
+        Reply(client, id, new Sub_LoginResponse { PIXID = "PIX|1234", ATOK = token }, 500);
+
+        for (int i = 0; i < 200 && answer == null; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          SpringCommManager.Singleton.PumpAndDump();
+        }
+        Assert.Equal(token, Assert.IsType<Sub_LoginResponse>(answer).ATOK);
+
+        // The server closing the connection still ends it.
+        client.Shutdown(SocketShutdown.Both);
+        for (int i = 0; i < 100 && SpringCommManager.Singleton.IsSessionConnected; i++) System.Threading.Thread.Sleep(50);
+        Assert.False(SpringCommManager.Singleton.IsSessionConnected);
+      }
+      finally { Stop(server); }
+    }
+
     internal static TcpListener Listen()
     {
       TcpListener server = new TcpListener(IPAddress.Loopback, 0);
@@ -150,7 +184,8 @@ namespace PixelDice.Tests
       return BitConverter.ToInt32(head, 4);
     }
 
-    internal static void Reply<T>(Socket client, int id, T reply) where T : BaseSerializableData
+    // With a gap (in microseconds), the body goes out one byte at a time, as a slow link delivers it.
+    internal static void Reply<T>(Socket client, int id, T reply, int gap = 0) where T : BaseSerializableData
     {
       byte[] body = null;
       SpringDataSerializer.GetSerialzerUnit().DoSerialize<T>(ref body, reply);
@@ -158,7 +193,17 @@ namespace PixelDice.Tests
       body = StringCipher.Encrypt(body, StringCipher.GetRijndaelManaged(TcpKey, ref key), ref key);
       client.Send(BitConverter.GetBytes(body.Length));
       client.Send(BitConverter.GetBytes(id));
-      client.Send(body);
+      if (gap == 0)
+      {
+        client.Send(body);
+        return;
+      }
+      System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+      for (int i = 0; i < body.Length; i++)
+      {
+        client.Send(body, i, 1, SocketFlags.None);
+        while (clock.Elapsed.TotalMicroseconds < (i + 1) * gap) { }
+      }
     }
 
     static byte[] Decrypt(byte[] data, string passPhrase)

@@ -81,7 +81,8 @@ namespace Spring.Comms.TCP
 
         public void Reconnect()
         {
-            ConnectToServer(IPToUse, PortToUse);
+            if (ConnectToServer(IPToUse, PortToUse))
+                InitRecieveAndSend();
         }
 
         internal void Disconnect(Socket inSocket = null)
@@ -476,6 +477,12 @@ namespace Spring.Comms.TCP
                 {
                     int startReadingIndex = 0;
                     int bytesToRead = client.EndReceive(ar);
+                    if (bytesToRead == 0)
+                    {
+                        // The other end closed the connection; the poll thread disconnects it.
+                        ClosedSocket = client;
+                        return;
+                    }
                     if (HandleDataBuffer(ref bytesToRead, ref startReadingIndex))
                     {
                         if (client.Connected)
@@ -521,6 +528,7 @@ namespace Spring.Comms.TCP
 
 
         volatile bool ENDIT;
+        volatile Socket ClosedSocket;
         private void SendingDataLoop(TcpClient client)
         {
             Socket sock;
@@ -563,7 +571,10 @@ namespace Spring.Comms.TCP
                                 try
                                 {
 
-                                    if (sock.Poll(1000, SelectMode.SelectRead) || !sock.Connected)
+                                    // Waiting data makes the socket readable too, and the receive loop
+                                    // reads it, so the end of the stream is told by that loop (a read
+                                    // of 0 bytes), not by a poll.
+                                    if (ClosedSocket == sock || !sock.Connected)
                                     {
                                         Logger.Log("TCPCALL", "POLL END DISCONNECTED");
 
