@@ -9,9 +9,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, CheckPixBoxInbox inData)
         {
-			// PID must be set first: it defaults to null and BinaryWriter.Write(string) throws on
-			// null.
-			inBWriter.Write(inData.PID);
+			inBWriter.Write(inData.PID ?? string.Empty);
         }
 
         public override CheckPixBoxInbox ReadInMemory_WithMemory(ref BinaryReader inReader)

@@ -10,8 +10,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.ErrorDataPacket inData)
         {
+            if (inData.MsgHeadStacks == null) inData.MsgHeadStacks = new List<System.String>();
             inBWriter.Write(inData.MsgHeadStacks.Count);
             for (int i = 0; i < inData.MsgHeadStacks.Count; i++)inBWriter.Write(inData.MsgHeadStacks[i]);
+            if (inData.MsgBodyStacks == null) inData.MsgBodyStacks = new List<System.String>();
             inBWriter.Write(inData.MsgBodyStacks.Count);
             for (int i = 0; i < inData.MsgBodyStacks.Count; i++)inBWriter.Write(inData.MsgBodyStacks[i]);
             inBWriter.Write(inData.ErrorPayload);

@@ -30,6 +30,7 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GameEvents_GetGameEventIDsFromCurrentVersion_Response inData)
         {
             inBWriter.Write(inData.LATESTVER);
+            if (inData.IDS == null) inData.IDS = new System.String[0];
             inBWriter.Write(inData.IDS.Length);
             for (int i = 0; i < inData.IDS.Length; i++)inBWriter.Write(inData.IDS[i]);
 
@@ -52,7 +53,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Get_GameEventGetEventMetaFromEventID inData)
         {
-            inBWriter.Write(inData.ID);
+            inBWriter.Write(inData.ID ?? string.Empty);
 
         }
 
@@ -69,6 +70,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Get_GameEventGetEventMetaFromEventID_Response inData)
         {
+            if (inData.SEME == null) inData.SEME = new System.String[0];
             inBWriter.Write(inData.SEME.Length);
             for (int i = 0; i < inData.SEME.Length; i++)inBWriter.Write(inData.SEME[i]);
 
@@ -90,9 +92,9 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Set_GameEventSubmitEventRequest inData)
         {
-            inBWriter.Write(inData.EID);
-            inBWriter.Write(inData.ID);
-            inBWriter.Write(inData.CID);
+            inBWriter.Write(inData.EID ?? string.Empty);
+            inBWriter.Write(inData.ID ?? string.Empty);
+            inBWriter.Write(inData.CID ?? string.Empty);
             inBWriter.Write(inData.SCORE);
 
         }
@@ -130,8 +132,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Set_GameEventCollectReward inData)
         {
-            inBWriter.Write(inData.EID);
-            inBWriter.Write(inData.ID);
+            inBWriter.Write(inData.EID ?? string.Empty);
+            inBWriter.Write(inData.ID ?? string.Empty);
 
         }
 
@@ -164,8 +166,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Set_GameEventParticipationRequest inData)
         {
-            inBWriter.Write(inData.EID);
-            inBWriter.Write(inData.ID);
+            inBWriter.Write(inData.EID ?? string.Empty);
+            inBWriter.Write(inData.ID ?? string.Empty);
 
         }
 
@@ -198,8 +200,9 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Get_GameEventLeaderBoard inData)
         {
-            inBWriter.Write(inData.EventID);
-            inBWriter.Write(inData.ID);
+            inBWriter.Write(inData.EventID ?? string.Empty);
+            inBWriter.Write(inData.ID ?? string.Empty);
+            if (inData.IDSTOGET == null) inData.IDSTOGET = new System.String[0];
             inBWriter.Write(inData.IDSTOGET.Length);
             for (int i = 0; i < inData.IDSTOGET.Length; i++)inBWriter.Write(inData.IDSTOGET[i]);
             inBWriter.Write(inData.ISCLAN);
@@ -259,10 +262,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.LBE_Packet inData)
         {
-            inBWriter.Write(inData.ID);
+            inBWriter.Write(inData.ID ?? string.Empty);
             inBWriter.Write(inData.Rank);
             inBWriter.Write(inData.Score);
-            inBWriter.Write(inData.Name);
+            inBWriter.Write(inData.Name ?? string.Empty);
 
         }
 

@@ -11,10 +11,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.IAP_GoogleCheck inData)
         {
-            inBWriter.Write(inData.PToken);
-            inBWriter.Write(inData.PID);
-            inBWriter.Write(inData.PName);
-            inBWriter.Write(inData.UID);
+            inBWriter.Write(inData.PToken ?? string.Empty);
+            inBWriter.Write(inData.PID ?? string.Empty);
+            inBWriter.Write(inData.PName ?? string.Empty);
+            inBWriter.Write(inData.UID ?? string.Empty);
 
         }
 
@@ -51,10 +51,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.IAP_GoogleCheckV2 inData)
         {
-            inBWriter.Write(inData.PToken);
-            inBWriter.Write(inData.PID);
-            inBWriter.Write(inData.PName);
-            inBWriter.Write(inData.UID);
+            inBWriter.Write(inData.PToken ?? string.Empty);
+            inBWriter.Write(inData.PID ?? string.Empty);
+            inBWriter.Write(inData.PName ?? string.Empty);
+            inBWriter.Write(inData.UID ?? string.Empty);
 
         }
 
@@ -136,10 +136,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.IAP_AmazonCheck inData)
         {
-            inBWriter.Write(inData.PKG);
-            inBWriter.Write(inData.PID);
-            inBWriter.Write(inData.UID);
-            inBWriter.Write(inData.RID);
+            inBWriter.Write(inData.PKG ?? string.Empty);
+            inBWriter.Write(inData.PID ?? string.Empty);
+            inBWriter.Write(inData.UID ?? string.Empty);
+            inBWriter.Write(inData.RID ?? string.Empty);
 
         }
 

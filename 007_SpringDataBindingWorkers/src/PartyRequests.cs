@@ -11,8 +11,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.CreateParty inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.n);
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.n ?? string.Empty);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -32,8 +32,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.CreatePartyResponse inData)
         {
             inBWriter.Write(inData.s);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.n);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.n ?? string.Empty);
 
         }
 
@@ -53,7 +53,7 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetParty inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -72,10 +72,12 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetPartyResponse inData)
         {
             inBWriter.Write(inData.f);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.n);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.n ?? string.Empty);
+            if (inData.mp == null) inData.mp = new List<System.String>();
             inBWriter.Write(inData.mp.Count);
             for (int i = 0; i < inData.mp.Count; i++)inBWriter.Write(inData.mp[i]);
+            if (inData.mr == null) inData.mr = new List<System.Int32>();
             inBWriter.Write(inData.mr.Count);
             for (int i = 0; i < inData.mr.Count; i++)inBWriter.Write(inData.mr[i]);
 
@@ -105,8 +107,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.JoinParty inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -126,10 +128,12 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.JoinPartyResponse inData)
         {
             inBWriter.Write(inData.s);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.n);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.n ?? string.Empty);
+            if (inData.mp == null) inData.mp = new List<System.String>();
             inBWriter.Write(inData.mp.Count);
             for (int i = 0; i < inData.mp.Count; i++)inBWriter.Write(inData.mp[i]);
+            if (inData.mr == null) inData.mr = new List<System.Int32>();
             inBWriter.Write(inData.mr.Count);
             for (int i = 0; i < inData.mr.Count; i++)inBWriter.Write(inData.mr[i]);
 
@@ -159,8 +163,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.ExitParty inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -197,8 +201,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.FindPartyById inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.p);
-            inBWriter.Write(inData.u);
+            inBWriter.Write(inData.p ?? string.Empty);
+            inBWriter.Write(inData.u ?? string.Empty);
 
         }
 
@@ -218,8 +222,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.FindPartyByIdResponse inData)
         {
             inBWriter.Write(inData.f);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.n);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.n ?? string.Empty);
             inBWriter.Write(inData.i);
             inBWriter.Write(inData.e);
 
@@ -243,9 +247,9 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.KickUserFromParty inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.p);
-            inBWriter.Write(inData.m);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.p ?? string.Empty);
+            inBWriter.Write(inData.m ?? string.Empty);
 
         }
 
@@ -283,9 +287,9 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.UpdateUserRole inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.m);
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.m ?? string.Empty);
+            inBWriter.Write(inData.p ?? string.Empty);
             inBWriter.Write(inData.r);
 
         }
@@ -325,9 +329,9 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.ChangePartyName inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.n);
-            inBWriter.Write(inData.c);
-            inBWriter.Write(inData.m);
+            inBWriter.Write(inData.n ?? string.Empty);
+            inBWriter.Write(inData.c ?? string.Empty);
+            inBWriter.Write(inData.m ?? string.Empty);
 
         }
 
@@ -381,12 +385,16 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetListOfPartiesResponse inData)
         {
+            if (inData.c == null) inData.c = new List<System.String>();
             inBWriter.Write(inData.c.Count);
             for (int i = 0; i < inData.c.Count; i++)inBWriter.Write(inData.c[i]);
+            if (inData.n == null) inData.n = new List<System.String>();
             inBWriter.Write(inData.n.Count);
             for (int i = 0; i < inData.n.Count; i++)inBWriter.Write(inData.n[i]);
+            if (inData.l == null) inData.l = new List<System.String>();
             inBWriter.Write(inData.l.Count);
             for (int i = 0; i < inData.l.Count; i++)inBWriter.Write(inData.l[i]);
+            if (inData.m == null) inData.m = new List<System.Int32>();
             inBWriter.Write(inData.m.Count);
             for (int i = 0; i < inData.m.Count; i++)inBWriter.Write(inData.m[i]);
 

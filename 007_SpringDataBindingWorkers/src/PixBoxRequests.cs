@@ -10,7 +10,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetPixBoxInbox inData)
         {
-            inBWriter.Write(inData.PID);
+            inBWriter.Write(inData.PID ?? string.Empty);
 
         }
 
@@ -55,7 +55,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.CheckPixBoxOutbox inData)
         {
-            inBWriter.Write(inData.PID);
+            inBWriter.Write(inData.PID ?? string.Empty);
 
         }
 
@@ -100,7 +100,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.ConfirmPixBoxInbox inData)
         {
-            inBWriter.Write(inData.PID);
+            inBWriter.Write(inData.PID ?? string.Empty);
             BaseSerializer_ManagerWrapper mGr_MSGRec = InternalSpringDataSerializer.AllBaseSerializerManagers[typeof(Spring.DataBinding.Data.PixPackage)];
             BaseSerializerWorker<Spring.DataBinding.Data.PixPackage> unit_MSGRec = (BaseSerializerWorker<Spring.DataBinding.Data.PixPackage>)mGr_MSGRec.GetFreeWorker();
             if (inData.MSGRec == null) inData.MSGRec = new List<Spring.DataBinding.Data.PixPackage>();
@@ -145,7 +145,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.ConfirmPixBoxOutbox inData)
         {
-            inBWriter.Write(inData.PID);
+            inBWriter.Write(inData.PID ?? string.Empty);
             BaseSerializer_ManagerWrapper mGr_MSGRec = InternalSpringDataSerializer.AllBaseSerializerManagers[typeof(Spring.DataBinding.Data.PixPackage)];
             BaseSerializerWorker<Spring.DataBinding.Data.PixPackage> unit_MSGRec = (BaseSerializerWorker<Spring.DataBinding.Data.PixPackage>)mGr_MSGRec.GetFreeWorker();
             if (inData.MSGRec == null) inData.MSGRec = new List<Spring.DataBinding.Data.PixPackage>();
@@ -195,6 +195,7 @@ namespace Spring.DataBinding.Workers
             if (inData.PPCKG == null) inData.PPCKG = new Spring.DataBinding.Data.PixPackage();
             unit_PPCKG.WriteInMemory_WithMemory(ref inBWriter, inData.PPCKG);
             InternalSpringDataSerializer.RecycleWorker<Spring.DataBinding.Data.PixPackage>(unit_PPCKG);
+            if (inData.RECID == null) inData.RECID = new List<System.String>();
             inBWriter.Write(inData.RECID.Count);
             for (int i = 0; i < inData.RECID.Count; i++)inBWriter.Write(inData.RECID[i]);
 
@@ -220,8 +221,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.SendPixBoxPackageResponse inData)
         {
-            inBWriter.Write(inData.PPID);
-            inBWriter.Write(inData.PLOH);
+            inBWriter.Write(inData.PPID ?? string.Empty);
+            inBWriter.Write(inData.PLOH ?? string.Empty);
 
         }
 

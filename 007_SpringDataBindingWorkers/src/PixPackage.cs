@@ -8,11 +8,11 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.PixPackage inData)
         {
-            inBWriter.Write(inData.SID);
-            inBWriter.Write(inData.PPID);
-            inBWriter.Write(inData.PT);
-            inBWriter.Write(inData.PLOH);
-            inBWriter.Write(inData.PLO);
+            inBWriter.Write(inData.SID ?? string.Empty);
+            inBWriter.Write(inData.PPID ?? string.Empty);
+            inBWriter.Write(inData.PT ?? string.Empty);
+            inBWriter.Write(inData.PLOH ?? string.Empty);
+            inBWriter.Write(inData.PLO ?? string.Empty);
         }
 
         public override Spring.DataBinding.Data.PixPackage ReadInMemory_WithMemory(ref BinaryReader inReader)

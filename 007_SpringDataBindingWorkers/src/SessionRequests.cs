@@ -10,7 +10,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Session inData)
         {
-            inBWriter.Write(inData.SCOMMKEY);
+            inBWriter.Write(inData.SCOMMKEY ?? string.Empty);
 
         }
 
@@ -27,8 +27,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.SessionResponse inData)
         {
-            inBWriter.Write(inData.SMO);
-            inBWriter.Write(inData.SEX);
+            inBWriter.Write(inData.SMO ?? string.Empty);
+            inBWriter.Write(inData.SEX ?? string.Empty);
 
         }
 
@@ -46,8 +46,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.SessionFinalizeRequest inData)
         {
-            inBWriter.Write(inData.SCOMMKEY);
-            inBWriter.Write(inData.CSPK);
+            inBWriter.Write(inData.SCOMMKEY ?? string.Empty);
+            inBWriter.Write(inData.CSPK ?? string.Empty);
 
         }
 
@@ -82,11 +82,11 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Login inData)
         {
-            inBWriter.Write(inData.PIXID);
-            inBWriter.Write(inData.ATokenID);
+            inBWriter.Write(inData.PIXID ?? string.Empty);
+            inBWriter.Write(inData.ATokenID ?? string.Empty);
             inBWriter.Write(inData.SubAcc);
-            inBWriter.Write(inData.SubAccID);
-            inBWriter.Write(inData.REG);
+            inBWriter.Write(inData.SubAccID ?? string.Empty);
+            inBWriter.Write(inData.REG ?? string.Empty);
             inBWriter.Write(inData.SType);
 
         }
@@ -109,7 +109,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.LoginResponse inData)
         {
-            inBWriter.Write(inData.ATOK);
+            inBWriter.Write(inData.ATOK ?? string.Empty);
 
         }
 
@@ -126,11 +126,11 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Sub_Login inData)
         {
-            inBWriter.Write(inData.PIXID);
-            inBWriter.Write(inData.ATokenID);
+            inBWriter.Write(inData.PIXID ?? string.Empty);
+            inBWriter.Write(inData.ATokenID ?? string.Empty);
             inBWriter.Write(inData.SubAcc);
-            inBWriter.Write(inData.SubAccID);
-            inBWriter.Write(inData.REG);
+            inBWriter.Write(inData.SubAccID ?? string.Empty);
+            inBWriter.Write(inData.REG ?? string.Empty);
             inBWriter.Write(inData.SType);
 
         }
@@ -153,8 +153,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Sub_LoginResponse inData)
         {
-            inBWriter.Write(inData.PIXID);
-            inBWriter.Write(inData.ATOK);
+            inBWriter.Write(inData.PIXID ?? string.Empty);
+            inBWriter.Write(inData.ATOK ?? string.Empty);
 
         }
 
@@ -202,8 +202,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetPixID inData)
         {
-            inBWriter.Write(inData.PID);
-            inBWriter.Write(inData.ATokenID);
+            inBWriter.Write(inData.PID ?? string.Empty);
+            inBWriter.Write(inData.ATokenID ?? string.Empty);
 
         }
 
@@ -266,8 +266,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.Get_GameRegionVersion inData)
         {
-            inBWriter.Write(inData.GC);
-            inBWriter.Write(inData.RC);
+            inBWriter.Write(inData.GC ?? string.Empty);
+            inBWriter.Write(inData.RC ?? string.Empty);
 
         }
 

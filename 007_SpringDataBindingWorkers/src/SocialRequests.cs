@@ -10,7 +10,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetName inData)
         {
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -27,7 +27,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetNameResponse inData)
         {
-            inBWriter.Write(inData.n);
+            inBWriter.Write(inData.n ?? string.Empty);
 
         }
 
@@ -44,8 +44,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.UpdateName inData)
         {
-            inBWriter.Write(inData.n);
-            inBWriter.Write(inData.i);
+            inBWriter.Write(inData.n ?? string.Empty);
+            inBWriter.Write(inData.i ?? string.Empty);
 
         }
 
@@ -80,7 +80,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetOwnFriendCode inData)
         {
-            inBWriter.Write(inData.i);
+            inBWriter.Write(inData.i ?? string.Empty);
 
         }
 
@@ -97,7 +97,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetOwnFriendCodeResponse inData)
         {
-            inBWriter.Write(inData.f);
+            inBWriter.Write(inData.f ?? string.Empty);
 
         }
 
@@ -114,7 +114,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetFriendFromCode inData)
         {
-            inBWriter.Write(inData.f);
+            inBWriter.Write(inData.f ?? string.Empty);
 
         }
 
@@ -131,8 +131,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.FriendFromCodeResponse inData)
         {
-            inBWriter.Write(inData.p);
-            inBWriter.Write(inData.d);
+            inBWriter.Write(inData.p ?? string.Empty);
+            inBWriter.Write(inData.d ?? string.Empty);
 
         }
 
@@ -150,7 +150,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetFriends inData)
         {
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -167,8 +167,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetFriendsResponse inData)
         {
+            if (inData.i == null) inData.i = new List<System.String>();
             inBWriter.Write(inData.i.Count);
             for (int i = 0; i < inData.i.Count; i++)inBWriter.Write(inData.i[i]);
+            if (inData.n == null) inData.n = new List<System.String>();
             inBWriter.Write(inData.n.Count);
             for (int i = 0; i < inData.n.Count; i++)inBWriter.Write(inData.n[i]);
 
@@ -194,7 +196,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetAccount inData)
         {
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.p ?? string.Empty);
             inBWriter.Write(inData.s);
 
         }
@@ -213,7 +215,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetAccountResponse inData)
         {
-            inBWriter.Write(inData.i);
+            inBWriter.Write(inData.i ?? string.Empty);
 
         }
 
@@ -230,9 +232,9 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GhostAccount inData)
         {
-            inBWriter.Write(inData.o);
-            inBWriter.Write(inData.n);
-            inBWriter.Write(inData.f);
+            inBWriter.Write(inData.o ?? string.Empty);
+            inBWriter.Write(inData.n ?? string.Empty);
+            inBWriter.Write(inData.f ?? string.Empty);
 
         }
 
@@ -269,7 +271,7 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetPixIDFromSubAccount inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.i);
+            inBWriter.Write(inData.i ?? string.Empty);
 
         }
 
@@ -287,7 +289,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetPixIDFromSubAccountResponse inData)
         {
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -305,8 +307,8 @@ namespace Spring.DataBinding.Workers
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.DeleteFromServer inData)
         {
             inBWriter.Write(inData.t);
-            inBWriter.Write(inData.p);
-            inBWriter.Write(inData.s);
+            inBWriter.Write(inData.p ?? string.Empty);
+            inBWriter.Write(inData.s ?? string.Empty);
 
         }
 
@@ -342,8 +344,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.CloudSaveOnServer inData)
         {
-            inBWriter.Write(inData.p);
-            inBWriter.Write(inData.d);
+            inBWriter.Write(inData.p ?? string.Empty);
+            inBWriter.Write(inData.d ?? string.Empty);
 
         }
 
@@ -378,7 +380,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetCloudSaveFromServer inData)
         {
-            inBWriter.Write(inData.p);
+            inBWriter.Write(inData.p ?? string.Empty);
 
         }
 
@@ -395,7 +397,7 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetCloudSaveFromServerResponse inData)
         {
-            inBWriter.Write(inData.d);
+            inBWriter.Write(inData.d ?? string.Empty);
 
         }
 
@@ -412,7 +414,8 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetInbox inData)
         {
-            inBWriter.Write(inData.i);
+            inBWriter.Write(inData.i ?? string.Empty);
+            if (inData.r == null) inData.r = new List<System.String>();
             inBWriter.Write(inData.r.Count);
             for (int i = 0; i < inData.r.Count; i++)inBWriter.Write(inData.r[i]);
 
@@ -468,7 +471,7 @@ namespace Spring.DataBinding.Workers
             if (inData.p == null) inData.p = new Spring.DataBinding.Data.PixPackage();
             unit_p.WriteInMemory_WithMemory(ref inBWriter, inData.p);
             InternalSpringDataSerializer.RecycleWorker<Spring.DataBinding.Data.PixPackage>(unit_p);
-            inBWriter.Write(inData.r);
+            inBWriter.Write(inData.r ?? string.Empty);
 
         }
 
@@ -506,10 +509,10 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.AddOrUpdateLeaderboard inData)
         {
-            inBWriter.Write(inData.i);
-            inBWriter.Write(inData.n);
+            inBWriter.Write(inData.i ?? string.Empty);
+            inBWriter.Write(inData.n ?? string.Empty);
             inBWriter.Write(inData.s);
-            inBWriter.Write(inData.c);
+            inBWriter.Write(inData.c ?? string.Empty);
 
         }
 
@@ -546,10 +549,11 @@ namespace Spring.DataBinding.Workers
     {
         public override void WriteInMemory_WithMemory(ref BinaryWriter inBWriter, Spring.DataBinding.Data.GetLeaderboard inData)
         {
-            inBWriter.Write(inData.i);
+            inBWriter.Write(inData.i ?? string.Empty);
             inBWriter.Write(inData.n);
             inBWriter.Write(inData.s);
             inBWriter.Write((int)inData.t);
+            if (inData.g == null) inData.g = new List<System.String>();
             inBWriter.Write(inData.g.Count);
             for (int i = 0; i < inData.g.Count; i++)inBWriter.Write(inData.g[i]);
 

@@ -191,6 +191,7 @@ namespace Spring.DataBinding.Workers
           {
             if (M_Type.FullName.Contains("List"))
             {
+              inStringBuilder.AppendFormat("            if (inData.{1} == null) inData.{1} = new List<{0}>();\n", M_Type.GetGenericArguments().Single().FullName, inFieldInfo.Name);
               inStringBuilder.AppendFormat("            inBWriter.Write(inData.{0}.Count);\n", inFieldInfo.Name);
               inStringBuilder.AppendFormat("            for (int i = 0; i < inData.{0}.Count; i++)", inFieldInfo.Name);
             }
@@ -202,6 +203,7 @@ namespace Spring.DataBinding.Workers
           }
           else
           {
+            inStringBuilder.AppendFormat("            if (inData.{1} == null) inData.{1} = new {0}[0];\n", M_Type.GetElementType().FullName, inFieldInfo.Name);
             inStringBuilder.AppendFormat("            inBWriter.Write(inData.{0}.Length);\n", inFieldInfo.Name);
             inStringBuilder.AppendFormat("            for (int i = 0; i < inData.{0}.Length; i++)", inFieldInfo.Name);
           }
@@ -256,6 +258,12 @@ namespace Spring.DataBinding.Workers
       if (M_Type == typeof(DateTime))
       {
         inStringBuilder.AppendFormat("            inBWriter.Write(inData.{0}.Ticks);\n", inFieldInfo.Name);
+        return;
+      }
+
+      if (M_Type == typeof(string))
+      {
+        inStringBuilder.AppendFormat("            inBWriter.Write(inData.{0} ?? string.Empty);\n", inFieldInfo.Name);
         return;
       }
 

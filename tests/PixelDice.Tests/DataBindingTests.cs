@@ -27,6 +27,13 @@ namespace PixelDice.Tests
 
       Sub_Login login = (Sub_Login)back;
       Assert.Equal(("PIX|1234", "token", true, "GOG|me", "", 3), (login.PIXID, login.ATokenID, login.SubAcc, login.SubAccID, login.REG, login.SType));
+
+      // A login with no sub-account id and no region set goes out with them empty.
+      bytes = null;
+      SpringDataSerializer.GetSerialzerUnit().DoSerialize<Sub_Login>(ref bytes, new Sub_Login { PIXID = "PIX|1234", ATokenID = "token", SType = 3 });
+      SpringDataSerializer.GetSerialzerUnit().DoDeserialize<Sub_Login>(ref bytes, out back);
+      login = (Sub_Login)back;
+      Assert.Equal(("", ""), (login.SubAccID, login.REG));
     }
 
     [Fact]
