@@ -76,10 +76,10 @@ namespace TRC_Helper
                     {
                         IncludeCentrePoint = true;
                     }
-                    else if (i > 0)
+                    else
                     {
                         //skip starting point
-                        if (StartsAtCentre(_joystickmovement[i - 1]))
+                        if (i > 0 && StartsAtCentre(_joystickmovement[i - 1]))
                         {
                             SkipFirstFrame = true;
                         }
