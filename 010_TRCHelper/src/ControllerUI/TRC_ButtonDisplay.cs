@@ -206,15 +206,15 @@ namespace TRC_Helper.ControllerUI
             {
                 thisscale = 1;
                 Rectangle thisrect = new Rectangle(0, 0, 0, 0);
-                if (animations[ThisIndex].IsButtonNotStick)
+                if (animations[q].IsButtonNotStick)
                 {
-                    thisrect = ControllerButtonData.GetControllerIcon(animations[ThisIndex].controllertype, animations[ThisIndex].IsPressed, animations[ThisIndex].controllerbutton, animations[ThisIndex].buttonstyle, animations[ThisIndex].switchcontrollerstatus);
-                    thisscale = animations[ThisIndex].ScaleMultiplier;
+                    thisrect = ControllerButtonData.GetControllerIcon(animations[q].controllertype, animations[q].IsPressed, animations[q].controllerbutton, animations[q].buttonstyle, animations[q].switchcontrollerstatus);
+                    thisscale = animations[q].ScaleMultiplier;
                 }
                 else
                 {
-                    // Stick rects come from the animator loaded by the last DoAnim.
-                    thisrect = stickanimator.GetRect(0, animations[ThisIndex].IncludeCentrePoint, animations[ThisIndex].SkipFirstFrame);
+                    int stickframes;
+                    thisrect = ControllerJoysticData.GetAnimationForStick(animations[q].buttonstyle, animations[q].controllertype, animations[q].joystickmovement, out stickframes).GetRect(0, animations[q].IncludeCentrePoint, animations[q].SkipFirstFrame);
                 }
                 if (((float)thisrect.Width * thisscale) > Biggest.X)
                 {
