@@ -32,8 +32,7 @@ namespace TRC_Helper
 
                 /// <summary>
                 /// Replaces any previous buttons, so each message owns a fresh set. The last button
-                /// starts selected, but SelectedIndex is reset to 0, so the highlight and the index
-                /// agree only when there is a single button.
+                /// starts selected, and SelectedIndex points at it.
                 /// </summary>
                 public void AddButtons(List<string> strings)
                 {
@@ -52,7 +51,8 @@ namespace TRC_Helper
                     {
                         // Forced, because a new button starts unselected and SetSelected would
                         // otherwise skip the colour change.
-                        buttons[buttons.Length - 1].SetSelected(true, true);
+                        SelectedIndex = buttons.Length - 1;
+                        buttons[SelectedIndex].SetSelected(true, true);
                     }
 
                     // With an empty list this divides by zero and gives infinity, but the loop
