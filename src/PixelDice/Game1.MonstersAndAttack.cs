@@ -790,8 +790,7 @@ namespace PixelDice
                 SetWorldOriginAndScale(WorldOriginandScale, new Vector3(monsters[MonsterIndex].vLocation.X, TargetWorldOriginandScale.Y - (0), tempScale),0.6f/*multi speed*/);
                 if (MusicManager.CustomSoundtrack == false)
                 {
-                    SoundEffectType st = SoundEffectType.InGameMonsterCaptured;
-                    PlaySpecificSoundEffect(st);
+                    PlaySpecificSoundEffect(SoundEffectType.InGameMonsterCaptured);
                 }
             }
 

@@ -464,8 +464,7 @@ namespace PixelDice
     
      public static Vector2 Reposition(Vector2 Position)
    {
-      Vector2 OutPut = Reposition(Position, Vector2.Zero, Vector2.Zero);
-      return OutPut;
+      return Reposition(Position, Vector2.Zero, Vector2.Zero);
    }
 
     public static void GetRandomBrightColour(ref float Red, ref float Green, ref float Blue, Random Rnd)
