@@ -14,47 +14,47 @@ namespace SEngine.Text
 			// This is a 25-space scratch buffer. The spaces left unfilled are stripped out
 			// afterwards.
 			StringBuilder stringBuilder = new StringBuilder("                         ");
-			float num = 10f;
+			float multiplier = 10f;
 			if (NumberOfDecimalPoints == 2)
 			{
-				num = 100f;
+				multiplier = 100f;
 				result = "0.00";
 			}
 			if (NumberOfDecimalPoints == 3)
 			{
-				num = 1000f;
+				multiplier = 1000f;
 				result = "0.000";
 			}
 			if (NumberOfDecimalPoints == 4)
 			{
-				num = 10000f;
+				multiplier = 10000f;
 				result = "0.0000";
 			}
 			if (Value != 0f)
 			{
-				int num2 = (int)(Value * num);
+				int scaledValue = (int)(Value * multiplier);
 				// Padding guarantees at least one digit before the point. For example, 0.05 with 2
 				// places gives "005", which becomes "0.05".
-				string text = num2.ToString().PadLeft(NumberOfDecimalPoints + 1, '0');
-				int num3 = 0;
+				string text = scaledValue.ToString().PadLeft(NumberOfDecimalPoints + 1, '0');
+				int pointOffset = 0;
 				for (int i = 0; i < text.Length; i++)
 				{
-					stringBuilder[i + num3] = text[i];
+					stringBuilder[i + pointOffset] = text[i];
 					if (i == text.Length - (NumberOfDecimalPoints + 1))
 					{
-						num3 = 1;
-						stringBuilder[i + num3] = '.';
+						pointOffset = 1;
+						stringBuilder[i + pointOffset] = '.';
 					}
 				}
-				StringBuilder stringBuilder2 = new StringBuilder("");
+				StringBuilder withoutSpaces = new StringBuilder("");
 				for (int j = 0; j < stringBuilder.Length; j++)
 				{
 					if (stringBuilder[j] != ' ')
 					{
-						stringBuilder2.Append(stringBuilder[j]);
+						withoutSpaces.Append(stringBuilder[j]);
 					}
 				}
-				result = stringBuilder2.ToString();
+				result = withoutSpaces.ToString();
 			}
 			return result;
 		}

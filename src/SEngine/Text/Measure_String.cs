@@ -24,7 +24,7 @@ namespace SEngine.Text
 
 		private static string SetStringLength_ForOrientationSnappedPixelScale(float TargetMaxWidth, float BaseScale, SpriteFont spritefont = null, SpringFont springFont = null)
 		{
-			float num = 0f;
+			float measuredWidth = 0f;
 			string text = "";
 			// Measuring at the orientation-snapped scale makes the character count match what is
 			// actually drawn.
@@ -32,18 +32,18 @@ namespace SEngine.Text
 			if (spritefont != null)
 			{
 				// If both fonts are null, the result is an empty string.
-				while (num < 460f)
+				while (measuredWidth < 460f)
 				{
 					text += "x";
-					num = spritefont.MeasureString(text).X * resolutionSnappedScaleToMatchRotation;
+					measuredWidth = spritefont.MeasureString(text).X * resolutionSnappedScaleToMatchRotation;
 				}
 			}
 			else if (springFont != null)
 			{
-				while (num < 460f)
+				while (measuredWidth < 460f)
 				{
 					text += "x";
-					num = SpringFontUtil.MeasureString(text, springFont).X * resolutionSnappedScaleToMatchRotation;
+					measuredWidth = SpringFontUtil.MeasureString(text, springFont).X * resolutionSnappedScaleToMatchRotation;
 				}
 			}
 			return text;

@@ -75,13 +75,13 @@ namespace SEngine.Text
 		/// </summary>
 		public bool UpdateTeleText(float DeltaTime)
 		{
-			bool flag = false;
+			bool justCompleted = false;
 			TeleText.JustAddedLetter = false;
 			this.NextLetterTimer += DeltaTime;
-			bool flag2 = false;
+			bool stopThisFrame = false;
 			// Looping lets one long frame reveal several letters; for example a 0.1 delta with a
 			// 0.03 rate adds three letters and leaves 0.01 on the timer.
-			while (this.NextLetterTimer > this.TimeBetweenLetters && !flag2 && !this.IsComplete)
+			while (this.NextLetterTimer > this.TimeBetweenLetters && !stopThisFrame && !this.IsComplete)
 			{
 				if (this.LetterCounter < this.TargetString.Length)
 				{
@@ -107,21 +107,21 @@ namespace SEngine.Text
 						// SetLineComplete is called.
 						if (this.NextLetterTimer > this.HoldTime && this.HoldTime != -1f)
 						{
-							flag2 = true;
+							stopThisFrame = true;
 							this.NextLetterTimer = 0f;
 							this.IsComplete = true;
-							flag = true;
+							justCompleted = true;
 						}
 						else
 						{
 							// Ends this frame's loop while the hold is still running, since the
 							// timer is not reduced here.
-							flag2 = true;
+							stopThisFrame = true;
 						}
 					}
 				}
 			}
-			return flag;
+			return justCompleted;
 		}
 
 		public void UpdateFlashingCursor(float DeltaTime)

@@ -41,42 +41,42 @@ namespace SEngine.Text
 
 		public void TryToAutoCompleteThisPage(List<TeleText> teletext, ref int ActiveLine, ref bool ParagraphComplete)
 		{
-			bool flag = true;
+			bool allVisibleLinesComplete = true;
 			for (int i = 0; i < UpdateToThisLine; i++)
 			{
 				if (!teletext[i].IsComplete)
 				{
-					flag = false;
+					allVisibleLinesComplete = false;
 				}
 			}
-			if (flag)
+			if (allVisibleLinesComplete)
 			{
-				int num = BaseFirstLine + LinesPerPage;
+				int nextFirstLine = BaseFirstLine + LinesPerPage;
 				// Clamping keeps the last page full. For example, 10 lines at 4 per page gives
 				// pages starting at 0, 4 and then 6 rather than 8.
-				if (num > TotalLinesInThisParagraph - LinesPerPage)
+				if (nextFirstLine > TotalLinesInThisParagraph - LinesPerPage)
 				{
-					num = TotalLinesInThisParagraph - LinesPerPage;
+					nextFirstLine = TotalLinesInThisParagraph - LinesPerPage;
 				}
-				BaseFirstLine = num;
-				UpdateToThisLine = num + LinesPerPage;
+				BaseFirstLine = nextFirstLine;
+				UpdateToThisLine = nextFirstLine + LinesPerPage;
 				if (UpdateToThisLine > TotalLinesInThisParagraph)
 				{
 					UpdateToThisLine = TotalLinesInThisParagraph;
 				}
-				Lerper.SetLerp(false, 0f, (float)num, 3f, true);
+				Lerper.SetLerp(false, 0f, (float)nextFirstLine, 3f, true);
 				ActiveLine = BaseFirstLine;
 			}
 			else
 			{
 				// While a scroll is still moving, only lines already visible are completed. The
 				// count shrinks by the rounded-up remaining scroll distance.
-				int num2 = UpdateToThisLine;
+				int linesToComplete = UpdateToThisLine;
 				if (Lerper.Value != Lerper.TargetValue)
 				{
-					GetMax(ref num2);
+					GetMax(ref linesToComplete);
 				}
-				for (int j = 0; j < num2; j++)
+				for (int j = 0; j < linesToComplete; j++)
 				{
 					teletext[j].SetLineComplete();
 				}
@@ -84,17 +84,17 @@ namespace SEngine.Text
 			}
 			// ActiveLine ends up at the first incomplete line. The paragraph is complete only when
 			// every line is complete.
-			bool flag2 = true;
+			bool allLinesComplete = true;
 			for (int k = 0; k < teletext.Count; k++)
 			{
 				if (!teletext[k].IsComplete)
 				{
-					flag2 = false;
+					allLinesComplete = false;
 					ActiveLine = k;
 					break;
 				}
 			}
-			if (flag2)
+			if (allLinesComplete)
 			{
 				ParagraphComplete = true;
 			}
@@ -110,15 +110,15 @@ namespace SEngine.Text
 			}
 			if (AutoScroll)
 			{
-				int num = BaseFirstLine + LinesPerPage;
-				if (num > TotalLinesInThisParagraph - LinesPerPage)
+				int nextFirstLine = BaseFirstLine + LinesPerPage;
+				if (nextFirstLine > TotalLinesInThisParagraph - LinesPerPage)
 				{
-					num = TotalLinesInThisParagraph - LinesPerPage;
+					nextFirstLine = TotalLinesInThisParagraph - LinesPerPage;
 				}
 				// Auto-scroll waits until the last line of the current page is complete and more
 				// lines exist. It then holds for HoldBeforeAutoScroll seconds before turning the
 				// page.
-				if (ActiveLine > 0 && num - 1 >= 0 && teletext[num - 1].IsComplete && UpdateToThisLine < teletext.Count)
+				if (ActiveLine > 0 && nextFirstLine - 1 >= 0 && teletext[nextFirstLine - 1].IsComplete && UpdateToThisLine < teletext.Count)
 				{
 					HoldBeforeAutoScrollTimer += DeltaTime;
 					if (HoldBeforeAutoScrollTimer >= HoldBeforeAutoScroll)
