@@ -166,7 +166,7 @@ namespace SEngine.Localization
             if (isSetup)
             {
                 string foundText = "";
-                bool foundText2 = false;
+                bool isFound = false;
                 if (id < stringConversionTable.Count() && !string.IsNullOrEmpty(stringConversionTable[id]))    //word is found!
                 {
                     // With the flag on, the prefixed text is what gets compared against "MISSING",
@@ -175,29 +175,29 @@ namespace SEngine.Localization
                         foundText = id.ToString() + stringConversionTable[id];
                     else
                         foundText = stringConversionTable[id];
-                    foundText2 = true;
+                    isFound = true;
                 }
                 else    //word not found
                 {
-                    foundText2 = false;
+                    isFound = false;
                 }
 
                 // Only the primary table is checked for "MISSING"; backup and ID text are returned
                 // as they are.
                 if (foundText.ToUpper() == "MISSING")
-                    foundText2 = false;
+                    isFound = false;
 
-                if (!foundText2 && selectedLanguage != 0 && id < stringConversionBackupTable.Count() && !string.IsNullOrEmpty(stringConversionBackupTable[id]))    //word is found in backup!
+                if (!isFound && selectedLanguage != 0 && id < stringConversionBackupTable.Count() && !string.IsNullOrEmpty(stringConversionBackupTable[id]))    //word is found in backup!
                 {
                     if (AddIDToAllStringsForCrowdSource)
                         foundText = id.ToString() + stringConversionBackupTable[id];
                     else
                         foundText = stringConversionBackupTable[id];
 
-                    foundText2 = true;
+                    isFound = true;
                 }
 
-                if (foundText2)    //word is found!
+                if (isFound)    //word is found!
                     return foundText;
                 else
                 {
