@@ -19,8 +19,7 @@ namespace SEngine.Text
 				char c = text[i];
 				if (c == '~')
 				{
-					string item = stringBuilder.ToString();
-					list.Add(item);
+					list.Add(stringBuilder.ToString());
 					stringBuilder.Clear();
 				}
 				else
@@ -30,8 +29,7 @@ namespace SEngine.Text
 			}
 			if (stringBuilder.Length > 0)
 			{
-				string item2 = stringBuilder.ToString();
-				list.Add(item2);
+				list.Add(stringBuilder.ToString());
 			}
 			return list;
 		}
