@@ -20,7 +20,7 @@ namespace SEngine.Simulations
             int Low = 1000000;
 
 
-            for (int i78 = 0; i78 < 100; i78++)
+            for (int run = 0; run < 100; run++)
             {
                 int GachaCount = 0;
 
@@ -81,7 +81,7 @@ namespace SEngine.Simulations
 
             // A trial never ends if TotalDuplicatesRequired is below 1, PremiumUnits is 0, or,
             // without the guarantee, PremiumUnits exceeds TotalCollectionSize.
-            for (int i78 = 0; i78 < 10000; i78++)
+            for (int run = 0; run < 10000; run++)
             {
 
                 int[] Duplicates = new int[PremiumUnits];
