@@ -108,8 +108,8 @@ namespace SpringIAP.Purchase.Android
                         var responseList = returnedData.GetStringArrayList("DETAILS_LIST");
                         foreach (var thisResponse in responseList)
                         {
-                            var obj = new JSONObject(thisResponse);
-                            iapDict.Add(obj.GetString("productId"), new IAPData.IAPObject(obj.GetString("productId"), obj.GetString("price"), obj.GetString("title"), obj.GetString("price_currency_code")));
+                            var productDetails = new JSONObject(thisResponse);
+                            iapDict.Add(productDetails.GetString("productId"), new IAPData.IAPObject(productDetails.GetString("productId"), productDetails.GetString("price"), productDetails.GetString("title"), productDetails.GetString("price_currency_code")));
                         }
 
                     }
