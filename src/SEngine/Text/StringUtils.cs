@@ -91,19 +91,19 @@ namespace SEngine.Text
         /// </summary>
         public static string FormatNumberWithCommas(string Number)
         {
-            string nuts = "";
+            string withCommas = "";
             for (int i = 0; i < Number.Length; i++)
             {
-                nuts += Number[i];
+                withCommas += Number[i];
                 // (Length - (i + 1)) is the number of characters still to come. A comma follows
                 // when that count is a non-zero multiple of three.
                 if ((Number.Length - (i + 1)) % 3 == 0 && i < Number.Length - 1 && Number.Length > 4)
                 {
-                    nuts += ",";
+                    withCommas += ",";
                 }
 
             }
-            return nuts;
+            return withCommas;
         }
         /// <summary>
         /// Removes every character above U+0491. Each half of a surrogate pair is removed on its
