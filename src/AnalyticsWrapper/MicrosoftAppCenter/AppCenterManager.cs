@@ -57,12 +57,12 @@ namespace AnalyticsWrapper.MicrosoftAppCenter
 
             // Both Init calls are async void and are not awaited, so this task finishes before
             // their state is set, and their exceptions are not observed here.
-            Task aa = new Task(() =>
+            Task initTask = new Task(() =>
             {
                 analyticsManager.Init();
                 crashManager.Init(appContext);
             });
-            aa.Start();
+            initTask.Start();
         }
 
         /// <summary>
