@@ -226,7 +226,7 @@ namespace SEngine.Rendering
         public static Vector2 GetPortraitVectorToKeepRatio_PortraitOnly(Vector2 vScale , bool ScaleUpToFit = true, bool PortraitWillScaleOnX = true)
         {
 
-           float azx =   Sengine.Portrait_ScreenRatioUpwardsMultiplier.Y   ;
+           float upwardsMultiplierY =   Sengine.Portrait_ScreenRatioUpwardsMultiplier.Y   ;
           float addingthis   =   Sengine.BaseUpwardsDifferentialBetweenRotations;
 
             if (Sengine.Portrait_ScreenRatioUpwardsMultiplier.Y == 1)
