@@ -55,7 +55,7 @@ namespace TRC_Helper.ControllerUI
 
                     // Style value 0 is SuperSmall; small sticks are shared by every pad type and
                     // stored under pad slot 1.
-                    if ((int)buttonnStyle == (int)0)//same as SuperSmall
+                    if ((int)buttonnStyle == (int)ButtonStyle.SuperSmall)
                     {
                         // Large styles fall through here and end at the exception below.
                         return All_Animators[(int)0, 1, (int)movement];
@@ -91,7 +91,7 @@ namespace TRC_Helper.ControllerUI
                                 }
                                 break;
                         }
-                        if ((int)buttonnStyle == (int)0)//same as SuperSmall
+                        if ((int)buttonnStyle == (int)ButtonStyle.SuperSmall)
                         {
                             return All_Animators[(int)0, 1, (int)movement];
                         }
@@ -125,7 +125,7 @@ namespace TRC_Helper.ControllerUI
                     }
                     // As with Xbox, only the small style returns; large styles reach the
                     // exception.
-                    if ((int)buttonnStyle == (int)0)//same as SuperSmall
+                    if ((int)buttonnStyle == (int)ButtonStyle.SuperSmall)
                     {
                         return All_Animators[(int)0, 1, (int)movement];
                     }
