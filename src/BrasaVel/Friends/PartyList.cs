@@ -310,9 +310,9 @@ namespace BrasaVel.Friends
                     PartyPerson person = new PartyPerson(SelvanexUIDs[i]);
                     partypeople.Add(person);
 
-                    bool found2;
-                    var connectedUser = user.connectedPlayers.GetConnectedPlayerByID(SocialType.Selvanex, SelvanexUIDs[i], out found2);
-                    if (!found2)
+                    bool foundConnection;
+                    var connectedUser = user.connectedPlayers.GetConnectedPlayerByID(SocialType.Selvanex, SelvanexUIDs[i], out foundConnection);
+                    if (!foundConnection)
                     {
                       
                         SocialPair socialpair = new SocialPair(SocialType.Selvanex, SelvanexUIDs[i], displayNames[i], "");
@@ -324,7 +324,7 @@ namespace BrasaVel.Friends
                         
                         user.connectedPlayers.HasConnectedPlayerNamesToGet = true;
                     }
-                    person.SetRef_friendEntry(user.connectedPlayers.GetConnectedPlayerByID(SocialType.Selvanex, SelvanexUIDs[i], out found2));
+                    person.SetRef_friendEntry(user.connectedPlayers.GetConnectedPlayerByID(SocialType.Selvanex, SelvanexUIDs[i], out foundConnection));
                     
                 }
             }

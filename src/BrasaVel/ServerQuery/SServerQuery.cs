@@ -80,11 +80,11 @@ namespace BrasaVel.ServerQuery
                 // timeout.
                 if (error == null)
                 {
-                    SubAccountServerResponse response2 = new SubAccountServerResponse();
+                    SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
 
-                    response2.error = ServerRequestErrorType.ServerTimeOut;
+                    delegateResponse.error = ServerRequestErrorType.ServerTimeOut;
 
-                    delegateCallback.Invoke(response2);
+                    delegateCallback.Invoke(delegateResponse);
                 }
                 else
                 {
@@ -96,58 +96,58 @@ namespace BrasaVel.ServerQuery
                         || error.MsgHeadStacks[0] == CommsError.NO_CONNECTION
                         || error.MsgHeadStacks[0] == CommsError.TIMEOUT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.ServerTimeOut;
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.ServerTimeOut;
 
-                        delegateCallback.Invoke(response2);
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.FACEBOOK_PIX_ID_CONFLICT
                         || error.MsgHeadStacks[0] == LoginError.GAME_PIX_ID_CONFLICT
                         || error.MsgHeadStacks[0] == LoginError.GOOGLE_PIX_ID_CONFLICT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.PixID_Conflict;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.PixID_Conflict;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.FACEBOOK_NO_SUB_ACCOUNT
                         || error.MsgHeadStacks[0] == LoginError.GOOGLE_NO_SUB_ACCOUNT
                         || error.MsgHeadStacks[0] == LoginError.GAME_NO_SUB_ACCOUNT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.FACEBOOK_PROVIDER_FAIL
                         || error.MsgHeadStacks[0] == LoginError.GOOGLE_PROVIDER_FAIL
                         || error.MsgHeadStacks[0] == LoginError.GAME_PROVIDER_FAIL)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
 					else if (error.MsgHeadStacks[0] == LoginError.GAME_PIX_ID_NOT_THERE)
 					{
-						SubAccountServerResponse response2 = new SubAccountServerResponse();
-						response2.error = ServerRequestErrorType.Unassigned_None;
-						delegateCallback.Invoke(response2);
+						SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+						delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+						delegateCallback.Invoke(delegateResponse);
 					}
                     else if (error.MsgHeadStacks[0] == LoginError.PIX_NO_SUB_ACCOUNT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.PIX_ACCES_TOKEN_WRONG)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Facebook_RejectAToken;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Facebook_RejectAToken;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                 }
             }

@@ -97,10 +97,10 @@ namespace BrasaVel.ServerQuery.Friend
 
                         if (pendingconnection != null)
                         {
-                            bool bool0 = false;
+                            bool hasSelvanexPair = false;
                             // The local user must have a Selvanex pair; otherwise this throws.
-                            SocialPair thisUserSocialPair = userdata.GetThisSocialPair(SocialType.Selvanex, out bool0);
-                            if (!bool0)
+                            SocialPair thisUserSocialPair = userdata.GetThisSocialPair(SocialType.Selvanex, out hasSelvanexPair);
+                            if (!hasSelvanexPair)
                                 throw new Exception("Something is really very wrong");
 
                             // Skips the case where the looked-up account turns out to be the user
@@ -109,9 +109,9 @@ namespace BrasaVel.ServerQuery.Friend
                             {
                                 List<SocialPair> socials = new List<SocialPair>();
                                 socials.Add(pendingconnection.LocalSocialPair);
-                                string name0 = pendingconnection.LocalSocialPair.GetDisplayName();
+                                string addedName = pendingconnection.LocalSocialPair.GetDisplayName();
                                 if ((TRC_Main.notificationmanager != null)) TRC_Main.notificationmanager.AddNewNotifications(
-                                    new NotificationInfo(name0 + " added successfully", NotificationType.FriendAddedSuccessfully));
+                                    new NotificationInfo(addedName + " added successfully", NotificationType.FriendAddedSuccessfully));
                                 string name = pendingconnection.LocalSocialPair.GetDisplayName();
                                 // Pairs the original social account with the resolved Selvanex
                                 // account, so the friend is stored under both.

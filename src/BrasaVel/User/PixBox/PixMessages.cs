@@ -272,11 +272,11 @@ namespace BrasaVel.User.PixBox
                         }
                         else 
                         {
-                            bool found2 = false;
-                            ConnectedPlayer thiscon = user.connectedPlayers.GetConnectedPlayerByID(SocialType.PIX, strippedcode, out found2);
+                            bool foundConnection = false;
+                            ConnectedPlayer thiscon = user.connectedPlayers.GetConnectedPlayerByID(SocialType.PIX, strippedcode, out foundConnection);
                             // The departing member must already be a connected player, because
                             // their display name is needed for the notification.
-                            if (!found2)
+                            if (!foundConnection)
                                 throw new Exception("This guy should exist before you can even remove him!");
                             socialid = thiscon.socialdata.PrimaryDisplayName;
                             bool removed;
@@ -361,9 +361,9 @@ namespace BrasaVel.User.PixBox
                         }
                         else
                         {
-                            bool found2 = false;
-                            ConnectedPlayer thiscon = user.connectedPlayers.GetConnectedPlayerByID(SocialType.PIX, strippedcode, out found2);
-                            if (!found2)
+                            bool foundConnection = false;
+                            ConnectedPlayer thiscon = user.connectedPlayers.GetConnectedPlayerByID(SocialType.PIX, strippedcode, out foundConnection);
+                            if (!foundConnection)
                                 throw new Exception("This guy should exist before you can even remove him!");
                             socialid = thiscon.socialdata.PrimaryDisplayName;
                             if (!thisclan.GetClanDescriptor().UpdateUserRole(strippedcode, userRoleToSet))
