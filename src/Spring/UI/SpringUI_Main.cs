@@ -747,9 +747,9 @@ namespace Spring.UI
             }
             container.AddRow_callAFterSettingUpColumns(info, "CLANMEMBERCOUNT", true, WhitePixelRect);
 
-            string text1 = TextDB.GetText(StringID.ClanButton) + " ID";
+            string clanIdLabel = TextDB.GetText(StringID.ClanButton) + " ID";
             info.Clear();
-            info.Add(new CellInfo(text1, TextJustification.Left));
+            info.Add(new CellInfo(clanIdLabel, TextJustification.Left));
             info.Add(new CellInfo(clan.ClanID, TextJustification.Left));
             if (ShowCheckbox)
             {
@@ -865,9 +865,9 @@ namespace Spring.UI
             info.Add(new CellInfo(memberCount.ToString(), TextJustification.Left));
             container.AddRow_callAFterSettingUpColumns(info, "CLANMEMBERCOUNT", true, pixelRect);
             
-            string text1 = TextDB.GetText(StringID.ClanButton) + " ID";
+            string clanIdLabel = TextDB.GetText(StringID.ClanButton) + " ID";
             info.Clear();
-            info.Add(new CellInfo(text1, TextJustification.Left));
+            info.Add(new CellInfo(clanIdLabel, TextJustification.Left));
             info.Add(new CellInfo(clan.ClanID, TextJustification.Left));
             container.AddRow_callAFterSettingUpColumns(info, "CLANUID", true, pixelRect);
 

@@ -95,9 +95,9 @@ namespace Spring.UI.Popup
                 case KickMemberState.SUCCESS:
                 // Any button press closes the popup.
                 case KickMemberState.FAIL:
-                    int result2 = -1;
-                    UpdatePopUpButtons(player, deltaTime, out result2);
-                    if (result2 > -1)
+                    int pressedButton = -1;
+                    UpdatePopUpButtons(player, deltaTime, out pressedButton);
+                    if (pressedButton > -1)
                     {
                         this.Deactivate();
                     }

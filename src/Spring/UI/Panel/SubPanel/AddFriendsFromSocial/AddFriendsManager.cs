@@ -343,11 +343,11 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
 					{
 						if (displayContainer.GetCheckBoxState(count, 1))
 						{
-							for (int count2 = 0; count2 < returnedfriends.Count; count2++)
+							for (int friendIndex = 0; friendIndex < returnedfriends.Count; friendIndex++)
 							{
-								if (returnedfriends[count2].UID == displayContainer.GetRowUID(count))
+								if (returnedfriends[friendIndex].UID == displayContainer.GetRowUID(count))
 								{
-									socialspentout.Add(returnedfriends[count2]);
+									socialspentout.Add(returnedfriends[friendIndex]);
 								}
 							}
 						}

@@ -55,8 +55,8 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
                     Icons.Add(icon);
                     break;
                 case PlatformName.Android:
-                    var icon2 = new SocialIcon(SocialType.GooglePlayServices, socialmanager);
-                    Icons.Add(icon2);
+                    var googlePlayIcon = new SocialIcon(SocialType.GooglePlayServices, socialmanager);
+                    Icons.Add(googlePlayIcon);
                     break;
                 default:
                     break;
