@@ -42,8 +42,7 @@ namespace BrasaVel.Notifications
 
 		public List<SpringNotification> GetAllNotifications()
 		{
-			List<SpringNotification> springNotificationsFromDevice = new List<SpringNotification> ();
-			return springNotificationsFromDevice;
+			return new List<SpringNotification> ();
 		}
 	}
 }

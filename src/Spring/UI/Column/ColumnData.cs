@@ -45,8 +45,7 @@ namespace Spring.UI.Column
         public Vector2 GetBuffer()
         {
 
-            Vector2 Buffer = SEngine.Rendering.OrientationMath.GetVectorToRotation_RetainSize_Ex_768_1204IsFullScreenPortrait(new Vector2(5, 5));
-            return Buffer;
+            return SEngine.Rendering.OrientationMath.GetVectorToRotation_RetainSize_Ex_768_1204IsFullScreenPortrait(new Vector2(5, 5));
         }
 
         /// <summary>

@@ -71,8 +71,7 @@ namespace Spring.UI.Column
 
         public Vector2 GetVScale()
         {
-            Vector2 ThisVScale = SEngine.Rendering.OrientationMath.GetVectorToRotation_RetainSize_Ex_768_1204IsFullScreenPortrait(new Vector2(Width, 40));
-            return ThisVScale;
+            return SEngine.Rendering.OrientationMath.GetVectorToRotation_RetainSize_Ex_768_1204IsFullScreenPortrait(new Vector2(Width, 40));
         }
     }
 }

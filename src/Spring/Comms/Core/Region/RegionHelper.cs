@@ -10,8 +10,7 @@ namespace Spring.Comms.Core.Region
         public static string GetRegionString()
         {
             CultureInfo ci = CultureInfo.CurrentCulture;
-           string region = "";
-            return region;
+            return "";
         }
     }
 }
