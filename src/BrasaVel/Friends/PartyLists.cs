@@ -119,8 +119,8 @@ namespace BrasaVel.Friends
 
                             if (removeFromThisPartyType != PartyType.Lobby)
                             {
-                                bool blah = partylists[i].GetClanDescriptor().RemoveThisUser(UIDToRemove);
-                                if (blah == false)
+                                bool removedFromClan = partylists[i].GetClanDescriptor().RemoveThisUser(UIDToRemove);
+                                if (removedFromClan == false)
                                 {
                                     throw new Exception("Somehow user is not inside the list??");
                                 }
