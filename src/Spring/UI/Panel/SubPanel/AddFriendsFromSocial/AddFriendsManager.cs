@@ -275,8 +275,7 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
 
 			List<string> list = new List<string>();
 			list.Add(TextDB.GetText(StringID.Add));
-			List<string> liststring = list;
-			bottomBarButtonManager = new BottomBarButtonManager(liststring, rootPanel);
+			bottomBarButtonManager = new BottomBarButtonManager(list, rootPanel);
 		}
 
 
