@@ -153,19 +153,19 @@ namespace BrasaVel.ServerQuery
             }
             else
             {
-                string partyID = response.PIXID;
+                string returnedPixID = response.PIXID;
                 string accesTok = response.ATOK;
 
                 SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
 
-                if (partyID != null)
+                if (returnedPixID != null)
                 {
                     // A ':' means the server sent several prefixed IDs, e.g. PIXID "a:b" with ATOK
                     // "t1:t2", where ID a pairs with t1 and ID b with t2 by position.
-                    if (partyID.IndexOf(NameDelimiters) > -1)
+                    if (returnedPixID.IndexOf(NameDelimiters) > -1)
                     {
 
-                        string[] pixIDs = partyID.Split(NameDelimiters);
+                        string[] pixIDs = returnedPixID.Split(NameDelimiters);
                         string[] accesTokens = accesTok.Split(NameDelimiters);
 
                         // Tokens are matched to IDs by index, so the two lists must be the same
@@ -199,11 +199,11 @@ namespace BrasaVel.ServerQuery
                     {
 						// With no delimiter, a single ID is expected, and it must be a Selvanex ID;
 						// any other type throws instead of invoking the callback.
-						Spring.Comms.SocialType type = Spring.Comms.SocialTypes.GetSocialTypeFromID(partyID);
+						Spring.Comms.SocialType type = Spring.Comms.SocialTypes.GetSocialTypeFromID(returnedPixID);
 
                         if (type == Spring.Comms.SocialType.SELVANEX)
                         {
-                            delegateResponse.SelvanexUIDReturnedFromServer = Spring.Comms.SocialTypes.StripPrepend(partyID);
+                            delegateResponse.SelvanexUIDReturnedFromServer = Spring.Comms.SocialTypes.StripPrepend(returnedPixID);
                             delegateResponse.SelvanexAccessTokenFromServer = accesTok;
                         }
                         else
