@@ -80,11 +80,11 @@ namespace BrasaVel.ServerQuery
                 // timeout.
                 if (error == null)
                 {
-                    SubAccountServerResponse response2 = new SubAccountServerResponse();
+                    SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
 
-                    response2.error = ServerRequestErrorType.ServerTimeOut;
+                    delegateResponse.error = ServerRequestErrorType.ServerTimeOut;
 
-                    delegateCallback.Invoke(response2);
+                    delegateCallback.Invoke(delegateResponse);
                 }
                 else
                 {
@@ -96,76 +96,76 @@ namespace BrasaVel.ServerQuery
                         || error.MsgHeadStacks[0] == CommsError.NO_CONNECTION
                         || error.MsgHeadStacks[0] == CommsError.TIMEOUT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.ServerTimeOut;
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.ServerTimeOut;
 
-                        delegateCallback.Invoke(response2);
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.FACEBOOK_PIX_ID_CONFLICT
                         || error.MsgHeadStacks[0] == LoginError.GAME_PIX_ID_CONFLICT
                         || error.MsgHeadStacks[0] == LoginError.GOOGLE_PIX_ID_CONFLICT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.PixID_Conflict;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.PixID_Conflict;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.FACEBOOK_NO_SUB_ACCOUNT
                         || error.MsgHeadStacks[0] == LoginError.GOOGLE_NO_SUB_ACCOUNT
                         || error.MsgHeadStacks[0] == LoginError.GAME_NO_SUB_ACCOUNT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.FACEBOOK_PROVIDER_FAIL
                         || error.MsgHeadStacks[0] == LoginError.GOOGLE_PROVIDER_FAIL
                         || error.MsgHeadStacks[0] == LoginError.GAME_PROVIDER_FAIL)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
 					else if (error.MsgHeadStacks[0] == LoginError.GAME_PIX_ID_NOT_THERE)
 					{
-						SubAccountServerResponse response2 = new SubAccountServerResponse();
-						response2.error = ServerRequestErrorType.Unassigned_None;
-						delegateCallback.Invoke(response2);
+						SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+						delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+						delegateCallback.Invoke(delegateResponse);
 					}
                     else if (error.MsgHeadStacks[0] == LoginError.PIX_NO_SUB_ACCOUNT)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else if (error.MsgHeadStacks[0] == LoginError.PIX_ACCES_TOKEN_WRONG)
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Facebook_RejectAToken;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Facebook_RejectAToken;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                     else
                     {
-                        SubAccountServerResponse response2 = new SubAccountServerResponse();
-                        response2.error = ServerRequestErrorType.Unassigned_None;
-                        delegateCallback.Invoke(response2);
+                        SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
+                        delegateResponse.error = ServerRequestErrorType.Unassigned_None;
+                        delegateCallback.Invoke(delegateResponse);
                     }
                 }
             }
             else
             {
-                string partyID = response.PIXID;
+                string returnedPixID = response.PIXID;
                 string accesTok = response.ATOK;
 
                 SubAccountServerResponse delegateResponse = new SubAccountServerResponse();
 
-                if (partyID != null)
+                if (returnedPixID != null)
                 {
                     // A ':' means the server sent several prefixed IDs, e.g. PIXID "a:b" with ATOK
                     // "t1:t2", where ID a pairs with t1 and ID b with t2 by position.
-                    if (partyID.IndexOf(NameDelimiters) > -1)
+                    if (returnedPixID.IndexOf(NameDelimiters) > -1)
                     {
 
-                        string[] pixIDs = partyID.Split(NameDelimiters);
+                        string[] pixIDs = returnedPixID.Split(NameDelimiters);
                         string[] accesTokens = accesTok.Split(NameDelimiters);
 
                         // Tokens are matched to IDs by index, so the two lists must be the same
@@ -199,11 +199,11 @@ namespace BrasaVel.ServerQuery
                     {
 						// With no delimiter, a single ID is expected, and it must be a Selvanex ID;
 						// any other type throws instead of invoking the callback.
-						Spring.Comms.SocialType type = Spring.Comms.SocialTypes.GetSocialTypeFromID(partyID);
+						Spring.Comms.SocialType type = Spring.Comms.SocialTypes.GetSocialTypeFromID(returnedPixID);
 
                         if (type == Spring.Comms.SocialType.SELVANEX)
                         {
-                            delegateResponse.SelvanexUIDReturnedFromServer = Spring.Comms.SocialTypes.StripPrepend(partyID);
+                            delegateResponse.SelvanexUIDReturnedFromServer = Spring.Comms.SocialTypes.StripPrepend(returnedPixID);
                             delegateResponse.SelvanexAccessTokenFromServer = accesTok;
                         }
                         else
