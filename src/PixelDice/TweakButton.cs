@@ -88,11 +88,11 @@ namespace PixelDice
 		/// </summary>
 		public TweakButton.BUTTON_TYPE UpdateOption(float _deltaTime, Vector2[] _multiTouchTouchLocations)
 		{
-			bool flag = false;
-			bool flag2 = false;
-			flag = this.mTriButton[0].IsButtonClickedUniformScale(_deltaTime, _multiTouchTouchLocations);
-			flag2 = this.mTriButton[1].IsButtonClickedUniformScale(_deltaTime, _multiTouchTouchLocations);
-			if (flag && flag2)
+			bool leftArrowClicked = false;
+			bool rightArrowClicked = false;
+			leftArrowClicked = this.mTriButton[0].IsButtonClickedUniformScale(_deltaTime, _multiTouchTouchLocations);
+			rightArrowClicked = this.mTriButton[1].IsButtonClickedUniformScale(_deltaTime, _multiTouchTouchLocations);
+			if (leftArrowClicked && rightArrowClicked)
 			{
 				// Touching both arrows at once changes nothing and is fed to the hold controller
 				// as a release, so a later single-arrow hold starts its repeat timing afresh.
@@ -100,9 +100,9 @@ namespace PixelDice
 				this.mButtonType = TweakButton.BUTTON_TYPE.NONE;
 				return TweakButton.BUTTON_TYPE.NONE;
 			}
-			if (flag)
+			if (leftArrowClicked)
 			{
-				this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(flag, _deltaTime);
+				this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(leftArrowClicked, _deltaTime);
 				if (this.mIsCyclic)
 				{
 					// The hold controller decides whether this frame may step. A held arrow
@@ -183,9 +183,9 @@ namespace PixelDice
 			}
 			else
 			{
-				if (flag2)
+				if (rightArrowClicked)
 				{
-					this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(flag2, _deltaTime);
+					this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(rightArrowClicked, _deltaTime);
 					if (this.mIsCyclic)
 					{
 						if (this.mEnabledForModifyingValue)
@@ -275,25 +275,25 @@ namespace PixelDice
 		}
 		public TweakButton.BUTTON_TYPE UpdateOption(float _deltaTime, Vector2[] _multiTouchTouchLocations, Vector2 _offset)
 		{
-			bool flag = false;
-			bool flag2 = false;
-			Vector2[] array = _multiTouchTouchLocations;
+			bool leftArrowClicked = false;
+			bool rightArrowClicked = false;
+			Vector2[] touchLocations = _multiTouchTouchLocations;
 			// The caller's touch array is shifted in place, not copied, so its first three entries
 			// stay offset after this call returns, and an array shorter than three throws.
-			array[0] = _multiTouchTouchLocations[0] + _offset;
-			array[1] = _multiTouchTouchLocations[1] + _offset;
-			array[2] = _multiTouchTouchLocations[2] + _offset;
-			flag = this.mTriButton[0].IsButtonClickedUniformScale(_deltaTime, array);
-			flag2 = this.mTriButton[1].IsButtonClickedUniformScale(_deltaTime, array);
-			if (flag && flag2)
+			touchLocations[0] = _multiTouchTouchLocations[0] + _offset;
+			touchLocations[1] = _multiTouchTouchLocations[1] + _offset;
+			touchLocations[2] = _multiTouchTouchLocations[2] + _offset;
+			leftArrowClicked = this.mTriButton[0].IsButtonClickedUniformScale(_deltaTime, touchLocations);
+			rightArrowClicked = this.mTriButton[1].IsButtonClickedUniformScale(_deltaTime, touchLocations);
+			if (leftArrowClicked && rightArrowClicked)
 			{
 				this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(false, _deltaTime);
 				this.mButtonType = TweakButton.BUTTON_TYPE.NONE;
 				return TweakButton.BUTTON_TYPE.NONE;
 			}
-			if (flag)
+			if (leftArrowClicked)
 			{
-				this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(flag, _deltaTime);
+				this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(leftArrowClicked, _deltaTime);
 				if (this.mIsCyclic)
 				{
 					if (this.mEnabledForModifyingValue)
@@ -367,9 +367,9 @@ namespace PixelDice
 			}
 			else
 			{
-				if (flag2)
+				if (rightArrowClicked)
 				{
-					this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(flag2, _deltaTime);
+					this.mEnabledForModifyingValue = this.mIncrements.UpdateIncrementalController(rightArrowClicked, _deltaTime);
 					if (this.mIsCyclic)
 					{
 						if (this.mEnabledForModifyingValue)
@@ -556,26 +556,26 @@ namespace PixelDice
 		/// </summary>
 		private bool DecrementCurrentValue(float _valueToDecrement, bool _isCyclic)
 		{
-			float num = this.mCurrentValue;
-			num -= _valueToDecrement;
+			float newValue = this.mCurrentValue;
+			newValue -= _valueToDecrement;
 			if (_isCyclic)
 			{
-				if (num < this.mMinLimit)
+				if (newValue < this.mMinLimit)
 				{
 					this.mCurrentValue = this.mMaxLimit;
 				}
 				else
 				{
-					this.mCurrentValue = num;
+					this.mCurrentValue = newValue;
 				}
 				return true;
 			}
-			if (num < this.mMinLimit)
+			if (newValue < this.mMinLimit)
 			{
 				this.mCurrentValue = this.mMinLimit;
 				return false;
 			}
-			this.mCurrentValue = num;
+			this.mCurrentValue = newValue;
 			return true;
 		}
 		/// <summary>
@@ -584,26 +584,26 @@ namespace PixelDice
 		/// </summary>
 		private bool IncrementCurrentValue(float _valueToIncrement, bool _isCyclic)
 		{
-			float num = this.mCurrentValue;
-			num += _valueToIncrement;
+			float newValue = this.mCurrentValue;
+			newValue += _valueToIncrement;
 			if (_isCyclic)
 			{
-				if (num > this.mMaxLimit)
+				if (newValue > this.mMaxLimit)
 				{
 					this.mCurrentValue = this.mMinLimit;
 				}
 				else
 				{
-					this.mCurrentValue = num;
+					this.mCurrentValue = newValue;
 				}
 				return true;
 			}
-			if (num > this.mMaxLimit)
+			if (newValue > this.mMaxLimit)
 			{
 				this.mCurrentValue = this.mMaxLimit;
 				return false;
 			}
-			this.mCurrentValue = num;
+			this.mCurrentValue = newValue;
 			return true;
 		}
 	}
