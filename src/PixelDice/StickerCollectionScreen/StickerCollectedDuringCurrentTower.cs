@@ -25,54 +25,54 @@ namespace PixelDice.StickerCollectionScreen
 		internal static void GivePlayerStickersFromRedemtion(int TierRedeemed)
 		{
 			StickerIDs_CollectedInLastTower = new List<int>();
-			int num = 1;
-			int num2 = Game1.Rnd.Next(0, 100);
-			int num3 = -1;
-			int num4 = -1;
+			int stickerCount = 1;
+			int roll = Game1.Rnd.Next(0, 100);
+			int twoStickerThreshold = -1;
+			int threeStickerThreshold = -1;
 			if (TierRedeemed == 0)
 			{
-				num4 = 20;
-				num3 = 60;
+				threeStickerThreshold = 20;
+				twoStickerThreshold = 60;
 			}
 			else if (TierRedeemed == 1)
 			{
-				num4 = 20;
-				num3 = 50;
+				threeStickerThreshold = 20;
+				twoStickerThreshold = 50;
 			}
 			else if (TierRedeemed == 2)
 			{
-				num4 = 15;
-				num3 = 40;
+				threeStickerThreshold = 15;
+				twoStickerThreshold = 40;
 			}
 			else if (TierRedeemed == 3)
 			{
-				num4 = 10;
-				num3 = 30;
+				threeStickerThreshold = 10;
+				twoStickerThreshold = 30;
 			}
 			else if (TierRedeemed == 4)
 			{
-				num4 = 5;
-				num3 = 20;
+				threeStickerThreshold = 5;
+				twoStickerThreshold = 20;
 			}
 			else if (TierRedeemed == 5)
 			{
-				num4 = 1;
-				num3 = 15;
+				threeStickerThreshold = 1;
+				twoStickerThreshold = 15;
 			}
 			else
 			{
-				num4 = 0;
-				num3 = 5;
+				threeStickerThreshold = 0;
+				twoStickerThreshold = 5;
 			}
-			if (num2 <= num4)
+			if (roll <= threeStickerThreshold)
 			{
-				num = 3;
+				stickerCount = 3;
 			}
-			else if (num2 <= num3)
+			else if (roll <= twoStickerThreshold)
 			{
-				num = 2;
+				stickerCount = 2;
 			}
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < stickerCount; i++)
 			{
 				// Stickers are drawn from the tier above the one redeemed.
 				int stickerFromGumBallMachine = GameBalancing_GetSticker.GetStickerFromGumBallMachine(Dispensertype.Bronze_1, true, TierRedeemed + 1);
