@@ -70,17 +70,17 @@ namespace PixelDice.WeeklyMonsters
 			this.portraits.UpdatePortraits(DeltaTime);
 			bool result = false;
 			this.ButtonLerper.UpdateLerpHandler(DeltaTime);
-			bool flag;
+			bool backTapped;
 			if (!this.HasFreeSlots)
 			{
 				this.textcontroller.UpdateMonsterTextBox(DeltaTime, MultiTouchTapArray, localplayer);
 			}
 			else
 			{
-				bool flag2 = false;
+				bool serverLoaded = false;
 				this.EntireScreenLerper.UpdateLerpHandler(DeltaTime);
 				this.ServerConnectedLerper.UpdateLerpHandler(DeltaTime);
-				this.countdowntimer.UpdateCountDownTimer(DeltaTime, out flag2, localplayer);
+				this.countdowntimer.UpdateCountDownTimer(DeltaTime, out serverLoaded, localplayer);
 				if (this.WaitingForServer)
 				{
 					this.TimeOutTimer += DeltaTime;
@@ -89,9 +89,9 @@ namespace PixelDice.WeeklyMonsters
 						this.timeoutoverlay.UpdateTimeOutOverLay(DeltaTime, true, MultiTouchTapArray, true);
 					}
 				}
-				// flag2 comes from the countdown and marks the server arriving. It builds a new
+				// serverLoaded comes from the countdown and marks the server arriving. It builds a new
 				// GoHuntingScreen, so it should only be set once.
-				if (flag2)
+				if (serverLoaded)
 				{
 					this.WaitingForServer = false;
 					this.portraits.ConnectionMade();
@@ -101,8 +101,8 @@ namespace PixelDice.WeeklyMonsters
 				}
 				if (this.gohuntingscreenbutton != null)
 				{
-					bool flag3 = this.gohuntingscreenbutton.UpdateGoHuntingScreen(MultiTouchTapArray, DeltaTime, this.EntireScreenLerper.Value);
-					if (flag3)
+					bool goHuntingTapped = this.gohuntingscreenbutton.UpdateGoHuntingScreen(MultiTouchTapArray, DeltaTime, this.EntireScreenLerper.Value);
+					if (goHuntingTapped)
 					{
 						// Slides the whole screen one width left, to the monster grid.
 						this.EntireScreenLerper.SetLerp(false, -1024f, 0f, 3f);
@@ -110,37 +110,37 @@ namespace PixelDice.WeeklyMonsters
 						this.portraits.GoHuntStage1();
 					}
 				}
-				bool flag4;
-				bool flag5;
-				bool flag6 = this.mainisplaymanager.UpdateMainDisplayManager(DeltaTime, MultiTouchTapArray, localplayer, GameFont, this.EntireScreenLerper.Value, MultiTouchTouchLocations, SelectedLocalPlayerID, out flag4, out flag5);
-				if (flag4)
+				bool beginHunt;
+				bool showingReveal;
+				bool gridExitTapped = this.mainisplaymanager.UpdateMainDisplayManager(DeltaTime, MultiTouchTapArray, localplayer, GameFont, this.EntireScreenLerper.Value, MultiTouchTouchLocations, SelectedLocalPlayerID, out beginHunt, out showingReveal);
+				if (beginHunt)
 				{
 					this.countdowntimer.BegineHunt();
 					Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Confirm);
 				}
-				if (flag5)
+				if (showingReveal)
 				{
 					this.countdowntimer.BringBack();
 				}
 				// Returning from the grid slides back to 0 and replays the portraits' step-in.
-				if (flag6)
+				if (gridExitTapped)
 				{
 					this.EntireScreenLerper.SetLerp(false, 0f, 0f, 3f);
 					Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroCancel);
 					this.portraits.ConnectionMade();
 				}
-				// Placed after the flag6 block, so if both are set in the same frame the hunt
+				// Placed after the gridExitTapped block, so if both are set in the same frame the hunt
 				// slide to -2048 takes precedence.
-				if (flag4)
+				if (beginHunt)
 				{
 					this.portraits.GoHunt();
 					this.EntireScreenLerper.SetLerp(false, -2048f, 0f, 3f);
 				}
 			}
-			flag = this.backbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
+			backTapped = this.backbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 			// Back works only once the buttons have finished sliding in, and only once, because
 			// Exiting stays set.
-			if (flag && !this.Exiting && this.ButtonLerper.Value == 0f)
+			if (backTapped && !this.Exiting && this.ButtonLerper.Value == 0f)
 			{
 				this.Exit();
 				Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroCancel);
