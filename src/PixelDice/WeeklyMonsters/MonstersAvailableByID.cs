@@ -27,28 +27,28 @@ namespace PixelDice.WeeklyMonsters
 			DateTime t = new DateTime(2014, 7, 31);
 			MonstersAvailableByID.TimeThisSetWillEnd = default(DateTime);
 			MonstersAvailableByID.TimeThisSetWillEnd = t;
-			bool flag = false;
-			int num2 = 0;
+			bool weekFound = false;
+			int weekIndex = 0;
 			// Steps forward a week at a time from the anchor date until the end of the week
 			// holding dateTime. The loop runs at least once, so TimeThisSetWillEnd is always after
 			// dateTime. Example: a time eight days after the anchor ends the loop at anchor plus
-			// 14 days with num2 = 1.
-			while (!flag)
+			// 14 days with weekIndex = 1.
+			while (!weekFound)
 			{
 				MonstersAvailableByID.TimeThisSetWillEnd = MonstersAvailableByID.TimeThisSetWillEnd.AddDays(7.0);
 				if (dateTime < MonstersAvailableByID.TimeThisSetWillEnd)
 				{
-					flag = true;
+					weekFound = true;
 				}
 				else
 				{
-					num2++;
+					weekIndex++;
 				}
 			}
 			int num3 = 7;
 			// Wraps the week count onto the seven sets, so week 7 shows the same set as week 0.
-			num2 %= num3;
-			switch (num2)
+			weekIndex %= num3;
+			switch (weekIndex)
 			{
 			case 0:
 				MonstersAvailableByID.MonstersAvailable = new int[]
@@ -178,7 +178,7 @@ namespace PixelDice.WeeklyMonsters
 					3
 				};
 				break;
-			// Never reached once num2 has been wrapped to 0..6; it repeats set 0.
+			// Never reached once weekIndex has been wrapped to 0..6; it repeats set 0.
 			default:
 				MonstersAvailableByID.MonstersAvailable = new int[]
 				{
