@@ -45,9 +45,8 @@ namespace PixelDice.WeeklyMonsters
 					weekIndex++;
 				}
 			}
-			int num3 = 7;
 			// Wraps the week count onto the seven sets, so week 7 shows the same set as week 0.
-			weekIndex %= num3;
+			weekIndex %= 7;
 			switch (weekIndex)
 			{
 			case 0:
