@@ -34,7 +34,7 @@ namespace PixelDice
 
 		public bool UpdateTowerEnding(float DeltaTime, Vector2[] MultiTouchTapArray)
 		{
-			bool flag = false;
+			bool screenComplete = false;
 			this.ScreenTimer += DeltaTime;
 			// Taps in the first 0.5 seconds are ignored.
 			if (!this.Active && this.ScreenTimer > 0.5f)
@@ -57,10 +57,10 @@ namespace PixelDice
 					Game1.SetWorldOriginAndScale(Game1.WorldOriginandScale, 
 						new Vector3(Game1.TargetWorldOriginandScale.X, -500f, 0.2f), 1f);
 				}
-				float num = 0f;
-				float num2 = 0f;
-				float num3 = 0f;
-				Game1.GetRandomBrightColour(ref num, ref num2, ref num3, Game1.Rnd);
+				float red = 0f;
+				float green = 0f;
+				float blue = 0f;
+				Game1.GetRandomBrightColour(ref red, ref green, ref blue, Game1.Rnd);
 				if (this.ScreenTimer > 2.2)
 				{
 					// Burst power grows from near zero to a cap of 3, so the effect swells.
@@ -73,7 +73,7 @@ namespace PixelDice
 					// above its top.
 					Game1.poisoneffect.SpawnPosionDeathEffect(new Vector2((float)Game1.Rnd.Next(-500, 1450), -100f), 
 						new Vector3(1f, 1f, 1f), 2f, this.EffectsPower, Game1.Rnd.Next(0, 15), 
-						new Vector3(num, num2, num3), 0.5f);
+						new Vector3(red, green, blue), 0.5f);
 				}
 				this.TextLocation = Game1.TranslateLocationToWorldOffsetandScale(new Vector2(512f, -1600f));
 				// A second tap is accepted only after the timer passes 2; because it runs at
@@ -82,9 +82,9 @@ namespace PixelDice
 				{
 					this.SCreenIsComplete = true;
 				}
-				flag = this.SCreenIsComplete;
+				screenComplete = this.SCreenIsComplete;
 			}
-			return flag;
+			return screenComplete;
 		}
 
 		public void DrawTowerEnding(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont)
