@@ -61,13 +61,13 @@ namespace PixelDice.WebBuild
 			this.ScreenTimer += DeltaTime;
 			this.shopinfobox.UpdateShopTextBox(DeltaTime, MultiTouchTapArray, localplayer);
 			this.lerper.UpdateLerpHandler(DeltaTime);
-			bool flag = this.CancelButton.UpdateButton(MultiTouchTapArray, DeltaTime);
+			bool cancelTapped = this.CancelButton.UpdateButton(MultiTouchTapArray, DeltaTime);
 			// The result of the sign-on button is never checked in the code shown.
-			bool flag2 = this.SignOnButton.UpdateButton(MultiTouchTapArray, DeltaTime);
+			bool signOnTapped = this.SignOnButton.UpdateButton(MultiTouchTapArray, DeltaTime);
 			// Cancel is ignored during the first second and while the buttons are still sliding.
 			if (this.lerper.Value == 0f && !this.Exiting && this.ScreenTimer > 1f)
 			{
-				if (flag)
+				if (cancelTapped)
 				{
 					Game1.screenfade.BeginFade(true);
 					this.Exiting = true;
