@@ -89,9 +89,9 @@ namespace PixelDice.ShopInterirors.CosPlayConventionHall
 
             if (UpdateQuestButton == true)
             {
-                bool result2 = GoToAppStoreButton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
+                bool goToAppStoreTapped = GoToAppStoreButton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 
-                if (result2)
+                if (goToAppStoreTapped)
                 {
                     // Leaves the quest screen for the map before opening the browser, so the
                     // player returns to the map.
