@@ -394,9 +394,9 @@ namespace PixelDice
                         // Each positive tap in the array is handled in turn. A tap either finishes
                         // the text or, once tapDelay has run out, advances. The tap array seems to mark
                         // empty slots with non-positive coordinates.
-                        foreach (Vector2 vector2 in MultiTouchTapArray)
+                        foreach (Vector2 tap in MultiTouchTapArray)
                         {
-                            if(vector2.X > 0 && vector2.Y > 0)
+                            if(tap.X > 0 && tap.Y > 0)
                             {
                                 if (!tutbox.paragraph.ParagraphIsComplete)
                                 {
