@@ -248,8 +248,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2716), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2706), num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2716), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2706), amountText);
                         }
                     }
                     else
@@ -260,8 +260,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2716), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707),Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2716), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707),Index + 1, amountText);
                         }
                     }
 
@@ -274,8 +274,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                     }
                     else
                     {
-                        string num = string.Format(SEngine.Localization.Localization.GetText(2709), number);
-                        text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                        string amountText = string.Format(SEngine.Localization.Localization.GetText(2709), number);
+                        text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                     }
                     break;
                 case LootType.BuildingMaterials:
@@ -287,8 +287,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2708), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2708), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     else
@@ -299,8 +299,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2708), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2708), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     
@@ -312,8 +312,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                     }
                     else
                     {
-                        string num = string.Format(SEngine.Localization.Localization.GetText(2718), number);
-                        text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                        string amountText = string.Format(SEngine.Localization.Localization.GetText(2718), number);
+                        text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                     }
 
                     break;
@@ -326,8 +326,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2710), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2710), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     else
@@ -338,8 +338,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2710), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index+1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2710), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index+1, amountText);
                         }
                     }
                     
@@ -354,8 +354,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2717), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2717), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     else
@@ -366,8 +366,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2717), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2717), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
 
@@ -385,8 +385,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2711), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2711), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     else if (Index < 15)
@@ -397,8 +397,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2711), number);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2711), number);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     else
@@ -409,8 +409,8 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
                         }
                         else
                         {
-                            string num = string.Format(SEngine.Localization.Localization.GetText(2711), number)+ SEngine.Localization.Localization.GetText(2713);
-                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, num);
+                            string amountText = string.Format(SEngine.Localization.Localization.GetText(2711), number)+ SEngine.Localization.Localization.GetText(2713);
+                            text = string.Format(SEngine.Localization.Localization.GetText(2707), Index + 1, amountText);
                         }
                     }
                     break;
