@@ -62,23 +62,23 @@ namespace PixelDice.StickerCollectionScreen
 		/// </summary>
 		public bool SetUpComplete()
 		{
-			bool flag = true;
+			bool newlyComplete = true;
 			for (int i = 0; i < stickers.Length; i++)
 			{
 				if (stickers[i].CollectedNumber <= 0)
 				{
-					flag = false;
+					newlyComplete = false;
 				}
 			}
-			if (flag && !SetIsComplete)
+			if (newlyComplete && !SetIsComplete)
 			{
 				SetIsComplete = true;
 			}
 			else
 			{
-				flag = false;
+				newlyComplete = false;
 			}
-			return flag;
+			return newlyComplete;
 		}
 
 		public void SetUpSize()
@@ -123,10 +123,10 @@ namespace PixelDice.StickerCollectionScreen
 			{
 				if (stickers[i] != null)
 				{
-					bool flag = stickers[i].UpdateSticker(DeltaTime, LocationOfParent + new Vector2(HorizontalBetweenStickerPad, 0f));
+					bool revealComplete = stickers[i].UpdateSticker(DeltaTime, LocationOfParent + new Vector2(HorizontalBetweenStickerPad, 0f));
 					// SetIsComplete is checked first so SetUpComplete, which latches the flag,
 					// only runs when a sticker's update reports true.
-					if (!SetIsComplete && flag && SetUpComplete())
+					if (!SetIsComplete && revealComplete && SetUpComplete())
 					{
 						Game1.PlaySpecificSoundEffect(SoundEffectType.InGameDouble);
 						result = true;
