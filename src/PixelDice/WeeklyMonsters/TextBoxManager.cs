@@ -22,9 +22,9 @@ namespace PixelDice.WeeklyMonsters
 		/// </summary>
 		public void SetForServerWaiting(SpriteFont GameFont)
 		{
-			int num = Game1.Rnd.Next(0, 8);
+			int messageIndex = Game1.Rnd.Next(0, 8);
 			string S = Localization.GetText((int)StringID.WaitForServer01);
-			switch (num)
+			switch (messageIndex)
 			{
 			case 1:
 				S = Localization.GetText((int)StringID.WaitForServer02);
@@ -50,9 +50,9 @@ namespace PixelDice.WeeklyMonsters
 		public void SetForChoosingMonster(SpriteFont GameFont)
 		{
 			// Next(0, 14) returns 0 to 13, so each of the fourteen texts is equally likely.
-			int num = Game1.Rnd.Next(0, 14);
+			int messageIndex = Game1.Rnd.Next(0, 14);
 			string S = Localization.GetText((int)StringID.WeeklyMonsterGuy01);
-			switch (num)
+			switch (messageIndex)
 			{
 			case 1:
 				S = Localization.GetText((int)StringID.WeeklyMonsterGuy02);
