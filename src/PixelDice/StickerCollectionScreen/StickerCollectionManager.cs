@@ -36,10 +36,10 @@ namespace PixelDice.StickerCollectionScreen
 
 		public void UpdateStickerCollectionManager(float DeltaTime, Vector2[] MultiTouchTapArray, Game1 Game1Instance, Vector2[] ReleaseTapArray, ScrollingBackground scrollingbackgroundformenu, SpriteFont GameFont, Player localplayer, Vector2[] MultTouchTouchLocations)
 		{
-			bool flag = stickercollectionmanager.UpdateStickerCollectionManager(DeltaTime, Game1Instance.DragActive, Game1Instance.DragVectorThisFrame, MultiTouchTapArray, scrollingbackgroundformenu, Game1Instance, ReleaseTapArray, GameFont, localplayer, MultTouchTouchLocations);
+			bool backPressed = stickercollectionmanager.UpdateStickerCollectionManager(DeltaTime, Game1Instance.DragActive, Game1Instance.DragVectorThisFrame, MultiTouchTapArray, scrollingbackgroundformenu, Game1Instance, ReleaseTapArray, GameFont, localplayer, MultTouchTouchLocations);
 			// Exiting latches, so the fade and state change start only once even if the inner
 			// manager keeps reporting done.
-			if (!Exiting && flag)
+			if (!Exiting && backPressed)
 			{
 				// Stickers from the last tower are cleared on leaving so they are not revealed
 				// again.

@@ -39,9 +39,9 @@ namespace PixelDice.StickerCollectionScreen
 		{
 			// Bottom-centre anchor: the frame is drawn upward from this point, and the counter
 			// text is placed at the same point.
-			Vector2 vector = Game1.TranslateLocationToWorldOffsetandScale(StickerLocation + new Vector2(0f, VerticalOffsetFromParentSticker + SingleStickerFramePad.Y));
-			Draw(pointspritebatch, SpriteSheet, vector, (vectorScale + SingleStickerFramePad * 2f) * Game1.WorldOriginandScale.Z, 0f, true, Game1.WhitePixelRect, 0.2f, GetColour(), new Vector2(0.5f, 1f));
-			stickercounter.DrawStickerCounter(pointspritebatch, GameFont, vector, CollectedNumber);
+			Vector2 frameAnchor = Game1.TranslateLocationToWorldOffsetandScale(StickerLocation + new Vector2(0f, VerticalOffsetFromParentSticker + SingleStickerFramePad.Y));
+			Draw(pointspritebatch, SpriteSheet, frameAnchor, (vectorScale + SingleStickerFramePad * 2f) * Game1.WorldOriginandScale.Z, 0f, true, Game1.WhitePixelRect, 0.2f, GetColour(), new Vector2(0.5f, 1f));
+			stickercounter.DrawStickerCounter(pointspritebatch, GameFont, frameAnchor, CollectedNumber);
 		}
 	}
 }

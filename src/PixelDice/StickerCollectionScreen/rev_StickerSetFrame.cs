@@ -92,8 +92,8 @@ namespace PixelDice.StickerCollectionScreen
 			bool result = false;
 			// Stickers are laid out from the frame's left edge, since their positions are built up
 			// from zero in SetUpSize.
-			bool flag = stickerset.UpdateStickerSet(vLocation - LeftHandSide, DeltaTime);
-			if (flag)
+			bool setCompleted = stickerset.UpdateStickerSet(vLocation - LeftHandSide, DeltaTime);
+			if (setCompleted)
 			{
 				// A new completion effect replaces any one already running.
 				newsetcomplete = new NewStickerSetComplete();

@@ -24,10 +24,10 @@ namespace PixelDice.WebBuild
 		{
 			bool result = false;
 			this.lerper.UpdateLerpHandler(DeltaTime);
-			bool flag = this.baseinfo.UpdateBaseInfoScreen(DeltaTime, MultiTouchTapArray, localplayer);
+			bool backPressed = this.baseinfo.UpdateBaseInfoScreen(DeltaTime, MultiTouchTapArray, localplayer);
 			// Exiting makes sure the caller sees true only once, and starts the slide off to the
 			// right.
-			if (flag && !this.Exiting)
+			if (backPressed && !this.Exiting)
 			{
 				result = true;
 				this.Exiting = true;

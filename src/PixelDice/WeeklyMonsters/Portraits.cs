@@ -18,16 +18,16 @@ namespace PixelDice.WeeklyMonsters
         {
             // Sprite scale follows the screen's vertical ratio, so the figures keep their size
             // across resolutions.
-            float num = 10f * Game1.ScreenRationReductionMultiplier.Y;
+            float portraitScale = 10f * Game1.ScreenRationReductionMultiplier.Y;
             this.MonsterHunterPortrait = new GameObject();
-            this.MonsterHunterPortrait.scale = num;
+            this.MonsterHunterPortrait.scale = portraitScale;
             this.MonsterHunterPortrait.DrawRect = CharacterRectangles.GetWeeklyHunterRect();
             this.MonsterHunterPortrait.SetDrawOriginToCentre();
             // With the origin at the bottom of the sprite, vLocation marks where the feet stand.
             this.MonsterHunterPortrait.DrawOrigin.Y = this.MonsterHunterPortrait.DrawRect.Height;
             this.MonsterHunterPortrait.vLocation = new Microsoft.Xna.Framework.Vector2(450f, 650f);
             this.HeroPortrait = new GameObject();
-            this.HeroPortrait.scale = num;
+            this.HeroPortrait.scale = portraitScale;
             this.HeroPortrait.DrawRect = hero.DrawRect;
             this.HeroPortrait.SetDrawOriginToCentre();
             this.HeroPortrait.DrawOrigin.Y = this.HeroPortrait.DrawRect.Height;
