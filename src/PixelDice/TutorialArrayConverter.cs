@@ -28,14 +28,12 @@ namespace PixelDice
 
 		public static bool IsAboutToStartEcoTutorialInMenu()
 		{
-			bool result = Player.CompletedLevelsPerArea[0] == 4 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.Menu_EcoFreedomePeopleBuildHouse)] && Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_EcoHouse)] == 0;
-			return result;
+			return Player.CompletedLevelsPerArea[0] == 4 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.Menu_EcoFreedomePeopleBuildHouse)] && Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_EcoHouse)] == 0;
 		}
 
 		public static bool IsAboutToStartDiceBuilderMenuTutorial()
 		{
-			bool result = Player.UnlockedLevelsPerArea[1] == 1 && Player.CompletedLevelsPerArea[0] == 7 && Player.CompletedLevelsPerArea[1] == 0 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.MenuDiceBuildingTutorial)];
-			return result;
+			return Player.UnlockedLevelsPerArea[1] == 1 && Player.CompletedLevelsPerArea[0] == 7 && Player.CompletedLevelsPerArea[1] == 0 && !Player.TutorialsCompletedArray[TutorialArrayConverter.GetTutorialToInt(TutorialType.MenuDiceBuildingTutorial)];
 		}
 
 		public static bool IsAboutToStartCaptureDiceMenuTutorial()
@@ -59,8 +57,7 @@ namespace PixelDice
 		{
 			// The tutorial enum value is used directly as the index into TutorialsCompletedArray,
 			// so the array must be at least as long as the largest value plus one.
-			int result = (int)tutorialtype;
-			return result;
+			return (int)tutorialtype;
 		}
 
 		internal static bool ShouldTheMapButtonOrHeroSHortCutButtonBeBlocked(Game1 Game1Instance)

@@ -32,8 +32,7 @@ namespace PixelDice.Tween
         public static float EaseOutBack(float t, float b, float c, float d)
         {
             float s = 1.70158f;
-            float r = EaseOutBack(t, b, c, d, s);
-            return r;
+            return EaseOutBack(t, b, c, d, s);
         }
 
         /// <summary>
