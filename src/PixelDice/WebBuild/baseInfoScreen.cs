@@ -40,8 +40,7 @@ namespace PixelDice.WebBuild
 			this.TextBox.UpdateShopTextBox(DeltaTime, MultiTouchTapArray, localplayer);
 			// Returns true on the frame the back button reports a press; the caller deals with
 			// exiting.
-			bool result = this.cancelbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
-			return result;
+			return this.cancelbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 		}
 		public void DrawBaseInfoScreen(SpriteBatch pointspritebatch, SpriteFont GameFont, Texture2D HUDSheet, Texture2D SpriteSheet, Vector2 ExtraOffset)
 		{
