@@ -105,8 +105,7 @@ namespace PixelDice
 					this.TitleImageObject.UpdateColours(DeltaTime);
 					this.TapToSTartY.UpdateLerpHandler(DeltaTime * 1.5f);
 					// The logo leaves upward at 6000 * 1.5 = 9000 units per second.
-					float num = 6000f;
-					this.PersectiveLogo.vLocation.Y = this.PersectiveLogo.vLocation.Y - DeltaTime * num * 1.5f;
+					this.PersectiveLogo.vLocation.Y = this.PersectiveLogo.vLocation.Y - DeltaTime * 6000f * 1.5f;
 					// The menu change waits until the backdrop fade has reached zero alpha.
 					if (this.TitleImageObject.fAlpha <= 0f)
 					{
