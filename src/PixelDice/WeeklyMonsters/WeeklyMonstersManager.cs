@@ -158,7 +158,7 @@ namespace PixelDice.WeeklyMonsters
 		public void DrawWeeklyMonsterManager(SpriteBatch pointspritebatchtoplayer, Texture2D SpriteSheet, SpriteFont GameFont, Texture2D HUDSheet, Player localplayer, int SelectedLocalPlayerID, Texture2D DungeonTiles)
 		{
 			this.portraits.DrawPortraits(pointspritebatchtoplayer, SpriteSheet);
-			Vector2 b = new Vector2(this.EntireScreenLerper.Value, 0f);
+			Vector2 screenOffset = new Vector2(this.EntireScreenLerper.Value, 0f);
 			if (!this.HasFreeSlots)
 			{
 				this.textcontroller.DrawMonsterTextBox(GameFont, pointspritebatchtoplayer, HUDSheet, -this.ButtonLerper.Value);
@@ -167,16 +167,16 @@ namespace PixelDice.WeeklyMonsters
 			{
 				if (this.gohuntingscreenbutton != null)
 				{
-					this.gohuntingscreenbutton.DrawGoHuntingScreen(pointspritebatchtoplayer, SpriteSheet, GameFont, this.ServerConnectedLerper.Value + b.X);
+					this.gohuntingscreenbutton.DrawGoHuntingScreen(pointspritebatchtoplayer, SpriteSheet, GameFont, this.ServerConnectedLerper.Value + screenOffset.X);
 				}
-				this.mainisplaymanager.DrawMainDisplayManager(pointspritebatchtoplayer, GameFont, HUDSheet, new Vector2(0f, this.ButtonLerper.Value) + b, SpriteSheet, localplayer, SelectedLocalPlayerID, DungeonTiles);
+				this.mainisplaymanager.DrawMainDisplayManager(pointspritebatchtoplayer, GameFont, HUDSheet, new Vector2(0f, this.ButtonLerper.Value) + screenOffset, SpriteSheet, localplayer, SelectedLocalPlayerID, DungeonTiles);
 				this.countdowntimer.DrawCountDownTimer(pointspritebatchtoplayer, GameFont, new Vector2(0f, this.ButtonLerper.Value));
 			}
 			if (this.WaitingForServer && this.TimeOutTimer > this.TimeOutThreshold)
 			{
 				this.timeoutoverlay.DrawTimeOutOverLay(pointspritebatchtoplayer, GameFont, SpriteSheet);
 			}
-			this.backbutton.DrawBackOKButton(pointspritebatchtoplayer, SpriteSheet, GameFont, new Vector2(this.ButtonLerper.Value, 0f) + b);
+			this.backbutton.DrawBackOKButton(pointspritebatchtoplayer, SpriteSheet, GameFont, new Vector2(this.ButtonLerper.Value, 0f) + screenOffset);
 		}
 	}
 }
