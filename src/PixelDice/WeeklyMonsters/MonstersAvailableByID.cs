@@ -24,9 +24,9 @@ namespace PixelDice.WeeklyMonsters
 			{
 				dateTime = dateTime.AddYears(2000);
 			}
-			DateTime t = new DateTime(2014, 7, 31);
+			DateTime anchorDate = new DateTime(2014, 7, 31);
 			MonstersAvailableByID.TimeThisSetWillEnd = default(DateTime);
-			MonstersAvailableByID.TimeThisSetWillEnd = t;
+			MonstersAvailableByID.TimeThisSetWillEnd = anchorDate;
 			bool weekFound = false;
 			int weekIndex = 0;
 			// Steps forward a week at a time from the anchor date until the end of the week
