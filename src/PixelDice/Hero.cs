@@ -169,11 +169,11 @@ namespace PixelDice
 			for (int i = 0; i < PetMonsters.Length; i++)
 				if (PetMonsters[i].MonsterID > -1)
 				{
-					bool flag = false;
+					bool isInParty = false;
 					for (int j = 0; j < PetMonstersAssignToParty_IndexFromPetMonsters.Length; j++)
 						if (PetMonstersAssignToParty_IndexFromPetMonsters[j] == i)
-							flag = true;
-					if (!flag)
+							isInParty = true;
+					if (!isInParty)
 						UnnasignMonserCount++;
 				}
 		}
@@ -182,27 +182,27 @@ namespace PixelDice
 		{
 			// The stamina modifier applies only outside PVP, when single-player stamina lives are
 			// used up. It scales both the hero's and the pets' XP at the end.
-			float num = 1f;
+			float staminaModifier = 1f;
 			if (!Game1.PVP_Active && Player.StaminaLifeCount_SinglePlayer <= 0)
-				num = GameBalanceStats.HeroNotRefreshedStaminaXPModifier;
+				staminaModifier = GameBalanceStats.HeroNotRefreshedStaminaXPModifier;
 			battledata.NewXPEarnedThisRound += GameBalanceStats.XPPerRoomAddedAtEnd * Game1.MaximumRoomsOnThisLevel;
 			if (Game1.PVP_Active)
 				battledata.NewXPEarnedThisRound += (int)((float)GameBalanceStats.XPForFinishingALevel * GameBalanceStats.PVP_XPMultiplier);
 			else
 				battledata.NewXPEarnedThisRound += GameBalanceStats.XPForFinishingALevel;
-			float num2 = 1f;
+			float riskyTowerMultiplier = 1f;
 			if (Game1.RiskyTowerActive)
-				num2 *= GameBalanceStats.RiskyTowerAdditionalXPMultiplierBonus;
+				riskyTowerMultiplier *= GameBalanceStats.RiskyTowerAdditionalXPMultiplierBonus;
 			// Hero XP is room XP plus finishing XP, times the stamina modifier and the Risky Tower
 			// bonus. The cast truncates toward zero.
-			battledata.NewXPEarnedThisRound = (int)(num * (float)battledata.NewXPEarnedThisRound * num2);
+			battledata.NewXPEarnedThisRound = (int)(staminaModifier * (float)battledata.NewXPEarnedThisRound * riskyTowerMultiplier);
 			Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes = new List<int>();
 			for (int i = 0; i < PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
 			{
-				float num3 = GameBalanceStats.MonsterLevelXPMultiplierBonus;
-				float num4 = 1f;
+				float petLevelMultiplier = GameBalanceStats.MonsterLevelXPMultiplierBonus;
+				float catchUpBonus = 1f;
 				if (Game1.RiskyTowerActive)
-					num3 *= GameBalanceStats.RiskyTowerAdditionalXPMultiplierBonus;
+					petLevelMultiplier *= GameBalanceStats.RiskyTowerAdditionalXPMultiplierBonus;
 				if (PetMonstersAssignToParty_IndexFromPetMonsters[i] <= -1)
 					continue;
 				// The low-level catch-up bonus applies only when the hero is more than one level
@@ -210,9 +210,9 @@ namespace PixelDice
 				// and never less than 1.
 				if (battledata.CurrentXPLevel > PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.CurrentXPLevel + 1)
 				{
-					num4 = battledata.CurrentXPLevel - PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.CurrentXPLevel;
-					num4 *= GameBalanceStats.LowLevelMonsterXPBonus;
-					num4 = Math.Max(num4, 1f);
+					catchUpBonus = battledata.CurrentXPLevel - PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.CurrentXPLevel;
+					catchUpBonus *= GameBalanceStats.LowLevelMonsterXPBonus;
+					catchUpBonus = Math.Max(catchUpBonus, 1f);
 				}
 				// A dead pet still earns XP while the XP shield is active. Its party position is
 				// recorded 1-based (i + 1) in ShieldIndexes, which was reset to a fresh list
@@ -228,19 +228,19 @@ namespace PixelDice
 						PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += GameBalanceStats.XPForFinishingALevel;
 					// The level bonus is added on top of the pet's current XP, so the pet gets XP
 					// × (1 + bonus), or bonus × catch-up when catch-up is greater than 1.
-					float num5 = (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * GameBalanceStats.MonsterLevelXPMultiplierBonus;
-					if (num4 > 1f)
-						num5 *= num4;
-					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)num5;
+					float levelBonusXP = (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * GameBalanceStats.MonsterLevelXPMultiplierBonus;
+					if (catchUpBonus > 1f)
+						levelBonusXP *= catchUpBonus;
+					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)levelBonusXP;
 				}
 				else
 				{
 					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound = 0;
 				}
 				// Applied last to every party pet, including dead unshielded ones, whose XP was
-				// zeroed so stays 0. num3 already carries the Risky Tower factor, so the level
-				// bonus is applied twice in total: once inside num5 and once through num3.
-				PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound = (int)((float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * num3 * num);
+				// zeroed so stays 0. petLevelMultiplier already carries the Risky Tower factor, so the level
+				// bonus is applied twice in total: once inside levelBonusXP and once through petLevelMultiplier.
+				PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound = (int)((float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * petLevelMultiplier * staminaModifier);
 			}
 			// On the first completed level of area 0, the hero's XP is forced to a fixed amount,
 			// overriding everything computed above. Pets keep their computed XP.
@@ -254,16 +254,16 @@ namespace PixelDice
 			// captures still pending this round. For example, 3 empty slots and 2 pending gives
 			// true. With no empty slot, the result is always false.
 			bool result = false;
-			int num = 0;
+			int emptySlotCount = 0;
 			for (int i = 0; i < NumberOfBackUpMonsterSlotsUnlocked + PremiumMonsterSlotsPurchased; i++)
 				if (PetMonsters[i].MonsterID == -1)
-					num++;
-			int num2 = 0;
-			if (num > 0)
+					emptySlotCount++;
+			int pendingCaptureCount = 0;
+			if (emptySlotCount > 0)
 				for (int j = 0; j < MonstersCaughtSoFarThisRoundTemp.Length; j++)
 					if (MonstersCaughtSoFarThisRoundTemp[j] > 0)
-						num2++;
-			if (num - num2 > 0)
+						pendingCaptureCount++;
+			if (emptySlotCount - pendingCaptureCount > 0)
 				result = true;
 			return result;
 		}
@@ -447,11 +447,11 @@ namespace PixelDice
 			battledata.SetBooleansUpForDiceList();
 			// First counts the owned pets, so the spacing below can divide the hero's X position
 			// into equal steps.
-			float num = 0f;
+			float ownedPetCount = 0f;
 			for (int i = 0; i < PetMonsters.Length; i++)
 				if (PetMonsters[i].MonsterID > -1)
 				{
-					num += 1f;
+					ownedPetCount += 1f;
 					PetMonsters[i].petmonster.IsOpponnet = false;
 					PetMonsters[i].petmonster.SetAlpha(false, 0f, 1f, 1f);
 					PetMonsters[i].petmonster.battledata.Dead = false;
@@ -459,15 +459,15 @@ namespace PixelDice
 					PetMonsters[i].petmonster.AllowCharacterMovement = false;
 					PetMonsters[i].petmonster.battledata.characterhealthbar.PosionTextTimer = 0f;
 				}
-			float num2 = 1f;
+			float petPosition = 1f;
 			for (int j = 0; j < PetMonsters.Length; j++)
 				if (PetMonsters[j].MonsterID > -1)
 				{
 					PetMonsters[j].petmonster.vLocation = vLocation;
 					// Places pets evenly between the hero and X = 0. For example, with the hero at
 					// 400 and 3 pets, the step is 100, so the pets stand at 300, 200 and 100.
-					PetMonsters[j].petmonster.vLocation.X -= vLocation.X / (num + 1f) * num2;
-					num2 += 1f;
+					PetMonsters[j].petmonster.vLocation.X -= vLocation.X / (ownedPetCount + 1f) * petPosition;
+					petPosition += 1f;
 					PetMonsters[j].petmonster.SetUpPetMonster();
 				}
 			SetUpPetActiveMonsterCount();
@@ -554,18 +554,18 @@ namespace PixelDice
 			// Splits the packed value back into skin and colour. For example, 2.5 gives a fraction
 			// of 0.5, then X becomes 1.5, and floor(1.5 + 1) = 2 is the skin. A whole-number value
 			// keeps its X and skips the decrement.
-			float num = battledata.SecondaryColour.X % 1f;
-			if (num != 0f)
+			float colourFraction = battledata.SecondaryColour.X % 1f;
+			if (colourFraction != 0f)
 				battledata.SecondaryColour.X--;
-			int num2 = (int)Math.Floor(battledata.SecondaryColour.X + 1.0);
+			int skinIndex = (int)Math.Floor(battledata.SecondaryColour.X + 1.0);
 			// A skin index above what this hero offers falls back to 0, the default appearance.
-			if (num2 > CostmeData.GetMaxAltSkinsForThisHero(TemplateCharacterArrayIndexID))
-				num2 = 0;
-			skin_Appearance = (byte)num2;
-			battledata.SecondaryColour.X = num;
+			if (skinIndex > CostmeData.GetMaxAltSkinsForThisHero(TemplateCharacterArrayIndexID))
+				skinIndex = 0;
+			skin_Appearance = (byte)skinIndex;
+			battledata.SecondaryColour.X = colourFraction;
 			// After loading, SecondaryColour.X is -1 only when no colour was saved, so
 			// DrawSmartObject then skips the secondary-colour pass for this hero.
-			if (num == 0f)
+			if (colourFraction == 0f)
 				battledata.SecondaryColour.X = -1f;
 		}
 
@@ -592,7 +592,7 @@ namespace PixelDice
 			PetMonstersAssignToParty_IndexFromPetMonsters = new int[MaximumNumberOfBackUpMonsterSlots];
 			for (int k = 0; k < PetMonstersAssignToParty_IndexFromPetMonsters.Length; k++)
 				PetMonstersAssignToParty_IndexFromPetMonsters[k] = -1;
-			if ((int)herotype == 0)
+			if (herotype == HeroType.Adventurer)
 			{
 				IsUnlocked = true;
 				MonsterSlotsUnlocked = 1;
@@ -691,12 +691,12 @@ namespace PixelDice
 			DiceCosts[14] = 150;
 			for (int n = 0; n < PetMonsters.Length; n++)
 				PetMonsters[n] = new Hero_PetMonsterController();
-			// Writes ActiveDiceList[num + locked], which has only 4 entries. Locked plus unlocked
+			// Writes ActiveDiceList[diceIndex + locked], which has only 4 entries. Locked plus unlocked
 			// dice must therefore be at most 4.
-			for (int num = 0; num < battledata.NumberOfUnlockedDice; num++)
+			for (int diceIndex = 0; diceIndex < battledata.NumberOfUnlockedDice; diceIndex++)
 			{
-				battledata.sDiceStatus[num].SlotAssignedTo = num + battledata.NumberOfDiceLockedToCharacter;
-				battledata.ActiveDiceList[num + battledata.NumberOfDiceLockedToCharacter] = battledata.AvalableBackUpDiceTypesList[num];
+				battledata.sDiceStatus[diceIndex].SlotAssignedTo = diceIndex + battledata.NumberOfDiceLockedToCharacter;
+				battledata.ActiveDiceList[diceIndex + battledata.NumberOfDiceLockedToCharacter] = battledata.AvalableBackUpDiceTypesList[diceIndex];
 			}
 		}
 
@@ -774,23 +774,23 @@ namespace PixelDice
 
 		public override void DrawSmartObject(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteBatch pointspritebatchtoplayer, SpriteFont GameFont, bool TreasureRoomActiveNow, Texture2D HUDSheet)
 		{
-			int num = 50;
-			float num2 = 1f;
+			int arrowHeightOffset = 50;
+			float facingScale = 1f;
 			// A negative X scale mirrors the sprite, so opponents face the other way.
 			if (IsOpponnet)
-				num2 *= -1f;
+				facingScale *= -1f;
 			// A poisoned hero is drawn entirely in purple, without the secondary-colour layer.
 			if (battledata.CurrentPoisonValue < 1)
 			{
-				WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * num2, scale), 0f, true, DrawRect, fAlpha, GetModfiedColour());
+				WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * facingScale, scale), 0f, true, DrawRect, fAlpha, GetModfiedColour());
 				// The colour layer is the sprite row just above DrawRect, with a 1-pixel gap. It
 				// is tinted by the dungeon override colour, and -1 marks no secondary colour.
 				if (battledata.SecondaryColour.X != -1f)
-					WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * num2, scale), 0f, true, new Rectangle(DrawRect.X, DrawRect.Y - (DrawRect.Height + 1), DrawRect.Width, DrawRect.Height), fAlpha, new Color(battledata.SecondaryColour.X * Dungeon.OverrideColour.X, battledata.SecondaryColour.Y * Dungeon.OverrideColour.Y, battledata.SecondaryColour.Z * Dungeon.OverrideColour.Z));
+					WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * facingScale, scale), 0f, true, new Rectangle(DrawRect.X, DrawRect.Y - (DrawRect.Height + 1), DrawRect.Width, DrawRect.Height), fAlpha, new Color(battledata.SecondaryColour.X * Dungeon.OverrideColour.X, battledata.SecondaryColour.Y * Dungeon.OverrideColour.Y, battledata.SecondaryColour.Z * Dungeon.OverrideColour.Z));
 			}
 			else
 			{
-				WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * num2, scale), 0f, true, DrawRect, fAlpha, new Color(178, 0, 255));
+				WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * facingScale, scale), 0f, true, DrawRect, fAlpha, new Color(178, 0, 255));
 			}
 			if (!TreasureRoomActiveNow && !IsOpponnet)
 				for (int i = 0; i < PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
@@ -800,7 +800,7 @@ namespace PixelDice
 					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DrawSmartObject(pointspritebatch, SpriteSheet, pointspritebatchtoplayer, GameFont, 1000, HUDSheet);
 					if (DrawSelectedCharacterTutorialArrowHighlight && DrawHudBarForHero && !TreasureRoomActiveNow && Game1.gameroundstate == GameRoundState.PlayerDiceRolling && PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.IsTakingTurnNow)
 					{
-						Game1.CharacterPointer.vLocation = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation - new Vector2((float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * ((float)num + PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.HeadHeight));
+						Game1.CharacterPointer.vLocation = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation - new Vector2((float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * ((float)arrowHeightOffset + PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.HeadHeight));
 						Game1.CharacterPointer.DrawTutorialArrowForAttackingCharacter(pointspritebatch, SpriteSheet, PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster);
 					}
 				}
@@ -810,24 +810,24 @@ namespace PixelDice
 				{
 					Vector2 location = Game1.TranslateLocationToWorldOffsetandCustomScale(new Vector2(vLocation.X, vLocation.Y - (float)HeadHeight * scale * Game1.ScreenRatioUpwardsMultiplier.Y), Game1.WorldOriginandScale.Z);
 					// The default hero type's bar is shifted left by 6 scaled pixels.
-					if ((int)herotype == 0)
+					if (herotype == HeroType.Adventurer)
 						location.X -= Game1.WorldOriginandScale.Z * (6f * scale);
 					battledata.characterhealthbar.DrawHealthBar(ref location, pointspritebatchtoplayer, SpriteSheet, GameFont, false, false, 1f, false, 50f, 100f, 1f, battledata.ElementType, HUDSheet, battledata.capturemessage.bActive);
 					battledata.poisonstatus.DrawCharactertPoisonStatus(pointspritebatchtoplayer, location, HUDSheet, GameFont);
 					if (DrawSelectedCharacterTutorialArrowHighlight && battledata.IsTakingTurnNow && Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
 					{
-						Game1.CharacterPointer.vLocation = vLocation - new Vector2((float)scale * (float)DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * ((float)num + (float)scale * (float)HeadHeight));
+						Game1.CharacterPointer.vLocation = vLocation - new Vector2((float)scale * (float)DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * ((float)arrowHeightOffset + (float)scale * (float)HeadHeight));
 						Game1.CharacterPointer.DrawTutorialArrowForAttackingCharacter(pointspritebatch, SpriteSheet, this);
 					}
 					// The damage flash and the selection overlay use the sprite row just below
 					// DrawRect, with a 1-pixel gap.
 					if (DamageOverLay.fAlpha > 0f)
-						WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * num2, scale), 0f, true, new Rectangle(DrawRect.X, DrawRect.Y + (DrawRect.Height + 1), DrawRect.Width, DrawRect.Height), DamageOverLay.fAlpha, DamageOverLay.GetColour());
+						WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * facingScale, scale), 0f, true, new Rectangle(DrawRect.X, DrawRect.Y + (DrawRect.Height + 1), DrawRect.Width, DrawRect.Height), DamageOverLay.fAlpha, DamageOverLay.GetColour());
 				}
 				if (MonsterSelected && IsOpponnet)
 				{
 					highlightquad.DrawHighlightQuad(pointspritebatch, SpriteSheet, false, vLocation, fAlpha);
-					WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * num2, scale), 0f, true, new Rectangle(DrawRect.X, DrawRect.Y + (DrawRect.Height + 1), DrawRect.Width, DrawRect.Height), SelectedRectangleColour_UseRedForAlpha.fRed, Color.White);
+					WorldOffsetDraw(pointspritebatch, SpriteSheet, vLocation, new Vector2(scale * facingScale, scale), 0f, true, new Rectangle(DrawRect.X, DrawRect.Y + (DrawRect.Height + 1), DrawRect.Width, DrawRect.Height), SelectedRectangleColour_UseRedForAlpha.fRed, Color.White);
 				}
 			}
 		}
@@ -857,23 +857,23 @@ namespace PixelDice
 		/// </summary>
 		public override bool DoPoisonDamageAtStartOfTurn(Game1 Game1Instance, PoisonDeathEffect poisoneffect)
 		{
-			bool flag = DoPoisonDamage(Game1Instance, poisoneffect);
-			if (flag)
+			bool anyDied = DoPoisonDamage(Game1Instance, poisoneffect);
+			if (anyDied)
 				battledata.Dying = true;
 			if (!IsOpponnet)
 				for (int i = 0; i < PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
 				{
 					if (PetMonstersAssignToParty_IndexFromPetMonsters[i] <= -1 || PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].MonsterID <= -1)
 						continue;
-					bool flag2 = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DoPoisonDamage(Game1Instance, poisoneffect);
-					if (flag2)
+					bool petDied = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DoPoisonDamage(Game1Instance, poisoneffect);
+					if (petDied)
 					{
-						flag = true;
-						if (flag)
+						anyDied = true;
+						if (anyDied)
 							PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.Dying = true;
 					}
 				}
-			return flag;
+			return anyDied;
 		}
 
 		/// <summary>
@@ -905,13 +905,13 @@ namespace PixelDice
 			// Uses the smaller of the height and width scales, so the sprite fits both limits
 			// without stretching. For example, a height of 64 over a head height of 16 gives 4,
 			// and a width of 54 over 18 gives 3, so the scale is 3.
-			float num = Height / (float)HeadHeight;
-			float num2 = Width / (float)DrawRect.Width;
-			num = Math.Min(num, num2);
+			float drawScale = Height / (float)HeadHeight;
+			float widthScale = Width / (float)DrawRect.Width;
+			drawScale = Math.Min(drawScale, widthScale);
 			Vector2 spriteOrigin = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height);
-			Draw(pointspritebatch, SpriteSheet, FeetCenter, num * Game1.ScreenRationReductionMultiplier.Y, 0f, true, DrawRect, 1f, Color.White, spriteOrigin);
+			Draw(pointspritebatch, SpriteSheet, FeetCenter, drawScale * Game1.ScreenRationReductionMultiplier.Y, 0f, true, DrawRect, 1f, Color.White, spriteOrigin);
 			// The highlight copy is the sprite row directly below, faded by MenuSelectionAlpha.
-			Draw(pointspritebatch, SpriteSheet, FeetCenter, num * Game1.ScreenRationReductionMultiplier.Y, 0f, true, new Rectangle(DrawRect.Left, DrawRect.Top + DrawRect.Height, DrawRect.Width, DrawRect.Height), MenuSelectionAlpha, Color.White, spriteOrigin);
+			Draw(pointspritebatch, SpriteSheet, FeetCenter, drawScale * Game1.ScreenRationReductionMultiplier.Y, 0f, true, new Rectangle(DrawRect.Left, DrawRect.Top + DrawRect.Height, DrawRect.Width, DrawRect.Height), MenuSelectionAlpha, Color.White, spriteOrigin);
 		}
 
 		public void DrawMenuHero(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Vector2 ScrollerOffsetForTransitions)
