@@ -73,36 +73,36 @@ namespace PixelDice
 			Vector2 absolutePositionForItemSwapCascade = new Vector2(870f, 170f);
 			absolutePositionForItemSwapCascade = new Vector2(720f, 300f);
 			this.ItemsToBeSelected = new ItemStatViewer_ForItemSwapPage(absolutePositionForItemSwapCascade);
-			Vector2 value = new Vector2(102f, 350f);
-			value = new Vector2(920f, 300f);
-			this.playerselectedItem = new ItemStatViewer_ForItemSwapPage(value);
+			Vector2 selectedItemPosition = new Vector2(102f, 350f);
+			selectedItemPosition = new Vector2(920f, 300f);
+			this.playerselectedItem = new ItemStatViewer_ForItemSwapPage(selectedItemPosition);
 			this.TutorialBoxActive = false;
 		}
 
 		public void SetUpItemArray(ItemFilter item_filter, Player localplayer)
 		{
-			int num = 0;
+			int itemIndex = 0;
 			this.CurentItemFilter = item_filter;
 			this.Xwidth = 8;
-			int num2 = 0;
+			int heldKindCount = 0;
 			for (int i = 0; i < localplayer.ItemsCollected_Unassigned.Length; i++)
 			{
 				if (localplayer.ItemsCollected_Unassigned[i] > 0)
 				{
-					num2++;
+					heldKindCount++;
 				}
 			}
 			if (this.TutorialBoxActive)
 			{
-				num2 = 1;
+				heldKindCount = 1;
 			}
 			// Grid rows are one more than the count of kinds held divided by the width, so 0 to 7
 			// kinds give one row and 8 kinds give two rows. The last row may be left entirely
 			// empty.
-			this.YHieght = 1 + num2 / this.Xwidth;
-			float num3 = (float)Game1.ReferenceScreenRes.X * 0.06f;
-			float num4 = num3;
-			Vector2 vector = new Vector2((float)Game1.ReferenceScreenRes.X * 0.35f - num3 * (float)this.Xwidth * 0.5f + num3 * 0.5f, (float)Game1.ReferenceScreenRes.Y * 0.44f);
+			this.YHieght = 1 + heldKindCount / this.Xwidth;
+			float cellWidth = (float)Game1.ReferenceScreenRes.X * 0.06f;
+			float cellHeight = cellWidth;
+			Vector2 gridOrigin = new Vector2((float)Game1.ReferenceScreenRes.X * 0.35f - cellWidth * (float)this.Xwidth * 0.5f + cellWidth * 0.5f, (float)Game1.ReferenceScreenRes.Y * 0.44f);
 			// Rebuilding the grid resets the slide-in, so the page starts off screen to the right
 			// and eases in towards zero.
 			this.itemsforItemScreen = new Item[this.Xwidth, this.YHieght];
@@ -115,7 +115,7 @@ namespace PixelDice
 				// item. Xwidth is set to 1 here and restored at the start of the next call.
 				this.itemsforItemScreen = new Item[1, 1];
 				this.itemsforItemScreen[0, 0] = new Item(Game1.ItemIndexForItemsTutorial, true);
-				this.itemsforItemScreen[0, 0].vLocation = vector + new Vector2(num3 * 0f, num4 * 0f);
+				this.itemsforItemScreen[0, 0].vLocation = gridOrigin + new Vector2(cellWidth * 0f, cellHeight * 0f);
 				this.itemsforItemScreen[0, 0].scale = 3f;
 				this.YHieght = 1;
 				this.Xwidth = 1;
@@ -128,19 +128,19 @@ namespace PixelDice
 					// count of zero are skipped without leaving a gap in the grid.
 					for (int k = 0; k < this.Xwidth; )
 					{
-						if (num < localplayer.ItemsCollected_Unassigned.Length)
+						if (itemIndex < localplayer.ItemsCollected_Unassigned.Length)
 						{
-							if (localplayer.ItemsCollected_Unassigned[num] > 0)
+							if (localplayer.ItemsCollected_Unassigned[itemIndex] > 0)
 							{
-								this.itemsforItemScreen[k, j] = new Item(num, true);
-								this.itemsforItemScreen[k, j].vLocation = vector + new Vector2(num3 * (float)k, num4 * (float)j);
+								this.itemsforItemScreen[k, j] = new Item(itemIndex, true);
+								this.itemsforItemScreen[k, j].vLocation = gridOrigin + new Vector2(cellWidth * (float)k, cellHeight * (float)j);
 								this.itemsforItemScreen[k, j].scale = 3f;
 								k++;
 								// y tracks the bottom of the last filled row. The scroll bar uses
 								// it as the content height.
-								y = num4 * (float)j + (float)(ItemArray.BaseItemRectangle.Width * 3);
+								y = cellHeight * (float)j + (float)(ItemArray.BaseItemRectangle.Width * 3);
 							}
-							num++;
+							itemIndex++;
 						}
 						else
 						{
@@ -206,11 +206,11 @@ namespace PixelDice
 							{
 								if (!flag && MultitouchTapArray[k].X >= 0f)
 								{
-									bool flag2 = MathStuff.CheckPointCollision(true, this.itemsforItemScreen[j, i].vLocation + this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects, this.itemsforItemScreen[j, i].scale, 16f, 16f, MultitouchTapArray[k]);
+									bool itemTapped = MathStuff.CheckPointCollision(true, this.itemsforItemScreen[j, i].vLocation + this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects, this.itemsforItemScreen[j, i].scale, 16f, 16f, MultitouchTapArray[k]);
 									// A tap on the item that is already selected does nothing. A
 									// tap on a new item selects it and clears the selection on
 									// every other grid cell.
-									if (flag2 && Game1.AllowItemSelection && !this.itemsforItemScreen[j, i].ItemSelected)
+									if (itemTapped && Game1.AllowItemSelection && !this.itemsforItemScreen[j, i].ItemSelected)
 									{
 										this.itemsforItemScreen[j, i].ItemSelected = true;
 										// The text before "~" is the item's name and the text
@@ -241,8 +241,8 @@ namespace PixelDice
 				}
 				if (this.itemassignmentbuttons[0] != null)
 				{
-					bool flag3 = this.itemassignmentbuttons[0].UpdateButton(MultitouchTapArray, DeltaTime);
-					if (flag3 && Game1.AllowItemAssignemnt)
+					bool assignPressed = this.itemassignmentbuttons[0].UpdateButton(MultitouchTapArray, DeltaTime);
+					if (assignPressed && Game1.AllowItemAssignemnt)
 					{
 						// One item is taken out of the unassigned pool before ModifyItemsList
 						// runs. ModifyItemsList gives back any item that was held in the chosen
@@ -309,16 +309,16 @@ namespace PixelDice
 
 		private void UpdateItemTaps(ItemsHeldByCharacter itemsheld, float DeltaTime, Vector2[] MultitouchTapArray, Player localplayer)
 		{
-			bool flag = false;
+			bool slotTapped = false;
 			for (int i = 0; i < itemsheld.items.Length; i++)
 			{
 				itemsheld.items[i].UpdateScaleAndOffsetForItemSelectSCreen(DeltaTime);
 				if (Game1.AllowHeroItemSlotSelection)
 				{
-					// flag is overwritten for each slot, so only the slot tapped in this iteration
+					// slotTapped is overwritten for each slot, so only the slot tapped in this iteration
 					// is acted on.
-					flag = itemsheld.items[i].CheckItemTaps(MultitouchTapArray, true);
-					if (flag)
+					slotTapped = itemsheld.items[i].CheckItemTaps(MultitouchTapArray, true);
+					if (slotTapped)
 					{
 						if (!itemsheld.items[i].ItemSelected)
 						{
@@ -410,20 +410,20 @@ namespace PixelDice
 						// edges fade out using an alpha taken from the fade-out area.
 						if (!this.itemsforItemScreen[l, k].ItemIsNull && this.itemsforItemScreen[l, k].vLocation.Y > this.ItemsOffset.Y + this.scrollbar.DoNotDrawItemsAboveThisHeight && this.itemsforItemScreen[l, k].vLocation.Y < this.ItemsOffset.Y + this.scrollbar.DoNotDrawItemsBelowThisHeight)
 						{
-							float num = 1f;
+							float fadeAlpha = 1f;
 							if (this.itemsforItemScreen[l, k].vLocation.Y + this.ItemsOffset.Y > this.scrollbar.AlphaItemsBelowThisHeight || this.itemsforItemScreen[l, k].vLocation.Y + this.ItemsOffset.Y < this.scrollbar.AlphaItemsAboveThisHeight)
 							{
-								num = this.scrollbar.GetAlphaFromFadeOutArea(this.itemsforItemScreen[l, k].vLocation + this.ItemsOffset);
+								fadeAlpha = this.scrollbar.GetAlphaFromFadeOutArea(this.itemsforItemScreen[l, k].vLocation + this.ItemsOffset);
 							}
 							if (this.itemsforItemScreen[l, k].ItemSelected)
 							{
 								// The selected cell gets a larger tinted frame drawn behind its
 								// normal frame.
-								MiniDiceFrame.Draw(pointspritebatch, HUDSheet, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset + this.itemsforItemScreen[l, k].vLocation, 1.2f, 0f, true, MiniDiceFrame.DrawRect, 1f * num, CustomizationUpgradeColour.UpgradeColour.GetColour());
+								MiniDiceFrame.Draw(pointspritebatch, HUDSheet, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset + this.itemsforItemScreen[l, k].vLocation, 1.2f, 0f, true, MiniDiceFrame.DrawRect, 1f * fadeAlpha, CustomizationUpgradeColour.UpgradeColour.GetColour());
 							}
-							MiniDiceFrame.Draw(pointspritebatch, HUDSheet, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset + this.itemsforItemScreen[l, k].vLocation, 1f, 0f, true, MiniDiceFrame.DrawRect, 1f * num, Color.White);
-							this.itemsforItemScreen[l, k].Draw(pointspritebatch, HUDSheet, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset + this.itemsforItemScreen[l, k].vLocation, this.itemsforItemScreen[l, k].scale, 0f, true, this.itemsforItemScreen[l, k].DrawRect, this.itemsforItemScreen[l, k].fAlpha * num, this.itemsforItemScreen[l, k].GetColour());
-							this.itemsforItemScreen[l, k].DrawCounter(localplayer.ItemsCollected_Unassigned[this.itemsforItemScreen[l, k].ItemID], pointspritebatch, GameFont, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset, num);
+							MiniDiceFrame.Draw(pointspritebatch, HUDSheet, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset + this.itemsforItemScreen[l, k].vLocation, 1f, 0f, true, MiniDiceFrame.DrawRect, 1f * fadeAlpha, Color.White);
+							this.itemsforItemScreen[l, k].Draw(pointspritebatch, HUDSheet, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset + this.itemsforItemScreen[l, k].vLocation, this.itemsforItemScreen[l, k].scale, 0f, true, this.itemsforItemScreen[l, k].DrawRect, this.itemsforItemScreen[l, k].fAlpha * fadeAlpha, this.itemsforItemScreen[l, k].GetColour());
+							this.itemsforItemScreen[l, k].DrawCounter(localplayer.ItemsCollected_Unassigned[this.itemsforItemScreen[l, k].ItemID], pointspritebatch, GameFont, this.scrollbar.OffsetForInputsAndDrawingOfScrolledObjects + this.ItemsOffset, fadeAlpha);
 						}
 					}
 				}
