@@ -15,8 +15,7 @@ namespace PixelDice.MigrationManager
 	{
 		public MigrationRewardScreen(SpriteFont GameFont, Player localplayer, int selectedLocalPlayerID)
 		{
-			string text = TransitionalText.MigrationText_Stage0;
-			this.shopinfobox = new ShopTextBox(GameFont, text, false);
+			this.shopinfobox = new ShopTextBox(GameFont, TransitionalText.MigrationText_Stage0, false);
 			this.migrationTextStage = 0;
 			this.SetUpBackButton(localplayer);
 			this.SetUpLerpers();
@@ -52,8 +51,7 @@ namespace PixelDice.MigrationManager
 			if (this.migrationTextStage == 0 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete)
 			{
 				this.shopinfobox = new ShopTextBox(GameFont, TransitionalText.MigrationText_Stage1, false);
-				int num = this.migrationTextStage;
-				this.migrationTextStage = num + 1;
+				this.migrationTextStage++;
 				return;
 			}
 			if (this.migrationTextStage == 1 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete)
@@ -62,8 +60,7 @@ namespace PixelDice.MigrationManager
 				// once, on the 1 to 2 transition.
 				this.SaveMigratedSave(localplayer);
 				this.shopinfobox = new ShopTextBox(GameFont, TransitionalText.MigrationText_Stage2, false);
-				int num = this.migrationTextStage;
-				this.migrationTextStage = num + 1;
+				this.migrationTextStage++;
 			}
 		}
 
@@ -74,22 +71,19 @@ namespace PixelDice.MigrationManager
 			if (this.finalRewardTextStage == 0 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete)
 			{
 				this.shopinfobox = new ShopTextBox(GameFont, "You have received 1 free pirate costume! We have a pirate costume but we dont condone piracy!", false);
-				int num = this.finalRewardTextStage;
-				this.finalRewardTextStage = num + 1;
+				this.finalRewardTextStage++;
 				return;
 			}
 			if (this.finalRewardTextStage == 1 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete)
 			{
 				this.shopinfobox = new ShopTextBox(GameFont, "You also received 3 uncut dice!", false);
-				int num = this.finalRewardTextStage;
-				this.finalRewardTextStage = num + 1;
+				this.finalRewardTextStage++;
 				return;
 			}
 			if (this.finalRewardTextStage == 2 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete)
 			{
 				this.shopinfobox = new ShopTextBox(GameFont, "Along with 1000 gold doubloons..err I mean coins!", false);
-				int num = this.finalRewardTextStage;
-				this.finalRewardTextStage = num + 1;
+				this.finalRewardTextStage++;
 			}
 		}
 
@@ -112,9 +106,9 @@ namespace PixelDice.MigrationManager
 			this.finalScreenLerper.UpdateLerpHandler(DeltaTime);
 			this.portrait.UpdateMonsterHunterPortraits(DeltaTime);
 			this.background.UpdateEnvironment(DeltaTime);
-			bool flag = this.mrsFinalScreen.UpdateFinalRewardScreen(DeltaTime, this.finalRewardTextStage);
-			bool flag2 = false;
-			bool flag3 = false;
+			bool continueButtonDue = this.mrsFinalScreen.UpdateFinalRewardScreen(DeltaTime, this.finalRewardTextStage);
+			bool firstContinuePressed = false;
+			bool lastContinuePressed = false;
 			// A positive X in the first tap slot is treated as a tap this frame.
 			if (MultiTouchTapArray[0].X > 0f)
 			{
@@ -133,14 +127,14 @@ namespace PixelDice.MigrationManager
 			// rewards text passes stage 1.
 			if (this.migrationTextStage >= 2 && this.finalRewardTextStage <= 1 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete)
 			{
-				flag2 = this.okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
+				firstContinuePressed = this.okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 			}
 			// Second Continue waits until the exit lerp has brought the button back near 0.
 			if (this.finalRewardTextStage >= 3 && this.shopinfobox.tutbox.paragraph.ParagraphIsComplete && this.ExitLerper.Value <= 100f)
 			{
-				flag3 = this.okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
+				lastContinuePressed = this.okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 			}
-			if (flag)
+			if (continueButtonDue)
 			{
 				this.ExitLerper.SetLerp(false, 0f, 0f, 1.2f);
 			}
@@ -148,9 +142,9 @@ namespace PixelDice.MigrationManager
 			// not started mid-exit.
 			if (Exiting)
 			{
-				flag2 = false;
+				firstContinuePressed = false;
 			}
-			if (flag2)
+			if (firstContinuePressed)
 			{
 				// Moving to the final screen: slide it in, push the button off by 512, then
 				// advance the first final text line immediately.
@@ -160,12 +154,12 @@ namespace PixelDice.MigrationManager
 				this.mrsFinalScreen.activated = true;
 				this.UpdateFinalTextStage(GameFont, localplayer);
 			}
-			if (flag3)
+			if (lastContinuePressed)
 			{
 				// Set only on the last Continue, marking migration as finished.
 				MigrationManager.MigrationComplete = true;
 			}
-			return flag3;
+			return lastContinuePressed;
 		}
 
 		public void DrawMigrationRewardScreen(SpriteBatch pointspritebatchtoplayer, SpriteFont GameFont, float VerticalOffset, Texture2D HUDSheet, Texture2D SpriteSheet, Texture2D DungeonTiles)
