@@ -70,7 +70,7 @@ namespace PixelDice
 
         public bool UpdateStickerDispenser(Vector2[] MultiTouchTapArray, float DeltaTime, out bool ReadyForZoomOut, bool CameraHasZoomedOut)
         {
-            bool flag = false;
+            bool ballTapped = false;
             ReadyForZoomOut = false;
             if (!PlayerHasOpenedBall)
             {
@@ -78,11 +78,11 @@ namespace PixelDice
                 {
                     // Slots with a negative X hold no touch; the first tap that hits stops the
                     // tests for the rest.
-                    if (MultiTouchTapArray[i].X >= 0f && !flag)
+                    if (MultiTouchTapArray[i].X >= 0f && !ballTapped)
                     {
                         // The hit box is 1.2 times the sprite and centred half a sprite height
                         // above the base, so taps slightly outside the machine still count.
-                        flag = MathStuff.CheckPointCollision(true, 
+                        ballTapped = MathStuff.CheckPointCollision(true, 
                             vLocation - new Vector2(0f, DrawRect.Height * 0.5f * scale) * 1.2f, scale * 1.2f, DrawRect.Width, DrawRect.Height, 
                             Game1.TranslateInputToWorldOffsetandScale(MultiTouchTapArray[i]));
                     }
@@ -96,7 +96,7 @@ namespace PixelDice
                     AlphaForText = 0f;
                 }
             }
-            if (flag)
+            if (ballTapped)
             {
                 stickeritem.ActivateSticker(vLocation);
                 PlayerHasOpenedBall = true;
@@ -124,49 +124,49 @@ namespace PixelDice
                     }
                 }
             }
-            return flag;
+            return ballTapped;
         }
 
         public void DrawStickerDispenser(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont, Player localplayer, SpriteBatch pointspritebatchtoplayer)
         {
             WorldOffsetDraw(pointspritebatch, SpriteSheet);
             stickeritem.DrawStickerReveal(pointspritebatch, SpriteSheet);
-            float num = 1f;
-            bool flag = true;
+            float sideSign = 1f;
+            bool rightJustified = true;
             // With the platform on the right, the prompt is mirrored to the other side of the
             // machine.
             if (RiskyTower.Tower.UsingPlatformOnTheRight)
             {
-                flag = false;
-                num = -1f;
+                rightJustified = false;
+                sideSign = -1f;
             }
-            Vector2 vector = Game1.TranslateLocationToWorldOffsetandScale(vLocation + new Vector2(-DrawRect.Width * 0.6f * scale * num, -DrawRect.Height * 0.85f * scale));
+            Vector2 promptLocation = Game1.TranslateLocationToWorldOffsetandScale(vLocation + new Vector2(-DrawRect.Width * 0.6f * scale * sideSign, -DrawRect.Height * 0.85f * scale));
             // The tap prompt shows until it has faded out after opening; only then is the sticker
             // text drawn.
             if (AlphaForText > 0f)
             {
-                TextFunctions.DrawTextWithDropShadow(Localization.GetText(1972), 3f, vector, Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * AlphaForText, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, flag);
-                TextFunctions.DrawTextWithDropShadow(Localization.GetText(1973), 3f, vector + new Vector2(0f, 30f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * AlphaForText, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, flag);
+                TextFunctions.DrawTextWithDropShadow(Localization.GetText(1972), 3f, promptLocation, Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * AlphaForText, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, rightJustified);
+                TextFunctions.DrawTextWithDropShadow(Localization.GetText(1973), 3f, promptLocation + new Vector2(0f, 30f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * AlphaForText, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, rightJustified);
             }
             else if (PlayerHasOpenedBall)
             {
                 // The slide lerp goes from 0 to -900, so the text moves in from x = 200 on the
                 // left or from x = 824 on the right.
-                float num2 = 200f + lerperformonstername.Value;
-                int num3 = localplayer.MonsterStickersCollected[stickeritem.StickerIDFound];
+                float nameX = 200f + lerperformonstername.Value;
+                int stickersOwned = localplayer.MonsterStickersCollected[stickeritem.StickerIDFound];
                 if (RiskyTower.Tower.UsingPlatformOnTheRight)
                 {
-                    num2 = 824f - lerperformonstername.Value;
+                    nameX = 824f - lerperformonstername.Value;
                 }
-                TextFunctions.DrawJustifiedText(Localization.GetText(1974), 6f, new Vector2(num2, 110f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
-                TextFunctions.DrawJustifiedText(Localization.GetText(1975), 6f, new Vector2(num2, 180f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
-                TextFunctions.DrawJustifiedText(Localization.GetText(1976), 6f, new Vector2(num2, 250f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
-                TextFunctions.DrawJustifiedText((MonsterData.monstersdataobjects[stickeritem.StickerIDFound].Name ?? ""), 4.5f, new Vector2(num2, 340f), Color.White, MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText(1974), 6f, new Vector2(nameX, 110f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText(1975), 6f, new Vector2(nameX, 180f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText(1976), 6f, new Vector2(nameX, 250f), Color.Goldenrod, CharacterSelect.MidFlashingForSelect.fRed * MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
+                TextFunctions.DrawJustifiedText((MonsterData.monstersdataobjects[stickeritem.StickerIDFound].Name ?? ""), 4.5f, new Vector2(nameX, 340f), Color.White, MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
                 // Shown only when the sticker is already owned; it prints the count plus one, e.g.
                 // 2 owned shows 3.
                 if (localplayer.MonsterStickersCollected[stickeritem.StickerIDFound] > 0)
                 {
-                    TextFunctions.DrawJustifiedText(num3 + 1 + Localization.GetText(1977), 3f, new Vector2(num2, 420f), Color.Goldenrod, MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
+                    TextFunctions.DrawJustifiedText(stickersOwned + 1 + Localization.GetText(1977), 3f, new Vector2(nameX, 420f), Color.Goldenrod, MonsterNameAlpha, GameFont, pointspritebatchtoplayer, true, true);
                 }
             }
         }
