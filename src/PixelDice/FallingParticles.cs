@@ -46,63 +46,63 @@ namespace PixelDice
 				// frame until the pool of 40 runs out; spawns are skipped once every particle is
 				// active.
 				this.SpawnGap *= FallingParticles.SpawnGapMultiplier;
-				bool flag = false;
+				bool particleSpawned = false;
 				for (int i = 0; i < this.Particles.Length; i++)
 				{
-					if (!flag && !this.Particles[i].bActive)
+					if (!particleSpawned && !this.Particles[i].bActive)
 					{
-						flag = true;
+						particleSpawned = true;
 						this.Particles[i].SetUpNewParticle(this.SpawnCount);
 						this.SpawnCount++;
 					}
 				}
 				if (this.ScreenTimer > 0.8f)
 				{
-					float num = 4f;
+					float padding = 4f;
 					this.StillFalling = false;
 					this.screenfade.SetToWhiteOut(new Vector3(1f, 1f, 1f));
 					this.screenfade.InstantFade(true);
 					this.screenfade.BeginFade(false);
 					this.ScreenTimer = 0f;
-					float num2 = 0f;
-					float num3 = 100f;
+					float frameHeight = 0f;
+					float widthOrZoom = 100f;
 					if (Game1.tutorialmode == ActiveTutorialMode.CaptureDiceGameDemo01)
 					{
-						num2 = 250f;
-						num3 = 300f;
+						frameHeight = 250f;
+						widthOrZoom = 300f;
 					}
 					else if (!ForFreezingMonster)
 					{
 						// Frames the enemy by its scaled size plus 4 units of padding; its flight
 						// height counts toward the height.
-						num2 = EnemyMonster.scale * ((float)EnemyMonster.DrawRect.Height + num + EnemyMonster.FlightHeight);
-						num3 = EnemyMonster.scale * ((float)EnemyMonster.DrawRect.Width + num);
+						frameHeight = EnemyMonster.scale * ((float)EnemyMonster.DrawRect.Height + padding + EnemyMonster.FlightHeight);
+						widthOrZoom = EnemyMonster.scale * ((float)EnemyMonster.DrawRect.Width + padding);
 					}
 					// Zoom so the target width fills a quarter of the screen, limited so the
 					// framed height stays at most 280. Example: a width of 100 on a 1920 wide
 					// screen gives 4.8.
-					num3 = Game1.ReferenceScreenRes.X / 4f / num3;
-					if ((num2 + num) * num3 > 280f)
+					widthOrZoom = Game1.ReferenceScreenRes.X / 4f / widthOrZoom;
+					if ((frameHeight + padding) * widthOrZoom > 280f)
 					{
-						num3 = 280f / num2;
+						widthOrZoom = 280f / frameHeight;
 					}
-					float num4 = 0f;
+					float cameraX = 0f;
 					if (Game1.tutorialmode == ActiveTutorialMode.CaptureDiceGameDemo01)
 					{
-						num4 = 900f;
+						cameraX = 900f;
 					}
 					else if (!ForFreezingMonster)
 					{
-						num4 = EnemyMonster.vLocation.X;
+						cameraX = EnemyMonster.vLocation.X;
 					}
 					// Moves the camera origin left of the target by 0.375 of the visible width at
 					// this zoom.
-					num4 -= Game1.ReferenceScreenRes.X / num3 * 0.375f;
+					cameraX -= Game1.ReferenceScreenRes.X / widthOrZoom * 0.375f;
 					if (Game1.tutorialmode != ActiveTutorialMode.CaptureDiceGameDemo01 && !ForFreezingMonster)
 					{
-						Attacker.SetTargetWorldPositionX(EnemyMonster.vLocation.X - Game1.ReferenceScreenRes.X * 0.75f / num3);
+						Attacker.SetTargetWorldPositionX(EnemyMonster.vLocation.X - Game1.ReferenceScreenRes.X * 0.75f / widthOrZoom);
 					}
-					Game1.TargetWorldOriginandScale = new Vector3(num4, Game1.TargetWorldOriginandScale.Y, num3);
+					Game1.TargetWorldOriginandScale = new Vector3(cameraX, Game1.TargetWorldOriginandScale.Y, widthOrZoom);
 					Hero.DrawHudBarForHero = false;
 					Monster.DrawHealthBarsForMonsters = false;
 					if (!ForFreezingMonster)
