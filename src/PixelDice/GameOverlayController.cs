@@ -13,25 +13,25 @@ namespace PixelDice
 		public bool UpdateGameOverlay(Vector2[] MultiTouchTapArray, Game1 Game1Instance, float DeltaTime, SmartObject[] monsters, Hero hero, Player localplayer, ref ContentManager MusicMngr)
 		{
 			bool result = false;
-			bool flag = true;
+			bool emptyInputAfterUpdate = true;
 			if (GameOverlayController.gameloopOverLayMode != GameLoopOverLayMode.None)
 			{
 				if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.CaptureMonsterGameSetUp || GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.CaptureMonsterGame)
 				{
 					this.MonsterWasCapturedInMiniGame_orMiniGameWasSkippedDueToNoDefenceDice = false;
 					this.ScreenTimer += DeltaTime;
-					bool flag2 = false;
-					int num = 0;
+					bool captureGameComplete = false;
+					int capturedMonsterIndex = 0;
 					if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.CaptureMonsterGameSetUp)
 					{
 						this.SkipGameDueToZeroCapDice = false;
-						// num ends on the last monster still alive; that monster is the one
+						// capturedMonsterIndex ends on the last monster still alive; that monster is the one
 						// recorded in metrics and used for growth.
 						for (int i = 0; i < monsters.Length; i++)
 						{
 							if (!monsters[i].Dead)
 							{
-								num = i;
+								capturedMonsterIndex = i;
 								if (monsters[i].battledata.CaptureDice == 0)
 								{
 									// With zero capture dice the mini-game is skipped and counted
@@ -43,7 +43,7 @@ namespace PixelDice
 						}
 						if (this.SkipGameDueToZeroCapDice)
 						{
-							flag2 = true;
+							captureGameComplete = true;
 						}
 						else
 						{
@@ -53,22 +53,22 @@ namespace PixelDice
 							GameOverlayController.gameloopOverLayMode = GameLoopOverLayMode.CaptureMonsterGame;
 						}
 					}
-					if (!flag2)
+					if (!captureGameComplete)
 					{
-						this.monstercapturegame.UpdateMonsterCaptureGame(DeltaTime, MultiTouchTapArray, localplayer, out flag2, ref MusicMngr);
+						this.monstercapturegame.UpdateMonsterCaptureGame(DeltaTime, MultiTouchTapArray, localplayer, out captureGameComplete, ref MusicMngr);
 					}
-					if (flag2)
+					if (captureGameComplete)
 					{
 						// The game was skipped and never set the dice count, so it is worked out
 						// from the hero and party here before it is recorded.
 						if (this.monstercapturegame == null)
 						{
 							CaptureDiceManager.SetDiceCount(hero);
-							Metrics.capture_monster.SetCapture_Monster(localplayer, monsters[num], !CaptureDiceManager.PlayerLostCaptureGameGame, CaptureDiceManager.DiceCountForMetrics, this.SkipGameDueToZeroCapDice);
+							Metrics.capture_monster.SetCapture_Monster(localplayer, monsters[capturedMonsterIndex], !CaptureDiceManager.PlayerLostCaptureGameGame, CaptureDiceManager.DiceCountForMetrics, this.SkipGameDueToZeroCapDice);
 						}
 						else
 						{
-							Metrics.capture_monster.SetCapture_Monster(localplayer, monsters[num], !CaptureDiceManager.PlayerLostCaptureGameGame, CaptureDiceManager.DiceCountForMetrics, this.SkipGameDueToZeroCapDice);
+							Metrics.capture_monster.SetCapture_Monster(localplayer, monsters[capturedMonsterIndex], !CaptureDiceManager.PlayerLostCaptureGameGame, CaptureDiceManager.DiceCountForMetrics, this.SkipGameDueToZeroCapDice);
 						}
 						result = true;
 						GameOverlayController.gameloopOverLayMode = GameLoopOverLayMode.None;
@@ -81,14 +81,14 @@ namespace PixelDice
 						}
 						if (Game1.PVP_Active)
 						{
-							bool flag3 = false;
+							bool petGrown = false;
 							for (int j = 0; j < hero.PetMonstersAssignToParty_IndexFromPetMonsters.Length; j++)
 							{
 								// Only the first party pet taking its turn whose growth succeeds
-								// is grown; flag3 stops any later ones.
-								if (hero.PetMonstersAssignToParty_IndexFromPetMonsters[j] > -1 && hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[j]].petmonster.battledata.IsTakingTurnNow && !flag3)
+								// is grown; petGrown stops any later ones.
+								if (hero.PetMonstersAssignToParty_IndexFromPetMonsters[j] > -1 && hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[j]].petmonster.battledata.IsTakingTurnNow && !petGrown)
 								{
-									flag3 = GameBalancing_MonsterGrowth.GrowMonster(hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[j]].petmonster, monsters[num]);
+									petGrown = GameBalancing_MonsterGrowth.GrowMonster(hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[j]].petmonster, monsters[capturedMonsterIndex]);
 								}
 							}
 						}
@@ -110,7 +110,7 @@ namespace PixelDice
 						this.TrophyDiceStolenManager.LerpOff();
 					}
 				}
-				if (flag)
+				if (emptyInputAfterUpdate)
 				{
 					Game1Instance.EmptyInput_EachFrame();
 				}
