@@ -30,20 +30,20 @@ namespace PixelDice.MonsterHunter
 			// The next predicted index is read before the queue is advanced past it.
 			this.IndexFromMonsterBoxToBeEarned = Player.monsterhunterpredictions[Page].TheFuture[0];
 			Player.monsterhunterpredictions[Page].MoveTheFuture(MonsterBoxDataArrayHolder.boxcontntsarray[Page].ArrayOfMonstersInsideBox.Length);
-			bool flag = false;
+			bool isWeeklyMonster = false;
 			if (Game1.overlaymode == OverlayMode.WeeklyMonster)
 			{
-				int num = (int)Player.LeaderboardShiftProgress;
+				int weeklyMonsterIndex = (int)Player.LeaderboardShiftProgress;
 				// Progress above 4 is rerolled to 0..4 so it indexes the five weekly monsters; it
 				// is always rerolled again after use.
 				if (Player.LeaderboardShiftProgress > 4f)
 				{
 					Player.LeaderboardShiftProgress = (float)Game1.Rnd.Next(0, 5);
-					num = (int)Player.LeaderboardShiftProgress;
+					weeklyMonsterIndex = (int)Player.LeaderboardShiftProgress;
 				}
-				this.MonsterToBeEarned = WeeklyMonsters.MonstersAvailableByID.MonstersAvailable[Math.Min(num, 4)];
+				this.MonsterToBeEarned = WeeklyMonsters.MonstersAvailableByID.MonstersAvailable[Math.Min(weeklyMonsterIndex, 4)];
 				Player.LeaderboardShiftProgress = (float)Game1.Rnd.Next(0, 5);
-				flag = true;
+				isWeeklyMonster = true;
 			}
 			else
 			{
@@ -55,24 +55,24 @@ namespace PixelDice.MonsterHunter
 				localplayer.MonstersSeenOrCaptured[this.MonsterToBeEarned] = 0;
 			}
 			this.XPBonus = GameBalancing_MonsterFromHunter.GetMonsterXP(MonsterBoxDataArrayHolder.boxcontntsarray[Page].ArrayOfMonstersInsideBox[this.IndexFromMonsterBoxToBeEarned].Rarity, MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir);
-			int num2 = MonsterBoxDataArrayHolder.boxcontntsarray[Page].ArrayOfMonstersInsideBox[this.IndexFromMonsterBoxToBeEarned].Rarity;
+			int rarity = MonsterBoxDataArrayHolder.boxcontntsarray[Page].ArrayOfMonstersInsideBox[this.IndexFromMonsterBoxToBeEarned].Rarity;
 			// Weekly monsters ignore box rarity: 500 to 699 XP and rarity 3, hence rank 4.
-			if (flag)
+			if (isWeeklyMonster)
 			{
 				this.XPBonus = Game1.Rnd.Next(500, 700);
-				num2 = 3;
+				rarity = 3;
 			}
-			int num3 = 0;
-			this.monsterforreveal = new MonsterForReveal(this.MonsterToBeEarned, this.XPBonus, localplayer, SelectedLocalPlayerID, num2, ref num3);
+			int slotAssignedTo = 0;
+			this.monsterforreveal = new MonsterForReveal(this.MonsterToBeEarned, this.XPBonus, localplayer, SelectedLocalPlayerID, rarity, ref slotAssignedTo);
 			this.finishbutton = new FinishButton(localplayer);
 			UncutDice.AttemptToUseUncutDice(this.cost, localplayer);
 			// Cost tier 0 or 1 is logged as its own level; weekly catches and every other tier log
 			// as L2.
-			if (MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir == 0 && !flag)
+			if (MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir == 0 && !isWeeklyMonster)
 			{
 				PixelDice.Metrics.economy_transactions.SetEconomyTransaction(PixelDice.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL0, LootType.UncutDice, this.cost, localplayer);
 			}
-			else if (MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir == 1 && !flag)
+			else if (MonsterBoxDataArrayHolder.boxcontntsarray[Page].CostTeir == 1 && !isWeeklyMonster)
 			{
 				PixelDice.Metrics.economy_transactions.SetEconomyTransaction(PixelDice.Metrics.economytransaction_type.HardCurrencyMonsterCatcherL1, LootType.UncutDice, this.cost, localplayer);
 			}
@@ -88,12 +88,12 @@ namespace PixelDice.MonsterHunter
 		{
 			PressedGoBack = false;
 			this.monsterforreveal.UpdateMonsterReveal(DeltaTime, localplayer, SelectedLocalPlayerID);
-			bool flag = false;
+			bool finishPressed = false;
 			if (this.monsterforreveal.AreXPBarsComplete(localplayer, SelectedLocalPlayerID))
 			{
-				flag = this.finishbutton.UpdateFinishedRevealButton(MultiTouchTapArray, DeltaTime, localplayer);
+				finishPressed = this.finishbutton.UpdateFinishedRevealButton(MultiTouchTapArray, DeltaTime, localplayer);
 				// Exiting guards against a second press repeating the save and exit lerp.
-				if (flag && !this.Exiting)
+				if (finishPressed && !this.Exiting)
 				{
 					this.Exiting = true;
 					PressedGoBack = true;

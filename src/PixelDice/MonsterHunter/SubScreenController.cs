@@ -44,41 +44,40 @@ namespace PixelDice.MonsterHunter
 			SwitchToGoHuntingScreen = false;
 			bool result = false;
 			this.textcontroller.UpdateMonsterTextBox(DeltaTime, MultiTouchTapArray, localplayer);
-			bool flag = this.okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
+			bool backPressed = this.okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 			// The hardware back key acts as the back button only while the button is on screen at
 			// positive x.
 			if (localplayer.playerinput.BackbuttonPressed && this.okbutton != null && this.okbutton.Back_OKButton.vLocation.X > 0f)
 			{
-				flag = true;
+				backPressed = true;
 			}
-			bool flag2 = false;
+			bool noSlotsButtonPressed = false;
 			if (!this.HasFreeSlots)
 			{
-				flag2 = this.noslotsscreen.UpdateNoSlotsScreen(DeltaTime, MultiTouchTapArray, XOffset);
+				noSlotsButtonPressed = this.noslotsscreen.UpdateNoSlotsScreen(DeltaTime, MultiTouchTapArray, XOffset);
 			}
 			else
 			{
-				bool flag3 = this.goHuntingScreen.UpdateGoHuntingScreen(MultiTouchTapArray, DeltaTime, XOffset);
-				if (flag3)
+				if (this.goHuntingScreen.UpdateGoHuntingScreen(MultiTouchTapArray, DeltaTime, XOffset))
 				{
 					SwitchToGoHuntingScreen = true;
 				}
 			}
-			// Nothing fires while exiting; the back-key flag is cleared so the same press is not
+			// Nothing fires while exiting; the back-key backPressed is cleared so the same press is not
 			// handled twice.
-			if ((flag || flag2) && !Exiting)
+			if ((backPressed || noSlotsButtonPressed) && !Exiting)
 			{
 				localplayer.playerinput.BackbuttonPressed = false;
 				result = true;
 				OverworldManager.CancelReleaseTaps = true;
-				if (flag2)
+				if (noSlotsButtonPressed)
 				{
 					// The no-slots button forces the eco view and marks the visit as coming from
 					// the hunter.
 					Game1.forcemenustatetoThis = CustomizationMode.ForceToFreeMonsterEcoView;
 					CharacterSelect_MonsterSellSystem.CameFromMonsterHunter = true;
 				}
-				if (flag)
+				if (backPressed)
 				{
 					Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Back);
 				}
