@@ -40,17 +40,16 @@ namespace PixelDice
                 bActive = true;
                 base.SetUpAnimation(new Rectangle(332, 0, 1, 1), 2, false, 0.05f, 0.15f, Game1.Rnd);
                 base.SetPingPong();
-                Rectangle[] array2 = new Rectangle[3];
-                array2[0] = new Rectangle(332, 0, 1, 1);
-                array2[1] = new Rectangle(330, 2, 5, 5);
-                array2[2] = new Rectangle(329, 8, 7, 7);
-                base.SetToUseCustomRectangles(array2);
+                Rectangle[] sparkleFrames = new Rectangle[3];
+                sparkleFrames[0] = new Rectangle(332, 0, 1, 1);
+                sparkleFrames[1] = new Rectangle(330, 2, 5, 5);
+                sparkleFrames[2] = new Rectangle(329, 8, 7, 7);
+                base.SetToUseCustomRectangles(sparkleFrames);
                 this.Rotation = Game1.Rnd.Next(0, 1000);
                 this.RotationSpeed = Game1.Rnd.Next(50, 120);
                 // Speed is 50..119 * 0.05, which is 2.5 to 5.95 per second, with a random sign.
                 this.RotationSpeed *= 0.05f;
-                int num = Game1.Rnd.Next(0, 2);
-                if (num == 0)
+                if (Game1.Rnd.Next(0, 2) == 0)
                 {
                     this.RotationSpeed = -this.RotationSpeed;
                 }
