@@ -9,21 +9,21 @@ namespace PixelDice.Metrics
 		/// </summary>
 		public static void OnAdvertResult(advert_results.AdvertLocation advertlocation, AdvertResult advertresult)
 		{
-			string text = "Advert_";
+			string eventDescriptor = "Advert_";
 			switch (advertlocation)
 			{
 			case advert_results.AdvertLocation.Cinema:
-				text += "Cinema";
+				eventDescriptor += "Cinema";
 				break;
 			case advert_results.AdvertLocation.EventDungeon:
-				text += "EventDungeon";
+				eventDescriptor += "EventDungeon";
 				break;
 			}
-			string[] array = new string[] { "AdvertResult", advertresult.ToString() };
+			string[] advertResultPair = new string[] { "AdvertResult", advertresult.ToString() };
 			// Only sent when SendFirebaseEvents is on.
 			if (DebugFlags.SendFirebaseEvents)
 			{
-				AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent(text, new string[][] { array });
+				AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent(eventDescriptor, new string[][] { advertResultPair });
 			}
 		}
 

@@ -10,35 +10,35 @@ namespace PixelDice.Metrics
 		{
 			if (true)
 			{
-				string text = "capture_monster";
-				SollenexApple.mInstance.KeenStart(text);
-				string text2 = Common.SetCommon(localplayer);
-				SollenexApple.mInstance.KeenAddEvent("economy_transaction_id", text2);
+				string eventDescriptor = "capture_monster";
+				SollenexApple.mInstance.KeenStart(eventDescriptor);
+				string economyTransactionId = Common.SetCommon(localplayer);
+				SollenexApple.mInstance.KeenAddEvent("economy_transaction_id", economyTransactionId);
 				string characterName = EnemyMonster.CharacterName;
 				SollenexApple.mInstance.KeenAddEvent("monster_name", characterName);
-				string[] array = new string[] { "monster_name", characterName };
+				string[] monsterNamePair = new string[] { "monster_name", characterName };
 				int count_of_capture_dice_used = PlayerCaptureDiceCount;
 				SollenexApple.mInstance.KeenAddEvent("count_of_capture_dice_used", count_of_capture_dice_used);
-				string[] array2 = new string[] { "count_of_capture_dice_used", string.Concat(count_of_capture_dice_used) };
+				string[] diceUsedPair = new string[] { "count_of_capture_dice_used", string.Concat(count_of_capture_dice_used) };
 				bool dice_capture_game_won = PlayerWonCaptureGame;
 				SollenexApple.mInstance.KeenAddEvent("dice_capture_game_won", dice_capture_game_won);
-				string[] array3 = new string[] { "dice_capture_game_won", dice_capture_game_won.ToString() };
+				string[] gameWonPair = new string[] { "dice_capture_game_won", dice_capture_game_won.ToString() };
 				// Variable is reused, so from here it holds the enemy's capture dice, not the
 				// player's.
 				count_of_capture_dice_used = EnemyMonster.battledata.CaptureDice;
 				SollenexApple.mInstance.KeenAddEvent("enemy_capture_dice", count_of_capture_dice_used);
-				string[] array4 = new string[] { "enemy_capture_dice", string.Concat(count_of_capture_dice_used) };
+				string[] enemyDicePair = new string[] { "enemy_capture_dice", string.Concat(count_of_capture_dice_used) };
 				// Variable reused again, now holding whether the game was skipped for lack of
 				// capture dice.
 				dice_capture_game_won = SkipGameDueToZeroCapDice;
 				SollenexApple.mInstance.KeenAddEvent("autowin_duetonodice", dice_capture_game_won);
-				string[] array5 = new string[] { "autowin_duetonodice", dice_capture_game_won.ToString() };
+				string[] autoWinPair = new string[] { "autowin_duetonodice", dice_capture_game_won.ToString() };
 				// Closes the Keen event before the analytics wrapper send, whose pairs were
 				// already built above.
 				SollenexApple.mInstance.KeenClose();
 				if (DebugFlags.SendFirebaseEvents)
 				{
-					AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent(text, new string[][] { array, array2, array3, array4, array5 });
+					AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent(eventDescriptor, new string[][] { monsterNamePair, diceUsedPair, gameWonPair, enemyDicePair, autoWinPair });
 				}
 			}
 		}
