@@ -361,8 +361,8 @@ namespace PixelDice
             AverageHP = 0;
             AverageHighestDiceUnlocked = 0;
 
-            int partyStrengthTemp1 = 0;
-            int partyStrengthTemp2 = 0;
+            int diceAssignedCount = 0;
+            int highestDiceUnlocked = 0;
             int partyHP = 0;
 
             #region {
@@ -372,27 +372,27 @@ namespace PixelDice
                 if (hero.PetMonstersAssignToParty_IndexFromPetMonsters[i] > -1)
                 {
 
-                    int tempUnitNumber = 0;
-                    int tempCount = 0;
-                    GetSTrenthOfSMartObject(hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster, out tempUnitNumber, out tempCount, ref partyHP, out partyStrengthTemp1, out partyStrengthTemp2);
+                    int itemCount = 0;
+                    int rarityTotal = 0;
+                    GetSTrenthOfSMartObject(hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster, out itemCount, out rarityTotal, ref partyHP, out diceAssignedCount, out highestDiceUnlocked);
 
                     NumberOfUnitsInParty += 1;
-                    ItemsHeldByPlayerParty += tempUnitNumber;
-                    AverageItemRarity += tempCount;
-                    TotalDice += partyStrengthTemp1;
-                    AverageHighestDiceUnlocked += partyStrengthTemp2;
+                    ItemsHeldByPlayerParty += itemCount;
+                    AverageItemRarity += rarityTotal;
+                    TotalDice += diceAssignedCount;
+                    AverageHighestDiceUnlocked += highestDiceUnlocked;
                 }
             }
 
-            int temp2 = 0;
-            int temp3 = 0;
+            int heroItemCount = 0;
+            int heroRarityTotal = 0;
 
-            GetSTrenthOfSMartObject(hero, out temp2, out temp3, ref partyHP, out partyStrengthTemp1, out partyStrengthTemp2);
+            GetSTrenthOfSMartObject(hero, out heroItemCount, out heroRarityTotal, ref partyHP, out diceAssignedCount, out highestDiceUnlocked);
             NumberOfUnitsInParty += 1;
-            ItemsHeldByPlayerParty += temp2;
-            AverageItemRarity += temp3;
-            TotalDice += partyStrengthTemp1;
-            AverageHighestDiceUnlocked += partyStrengthTemp2;
+            ItemsHeldByPlayerParty += heroItemCount;
+            AverageItemRarity += heroRarityTotal;
+            TotalDice += diceAssignedCount;
+            AverageHighestDiceUnlocked += highestDiceUnlocked;
 
 
 
