@@ -85,7 +85,7 @@ namespace PixelDice
 		{
 			// The completion state is read before anything else runs, so a rebuild begins only on
 			// a frame where the off-screen lerp had already finished when the update started.
-			bool flag = Customize_SelectDice_Controller.DiceSelectOffsetManager.IsLerpComplete();
+			bool lerpWasComplete = Customize_SelectDice_Controller.DiceSelectOffsetManager.IsLerpComplete();
 			bool result = false;
 			// Taps are ignored while the list is sliding off. During that time the array may be
 			// about to be replaced.
@@ -145,7 +145,7 @@ namespace PixelDice
 			}
 			// The list is rebuilt from the current character before the lerp back in. The lerp is
 			// started first so the new dice slide on with the offset already running.
-			if (flag && this.LerpingDiceOffScreen)
+			if (lerpWasComplete && this.LerpingDiceOffScreen)
 			{
 				this.LerpingDiceOffScreen = false;
 				Customize_SelectDice_Controller.DiceSelectOffsetManager.BeginLerp(false, true);
@@ -177,21 +177,21 @@ namespace PixelDice
 			{
 				this.CustomDiceListForSelectedCharacter = new Dice[localplayer.heroes[SelectedLocalPlayerID].battledata.AvalableBackUpDiceTypesList.Length];
 				this.VerifyDice(localplayer.heroes[SelectedLocalPlayerID].battledata);
-				int num = 0;
-				int num2 = 0;
+				int row = 0;
+				int column = 0;
 				// Grid width in columns. Index 7 gives column 2, row 1.
-				int num3 = 5;
+				int columnsPerRow = 5;
 				for (int i = 0; i < this.CustomDiceListForSelectedCharacter.Length; i++)
 				{
 					this.CustomDiceListForSelectedCharacter[i] = new Dice(Game1.Rnd, 1, 6, localplayer.heroes[SelectedLocalPlayerID].battledata.AvalableBackUpDiceTypesList[i], localplayer.heroes[SelectedLocalPlayerID].battledata.ElementType);
-					this.CustomDiceListForSelectedCharacter[i].vLocation = this.GetGridLocation((float)num2, num);
+					this.CustomDiceListForSelectedCharacter[i].vLocation = this.GetGridLocation((float)column, row);
 					this.CustomDiceListForSelectedCharacter[i].scale = scale;
 					this.CustomDiceListForSelectedCharacter[i].rolling = false;
-					num2++;
-					if (num2 == num3)
+					column++;
+					if (column == columnsPerRow)
 					{
-						num2 = 0;
-						num++;
+						column = 0;
+						row++;
 					}
 				}
 			}
@@ -212,22 +212,22 @@ namespace PixelDice
 				// The backup list is refreshed before its length is read, so the array is sized to
 				// the refreshed list.
 				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.CopyBackUpDiceList(localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.TemplateCharacterArrayIndexID);
-				int num4 = localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.AvalableBackUpDiceTypesList.Length;
-				this.CustomDiceListForSelectedCharacter = new Dice[num4];
-				int num5 = 0;
-				int num6 = 0;
-				int num7 = 5;
-				for (int k = 0; k < num4; k++)
+				int backUpDiceCount = localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.AvalableBackUpDiceTypesList.Length;
+				this.CustomDiceListForSelectedCharacter = new Dice[backUpDiceCount];
+				int row = 0;
+				int column = 0;
+				int columnsPerRow = 5;
+				for (int k = 0; k < backUpDiceCount; k++)
 				{
 					this.CustomDiceListForSelectedCharacter[k] = new Dice(Game1.Rnd, 1, 6, localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.AvalableBackUpDiceTypesList[k], localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.ElementType);
-					this.CustomDiceListForSelectedCharacter[k].vLocation = this.GetGridLocation((float)num6, num5);
+					this.CustomDiceListForSelectedCharacter[k].vLocation = this.GetGridLocation((float)column, row);
 					this.CustomDiceListForSelectedCharacter[k].scale = scale;
 					this.CustomDiceListForSelectedCharacter[k].rolling = false;
-					num6++;
-					if (num6 == num7)
+					column++;
+					if (column == columnsPerRow)
 					{
-						num6 = 0;
-						num5++;
+						column = 0;
+						row++;
 					}
 				}
 			}
@@ -309,10 +309,10 @@ namespace PixelDice
 		/// </summary>
 		private Vector2 GetGridLocation(float Xpos, int YRow)
 		{
-			float num = 110f;
-			float num2 = 130f;
-			float num3 = 192f;
-			return new Vector2(Game1.ReferenceScreenRes.X * 0.5f + num * Xpos, num3 + num2 * (float)YRow);
+			float columnSpacing = 110f;
+			float rowSpacing = 130f;
+			float firstRowY = 192f;
+			return new Vector2(Game1.ReferenceScreenRes.X * 0.5f + columnSpacing * Xpos, firstRowY + rowSpacing * (float)YRow);
 		}
 		/// <summary>
 		/// Marks which spare dice already sit in the active list. Slots below
@@ -332,12 +332,12 @@ namespace PixelDice
 				{
 					if (j >= localplayer.heroes[SelectedLocalPlayerID].battledata.NumberOfDiceLockedToCharacter)
 					{
-						bool flag = false;
+						bool spareDiceClaimed = false;
 						for (int k = 0; k < this.CustomDiceListForSelectedCharacter.Length; k++)
 						{
-							if (!flag && localplayer.heroes[SelectedLocalPlayerID].battledata.ActiveDiceList[j] == this.CustomDiceListForSelectedCharacter[k].dicetype && !this.CustomDiceListForSelectedCharacter[k].AlreadyAssignedToActiveDiceList)
+							if (!spareDiceClaimed && localplayer.heroes[SelectedLocalPlayerID].battledata.ActiveDiceList[j] == this.CustomDiceListForSelectedCharacter[k].dicetype && !this.CustomDiceListForSelectedCharacter[k].AlreadyAssignedToActiveDiceList)
 							{
-								flag = true;
+								spareDiceClaimed = true;
 								this.CustomDiceListForSelectedCharacter[k].AlreadyAssignedToActiveDiceList = true;
 							}
 						}
@@ -349,12 +349,12 @@ namespace PixelDice
 			{
 				if (l >= localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.NumberOfDiceLockedToCharacter)
 				{
-					bool flag2 = false;
+					bool spareDiceClaimed = false;
 					for (int m = 0; m < this.CustomDiceListForSelectedCharacter.Length; m++)
 					{
-						if (!flag2 && localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.ActiveDiceList[l] == this.CustomDiceListForSelectedCharacter[m].dicetype && !this.CustomDiceListForSelectedCharacter[m].AlreadyAssignedToActiveDiceList)
+						if (!spareDiceClaimed && localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.ActiveDiceList[l] == this.CustomDiceListForSelectedCharacter[m].dicetype && !this.CustomDiceListForSelectedCharacter[m].AlreadyAssignedToActiveDiceList)
 						{
-							flag2 = true;
+							spareDiceClaimed = true;
 							this.CustomDiceListForSelectedCharacter[m].AlreadyAssignedToActiveDiceList = true;
 						}
 					}
@@ -372,18 +372,18 @@ namespace PixelDice
 			// Dice of type InactiveDice_LockedForever are not drawn at all.
 			for (int i = 0; i < this.CustomDiceListForSelectedCharacter.Length; i++)
 			{
-				int num = 0;
+				int frameColumn = 0;
 				DiceStatus diceStatus = DiceStatus.Locked;
-				bool flag = false;
+				bool locked = false;
 				if (this.CustomDiceListForSelectedCharacter[i].dicetype != DiceType.InactiveDice_LockedForever)
 				{
 					if (HeroSelectedRatherThanMonster)
 					{
-						this.GetIntAndBoolForDrawingDiceFrame(localplayer.heroes[SelectedPlayerID].battledata, i, out num, out flag, out diceStatus);
+						this.GetIntAndBoolForDrawingDiceFrame(localplayer.heroes[SelectedPlayerID].battledata, i, out frameColumn, out locked, out diceStatus);
 					}
 					else if (SelectedMonsterIDFromPetMonsterControllers > -1)
 					{
-						this.GetIntAndBoolForDrawingDiceFrame(localplayer.heroes[SelectedPlayerID].PetMonsters[SelectedMonsterIDFromPetMonsterControllers].petmonster.battledata, i, out num, out flag, out diceStatus);
+						this.GetIntAndBoolForDrawingDiceFrame(localplayer.heroes[SelectedPlayerID].PetMonsters[SelectedMonsterIDFromPetMonsterControllers].petmonster.battledata, i, out frameColumn, out locked, out diceStatus);
 					}
 					// The DrawFrame row follows status: 2 for Locked, 1 for plans available or
 					// purchased, 0 otherwise. The column is 2 when selected, otherwise 1 if
@@ -398,19 +398,19 @@ namespace PixelDice
 						}
 						else
 						{
-							CharacterSelectIcon.DrawFrame(false, num, 2, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
+							CharacterSelectIcon.DrawFrame(false, frameColumn, 2, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
 						}
 					}
 					else if (diceStatus == DiceStatus.PlansAvailableTobuy)
 					{
-						CharacterSelectIcon.DrawFrame(false, num, 1, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
+						CharacterSelectIcon.DrawFrame(false, frameColumn, 1, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
 						// The badge origin is its centre, so it sits centred on the die's
 						// location.
 						this.CustomDiceListForSelectedCharacter[i].Draw(pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i].scale, 0f, true, Customize_SelectDice_Controller.PlansInShopRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 1f, Color.White, new Vector2((float)Customize_SelectDice_Controller.PlansInShopRect.Width * 0.5f, (float)(Customize_SelectDice_Controller.PlansInShopRect.Height * 0.5f)));
 					}
 					else if (diceStatus == DiceStatus.Unlocked_PlansPurchased)
 					{
-						CharacterSelectIcon.DrawFrame(false, num, 1, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
+						CharacterSelectIcon.DrawFrame(false, frameColumn, 1, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
 						this.CustomDiceListForSelectedCharacter[i].Draw(pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i].scale, 0f, true, Customize_SelectDice_Controller.PlansPurchasedRect, CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)(Customize_SelectDice_Controller.PlansPurchasedRect.Width - 1) * 0.5f, (float)(Customize_SelectDice_Controller.PlansPurchasedRect.Height * 0.5f)));
 					}
 					else
@@ -421,7 +421,7 @@ namespace PixelDice
 						}
 						else
 						{
-							CharacterSelectIcon.DrawFrame(false, num, 0, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
+							CharacterSelectIcon.DrawFrame(false, frameColumn, 0, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
 						}
 						// Just-unlocked dice are drawn at half alpha.
 						float alpharef = 1f;
@@ -460,33 +460,33 @@ namespace PixelDice
 			// running.
 			if (!Game1.Feature_Customization_DiceCustomizationDisabled && Game1.tutorialmode == ActiveTutorialMode.None)
 			{
-				Vector3 vector = BasicFunctions.ConvertXNAColourToVector3(Color.Goldenrod);
+				Vector3 goldenrod = BasicFunctions.ConvertXNAColourToVector3(Color.Goldenrod);
 				dice.Draw(pointspritebatch, SpriteSheet, dice.vLocation + Offset + new Vector2(-54f, -55f), new Vector2(53f, 30f), 0f, true, Game1.WhitePixelRect, 0.9f, new Color(30, 30, 30), new Vector2(0f, 0f));
-				TextFunctions.DrawTextWithDropShadow(Localization.GetText(1047), 3f, dice.vLocation + Offset + new Vector2(-50f, -50f), new Color(vector.X * CharacterSelect.FastFlashingForSelect.fRed, vector.Y * CharacterSelect.FastFlashingForSelect.fRed, vector.Z * CharacterSelect.FastFlashingForSelect.fRed), 1f, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, false);
+				TextFunctions.DrawTextWithDropShadow(Localization.GetText(1047), 3f, dice.vLocation + Offset + new Vector2(-50f, -50f), new Color(goldenrod.X * CharacterSelect.FastFlashingForSelect.fRed, goldenrod.Y * CharacterSelect.FastFlashingForSelect.fRed, goldenrod.Z * CharacterSelect.FastFlashingForSelect.fRed), 1f, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, false);
 			}
 		}
 		internal static void DrawCustomTextOnDice(int DiceIndex, SpriteFont GameFont, SpriteBatch pointspritebatch, bool NewPlansAvailable, bool BuildDice, bool ReadyForAction, Vector2 _vLocation)
 		{
-			string text = Localization.GetText(1039);
-			string text2 = Localization.GetText(1040);
+			string upperText = Localization.GetText(1039);
+			string lowerText = Localization.GetText(1040);
 			if (BuildDice)
 			{
-				text = Localization.GetText(1041);
-				text2 = Localization.GetText(1042);
+				upperText = Localization.GetText(1041);
+				lowerText = Localization.GetText(1042);
 			}
 			// Dice the player cannot act on get white text at 0.4 alpha. When ReadyForAction is
 			// set, the text is goldenrod at full alpha and flashes with MidFlashingForSelect.
-			Vector3 vector = new Vector3(1f, 1f, 1f);
+			Vector3 textColour = new Vector3(1f, 1f, 1f);
 			float cInflateAlphaOffset = 0.4f;
-			float num = 1f;
+			float brightness = 1f;
 			if (ReadyForAction)
 			{
 				cInflateAlphaOffset = 1f;
-				vector = BasicFunctions.ConvertXNAColourToVector3(Color.Goldenrod);
-				num = CharacterSelect.MidFlashingForSelect.fRed;
+				textColour = BasicFunctions.ConvertXNAColourToVector3(Color.Goldenrod);
+				brightness = CharacterSelect.MidFlashingForSelect.fRed;
 			}
-			TextFunctions.DrawTextWithDropShadow(text, 2.3f, _vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + new Vector2(40f, 5f) + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, new Color(vector.X * num, vector.Y * num, vector.Z * num), cInflateAlphaOffset, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, true);
-			TextFunctions.DrawTextWithDropShadow(text2, 2.3f, _vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + new Vector2(40f, 30f) + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, new Color(vector.X * num, vector.Y * num, vector.Z * num), cInflateAlphaOffset, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, true);
+			TextFunctions.DrawTextWithDropShadow(upperText, 2.3f, _vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + new Vector2(40f, 5f) + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, new Color(textColour.X * brightness, textColour.Y * brightness, textColour.Z * brightness), cInflateAlphaOffset, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, true);
+			TextFunctions.DrawTextWithDropShadow(lowerText, 2.3f, _vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + new Vector2(40f, 30f) + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, new Color(textColour.X * brightness, textColour.Y * brightness, textColour.Z * brightness), cInflateAlphaOffset, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, true);
 		}
 		public void DeselectDice()
 		{
@@ -505,17 +505,17 @@ namespace PixelDice
 		{
 			SelectedPrimaryDice = -1;
 			int SelectedSecondaryDice = -1;
-			int num = -1;
+			int outgoingDiceIndex = -1;
 			this.GetSelectedDiceIndexes(PrimaryDiceList, out SelectedPrimaryDice, out SelectedSecondaryDice);
 			SelectedPrimaryDice = Customization_DiceSwapButtons.IDofDiceinChatracterListForThisButtonID[Customization_DiceSwapButtons.LastButtonPressed];
-			int num2;
+			int lockedDiceCount;
 			if (Game1.HeroSelectedForCustomizationRatherThanMonster)
 			{
-				num2 = localplayer.heroes[SelectedLocalPlayerID].battledata.NumberOfDiceLockedToCharacter;
+				lockedDiceCount = localplayer.heroes[SelectedLocalPlayerID].battledata.NumberOfDiceLockedToCharacter;
 			}
 			else
 			{
-				num2 = localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.NumberOfDiceLockedToCharacter;
+				lockedDiceCount = localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.NumberOfDiceLockedToCharacter;
 			}
 			// Finds the spare die currently in that slot. If several match, the last one wins. If
 			// none match, it stays -1.
@@ -525,7 +525,7 @@ namespace PixelDice
 				{
 					if (localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[i].SlotAssignedTo == SelectedPrimaryDice)
 					{
-						num = i;
+						outgoingDiceIndex = i;
 					}
 				}
 			}
@@ -535,29 +535,29 @@ namespace PixelDice
 				{
 					if (localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[j].SlotAssignedTo == SelectedPrimaryDice)
 					{
-						num = j;
+						outgoingDiceIndex = j;
 					}
 				}
 			}
-			bool flag = false;
+			bool lerpStarted = false;
 			// For a swap, the die leaving the slot is animated back to the spare list first. Each
 			// animation takes the first of the five slots that accepts it.
 			if (!PutDiceRatherThanSwap)
 			{
 				for (int k = 0; k < this.visuallerpingDice.Length; k++)
 				{
-					if (!flag)
+					if (!lerpStarted)
 					{
-						flag = this.visuallerpingDice[k].SetUpNewLerpingDice(PrimaryDiceList[SelectedPrimaryDice], this.CustomDiceListForSelectedCharacter[num]);
+						lerpStarted = this.visuallerpingDice[k].SetUpNewLerpingDice(PrimaryDiceList[SelectedPrimaryDice], this.CustomDiceListForSelectedCharacter[outgoingDiceIndex]);
 					}
 				}
 			}
-			flag = false;
+			lerpStarted = false;
 			for (int l = 0; l < this.visuallerpingDice.Length; l++)
 			{
-				if (!flag)
+				if (!lerpStarted)
 				{
-					flag = this.visuallerpingDice[l].SetUpNewLerpingDice(this.CustomDiceListForSelectedCharacter[SelectedSecondaryDice], PrimaryDiceList[SelectedPrimaryDice]);
+					lerpStarted = this.visuallerpingDice[l].SetUpNewLerpingDice(this.CustomDiceListForSelectedCharacter[SelectedSecondaryDice], PrimaryDiceList[SelectedPrimaryDice]);
 				}
 			}
 			// The new die takes the slot. For a swap, the old one is then released to -1. The
@@ -567,7 +567,7 @@ namespace PixelDice
 				localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[SelectedSecondaryDice].SlotAssignedTo = SelectedPrimaryDice;
 				if (!PutDiceRatherThanSwap)
 				{
-					localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[num].SlotAssignedTo = -1;
+					localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[outgoingDiceIndex].SlotAssignedTo = -1;
 				}
 				localplayer.heroes[SelectedLocalPlayerID].battledata.SetActiveDiceList_FourTypes_FromDiceStatus();
 			}
@@ -576,7 +576,7 @@ namespace PixelDice
 				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[SelectedSecondaryDice].SlotAssignedTo = SelectedPrimaryDice;
 				if (!PutDiceRatherThanSwap)
 				{
-					localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[num].SlotAssignedTo = -1;
+					localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[outgoingDiceIndex].SlotAssignedTo = -1;
 				}
 				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.SetActiveDiceList_FourTypes_FromDiceStatus();
 			}
@@ -616,9 +616,9 @@ namespace PixelDice
 		public void UnassignActiveDice(Dice[] PrimaryDiceList, Player localplayer, int SelectedLocalPlayerID, int SelectedPetMonsterControllerID)
 		{
 			int SelectedPrimaryDice = -1;
-			int num = -1;
-			int num2 = 0;
-			this.GetSelectedDiceIndexes(PrimaryDiceList, out SelectedPrimaryDice, out num);
+			int spareDiceIndex = -1;
+			int lockedDiceCount = 0;
+			this.GetSelectedDiceIndexes(PrimaryDiceList, out SelectedPrimaryDice, out spareDiceIndex);
 			SelectedPrimaryDice = Customization_DiceSwapButtons.IDofDiceinChatracterListForThisButtonID[0];
 			if (Game1.HeroSelectedForCustomizationRatherThanMonster)
 			{
@@ -626,13 +626,13 @@ namespace PixelDice
 				{
 					if (localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[i].SlotAssignedTo == SelectedPrimaryDice)
 					{
-						num = i;
+						spareDiceIndex = i;
 					}
 				}
-				localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[num].dicestatus = DiceStatus.Unlocked_And_Built;
-				localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[num].SlotAssignedTo = -1;
+				localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[spareDiceIndex].dicestatus = DiceStatus.Unlocked_And_Built;
+				localplayer.heroes[SelectedLocalPlayerID].battledata.sDiceStatus[spareDiceIndex].SlotAssignedTo = -1;
 				localplayer.heroes[SelectedLocalPlayerID].battledata.SetActiveDiceList_FourTypes_FromDiceStatus();
-				num2 = localplayer.heroes[SelectedLocalPlayerID].battledata.NumberOfDiceLockedToCharacter;
+				lockedDiceCount = localplayer.heroes[SelectedLocalPlayerID].battledata.NumberOfDiceLockedToCharacter;
 			}
 			else
 			{
@@ -640,21 +640,21 @@ namespace PixelDice
 				{
 					if (localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[j].SlotAssignedTo == SelectedPrimaryDice)
 					{
-						num = j;
+						spareDiceIndex = j;
 					}
 				}
-				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[num].dicestatus = DiceStatus.Unlocked_And_Built;
-				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[num].SlotAssignedTo = -1;
+				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[spareDiceIndex].dicestatus = DiceStatus.Unlocked_And_Built;
+				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.sDiceStatus[spareDiceIndex].SlotAssignedTo = -1;
 				localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.SetActiveDiceList_FourTypes_FromDiceStatus();
-				num2 = localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.NumberOfDiceLockedToCharacter;
+				lockedDiceCount = localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.NumberOfDiceLockedToCharacter;
 			}
 			PrimaryDiceList[SelectedPrimaryDice].dicetype = DiceType.EmptySlot;
-			bool flag = false;
+			bool lerpStarted = false;
 			for (int k = 0; k < this.visuallerpingDice.Length; k++)
 			{
-				if (!flag)
+				if (!lerpStarted)
 				{
-					flag = this.visuallerpingDice[k].SetUpNewLerpingDice(PrimaryDiceList[SelectedPrimaryDice], this.CustomDiceListForSelectedCharacter[num]);
+					lerpStarted = this.visuallerpingDice[k].SetUpNewLerpingDice(PrimaryDiceList[SelectedPrimaryDice], this.CustomDiceListForSelectedCharacter[spareDiceIndex]);
 				}
 			}
 		}
