@@ -104,11 +104,11 @@ internal class CharacterSelectIcon: GameObject
 	/// </summary>
 	public void SetUpLockedInfo()
 	{
-		float num = 300f;
-		LocationAndScale.X = num;
-		TargetLocationAndScale.X = num;
-		vLocation.X = num;
-		OriginalGridLocation.X = num;
+		float pinnedX = 300f;
+		LocationAndScale.X = pinnedX;
+		TargetLocationAndScale.X = pinnedX;
+		vLocation.X = pinnedX;
+		OriginalGridLocation.X = pinnedX;
 	}
 
 	public float GetMonsterPortraitScale()
@@ -116,9 +116,8 @@ internal class CharacterSelectIcon: GameObject
 		// This fits DrawRect inside a square with sides of Largescale * 9, keeping its aspect
 		// ratio. For example, an 18x9 rect gives min(L*9/18, L*9/9) = L*0.5, so the wider side
 		// decides.
-		float num = CharacterSelect.Largescale * 9f;
-		float num2 = Math.Min(num / (float)DrawRect.Width, num / (float)DrawRect.Height);
-		return num2;
+		float boxSize = CharacterSelect.Largescale * 9f;
+		return Math.Min(boxSize / (float)DrawRect.Width, boxSize / (float)DrawRect.Height);
 	}
 
 	public void SetUpProgressBarForLockedHero(int HeroIndex)
@@ -378,12 +377,12 @@ internal class CharacterSelectIcon: GameObject
 
 	public void DrawCharacterSelectIcon(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Vector2 Offset, SpriteFont GameFont, Player localplayer, int selectedHeroID, bool ForceColour = false, bool ForceSelected = false)
 	{
-		float num = 1f;
+		float scaleMultiplier = 1f;
 		// Portrait mode draws only the sprite and the full stamina bar, then returns. It skips the
 		// boost button, the frames and the exclaim marker.
 		if (PortraitMode)
 		{
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * Game1.ScreenRationReductionMultiplier.Y * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, GetColour(), DrawOrigin);
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * Game1.ScreenRationReductionMultiplier.Y * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, GetColour(), DrawOrigin);
 			if (HasStaminaTimer)
 			{
 				DrawStaminaTime(localplayer, pointspritebatch, GameFont, vLocation + Offset, this, SpriteSheet, selectedHeroID);
@@ -395,12 +394,12 @@ internal class CharacterSelectIcon: GameObject
 			BoostButton.DrawBoostButton(pointspritebatch, GameFont, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 24f);
 		}
 		// The small face is clipped to at most 10x10 and centred in a 10x10 cell. For example, a
-		// 7x7 rect gives num4 = floor(1.5) = 1 and num5 = ceil(1.5) = 2, so the origin is (4, 3).
+		// 7x7 rect gives faceInsetX = floor(1.5) = 1 and faceInsetY = ceil(1.5) = 2, so the origin is (4, 3).
 		// An odd leftover goes left on X and downward on Y.
-		int num2 = Math.Min(DrawRect.Width, 10);
-		int num3 = Math.Min(DrawRect.Height, 10);
-		int num4 = (int)Math.Floor((float)(10 - num2) * 0.5f);
-		int num5 = (int)Math.Ceiling((float)(10 - num3) * 0.5f);
+		int faceWidth = Math.Min(DrawRect.Width, 10);
+		int faceHeight = Math.Min(DrawRect.Height, 10);
+		int faceInsetX = (int)Math.Floor((float)(10 - faceWidth) * 0.5f);
+		int faceInsetY = (int)Math.Ceiling((float)(10 - faceHeight) * 0.5f);
 		if (MonsterPortraitMode)
 		{
 			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 0f, true, HighResFrameRect, fAlpha * 0.7f * CharacterSelect.AlphaOverrideForIcons.fAlpha, CharacterSelect.SlowerFlashingForSelect.GetColour(), new Vector2(12f, 12f));
@@ -410,21 +409,21 @@ internal class CharacterSelectIcon: GameObject
 			}
 			// The sprite is anchored at its bottom centre and pushed down by 5 * Largescale, so it
 			// stands inside the high-res frame.
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
 			if (DrawWithOverLay)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * num, 0f, true, HiResOverlayRectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * scaleMultiplier, 0f, true, HiResOverlayRectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
 			}
 		}
 		else if (ComingSoon)
 		{
 			if (HotSelected)
 			{
-				DrawFrame(HDFrame: false, 2, 3, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+				DrawFrame(HDFrame: false, 2, 3, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 			}
 			else
 			{
-				DrawFrame(HDFrame: false, 0, 3, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+				DrawFrame(HDFrame: false, 0, 3, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 			}
 		}
 		else if (LockedCharacter)
@@ -433,62 +432,62 @@ internal class CharacterSelectIcon: GameObject
 			{
 				if (HotSelected)
 				{
-					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 				}
 				else
 				{
-					DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+					DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 				}
 				// The locked active slot draws its padlock at half brightness. The overlay below
 				// is also dimmed by half to match.
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
 				if (DrawWithOverLay)
 				{
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, DrawRect.Width, DrawRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(8f, 8f));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * scaleMultiplier, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, DrawRect.Width, DrawRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(8f, 8f));
 				}
 			}
 			else if (HotSelected)
 			{
 				if (IconType == CharacterSelectIconType.BackUpMonsterSlotPremium)
 				{
-					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.Goldenrod, new Vector2(8f, 8f));
+					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.Goldenrod, new Vector2(8f, 8f));
 				}
 				else
 				{
-					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
+					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.7f * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
 				}
 			}
 			else if (IconType == CharacterSelectIconType.BackUpMonster_Locked)
 			{
-				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
+				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(8f, 8f));
 			}
 			else if (IconType == CharacterSelectIconType.BackUpMonsterSlotPremium)
 			{
-				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 				// A premium slot that is not selected draws its gold padlock at half alpha.
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.5f, Color.Goldenrod, new Vector2(8f, 8f));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.5f, Color.Goldenrod, new Vector2(8f, 8f));
 			}
 			else
 			{
-				DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * num, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
+				DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * 0.5f * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(8f, 8f));
 			}
 		}
 		else if (HotSelected)
 		{
-			DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-			Rectangle rectangle = new Rectangle(DrawRect.X, DrawRect.Y, num2, num3);
+			DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
+			Rectangle faceRect = new Rectangle(DrawRect.X, DrawRect.Y, faceWidth, faceHeight);
 			if (OverrideSmallRect)
 			{
-				rectangle = OverrideSMallFaceDrawRectangle;
+				faceRect = OverrideSMallFaceDrawRectangle;
 			}
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - num4, 5 - num5));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, faceRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - faceInsetX, 5 - faceInsetY));
 			if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle.Width, rectangle.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - num4, 5 - num5));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, faceRect.Width, faceRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - faceInsetX, 5 - faceInsetY));
 			}
 			if (HasStaminaTimer)
 			{
@@ -497,16 +496,16 @@ internal class CharacterSelectIcon: GameObject
 		}
 		else if (Selected)
 		{
-			DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
-			Rectangle rectangle2 = new Rectangle(DrawRect.X, DrawRect.Y, num2, num3);
+			DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
+			Rectangle faceRect = new Rectangle(DrawRect.X, DrawRect.Y, faceWidth, faceHeight);
 			if (OverrideSmallRect)
 			{
-				rectangle2 = OverrideSMallFaceDrawRectangle;
+				faceRect = OverrideSMallFaceDrawRectangle;
 			}
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle2, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - num4, 5 - num5));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, faceRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(5 - faceInsetX, 5 - faceInsetY));
 			if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle2.Width, rectangle2.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - num4, 5 - num5));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, faceRect.Width, faceRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(5 - faceInsetX, 5 - faceInsetY));
 			}
 			if (HasStaminaTimer)
 			{
@@ -518,27 +517,27 @@ internal class CharacterSelectIcon: GameObject
 			// A locked active slot draws no face in this branch, only the frame.
 			if (IconType != CharacterSelectIconType.MonsterSlotActiveLocked)
 			{
-				Rectangle rectangle3 = new Rectangle(DrawRect.X, DrawRect.Y, num2, num3);
+				Rectangle faceRect = new Rectangle(DrawRect.X, DrawRect.Y, faceWidth, faceHeight);
 				if (OverrideSmallRect)
 				{
-					rectangle3 = OverrideSMallFaceDrawRectangle;
+					faceRect = OverrideSMallFaceDrawRectangle;
 				}
 				// ForceColour draws the face at full brightness. Otherwise an unselected face is
 				// shown at half grey.
 				if (ForceColour)
 				{
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle3, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(1f, 1f, 1f), new Vector2(5 - num4, 5 - num5));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, faceRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(1f, 1f, 1f), new Vector2(5 - faceInsetX, 5 - faceInsetY));
 					if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 					{
-						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle3.Width, rectangle3.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - num4, 5 - num5));
+						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, faceRect.Width, faceRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - faceInsetX, 5 - faceInsetY));
 					}
 				}
 				else
 				{
-					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, rectangle3, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(5 - num4, 5 - num5));
+					Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, faceRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(0.5f, 0.5f, 0.5f), new Vector2(5 - faceInsetX, 5 - faceInsetY));
 					if (DrawWithOverLay && IconType != CharacterSelectIconType.BackUpMonster_Empty)
 					{
-						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, rectangle3.Width, rectangle3.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - num4, 5 - num5));
+						Draw(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier, 0f, true, new Rectangle(OverlayRectangle.X, OverlayRectangle.Y, faceRect.Width, faceRect.Height), fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X * 0.5f, SecondaryColour.Y * 0.5f, SecondaryColour.Z * 0.5f), new Vector2(5 - faceInsetX, 5 - faceInsetY));
 					}
 				}
 			}
@@ -546,16 +545,16 @@ internal class CharacterSelectIcon: GameObject
 			{
 				if (ForceSelected)
 				{
-					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+					DrawFrame(HDFrame: false, 2, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 				}
 				else
 				{
-					DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+					DrawFrame(HDFrame: false, 1, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 				}
 			}
 			else
 			{
-				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * num);
+				DrawFrame(HDFrame: false, 0, 0, pointspritebatch, SpriteSheet, vLocation + Offset, this, scale * scaleMultiplier);
 			}
 			if (HasStaminaTimer)
 			{
@@ -565,7 +564,7 @@ internal class CharacterSelectIcon: GameObject
 		// The exclaim marker is only shown on the level select screen.
 		if (ExclaimSelected && CharacterSelect.characterSelectScreenMode == CharacterSlectScreenMode.LevelSelect)
 		{
-			Exclaimation_Yellow.DrawExclaim(pointspritebatch, SpriteSheet, vLocation + Offset, scale * num);
+			Exclaimation_Yellow.DrawExclaim(pointspritebatch, SpriteSheet, vLocation + Offset, scale * scaleMultiplier);
 		}
 	}
 
@@ -573,7 +572,7 @@ internal class CharacterSelectIcon: GameObject
 	{
 		if (!Game1.Feature_SP_Stamina_Disabled)
 		{
-			float num = 248f;
+			float barWidth = 248f;
 			float spacer = 2f;
 			// Whenever single-player lives are below the maximum, the refreshed flag is cleared
 			// before it is read.
@@ -584,14 +583,14 @@ internal class CharacterSelectIcon: GameObject
 			if (localplayer.Refreshed_WithBattleStamina)
 			{
 				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(255f, 56f), 0f, true, Game1.WhitePixelRect, 1f, new Color(0, 226, 255), new Vector2(0.5f, 0.5f));
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(num, 48f), 0f, true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
-				DrawStaminaLives(num, pointspritebatch, SpriteSheet, Location, localplayer, GameFont, anygameobject, spacer, selectedHeroID, HeroID_ifthisisahero, IncudeFatugueInString: true);
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(barWidth, 48f), 0f, true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
+				DrawStaminaLives(barWidth, pointspritebatch, SpriteSheet, Location, localplayer, GameFont, anygameobject, spacer, selectedHeroID, HeroID_ifthisisahero, IncudeFatugueInString: true);
 			}
 			else
 			{
 				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(255f, 56f), 0f, true, Game1.WhitePixelRect, 1f, new Color(0, 226, 255), new Vector2(0.5f, 0.5f));
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(num, 48f), 0f, true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
-				DrawStaminaLives(num, pointspritebatch, SpriteSheet, Location, localplayer, GameFont, anygameobject, spacer, selectedHeroID, HeroID_ifthisisahero, IncudeFatugueInString: true);
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset), new Vector2(barWidth, 48f), 0f, true, Game1.WhitePixelRect, 1f, new Color(59, 86, 125), new Vector2(0.5f, 0.5f));
+				DrawStaminaLives(barWidth, pointspritebatch, SpriteSheet, Location, localplayer, GameFont, anygameobject, spacer, selectedHeroID, HeroID_ifthisisahero, IncudeFatugueInString: true);
 			}
 		}
 	}
@@ -602,18 +601,18 @@ internal class CharacterSelectIcon: GameObject
 		{
 			// Each life gets an equal slice of the bar. With a bar width of 248 and 5 lives, each
 			// slice is 49.6 wide and the first centre lies at -124 + 24.8 = -99.2.
-			float num = BarWidth / (float)GameBalanceStats.StaminaLives;
+			float lifeSliceWidth = BarWidth / (float)GameBalanceStats.StaminaLives;
 			anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f - 13f), new Vector2(BarWidth, 12f), 0f, true, Game1.WhitePixelRect, 1f, new Color(10, 10, 80), new Vector2(0.5f, 0.5f));
-			Color val = new Color(10, 120, 10);
+			Color lifeColour = new Color(10, 120, 10);
 			for (int i = 0; i < GameBalanceStats.StaminaLives; i++)
 			{
 				// After the first empty life, this colour stays black for every remaining slot.
 				if (i >= Player.StaminaLifeCount_SinglePlayer)
 				{
-					val = Color.Black;
+					lifeColour = Color.Black;
 				}
 				// Each slice is shrunk by spacer so that a gap shows between the segments.
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f) + new Vector2(num * (float)GameBalanceStats.StaminaLives * -0.5f + num * 0.5f, -13f) + new Vector2(num * (float)i, 0f), new Vector2(num - spacer, 8f), 0f, true, Game1.WhitePixelRect, 1f, val, new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f) + new Vector2(lifeSliceWidth * (float)GameBalanceStats.StaminaLives * -0.5f + lifeSliceWidth * 0.5f, -13f) + new Vector2(lifeSliceWidth * (float)i, 0f), new Vector2(lifeSliceWidth - spacer, 8f), 0f, true, Game1.WhitePixelRect, 1f, lifeColour, new Vector2(0.5f, 0.5f));
 			}
 			if (IncudeFatugueInString)
 			{
@@ -645,7 +644,7 @@ internal class CharacterSelectIcon: GameObject
 		// The origin is half of the 12x12 frame, so the frame is centred on Location. The HD frame
 		// uses 12,12 for its 24x24 rect.
 		Vector2 origin = new Vector2(6f, 6f);
-		Color val = new Color(0.7f, 0.7f, 0.7f);
+		Color symbolColour = new Color(0.7f, 0.7f, 0.7f);
 		if (HDFrame)
 		{
 			frameRect = HighResFrameRect;
@@ -682,21 +681,21 @@ internal class CharacterSelectIcon: GameObject
 			{
 				ThisScale *= 1.3f;
 			}
-			val = Color.White;
+			symbolColour = Color.White;
 		}
 		if (Empty_Exclaim_Locked_QuestionMark == 1)
 		{
 			// The exclaim is tinted with the frame colour, unlike the padlock and question mark,
-			// which use val.
+			// which use symbolColour.
 			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, true, ExclaimRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, new Vector2((float)ExclaimRect.Width * 0.5f, (float)ExclaimRect.Height * 0.5f));
 		}
 		else if (Empty_Exclaim_Locked_QuestionMark == 2)
 		{
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.5f, 0f, true, Dice.PadlockRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, val, new Vector2((float)(Dice.PadlockRect.Width - 1) * 0.5f, (float)((float)Dice.PadlockRect.Height * 0.5f)));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.5f, 0f, true, Dice.PadlockRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, symbolColour, new Vector2((float)(Dice.PadlockRect.Width - 1) * 0.5f, (float)((float)Dice.PadlockRect.Height * 0.5f)));
 		}
 		else if (Empty_Exclaim_Locked_QuestionMark == 3)
 		{
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.26f, 0f, true, MonsterPediaMonster.QuestionMarkRectangle, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, val, new Vector2((float)MonsterPediaMonster.QuestionMarkRectangle.Width * 0.5f, (float)MonsterPediaMonster.QuestionMarkRectangle.Height * 0.5f));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.26f, 0f, true, MonsterPediaMonster.QuestionMarkRectangle, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, symbolColour, new Vector2((float)MonsterPediaMonster.QuestionMarkRectangle.Width * 0.5f, (float)MonsterPediaMonster.QuestionMarkRectangle.Height * 0.5f));
 		}
 	}
 }
