@@ -12,16 +12,16 @@ namespace PixelDice
         internal static void CheckDiceSlotsUnlocked(BattleData battledata, out string st, out string st2, Hero hero, bool isHero, int SelectedMonsterControllerID, int DiceSlotLevel)
         {
             //Explanation: checks which level unlocks this primary dice slot (max 15, 0-14)
-            int num3 = 0;
+            int unlockLevel = 0;
             // For pets, SelectedMonsterControllerID must be a valid index into hero.PetMonsters.
             if (isHero)
             {
                 //We check the hero
-                num3 = GetDiceSlotUnlockLevel(DiceSlotLevel, isHero, hero, SelectedMonsterControllerID); }
+                unlockLevel = GetDiceSlotUnlockLevel(DiceSlotLevel, isHero, hero, SelectedMonsterControllerID); }
             else
             {
                 //we check the hero's pet monster
-                num3 = GetDiceSlotUnlockLevel(DiceSlotLevel, isHero, hero.PetMonsters[SelectedMonsterControllerID].petmonster, SelectedMonsterControllerID);
+                unlockLevel = GetDiceSlotUnlockLevel(DiceSlotLevel, isHero, hero.PetMonsters[SelectedMonsterControllerID].petmonster, SelectedMonsterControllerID);
             }
 
             //WE set "Reached This Rank"
@@ -29,7 +29,7 @@ namespace PixelDice
 
             // The tooltip shows the unlock level straight after text 1468, e.g. "<1468 text>10"
             // for level 10.
-            st2 = Localization.GetText(1468) + num3;
+            st2 = Localization.GetText(1468) + unlockLevel;
         }
         /// <summary>
         /// Same with backup
@@ -37,16 +37,16 @@ namespace PixelDice
         internal static void CheckBackUpDiceUnlcoked(BattleData battledata, out string st, out string st2, Hero hero, bool isHero, int SelectedMonsterControllerID, int DiceSlotLevel)
         {
             //Explanation: checks which level unlocks this backup dice slot (max 15, 0-14)
-            int num3 = 0;
+            int unlockLevel = 0;
             // No pet index is passed, so a monster lookup falls back to
             // CharacterSelect.SelectedPetMonsterControllerID.
-            num3 = GetDefaultBackUpDiceSlotUnlockLevel(DiceSlotLevel, isHero, hero); 
+            unlockLevel = GetDefaultBackUpDiceSlotUnlockLevel(DiceSlotLevel, isHero, hero); 
 
             // Opening this tooltip always plays the wrong-button sound, whatever the unlock level.
             Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Wrong);
             //We tell our dicetooltip that we missed it
             st = Localization.GetText(1467);
-            st2 = Localization.GetText(1468) + num3;
+            st2 = Localization.GetText(1468) + unlockLevel;
         }
 
         /// <summary>
@@ -55,19 +55,19 @@ namespace PixelDice
         /// </summary>
         public static int GetDefaultBackUpDiceSlotUnlockLevel(int DiceLevel, bool isHero, Hero hero, int SeletectedPetMonsterController = -100)
         {
-            int num = 0;
+            int unlockLevel = 0;
             if (SeletectedPetMonsterController == -100) { SeletectedPetMonsterController = CharacterSelect.SelectedPetMonsterControllerID; }
 
             if (isHero)
             {
                 //We 1st check the custom levels of this hero
-                num = DoesThisHeroHaveCustomLevels(hero.herotype, DiceLevel); 
+                unlockLevel = DoesThisHeroHaveCustomLevels(hero.herotype, DiceLevel); 
                 // 0 means the hero has no custom value. A custom -1 is not 0, so it is kept as it
                 // is.
-                if (num==0)
+                if (unlockLevel==0)
                 {
                     //Get default if nothing changed
-                    num = GetDefaultBackUpDIceSlotsUlockLevelsForHero(DiceLevel);
+                    unlockLevel = GetDefaultBackUpDIceSlotsUlockLevelsForHero(DiceLevel);
                 }
             }
             else
@@ -75,9 +75,9 @@ namespace PixelDice
                 //We calculate the cost set for the monster
                 int CostSetForMonster = GetUnlockLevelForMonster(hero.PetMonsters[SeletectedPetMonsterController]);
                 //Fetch
-                num = GetDefaultBackUpDIceSlotsUlockLevelsForMonster(CostSetForMonster, DiceLevel);
+                unlockLevel = GetDefaultBackUpDIceSlotsUlockLevelsForMonster(CostSetForMonster, DiceLevel);
             }
-            return num;
+            return unlockLevel;
         }
 
         /// <summary>
@@ -86,23 +86,23 @@ namespace PixelDice
         internal static int GetDefaultBackUpDIceSlotsUlockLevelsForHero(int DiceLevel)
         {
             //These are hardcoded:
-            int num3 = 0;
-            if (DiceLevel == 0) num3 = 2;
-            if (DiceLevel == 1) num3 = 4; 
-            if (DiceLevel == 2) num3 = 6; 
-            if (DiceLevel == 3) num3 = 8;
-            if (DiceLevel == 4) num3 = 10; 
-            if (DiceLevel == 5) num3 = 12;
-            if (DiceLevel == 6) num3 = 15; 
-            if (DiceLevel == 7) num3 = 20;
-            if (DiceLevel == 8) num3 = 25;
-            if (DiceLevel == 9) num3 = 30; 
-            if (DiceLevel == 10) num3 = 40; 
-            if (DiceLevel == 11) num3 = 50; 
-            if (DiceLevel == 12) num3 = 65; 
-            if (DiceLevel == 13) num3 = 80; 
-            if (DiceLevel == 14) num3 = 99;
-            return num3;
+            int unlockLevel = 0;
+            if (DiceLevel == 0) unlockLevel = 2;
+            if (DiceLevel == 1) unlockLevel = 4; 
+            if (DiceLevel == 2) unlockLevel = 6; 
+            if (DiceLevel == 3) unlockLevel = 8;
+            if (DiceLevel == 4) unlockLevel = 10; 
+            if (DiceLevel == 5) unlockLevel = 12;
+            if (DiceLevel == 6) unlockLevel = 15; 
+            if (DiceLevel == 7) unlockLevel = 20;
+            if (DiceLevel == 8) unlockLevel = 25;
+            if (DiceLevel == 9) unlockLevel = 30; 
+            if (DiceLevel == 10) unlockLevel = 40; 
+            if (DiceLevel == 11) unlockLevel = 50; 
+            if (DiceLevel == 12) unlockLevel = 65; 
+            if (DiceLevel == 13) unlockLevel = 80; 
+            if (DiceLevel == 14) unlockLevel = 99;
+            return unlockLevel;
         }
 
         /// <summary>
@@ -114,12 +114,12 @@ namespace PixelDice
             //Explanation: we check whether we want to overwrite the level requirements for this hero
 
             //These are hardcoded:
-            int num3 = 0;
+            int unlockLevel = 0;
             if (herotype == HeroType.Adventurer)
             {
-                switch (DiceLevel) { case 0: num3 = -1; break; case 1: num3 = -1; break; case 2: num3 = 4; break; case 3: num3 = 6; break; case 4: num3 = 8; break; case 5: num3 = 10; break; case 6: num3 = 15; break; case 7: num3 = 20; break; case 8: num3 = 25; break; case 9: num3 = 30; break; case 10: num3 = 40; break; case 11: num3 = 50; break; case 12: num3 = 65; break; case 13: num3 = 80; break; case 14: num3 = 99; break; }
+                switch (DiceLevel) { case 0: unlockLevel = -1; break; case 1: unlockLevel = -1; break; case 2: unlockLevel = 4; break; case 3: unlockLevel = 6; break; case 4: unlockLevel = 8; break; case 5: unlockLevel = 10; break; case 6: unlockLevel = 15; break; case 7: unlockLevel = 20; break; case 8: unlockLevel = 25; break; case 9: unlockLevel = 30; break; case 10: unlockLevel = 40; break; case 11: unlockLevel = 50; break; case 12: unlockLevel = 65; break; case 13: unlockLevel = 80; break; case 14: unlockLevel = 99; break; }
             }
-            return num3;
+            return unlockLevel;
         }
 
         /// <summary>
