@@ -195,8 +195,7 @@ namespace PixelDice
 		/// </summary>
 		private void SetTimer()
 		{
-			float num = 1f / (float)this.ActiveFadeOut.Length;
-			this.Timer += num;
+			this.Timer += 1f / (float)this.ActiveFadeOut.Length;
 			this.Timer = Math.Min(0.1f, this.Timer);
 		}
 
@@ -218,10 +217,10 @@ namespace PixelDice
 				// below zero stops several dice in that same frame.
 				while (this.Timer < 0f)
 				{
-					bool flag = false;
+					bool diceStopped = false;
 					for (int i = 0; i < this.ActiveFadeOut.Length; i++)
 					{
-						if (!flag && !this.ActiveFadeOut[i])
+						if (!diceStopped && !this.ActiveFadeOut[i])
 						{
 							this.ActiveFadeOut[i] = true;
 							if (this.captureDice[i].dice.rolling)
@@ -238,14 +237,14 @@ namespace PixelDice
 									Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Select);
 									this.SoundEffectCoolDown = 0.2f;
 								}
-								flag = true;
+								diceStopped = true;
 								this.SetTimer();
 							}
 						}
 					}
 					// No rolling die was left, so this is the stopped phase; the flags are cleared
 					// because UpdateStoppedDice reuses the same array.
-					if (!flag)
+					if (!diceStopped)
 					{
 						this.Timer = 0f;
 						this.DiceHaveStopped = true;
@@ -266,20 +265,20 @@ namespace PixelDice
 		private void UpdateStoppedDice(float DeltaTime, Player localplayer, CaptureDiceHealthBars capturehealthbars)
 		{
 			this.Timer -= DeltaTime;
-			bool flag = false;
+			bool diceDied = false;
 			if (this.Timer < 0f)
 			{
 				while (this.Timer < 0f)
 				{
-					flag = false;
+					diceDied = false;
 					for (int i = 0; i < this.ActiveFadeOut.Length; i++)
 					{
-						if (!flag && !this.ActiveFadeOut[i])
+						if (!diceDied && !this.ActiveFadeOut[i])
 						{
 							this.ActiveFadeOut[i] = true;
 							// Each stopped die hits the defence once, one die per timer tick; the
 							// game is won as soon as the defence target reaches zero or below.
-							flag = this.captureDice[i].CheckDeath(capturehealthbars);
+							diceDied = this.captureDice[i].CheckDeath(capturehealthbars);
 							if (CaptureDiceHealthBars.numberlerp.CurrentTargetValue_DoNotDraw <= 0)
 							{
 								this.GameComplete = true;
@@ -289,7 +288,7 @@ namespace PixelDice
 							}
 						}
 					}
-					if (!flag)
+					if (!diceDied)
 					{
 						this.Timer = 0f;
 					}
@@ -297,17 +296,17 @@ namespace PixelDice
 				}
 				// All dice have been checked. If any are still alive, the player gets a new button
 				// to go on; if none are and defence remains, the player has lost.
-				if (!flag && !this.LerpingDiceOff)
+				if (!diceDied && !this.LerpingDiceOff)
 				{
-					bool flag2 = false;
+					bool anyDiceAlive = false;
 					for (int j = 0; j < this.captureDice.Length; j++)
 					{
 						if (this.captureDice[j].DiceIsAlive)
 						{
-							flag2 = true;
+							anyDiceAlive = true;
 						}
 					}
-					if (flag2)
+					if (anyDiceAlive)
 					{
 						this.capturebutton = new MonsterCapture_ButtonManager();
 						this.capturebutton.SetUpCaptureGameButton(localplayer, false);
@@ -362,13 +361,13 @@ namespace PixelDice
 			{
 				while (this.Timer < 0f)
 				{
-					bool flag = false;
+					bool diceFadedIn = false;
 					for (int i = 0; i < this.ActiveFadeOut.Length; i++)
 					{
-						if (!this.ActiveFadeOut[i] && !flag)
+						if (!this.ActiveFadeOut[i] && !diceFadedIn)
 						{
 							Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Select);
-							flag = true;
+							diceFadedIn = true;
 							this.ActiveFadeOut[i] = true;
 							this.captureDice[i].dice.SetAlpha(false, 0.05f, 1f, 0f);
 							// The defence total comes only from this intro: die count times
@@ -376,7 +375,7 @@ namespace PixelDice
 							CaptureDiceHealthBars.numberlerp.AddOrRemoveValue(GameBalanceStats.DefenceDice_ValuePerCaptureDice);
 						}
 					}
-					if (!flag)
+					if (!diceFadedIn)
 					{
 						this.AllFadesComplete = true;
 						this.Timer = 0f;
@@ -396,22 +395,22 @@ namespace PixelDice
 
 		public void DrawCaptureManager(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont, Game1 Game1Instance)
 		{
-			Vector2 vector = new Vector2(0f, this.EntireGridLerper.Value);
+			Vector2 gridOffset = new Vector2(0f, this.EntireGridLerper.Value);
 			float pixelScale = Game1.PixelScale;
 			// The dark blue square is drawn two pixel units larger than the black one drawn after
 			// it, which leaves a border.
-			this.GridBG.Draw(pointspritebatch, SpriteSheet, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + vector, new Vector2(Game1.ReferenceScreenRes.X * 0.45f + pixelScale * 2f, Game1.ReferenceScreenRes.X * 0.45f + pixelScale * 2f), 0f, true, Game1.WhitePixelRect, 0.6f, Color.DarkBlue);
-			this.GridBG.Draw(pointspritebatch, SpriteSheet, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + vector, new Vector2(Game1.ReferenceScreenRes.X * 0.45f, Game1.ReferenceScreenRes.X * 0.45f), 0f, true, Game1.WhitePixelRect, 0.6f, Color.Black);
+			this.GridBG.Draw(pointspritebatch, SpriteSheet, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + gridOffset, new Vector2(Game1.ReferenceScreenRes.X * 0.45f + pixelScale * 2f, Game1.ReferenceScreenRes.X * 0.45f + pixelScale * 2f), 0f, true, Game1.WhitePixelRect, 0.6f, Color.DarkBlue);
+			this.GridBG.Draw(pointspritebatch, SpriteSheet, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + gridOffset, new Vector2(Game1.ReferenceScreenRes.X * 0.45f, Game1.ReferenceScreenRes.X * 0.45f), 0f, true, Game1.WhitePixelRect, 0.6f, Color.Black);
 			for (int i = 0; i < this.captureDice.Length; i++)
 			{
-				this.captureDice[i].DrawCaptireDice(pointspritebatch, SpriteSheet, this.TopLeftOffset + vector, new Vector2(0f, this.LiveDiceLerper.Value), GameFont, Game1Instance);
+				this.captureDice[i].DrawCaptireDice(pointspritebatch, SpriteSheet, this.TopLeftOffset + gridOffset, new Vector2(0f, this.LiveDiceLerper.Value), GameFont, Game1Instance);
 			}
 			if (this.CreatingOpponentDiceIntro)
 			{
-				TextFunctions.DrawJustifiedText(Localization.GetText(1771), 8f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + vector + new Vector2(0f, -60f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
-				TextFunctions.DrawJustifiedText(Localization.GetText(1772), 8f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + vector + new Vector2(0f, 0f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
-				TextFunctions.DrawJustifiedText(Localization.GetText(1773) + GameBalanceStats.DefenceDice_ValuePerCaptureDice, 4f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + vector + new Vector2(0f, 50f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
-				TextFunctions.DrawJustifiedText(Localization.GetText(1773) + GameBalanceStats.DefenceDice_ValuePerCaptureDice, 4f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + vector + new Vector2(0f, 50f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
+				TextFunctions.DrawJustifiedText(Localization.GetText(1771), 8f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + gridOffset + new Vector2(0f, -60f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
+				TextFunctions.DrawJustifiedText(Localization.GetText(1772), 8f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + gridOffset + new Vector2(0f, 0f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
+				TextFunctions.DrawJustifiedText(Localization.GetText(1773) + GameBalanceStats.DefenceDice_ValuePerCaptureDice, 4f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + gridOffset + new Vector2(0f, 50f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
+				TextFunctions.DrawJustifiedText(Localization.GetText(1773) + GameBalanceStats.DefenceDice_ValuePerCaptureDice, 4f * Sengine.ScreenRationReductionMultiplier.Y, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, Game1.ReferenceScreenRes.Y * 0.55f) + gridOffset + new Vector2(0f, 50f), Color.Goldenrod, this.OpponentIntroText.fAlpha, GameFont, pointspritebatch, true, true);
 			}
 			else
 			{
