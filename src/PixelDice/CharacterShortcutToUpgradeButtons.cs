@@ -100,20 +100,20 @@ namespace PixelDice
 		{
 			if (IsEnabled == true)
 			{
-				float num = 1f;
+				float alphaMultiplier = 1f;
 				Color whitePixelColour = new Color(FramedButton.MainButtonColourBlue.X, FramedButton.MainButtonColourBlue.Y, FramedButton.MainButtonColourBlue.Z);
 				if (CanBeActivated == false)
 				{
-					num = 0.5f;
+					alphaMultiplier = 0.5f;
 					whitePixelColour = new Color(0.8f, 0.2f, 0.2f);
 				}
 				// The button is placed at X 900, lined up with the caller's text row.
 				vLocation = new Vector2(900f, VerticalLocationOfString - 5f);
 				
-				Draw(pointspritebatch, SpriteSheet, vLocation, ButtonSIze + new Vector2(5f, 5f), 0f, true, Game1.WhitePixelRect, 1f * num, new Color(FramedButton.MainButtonColourPaleBlue.X, FramedButton.MainButtonColourPaleBlue.Y, FramedButton.MainButtonColourPaleBlue.Z), new Vector2(0.5f, 0.5f));
-				Draw(pointspritebatch, SpriteSheet, vLocation, ButtonSIze, 0f, true, Game1.WhitePixelRect, 1f * num, whitePixelColour, new Vector2(0.5f, 0.5f));
+				Draw(pointspritebatch, SpriteSheet, vLocation, ButtonSIze + new Vector2(5f, 5f), 0f, true, Game1.WhitePixelRect, 1f * alphaMultiplier, new Color(FramedButton.MainButtonColourPaleBlue.X, FramedButton.MainButtonColourPaleBlue.Y, FramedButton.MainButtonColourPaleBlue.Z), new Vector2(0.5f, 0.5f));
+				Draw(pointspritebatch, SpriteSheet, vLocation, ButtonSIze, 0f, true, Game1.WhitePixelRect, 1f * alphaMultiplier, whitePixelColour, new Vector2(0.5f, 0.5f));
 
-				Draw(pointspritebatch, SpriteSheet, vLocation, scale, 0f, true, DrawRect, fAlpha * num, GetColour());
+				Draw(pointspritebatch, SpriteSheet, vLocation, scale, 0f, true, DrawRect, fAlpha * alphaMultiplier, GetColour());
 			}
 		}
 	}

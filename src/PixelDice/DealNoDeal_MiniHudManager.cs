@@ -49,12 +49,12 @@ namespace PixelDice
 
 		public void SetUpMiniHUDForNewPurchase()
 		{
-			int num;
+			int numberOfItems;
 			bool debugflag;
-			GameBalancing.GetTreasureChestSmashingStringandCost(TreasureRoom.NumberOfUnexplodedChests, TreasureRoom.NumberOfUnexplodedChests + TreasureRoom.NumberOfChestsDestroyed, out debugflag, out num);
+			GameBalancing.GetTreasureChestSmashingStringandCost(TreasureRoom.NumberOfUnexplodedChests, TreasureRoom.NumberOfUnexplodedChests + TreasureRoom.NumberOfChestsDestroyed, out debugflag, out numberOfItems);
 			// With a cost of zero or less no bar is built, and MiniHudHasBeenCreated keeps its old
 			// value.
-			if (num > 0)
+			if (numberOfItems > 0)
 			{
 				this.MiniStatuBar.SetUpNewMiniStatusBar(!this.NewxViewIsMoneyNotUncutDice, false, false);
 				this.MiniHudHasBeenCreated = true;

@@ -578,8 +578,8 @@ namespace PixelDice.AutoHint
             {
                 // Caps the count at the shards held. For example, 3 empty slots and 2 shards show
                 // 2.
-                int num = Math.Min(CaptureDiceEmptySlots, NumberOfShards);
-                TextFunctions.DrawJustifiedText(num + SEngine.Localization.Localization.GetText(1386),
+                int shownShardCount = Math.Min(CaptureDiceEmptySlots, NumberOfShards);
+                TextFunctions.DrawJustifiedText(shownShardCount + SEngine.Localization.Localization.GetText(1386),
 
 
                     3 * SEngine.Sengine.UltraWideSreenDownardsMultiplier,
