@@ -136,9 +136,8 @@ namespace PixelDice
         {
             for (int i = 0; i < DiceShardsByType.Length; i++)
             {
-                // Value 0 is compared as an int because it is the normal shard type. A shard type
-                // not listed in this chain keeps its earlier count.
-                if ((int)DiceShardsByType[i].ShardType == 0) { InventoyValues[i] = recipe_PlayerInventory.NormalShardCount; }
+                // A shard type not listed in this chain keeps its earlier count.
+                if (DiceShardsByType[i].ShardType == DiceShardType.normal) { InventoyValues[i] = recipe_PlayerInventory.NormalShardCount; }
                 else if (DiceShardsByType[i].ShardType == DiceShardType.rare) { InventoyValues[i] = recipe_PlayerInventory.RareShardCount; }
                 else if (DiceShardsByType[i].ShardType == DiceShardType.Ultra_Rare) { InventoyValues[i] = recipe_PlayerInventory.VeryRareShardCount; }
                 else if (DiceShardsByType[i].ShardType == DiceShardType.fire) { InventoyValues[i] = recipe_PlayerInventory.FireShardCount; }
