@@ -119,10 +119,10 @@ namespace PixelDice
                 // If there is no save file, an empty stream is uploaded.
                 if (store.FileExists("highscore"))
                 {
-                    using (IsolatedStorageFileStream isfsfs = new IsolatedStorageFileStream("highscore", FileMode.Open, store))
+                    using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream("highscore", FileMode.Open, store))
                     {
                         //allows background save to work if store is closed
-                        isfsfs.CopyTo(isfs);
+                        fileStream.CopyTo(isfs);
                     }
                 }
             }

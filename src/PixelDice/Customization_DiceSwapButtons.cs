@@ -480,7 +480,7 @@ namespace PixelDice
         /// </summary>
         public void NewDiceTap_LerpOffScreen(Dice[] PrimaryDiceList, Dice[] BackUpDiceList, bool backUpDiceSlotWasTappedRatherThanPrimary,bool ForceAutoTap=false)
         {
-            bool lp = true;
+            bool startLerp = true;
 
             if (LastActivatedDiceSlotTappedIndex != -1)
             {
@@ -494,7 +494,7 @@ namespace PixelDice
                             {
                                 if (ForceAutoTap == false)
                                 {
-                                    lp = false;
+                                    startLerp = false;
                                 }
                             }
                         }
@@ -510,7 +510,7 @@ namespace PixelDice
                             {
                                 if (ForceAutoTap == false)
                                 {
-                                    lp = false;
+                                    startLerp = false;
                                 }
                             }
                         }
@@ -519,7 +519,7 @@ namespace PixelDice
             }
 
 
-            if (lp == true)
+            if (startLerp == true)
             {
                 // The kind and index are stored before the animation so that a repeat tap during
                 // it is ignored.

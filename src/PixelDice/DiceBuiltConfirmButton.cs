@@ -33,7 +33,7 @@ namespace PixelDice
 
         public bool UpdateBackButton(Vector2[] MultiTouchTapArray, float DeltaTime)
         {
-            bool bb = false;
+            bool backPressed = false;
             if (ButtonActive == false)
             {
                 // A negative X marks no touch; the tap that activates the button is replaced with
@@ -46,10 +46,10 @@ namespace PixelDice
             }
             else
             {
-                bb = BackButton.UpdateButton(MultiTouchTapArray, DeltaTime);
+                backPressed = BackButton.UpdateButton(MultiTouchTapArray, DeltaTime);
             }
 
-            return bb;
+            return backPressed;
          
         }
 

@@ -4866,46 +4866,46 @@ GameFlags.DrawGrassInfront=false;
     private void SetUpDungeonSkyTypeFromActiveWorldZone()
     {
         Vector3 clr = Vector3.Zero;
-        Vector3 clr2 = Vector3.Zero;
+        Vector3 clrBottom = Vector3.Zero;
 
         if (WorldMap.ActiveAreainWorldMap == WorldMapZone.NearbyVillage)
         {
             clr = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_NearbyVillage[Game1.ActiveevelNow].SkyClr);
-            clr2 = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_NearbyVillage[Game1.ActiveevelNow].SkyClrBottom);
+            clrBottom = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_NearbyVillage[Game1.ActiveevelNow].SkyClrBottom);
         }
         else
         if (WorldMap.ActiveAreainWorldMap == WorldMapZone.ValleyofTombs)
         {            
             clr = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_ValleyOfTombs[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClr);
-            clr2 = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_ValleyOfTombs[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
+            clrBottom = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_ValleyOfTombs[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
         }
         else
             if (WorldMap.ActiveAreainWorldMap == WorldMapZone.CavesofHotFire)
             {
                 clr = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_CavesofHotFire[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClr);
-                clr2 = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_CavesofHotFire[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
+                clrBottom = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_CavesofHotFire[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
             }
             else
                 if (WorldMap.ActiveAreainWorldMap == WorldMapZone.ForestofTrees)
                 {
                     clr = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_ForestOfTrees[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClr);
-                    clr2 = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_ForestOfTrees[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
+                    clrBottom = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_ForestOfTrees[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
                 }
                 else
                     if (WorldMap.ActiveAreainWorldMap == WorldMapZone.Lake)
                     {
                         clr =BasicFunctions.ConvertXNAColourToVector3( Game1.DungeonDataArray_Lake[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClr);
-                        clr2 = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_Lake[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
+                        clrBottom = BasicFunctions.ConvertXNAColourToVector3(Game1.DungeonDataArray_Lake[Game1.ActiveevelNow - Game1.ActiveLevelAreaModifier].SkyClrBottom);
                     }
 
         if (DailyDungeon.DailyDungeonActive)
         {
             ColourConverter.GetColourToVector3FromIndex(DailyDungeonStringConverter.SkyColour, out clr);
-            ColourConverter.GetColourToVector3FromIndex(DailyDungeonStringConverter.SkyColourBase, out clr2);
+            ColourConverter.GetColourToVector3FromIndex(DailyDungeonStringConverter.SkyColourBase, out clrBottom);
         }
         else if (GameFlags.InNetherRealmLegendOfEvil)
         {
-            clr = PixelDice.EventDungeons.EventDungeinEnvironment.GetSkyColour(out clr2);
+            clr = PixelDice.EventDungeons.EventDungeinEnvironment.GetSkyColour(out clrBottom);
 
            
         }
@@ -4913,7 +4913,7 @@ GameFlags.DrawGrassInfront=false;
         {
             SkyActive = true;
             SkyColour = clr;
-            SkyColour_Base = clr2;
+            SkyColour_Base = clrBottom;
             // The sky feature is looked up only when the sky is active.
             SetSkyFeatureType();
         }

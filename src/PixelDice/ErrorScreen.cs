@@ -51,10 +51,10 @@ namespace PixelDice
 			// exit in this class.
 			errorButton.UpdateBackButton(MultiTouchTapArray, DeltaTime);
 
-			bool button2 = cancelbutton.UpdateBackButton(MultiTouchTapArray, DeltaTime);
+			bool cancelPressed = cancelbutton.UpdateBackButton(MultiTouchTapArray, DeltaTime);
 			// On cancel every element is slid away together and OverlayExiting is raised so the
 			// overlay can close once they are gone.
-			if (button2)
+			if (cancelPressed)
 			{
 				Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Back);
 				cancelbutton.LerpOffScreen();
@@ -84,18 +84,18 @@ namespace PixelDice
 
 		public void SetUpErrorButton(Player localplayer)
 		{
-			float scale2 = MonsterPedia.ButtonSacleForConstrictor;
+			float baseScale = MonsterPedia.ButtonSacleForConstrictor;
 			float scale = MonsterPedia.Buttonscale;
 			// Both scales read above are overwritten, so the button always uses 1.3 times the
 			// framed button scale and a base scale of 1.
 			scale = DiceBuilder_FramedButtons.Buttonscales * 1.3f;
-			scale2 = 1f;
+			baseScale = 1f;
 
 			Vector2 buttonVerticiesLeftRightTop = new Vector2(0, 700);
 			buttonVerticiesLeftRightTop.Y = Game1.ReferenceScreenRes.Y * 0.9f;
 
 
-			ErrorBuuton = new FramedButton(ButtonResult.GoBack, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, buttonVerticiesLeftRightTop.Y), false, 0, scale2, true, 0, false, true, false, false, localplayer);
+			ErrorBuuton = new FramedButton(ButtonResult.GoBack, new Vector2(Game1.ReferenceScreenRes.X * 0.5f, buttonVerticiesLeftRightTop.Y), false, 0, baseScale, true, 0, false, true, false, false, localplayer);
 			ErrorBuuton.scale = scale;
 			ErrorBuuton.DrawRect.Width = 70;
 			ErrorBuuton.SetToError();

@@ -450,8 +450,8 @@ namespace PixelDice
         /// </summary>
         static internal int GetBoss()
         {
-            Random rrndd = new Random(RandomSeed);
-            int Outside = rrndd.Next(0, Bosses[(int)currentevent].MonsrerIDs.Count);
+            Random rnd = new Random(RandomSeed);
+            int Outside = rnd.Next(0, Bosses[(int)currentevent].MonsrerIDs.Count);
 
             return Bosses[(int)currentevent].MonsrerIDs[Outside];
 
