@@ -891,11 +891,9 @@ GameFlags.DrawGrassInfront=false;
     /// </summary>
     public void GetLDistancesForDungeon(Player localplayer, Monster[] monsters, Random Rnd, bool TreasureRoomActiveNow,int SelectedPlayerID)
     {
-        Player player = localplayer;
-        SmartObject[] monsters2 = monsters;
         // Characters are placed first. The grid values assigned below do not affect that
         // placement.
-        SetMonsterCount_and_Height(player, monsters2, Rnd, TreasureRoomActiveNow, SelectedPlayerID);
+        SetMonsterCount_and_Height(localplayer, monsters, Rnd, TreasureRoomActiveNow, SelectedPlayerID);
 
         DungeonHeight = 9;
         DungeonWidth = 90;
