@@ -25,15 +25,15 @@ namespace PixelDice
         /// <summary>
         /// All tiles, in page order: MAX_ENTRY_PER_PAGE slots per page, with arrow tiles included.
         /// </summary>
-        Achievement_Entry[] entries1;
+        Achievement_Entry[] allEntries;
         /// <summary>
         /// The page now shown. Unused slots stay null and are skipped when updating and drawing.
         /// </summary>
-        Achievement_Entry[] entries2 = new Achievement_Entry[18];
+        Achievement_Entry[] currentPageEntries = new Achievement_Entry[18];
         /// <summary>
         /// The page shown before, kept so both pages can be drawn while moving between them.
         /// </summary>
-        Achievement_Entry[] entries3 = new Achievement_Entry[18];
+        Achievement_Entry[] otherPageEntries = new Achievement_Entry[18];
 
         Achievement_Entry selectedEntry=null;
 
@@ -76,9 +76,9 @@ namespace PixelDice
         {
             for (int i = 0; i < Total_Size; ++i)
             {
-                if (entries1[i].mDirectional != 1 && entries1[i].mDirectional != 2 && entries1[i].mAchievementType == _type)
+                if (allEntries[i].mDirectional != 1 && allEntries[i].mDirectional != 2 && allEntries[i].mAchievementType == _type)
                 {
-                    return entries1[i];
+                    return allEntries[i];
                 }
             }
             return null;
@@ -104,7 +104,7 @@ namespace PixelDice
 
             Total_Size = 33 + ((NumOfpages - 1) * 2);
 
-            entries1 = new Achievement_Entry[Total_Size];
+            allEntries = new Achievement_Entry[Total_Size];
             int SizeLeft = Total_Size;
             int Index = 0, offsetIndex1 = 0, offsetIndex2 = 0;
             int indexForEachEntry = 0;
@@ -142,10 +142,10 @@ namespace PixelDice
                 // Lays tiles six to a row. Index is the column and offsetIndex1 is the row.
                 while (offsetIndex2 < Num_of_Pages)
                 {
-                    entries1[offsetIndex2+IndexOfEachPage] = new Achievement_Entry((AchievementType)indexForEachEntry, 
+                    allEntries[offsetIndex2+IndexOfEachPage] = new Achievement_Entry((AchievementType)indexForEachEntry, 
                         new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (Index + 1), offset * offsetIndex1 * Game1.ScreenRatioUpwardsMultiplier.Y));
 
-                    entries1[offsetIndex2 + IndexOfEachPage].scale = s * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[offsetIndex2 + IndexOfEachPage].scale = s * Game1.ScreenRationReductionMultiplier.Y;
 
                     ++Index;
                     if (Index >= MAX_COLUMN)
@@ -162,39 +162,39 @@ namespace PixelDice
                 // goes in the slot just after that arrow.
                 if (SizeLeft > MAX_ENTRY_PER_PAGE)
                 {
-                    entries1[Num_of_Pages + IndexOfEachPage] = new Achievement_Entry(AchievementType.Level_AnyHeroToLevel50, 
+                    allEntries[Num_of_Pages + IndexOfEachPage] = new Achievement_Entry(AchievementType.Level_AnyHeroToLevel50, 
                         new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (Index + 1), offset * offsetIndex1 * Game1.ScreenRatioUpwardsMultiplier.Y));
-                    entries1[Num_of_Pages + IndexOfEachPage].scale = s * Game1.ScreenRationReductionMultiplier.Y;
-                    entries1[Num_of_Pages + IndexOfEachPage].DrawRect = DirectionalRect[(int)Positions.RIGHT_Closed];
-                    entries1[Num_of_Pages + IndexOfEachPage].mDirectional = 2;
-                    entries1[Num_of_Pages + IndexOfEachPage].TurnOffProgressBar();
-                    ListOfDirectionalEntry.Add(entries1[Num_of_Pages + IndexOfEachPage]);
+                    allEntries[Num_of_Pages + IndexOfEachPage].scale = s * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[Num_of_Pages + IndexOfEachPage].DrawRect = DirectionalRect[(int)Positions.RIGHT_Closed];
+                    allEntries[Num_of_Pages + IndexOfEachPage].mDirectional = 2;
+                    allEntries[Num_of_Pages + IndexOfEachPage].TurnOffProgressBar();
+                    ListOfDirectionalEntry.Add(allEntries[Num_of_Pages + IndexOfEachPage]);
                     SizeLeft -= MAX_ENTRY_PER_PAGE;
 
-                    entries1[Num_of_Pages + IndexOfEachPage+1] = new Achievement_Entry(AchievementType.Capture_your1stmonster,
+                    allEntries[Num_of_Pages + IndexOfEachPage+1] = new Achievement_Entry(AchievementType.Capture_your1stmonster,
                            new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * 1, 0));
-                    entries1[Num_of_Pages + IndexOfEachPage + 1].scale = s * Game1.ScreenRationReductionMultiplier.Y;
-                    entries1[Num_of_Pages + IndexOfEachPage + 1].DrawRect = DirectionalRect[(int)Positions.LEFT_Open];
-                    entries1[Num_of_Pages + IndexOfEachPage + 1].mDirectional = 1;
-                    entries1[Num_of_Pages + IndexOfEachPage + 1].TurnOffProgressBar();
-                    ListOfDirectionalEntry.Add(entries1[Num_of_Pages + IndexOfEachPage + 1]);
+                    allEntries[Num_of_Pages + IndexOfEachPage + 1].scale = s * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[Num_of_Pages + IndexOfEachPage + 1].DrawRect = DirectionalRect[(int)Positions.LEFT_Open];
+                    allEntries[Num_of_Pages + IndexOfEachPage + 1].mDirectional = 1;
+                    allEntries[Num_of_Pages + IndexOfEachPage + 1].TurnOffProgressBar();
+                    ListOfDirectionalEntry.Add(allEntries[Num_of_Pages + IndexOfEachPage + 1]);
                 }
             }
 
 
             // Starts with page 0 shown and page 1 held as the other page. With 35 tiles, 17 tiles
-            // (slots 18..34) go to entries3.
-            Array.Copy(entries1, entries2, MAX_ENTRY_PER_PAGE);
+            // (slots 18..34) go to otherPageEntries.
+            Array.Copy(allEntries, currentPageEntries, MAX_ENTRY_PER_PAGE);
 
             int lengthForLastPage = Total_Size - MAX_ENTRY_PER_PAGE;
 
             if (lengthForLastPage > MAX_ENTRY_PER_PAGE)
             {
-                Array.Copy(entries1, MAX_ENTRY_PER_PAGE + 1, entries3, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(allEntries, MAX_ENTRY_PER_PAGE + 1, otherPageEntries, 0, MAX_ENTRY_PER_PAGE);
             }
             else
             {
-                Array.Copy(entries1, MAX_ENTRY_PER_PAGE, entries3, 0, lengthForLastPage);
+                Array.Copy(allEntries, MAX_ENTRY_PER_PAGE, otherPageEntries, 0, lengthForLastPage);
 
             }
 	    }
@@ -207,7 +207,7 @@ namespace PixelDice
         {
             CurrentIndex += MAX_ENTRY_PER_PAGE;
 
-            Array.Clear(entries3, 0, MAX_ENTRY_PER_PAGE);
+            Array.Clear(otherPageEntries, 0, MAX_ENTRY_PER_PAGE);
           
             // PageNo goes 0, 1, 3, 5 and so on, to match where each page's left arrow sits in
             // ListOfDirectionalEntry.
@@ -225,20 +225,20 @@ namespace PixelDice
 
                 CurrentIndexForLastElement += MAX_ENTRY_PER_PAGE;
                 Num_Of_Entries_On_Current_Page = MAX_ENTRY_PER_PAGE;
-                Array.Copy(entries2, 0, entries3, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(currentPageEntries, 0, otherPageEntries, 0, MAX_ENTRY_PER_PAGE);
 
-                Array.Clear(entries2, 0, MAX_ENTRY_PER_PAGE);
-                Array.Copy(entries1, CurrentIndex, entries2, 0, Num_Of_Entries_On_Current_Page);
+                Array.Clear(currentPageEntries, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(allEntries, CurrentIndex, currentPageEntries, 0, Num_Of_Entries_On_Current_Page);
             }
             else
             {
                 // The last page may be short. From slot 18 with 35 tiles: 18 - (36 - 35) = 17
                 // tiles.
                 Num_Of_Entries_On_Current_Page = MAX_ENTRY_PER_PAGE - (CurrentIndex + MAX_ENTRY_PER_PAGE - Total_Size);
-                Array.Copy(entries2, 0, entries3, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(currentPageEntries, 0, otherPageEntries, 0, MAX_ENTRY_PER_PAGE);
 
-                Array.Clear(entries2, 0, MAX_ENTRY_PER_PAGE);
-                Array.Copy(entries1, CurrentIndex, entries2, 0, Num_Of_Entries_On_Current_Page);
+                Array.Clear(currentPageEntries, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(allEntries, CurrentIndex, currentPageEntries, 0, Num_Of_Entries_On_Current_Page);
                 CurrentIndexForLastElement += Num_Of_Entries_On_Current_Page;
 
             }
@@ -251,16 +251,16 @@ namespace PixelDice
         {
             if (CurrentIndex-MAX_ENTRY_PER_PAGE >= 0)
             {
-                Array.Clear(entries3, 0, MAX_ENTRY_PER_PAGE);
-                Array.Copy(entries2, 0, entries3, 0, Num_Of_Entries_On_Current_Page);
+                Array.Clear(otherPageEntries, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(currentPageEntries, 0, otherPageEntries, 0, Num_Of_Entries_On_Current_Page);
                 CurrentIndex -= MAX_ENTRY_PER_PAGE;
                 // Every page before the last one is full, so the end index is always start +
                 // MAX_ENTRY_PER_PAGE.
                 CurrentIndexForLastElement =CurrentIndex+MAX_ENTRY_PER_PAGE;
                 Num_Of_Entries_On_Current_Page = MAX_ENTRY_PER_PAGE;
 
-                Array.Clear(entries2, 0, MAX_ENTRY_PER_PAGE);
-                Array.Copy(entries1, CurrentIndex, entries2, 0, Num_Of_Entries_On_Current_Page);
+                Array.Clear(currentPageEntries, 0, MAX_ENTRY_PER_PAGE);
+                Array.Copy(allEntries, CurrentIndex, currentPageEntries, 0, Num_Of_Entries_On_Current_Page);
 
 
                 if (PageNo == 1)
@@ -286,18 +286,18 @@ namespace PixelDice
         {
             for (int i = CurrentIndex; i < CurrentIndexForLastElement; ++i)
             {
-                if (entries1[i].IsEntryClicked(_multiTouchTapArray, GridOrigin + offset))
+                if (allEntries[i].IsEntryClicked(_multiTouchTapArray, GridOrigin + offset))
                 {
-                    selectedEntry = new Achievement_Entry(entries1[i].mAchievementType, new Vector2(0,0));
-                    selectedEntry.mDirectional = entries1[i].mDirectional;
+                    selectedEntry = new Achievement_Entry(allEntries[i].mAchievementType, new Vector2(0,0));
+                    selectedEntry.mDirectional = allEntries[i].mDirectional;
                     selectedEntry.scale = 7f;
                     // Arrow tiles had their progress bar turned off, so only real achievements
                     // copy progress.
-                    if (entries1[i].mProgressBar != null)
+                    if (allEntries[i].mProgressBar != null)
                     {
-                        selectedEntry.mProgressBar.vLocation = entries1[i].mProgressBar.vLocation;
-                        selectedEntry.mProgressBar.mCurrentPercentage = entries1[i].mProgressBar.mCurrentPercentage;
-                        selectedEntry.mProgressBar.SetFull(entries1[i].mProgressBar.IsLevelUp());
+                        selectedEntry.mProgressBar.vLocation = allEntries[i].mProgressBar.vLocation;
+                        selectedEntry.mProgressBar.mCurrentPercentage = allEntries[i].mProgressBar.mCurrentPercentage;
+                        selectedEntry.mProgressBar.SetFull(allEntries[i].mProgressBar.IsLevelUp());
                     }
                     return true;
                 }
@@ -350,9 +350,9 @@ namespace PixelDice
             // Only the shown page animates. The previous page is drawn but not updated.
             for (int i = 0; i < MAX_ENTRY_PER_PAGE; ++i)
             {
-                if (entries2[i] != null)
+                if (currentPageEntries[i] != null)
                 {
-                    entries2[i].UpdateEntry(DeltaTime);
+                    currentPageEntries[i].UpdateEntry(DeltaTime);
                 }
             }
         }
@@ -361,9 +361,9 @@ namespace PixelDice
         {
             for (int i = 0; i < MAX_ENTRY_PER_PAGE; ++i)
             {
-                if (entries2[i] != null)
+                if (currentPageEntries[i] != null)
                 {
-                    entries2[i].DrawAchievementEntry(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, GridOrigin + _offset);
+                    currentPageEntries[i].DrawAchievementEntry(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, GridOrigin + _offset);
                 }
             }
         }
@@ -372,9 +372,9 @@ namespace PixelDice
         {
             for (int i = 0; i < MAX_ENTRY_PER_PAGE; ++i)
             {
-                if (entries3[i] != null)
+                if (otherPageEntries[i] != null)
                 {
-                    entries3[i].DrawAchievementEntry(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, GridOrigin + _offset);
+                    otherPageEntries[i].DrawAchievementEntry(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, GridOrigin + _offset);
                 }
             }
         }
