@@ -29,11 +29,11 @@ namespace PixelDice
         /// <summary>
         /// The page now shown. Unused slots stay null and are skipped when updating and drawing.
         /// </summary>
-        Achievement_Entry[] currentPageEntries = new Achievement_Entry[18];
+        Achievement_Entry[] currentPageEntries = new Achievement_Entry[MAX_ENTRY_PER_PAGE];
         /// <summary>
         /// The page shown before, kept so both pages can be drawn while moving between them.
         /// </summary>
-        Achievement_Entry[] otherPageEntries = new Achievement_Entry[18];
+        Achievement_Entry[] otherPageEntries = new Achievement_Entry[MAX_ENTRY_PER_PAGE];
 
         Achievement_Entry selectedEntry=null;
 
