@@ -95,10 +95,10 @@ namespace PixelDice
             // Page 0 starts as a full page: tap testing covers slots 0..17.
             CurrentIndexForLastElement = Num_Of_Entries_On_Current_Page = MAX_ENTRY_PER_PAGE;
             GridOrigin = new Vector2(0, 250);
-            float ws = Game1.ReferenceScreenRes.X - buffer * 2;
+            float gridWidth = Game1.ReferenceScreenRes.X - buffer * 2;
 
-            float offset = ws / 7f * Game1.ScreenRationReductionMultiplier.Y;
-            float s = ws / (7f * Achievement_Entry.Width);
+            float offset = gridWidth / 7f * Game1.ScreenRationReductionMultiplier.Y;
+            float entryScale = gridWidth / (7f * Achievement_Entry.Width);
 
             int NumOfpages = (int)Math.Ceiling(33 / (float)MAX_ENTRY_PER_PAGE);
 
@@ -145,7 +145,7 @@ namespace PixelDice
                     allEntries[offsetIndex2+IndexOfEachPage] = new Achievement_Entry((AchievementType)indexForEachEntry, 
                         new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (Index + 1), offset * offsetIndex1 * Game1.ScreenRatioUpwardsMultiplier.Y));
 
-                    allEntries[offsetIndex2 + IndexOfEachPage].scale = s * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[offsetIndex2 + IndexOfEachPage].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
 
                     ++Index;
                     if (Index >= MAX_COLUMN)
@@ -164,7 +164,7 @@ namespace PixelDice
                 {
                     allEntries[Num_of_Pages + IndexOfEachPage] = new Achievement_Entry(AchievementType.Level_AnyHeroToLevel50, 
                         new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (Index + 1), offset * offsetIndex1 * Game1.ScreenRatioUpwardsMultiplier.Y));
-                    allEntries[Num_of_Pages + IndexOfEachPage].scale = s * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[Num_of_Pages + IndexOfEachPage].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
                     allEntries[Num_of_Pages + IndexOfEachPage].DrawRect = DirectionalRect[(int)Positions.RIGHT_Closed];
                     allEntries[Num_of_Pages + IndexOfEachPage].mDirectional = 2;
                     allEntries[Num_of_Pages + IndexOfEachPage].TurnOffProgressBar();
@@ -173,7 +173,7 @@ namespace PixelDice
 
                     allEntries[Num_of_Pages + IndexOfEachPage+1] = new Achievement_Entry(AchievementType.Capture_your1stmonster,
                            new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * 1, 0));
-                    allEntries[Num_of_Pages + IndexOfEachPage + 1].scale = s * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[Num_of_Pages + IndexOfEachPage + 1].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
                     allEntries[Num_of_Pages + IndexOfEachPage + 1].DrawRect = DirectionalRect[(int)Positions.LEFT_Open];
                     allEntries[Num_of_Pages + IndexOfEachPage + 1].mDirectional = 1;
                     allEntries[Num_of_Pages + IndexOfEachPage + 1].TurnOffProgressBar();

@@ -267,9 +267,9 @@ namespace PixelDice
                     {
                         if (!TapHasBeenProcessed)
                         {
-                            bool temp1; bool temp2;
+                            bool resetStamina; bool touchedEnhance;
 
-                            TapHasBeenProcessed = CharacterSelectGridIcons[i].UpdateIcon(characterSelectScreenMode, ref SelectedHeroID, DeltaTime, MultiTouchTapArray, out temp1, out temp2, Vector2.Zero);
+                            TapHasBeenProcessed = CharacterSelectGridIcons[i].UpdateIcon(characterSelectScreenMode, ref SelectedHeroID, DeltaTime, MultiTouchTapArray, out resetStamina, out touchedEnhance, Vector2.Zero);
                             if (TapHasBeenProcessed)
                             {
                                 Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Select);
