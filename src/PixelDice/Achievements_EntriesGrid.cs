@@ -106,9 +106,9 @@ namespace PixelDice
 
             allEntries = new Achievement_Entry[Total_Size];
             int SizeLeft = Total_Size;
-            int Index = 0, offsetIndex1 = 0, offsetIndex2 = 0;
+            int columnIndex = 0, rowIndex = 0, slotIndex = 0;
             int indexForEachEntry = 0;
-            int Num_of_Pages;
+            int SlotsFilledOnPage;
             
             // Scales buffer in place, so it grows again each time this method runs.
             buffer *= Game1.ScreenRatioUpwardsMultiplier.Y;
@@ -119,9 +119,9 @@ namespace PixelDice
                 // hold the left arrow.
                 if (j > 0)
                 {
-                    Index = 1; 
-                    offsetIndex1 = 0; 
-                    offsetIndex2 = 1; 
+                    columnIndex = 1; 
+                    rowIndex = 0; 
+                    slotIndex = 1; 
                 }
              
                
@@ -130,30 +130,30 @@ namespace PixelDice
                 {
                     // One slot is kept free for the right arrow whenever more tiles follow this
                     // page.
-                    Num_of_Pages = MAX_ENTRY_PER_PAGE - 1;
+                    SlotsFilledOnPage = MAX_ENTRY_PER_PAGE - 1;
                 }
                 else
                 {
-                    Num_of_Pages = SizeLeft;
+                    SlotsFilledOnPage = SizeLeft;
                 }
 
                 int IndexOfEachPage = j * MAX_ENTRY_PER_PAGE;
 
-                // Lays tiles six to a row. Index is the column and offsetIndex1 is the row.
-                while (offsetIndex2 < Num_of_Pages)
+                // Lays tiles six to a row. columnIndex is the column and rowIndex is the row.
+                while (slotIndex < SlotsFilledOnPage)
                 {
-                    allEntries[offsetIndex2+IndexOfEachPage] = new Achievement_Entry((AchievementType)indexForEachEntry, 
-                        new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (Index + 1), offset * offsetIndex1 * Game1.ScreenRatioUpwardsMultiplier.Y));
+                    allEntries[slotIndex+IndexOfEachPage] = new Achievement_Entry((AchievementType)indexForEachEntry, 
+                        new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (columnIndex + 1), offset * rowIndex * Game1.ScreenRatioUpwardsMultiplier.Y));
 
-                    allEntries[offsetIndex2 + IndexOfEachPage].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[slotIndex + IndexOfEachPage].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
 
-                    ++Index;
-                    if (Index >= MAX_COLUMN)
+                    ++columnIndex;
+                    if (columnIndex >= MAX_COLUMN)
                     {
-                        Index = 0;
-                        ++offsetIndex1;
+                        columnIndex = 0;
+                        ++rowIndex;
                     }
-                    ++offsetIndex2;
+                    ++slotIndex;
                     ++indexForEachEntry;
                 }
 
@@ -162,22 +162,22 @@ namespace PixelDice
                 // goes in the slot just after that arrow.
                 if (SizeLeft > MAX_ENTRY_PER_PAGE)
                 {
-                    allEntries[Num_of_Pages + IndexOfEachPage] = new Achievement_Entry(AchievementType.Level_AnyHeroToLevel50, 
-                        new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (Index + 1), offset * offsetIndex1 * Game1.ScreenRatioUpwardsMultiplier.Y));
-                    allEntries[Num_of_Pages + IndexOfEachPage].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
-                    allEntries[Num_of_Pages + IndexOfEachPage].DrawRect = DirectionalRect[(int)Positions.RIGHT_Closed];
-                    allEntries[Num_of_Pages + IndexOfEachPage].mDirectional = 2;
-                    allEntries[Num_of_Pages + IndexOfEachPage].TurnOffProgressBar();
-                    ListOfDirectionalEntry.Add(allEntries[Num_of_Pages + IndexOfEachPage]);
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage] = new Achievement_Entry(AchievementType.Level_AnyHeroToLevel50, 
+                        new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * (columnIndex + 1), offset * rowIndex * Game1.ScreenRatioUpwardsMultiplier.Y));
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage].DrawRect = DirectionalRect[(int)Positions.RIGHT_Closed];
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage].mDirectional = 2;
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage].TurnOffProgressBar();
+                    ListOfDirectionalEntry.Add(allEntries[SlotsFilledOnPage + IndexOfEachPage]);
                     SizeLeft -= MAX_ENTRY_PER_PAGE;
 
-                    allEntries[Num_of_Pages + IndexOfEachPage+1] = new Achievement_Entry(AchievementType.Capture_your1stmonster,
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage+1] = new Achievement_Entry(AchievementType.Capture_your1stmonster,
                            new Vector2(buffer * Game1.ScreenRatioUpwardsMultiplier.Y + offset * 1, 0));
-                    allEntries[Num_of_Pages + IndexOfEachPage + 1].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
-                    allEntries[Num_of_Pages + IndexOfEachPage + 1].DrawRect = DirectionalRect[(int)Positions.LEFT_Open];
-                    allEntries[Num_of_Pages + IndexOfEachPage + 1].mDirectional = 1;
-                    allEntries[Num_of_Pages + IndexOfEachPage + 1].TurnOffProgressBar();
-                    ListOfDirectionalEntry.Add(allEntries[Num_of_Pages + IndexOfEachPage + 1]);
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage + 1].scale = entryScale * Game1.ScreenRationReductionMultiplier.Y;
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage + 1].DrawRect = DirectionalRect[(int)Positions.LEFT_Open];
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage + 1].mDirectional = 1;
+                    allEntries[SlotsFilledOnPage + IndexOfEachPage + 1].TurnOffProgressBar();
+                    ListOfDirectionalEntry.Add(allEntries[SlotsFilledOnPage + IndexOfEachPage + 1]);
                 }
             }
 
