@@ -17,8 +17,8 @@ namespace PixelDice
     /// </summary>
     class Achievement_Viewer
     {
-        Lerp_OffsetManager mLerpControllerForScreen2 = new Lerp_OffsetManager();//bring the achievement grid on and off_screen
-        Lerp_OffsetManager mLerpControllerForScreen3 = new Lerp_OffsetManager();//supporter of achievement grid 2
+        Lerp_OffsetManager mLerpControllerForCurrentPage = new Lerp_OffsetManager();//bring the achievement grid on and off_screen
+        Lerp_OffsetManager mLerpControllerForOtherPage = new Lerp_OffsetManager();//supporter of achievement grid 2
         Lerp_OffsetManager mLerpSelectedEntry = new Lerp_OffsetManager();
 
         private Achievements_EntriesGrid achievementgrid;
@@ -454,13 +454,13 @@ namespace PixelDice
             mBack.SetTitle(Localization.GetText(1367) /*"Back"*/);
 
             // The grid starts two screen widths to the right and slides in to (0, 0).
-            mLerpControllerForScreen2.SetUpCustomLerp(new Vector2(Game1.ReferenceScreenRes.X * 2, 0), new Vector2(0, 0));
-            mLerpControllerForScreen2.SetLerpSpeed(mLerpSpeed);
+            mLerpControllerForCurrentPage.SetUpCustomLerp(new Vector2(Game1.ReferenceScreenRes.X * 2, 0), new Vector2(0, 0));
+            mLerpControllerForCurrentPage.SetLerpSpeed(mLerpSpeed);
 
-            // Screen3 is parked at twice the screen height below, with the same start and end, so
+            // The other page is parked at twice the screen height below, with the same start and end, so
             // it stays out of view until a page flip gives it a real slide.
-            mLerpControllerForScreen3.SetUpCustomLerp(new Vector2(0, Game1.ReferenceScreenRes.Y * 2), new Vector2(0, Game1.ReferenceScreenRes.Y * 2));
-            mLerpControllerForScreen3.SetLerpSpeed(mLerpSpeed);
+            mLerpControllerForOtherPage.SetUpCustomLerp(new Vector2(0, Game1.ReferenceScreenRes.Y * 2), new Vector2(0, Game1.ReferenceScreenRes.Y * 2));
+            mLerpControllerForOtherPage.SetLerpSpeed(mLerpSpeed);
         }
         /// <summary>
         /// Runs one frame of the viewer. It returns false only on the frame the Back button has
@@ -470,8 +470,8 @@ namespace PixelDice
         public bool UpdateAchievementViwer(float _deltaTime,Vector2[] _multiTouchTapArray,SpriteFont _gameFont,Player localplayer) {
             
 
-            mLerpControllerForScreen2.UpdateLerp(_deltaTime);
-            mLerpControllerForScreen3.UpdateLerp(_deltaTime);
+            mLerpControllerForCurrentPage.UpdateLerp(_deltaTime);
+            mLerpControllerForOtherPage.UpdateLerp(_deltaTime);
             mBack.UpdateLerper(_deltaTime);
             mLerpSelectedEntry.UpdateLerp(_deltaTime);
 
@@ -547,8 +547,8 @@ namespace PixelDice
                     mIsEntryClosed = true;
                     // The grid comes back down from twice the screen height above while the entry
                     // slides off to the left.
-                    mLerpControllerForScreen2.SetUpCustomLerp(new Vector2(0, -Game1.ReferenceScreenRes.Y * 2), new Vector2(0, 0));
-                    mLerpControllerForScreen2.SetLerpSpeed(mLerpSpeed);
+                    mLerpControllerForCurrentPage.SetUpCustomLerp(new Vector2(0, -Game1.ReferenceScreenRes.Y * 2), new Vector2(0, 0));
+                    mLerpControllerForCurrentPage.SetLerpSpeed(mLerpSpeed);
                     // Back is placed back at its fixed spot before its lerper is set, so it slides
                     // in from the left no matter where its last slide-out left it.
                     mBack.SetPos(new Vector2(100, 550));
@@ -563,7 +563,7 @@ namespace PixelDice
 
             // The grid's hit test takes the current grid offset, so taps line up with where the
             // grid is drawn while it is sliding.
-            if (achievementgrid.IsAnyAchievementSelected(_deltaTime, _multiTouchTapArray, new Vector2(mLerpControllerForScreen2.Offset.X, mLerpControllerForScreen2.Offset.Y)))
+            if (achievementgrid.IsAnyAchievementSelected(_deltaTime, _multiTouchTapArray, new Vector2(mLerpControllerForCurrentPage.Offset.X, mLerpControllerForCurrentPage.Offset.Y)))
             {
                 mSelectedEntry = achievementgrid.GetSelectedAchievement();
                 // mDirectional tells page arrows apart from real entries. 2 goes to the next page
@@ -574,22 +574,23 @@ namespace PixelDice
                     achievementgrid.GoToNextPage();
                     mIsLerpPageOff = true;
                     // On a page flip the outgoing page moves up by twice the screen height on
-                    // Screen3 while the new page comes up from below on Screen2. For the previous
+                    // the other page's lerp while the new page comes up from below on the current
+                    // page's lerp. For the previous
                     // page both directions are reversed.
-                    mLerpControllerForScreen3.SetUpCustomLerp(new Vector2(0, 0), new Vector2(0, -Game1.ReferenceScreenRes.Y * 2));
-                    mLerpControllerForScreen3.SetLerpSpeed(mLerpSpeed);
-                    mLerpControllerForScreen2.SetUpCustomLerp(new Vector2(0, Game1.ReferenceScreenRes.Y * 2), new Vector2(0, 0));
-                    mLerpControllerForScreen2.SetLerpSpeed(mLerpSpeed);
+                    mLerpControllerForOtherPage.SetUpCustomLerp(new Vector2(0, 0), new Vector2(0, -Game1.ReferenceScreenRes.Y * 2));
+                    mLerpControllerForOtherPage.SetLerpSpeed(mLerpSpeed);
+                    mLerpControllerForCurrentPage.SetUpCustomLerp(new Vector2(0, Game1.ReferenceScreenRes.Y * 2), new Vector2(0, 0));
+                    mLerpControllerForCurrentPage.SetLerpSpeed(mLerpSpeed);
                 }
                 else if(mSelectedEntry.mDirectional == 1)
                 {
                     Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Navigate);
                     achievementgrid.GoToPreviousPage();
                     mIsLerpPageOff = true;
-                    mLerpControllerForScreen3.SetUpCustomLerp(new Vector2(0, 0), new Vector2(0, Game1.ReferenceScreenRes.Y * 2));
-                    mLerpControllerForScreen3.SetLerpSpeed(mLerpSpeed);
-                    mLerpControllerForScreen2.SetUpCustomLerp(new Vector2(0, -Game1.ReferenceScreenRes.Y * 2), new Vector2(0, 0));
-                    mLerpControllerForScreen2.SetLerpSpeed(mLerpSpeed);
+                    mLerpControllerForOtherPage.SetUpCustomLerp(new Vector2(0, 0), new Vector2(0, Game1.ReferenceScreenRes.Y * 2));
+                    mLerpControllerForOtherPage.SetLerpSpeed(mLerpSpeed);
+                    mLerpControllerForCurrentPage.SetUpCustomLerp(new Vector2(0, -Game1.ReferenceScreenRes.Y * 2), new Vector2(0, 0));
+                    mLerpControllerForCurrentPage.SetLerpSpeed(mLerpSpeed);
                 }
                 else//an achievement from the page is selected
                 {
@@ -606,8 +607,8 @@ namespace PixelDice
                     // at (200, 328), and the grid moves up out of view.
                     mLerpSelectedEntry.SetUpCustomLerp(new Vector2(-Game1.ReferenceScreenRes.X, 328), new Vector2(200, 328));
                     mLerpSelectedEntry.SetLerpSpeed(mLerpSpeed);
-                    mLerpControllerForScreen2.SetUpCustomLerp(new Vector2(0, 0), new Vector2(0, -Game1.ReferenceScreenRes.Y * 2));
-                    mLerpControllerForScreen2.SetLerpSpeed(mLerpSpeed);
+                    mLerpControllerForCurrentPage.SetUpCustomLerp(new Vector2(0, 0), new Vector2(0, -Game1.ReferenceScreenRes.Y * 2));
+                    mLerpControllerForCurrentPage.SetLerpSpeed(mLerpSpeed);
                     mBack.LerpOffScreen(UIObject.LERP_TYPE.LEFT);
                     // A new OK button is made for each opened entry. It replaces the last one,
                     // which was left off screen.
@@ -643,8 +644,8 @@ namespace PixelDice
                 // The exit slide starts from the grid's current offset, so it keeps going smoothly
                 // even if another slide is still running. The vertical offset stays the same and
                 // the grid moves right by twice the screen width.
-                mLerpControllerForScreen2.SetUpCustomLerp(new Vector2(mLerpControllerForScreen2.Offset.X, mLerpControllerForScreen2.Offset.Y), new Vector2(Game1.ReferenceScreenRes.X * 2, mLerpControllerForScreen2.Offset.Y));
-                mLerpControllerForScreen2.SetLerpSpeed(mLerpSpeed);
+                mLerpControllerForCurrentPage.SetUpCustomLerp(new Vector2(mLerpControllerForCurrentPage.Offset.X, mLerpControllerForCurrentPage.Offset.Y), new Vector2(Game1.ReferenceScreenRes.X * 2, mLerpControllerForCurrentPage.Offset.Y));
+                mLerpControllerForCurrentPage.SetLerpSpeed(mLerpSpeed);
             }
 
             return true;
@@ -652,15 +653,15 @@ namespace PixelDice
         public void DrawAchievementViewer(SpriteBatch _pointSpriteBatch,SpriteBatch _pointSpriteBatchToPlayer,SpriteFont _gameFont,Texture2D _HUDSheet,Texture2D _spriteSheet){
 
             //draw the curpage
-            achievementgrid.DrawAchievementGrid2(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, new Vector2( mLerpControllerForScreen2.Offset.X,  mLerpControllerForScreen2.Offset.Y));
+            achievementgrid.DrawCurrentPage(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, new Vector2( mLerpControllerForCurrentPage.Offset.X,  mLerpControllerForCurrentPage.Offset.Y));
 
             // The outgoing page is drawn only while its slide is still running. When the slide
             // ends the flag is cleared, and from then on only the current page is drawn.
             if (mIsLerpPageOff)
             {
-                if (!mLerpControllerForScreen3.IsLerpComplete())
+                if (!mLerpControllerForOtherPage.IsLerpComplete())
                 {
-                    achievementgrid.DrawAchievementGrid3(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, new Vector2(mLerpControllerForScreen3.Offset.X, mLerpControllerForScreen3.Offset.Y));
+                    achievementgrid.DrawOtherPage(_pointSpriteBatch, _HUDSheet, _spriteSheet, _gameFont, new Vector2(mLerpControllerForOtherPage.Offset.X, mLerpControllerForOtherPage.Offset.Y));
                 }
                 else
                 {

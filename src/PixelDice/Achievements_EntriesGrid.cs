@@ -357,7 +357,7 @@ namespace PixelDice
             }
         }
 
-        public void DrawAchievementGrid2(SpriteBatch _pointSpriteBatch, Texture2D _HUDSheet, Texture2D _spriteSheet, SpriteFont _gameFont, Vector2 _offset)
+        public void DrawCurrentPage(SpriteBatch _pointSpriteBatch, Texture2D _HUDSheet, Texture2D _spriteSheet, SpriteFont _gameFont, Vector2 _offset)
         {
             for (int i = 0; i < MAX_ENTRY_PER_PAGE; ++i)
             {
@@ -368,7 +368,7 @@ namespace PixelDice
             }
         }
 
-        public void DrawAchievementGrid3(SpriteBatch _pointSpriteBatch, Texture2D _HUDSheet, Texture2D _spriteSheet, SpriteFont _gameFont, Vector2 _offset)
+        public void DrawOtherPage(SpriteBatch _pointSpriteBatch, Texture2D _HUDSheet, Texture2D _spriteSheet, SpriteFont _gameFont, Vector2 _offset)
         {
             for (int i = 0; i < MAX_ENTRY_PER_PAGE; ++i)
             {
