@@ -620,9 +620,9 @@ namespace PixelDice
             }
 
 
-            bool checktoleavescreen2 = false;
+            bool backPressed = false;
 
-            checktoleavescreen2 = mBack.IsButtonClicked(_deltaTime, _multiTouchTapArray);
+            backPressed = mBack.IsButtonClicked(_deltaTime, _multiTouchTapArray);
             // The back key only counts while Back is on screen, so after an entry has pushed Back
             // to the left, the key press falls to the OK handling above.
             if (localplayer.playerinput.BackbuttonPressed)
@@ -631,11 +631,11 @@ namespace PixelDice
                 {
                     if (mBack.GetPos().X >= 0)
                     {
-                        checktoleavescreen2 = true;
+                        backPressed = true;
                     }
                 }
             }
-            if (checktoleavescreen2)
+            if (backPressed)
             {
                 localplayer.playerinput.BackbuttonPressed = false;
                 Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroCancel);
