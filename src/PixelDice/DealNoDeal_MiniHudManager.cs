@@ -31,14 +31,14 @@ namespace PixelDice
 		public void CycleToNextBar()
 		{
 			int targetCost;
-			bool debugflag;
-			GameBalancing.GetTreasureChestSmashingStringandCost(TreasureRoom.NumberOfUnexplodedChests, TreasureRoom.NumberOfUnexplodedChests + TreasureRoom.NumberOfChestsDestroyed, out debugflag, out targetCost);
+			bool coinsNotUncutDice;
+			GameBalancing.GetTreasureChestSmashingStringandCost(TreasureRoom.NumberOfUnexplodedChests, TreasureRoom.NumberOfUnexplodedChests + TreasureRoom.NumberOfChestsDestroyed, out coinsNotUncutDice, out targetCost);
 			this.MiniStatuBar.TargetCost = targetCost;
 			// A change between money and uncut dice slides the bar off; UpdateMiniStatusBar brings
 			// it back when the deal buttons are on screen again.
-			if (this.NewxViewIsMoneyNotUncutDice != debugflag)
+			if (this.NewxViewIsMoneyNotUncutDice != coinsNotUncutDice)
 			{
-				this.NewxViewIsMoneyNotUncutDice = debugflag;
+				this.NewxViewIsMoneyNotUncutDice = coinsNotUncutDice;
 				if (!this.CurrentlyOffScreen)
 				{
 					this.MiniStatuBar.LerpOffScreen();
@@ -49,12 +49,12 @@ namespace PixelDice
 
 		public void SetUpMiniHUDForNewPurchase()
 		{
-			int numberOfItems;
-			bool debugflag;
-			GameBalancing.GetTreasureChestSmashingStringandCost(TreasureRoom.NumberOfUnexplodedChests, TreasureRoom.NumberOfUnexplodedChests + TreasureRoom.NumberOfChestsDestroyed, out debugflag, out numberOfItems);
+			int targetCost;
+			bool coinsNotUncutDice;
+			GameBalancing.GetTreasureChestSmashingStringandCost(TreasureRoom.NumberOfUnexplodedChests, TreasureRoom.NumberOfUnexplodedChests + TreasureRoom.NumberOfChestsDestroyed, out coinsNotUncutDice, out targetCost);
 			// With a cost of zero or less no bar is built, and MiniHudHasBeenCreated keeps its old
 			// value.
-			if (numberOfItems > 0)
+			if (targetCost > 0)
 			{
 				this.MiniStatuBar.SetUpNewMiniStatusBar(!this.NewxViewIsMoneyNotUncutDice, false, false);
 				this.MiniHudHasBeenCreated = true;
