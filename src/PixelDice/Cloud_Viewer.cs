@@ -471,21 +471,21 @@ namespace PixelDice
                     // without authentication, the switch is dropped with a message.
                     mGameTimer += _deltaTime;
 
-                    bool temp = true;
+                    bool authenticated = true;
 
                     if (Game1.GameCenter.IsAuthenticated(localplayer))
                     {
-                        temp = true;
+                        authenticated = true;
                     }
                     else
                     {
-                        temp = false;
+                        authenticated = false;
                     }
 
 
                     if (mGameTimer >= 7.0f)
                     {
-                        if (temp)
+                        if (authenticated)
                         {
                             mYes.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
                             mNo.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
@@ -511,7 +511,7 @@ namespace PixelDice
                     {
                         // Before the timeout, an authenticated player switches at once. Otherwise
                         // polling continues next frame.
-                        if (temp)
+                        if (authenticated)
                         {
                             mYes.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
                             mNo.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
@@ -532,11 +532,11 @@ namespace PixelDice
                 }
                 else if (mNextAccountType == "Sollenex")
                 {
-                    long temp = (long)1;
-                    temp = SollenexApple.mInstance.GetUserID();
+                    long userID = (long)1;
+                    userID = SollenexApple.mInstance.GetUserID();
                     // A user ID of 0 means no Sollenex sign-in yet. Polling goes on until an ID
                     // appears or the window-closed flag is set.
-                    if (temp != 0)
+                    if (userID != 0)
                     {
                         mNextAccountType = "";
                         mYes.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
@@ -766,18 +766,18 @@ namespace PixelDice
 
                     if (SignInController.mInstance.GetSignInType() == "Sollenex")
                     {
-                        bool temp = true;
+                        bool authenticated = true;
 
                         if (Game1.GameCenter.IsAuthenticated(player))
                         {
-                            temp = true;
+                            authenticated = true;
                         }
                         else
                         {
-                            temp = false;
+                            authenticated = false;
                         }
 
-                        if (temp)
+                        if (authenticated)
                         {
                             mYes.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
                             mNo.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
@@ -812,9 +812,9 @@ namespace PixelDice
                     }
                     else if(SignInController.mInstance.GetSignInType() == "GameCentre")
                     {
-                        long temp = (long)1;
-                        temp = SollenexApple.mInstance.GetUserID();
-                        if (temp != 0)
+                        long userID = (long)1;
+                        userID = SollenexApple.mInstance.GetUserID();
+                        if (userID != 0)
                         {
                             mYes.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
                             mNo.LerpOffScreen(UIObject.LERP_TYPE.RIGHT);
