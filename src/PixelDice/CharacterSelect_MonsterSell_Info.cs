@@ -58,9 +58,9 @@ namespace PixelDice
 
             if (CountShown == 0)
             {
-                int temp = Game1.Rnd.Next(0, 2);
+                int dialogChoice = Game1.Rnd.Next(0, 2);
 
-                if (temp == 0)
+                if (dialogChoice == 0)
                 {
                     Dialog = Localization.GetText(467);
                 }

@@ -130,37 +130,37 @@ namespace PixelDice
         /// </summary>
         internal static int GetUnlockLevelForMonster(Hero_PetMonsterController monsterontroller)
         {
-            int temp = 0;
+            int costSet = 0;
             int maxval = 5;
             int myrarity = MonsterData.monstersdataobjects[monsterontroller.MonsterID].Rarity;
             if (myrarity == 1)
             {
                 int min = 0;
                 maxval = 4;
-                temp = monsterontroller.MonsterID % (maxval - min);
-                temp *= monsterontroller.MonsterID;
-                temp %= (maxval - min);
-                temp += min;
+                costSet = monsterontroller.MonsterID % (maxval - min);
+                costSet *= monsterontroller.MonsterID;
+                costSet %= (maxval - min);
+                costSet += min;
             }
             else if (myrarity < 4)
             {
                 int min = 2;
                 maxval = 4;
-                temp = monsterontroller.MonsterID % (maxval - min);
-                temp *= monsterontroller.MonsterID;
-                temp %= (maxval - min);
-                temp += min;
+                costSet = monsterontroller.MonsterID % (maxval - min);
+                costSet *= monsterontroller.MonsterID;
+                costSet %= (maxval - min);
+                costSet += min;
             }
             else
             {
                 int min = 3;
                 maxval = 5;
-                temp = monsterontroller.MonsterID % (maxval - min);
-                temp *= monsterontroller.MonsterID;
-                temp %= (maxval - min);
-                temp += min;
+                costSet = monsterontroller.MonsterID % (maxval - min);
+                costSet *= monsterontroller.MonsterID;
+                costSet %= (maxval - min);
+                costSet += min;
             }
-            return temp;
+            return costSet;
         }
 
         /// <summary>

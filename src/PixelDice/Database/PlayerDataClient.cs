@@ -71,20 +71,20 @@ namespace PixelDice.Database
         {
             try
             {
-                string temp = _GetLevelStatusFromTable(playerid);
+                string storedLevelStatus = _GetLevelStatusFromTable(playerid);
                 string current = GenerateLevelStatusFromHeroes(heroes);
 
-                Console.WriteLine("Test against: " + temp + " from table.");
+                Console.WriteLine("Test against: " + storedLevelStatus + " from table.");
 
 
-                if (temp != "")
+                if (storedLevelStatus != "")
                 {
-                    var listOne = temp.Split('_').ToList();
-                    var listTwo = current.Split('_').ToList();
+                    var storedEntries = storedLevelStatus.Split('_').ToList();
+                    var currentEntries = current.Split('_').ToList();
 
-                    foreach (string str in listOne)
+                    foreach (string str in storedEntries)
                     {
-                        if (!listTwo.Contains(str))
+                        if (!currentEntries.Contains(str))
                         {
                             HeroPartyClient.DeleteFromHeroPartyTable(playerid, str);
                         }
