@@ -93,7 +93,7 @@ namespace PixelDice.PVP_Mode.PVPReults
 			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = 0;
 			// Stake before the revenge adjustment, restored below for players holding more than
 			// 500 dice.
-			int num = PixelDice.PVP_GameManager.OponentVulnerableDice;
+			int stakeBeforeRevenge = PixelDice.PVP_GameManager.OponentVulnerableDice;
 			if (PixelDice.PVP_GameManager.OponentVulnerableDice < PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole)
 			{
 				PixelDice.PVP_GameManager.OponentVulnerableDice = System.Math.Min(PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole, PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue);
@@ -101,27 +101,27 @@ namespace PixelDice.PVP_Mode.PVPReults
 			// Holds the pre-revenge stake for the moment; the subtraction below turns it into the
 			// extra dice shown.
 			PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = PixelDice.PVP_GameManager.OponentVulnerableDice;
-			int num3 = PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole + System.Math.Max(2, (int) (PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole * 0.2f));
-			if (num3 < PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue)
+			int revengeTarget = PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole + System.Math.Max(2, (int) (PixelDice.PVP_Mode.PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole * 0.2f));
+			if (revengeTarget < PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue)
 			{
-				PixelDice.PVP_GameManager.OponentVulnerableDice = num3;
+				PixelDice.PVP_GameManager.OponentVulnerableDice = revengeTarget;
 			}
 			else
 			{
 				PixelDice.PVP_GameManager.OponentVulnerableDice = PixelDice.PVP_GameManager.PVP_OponentDiceLeftAfterFrozenUnfilteredRawValue;
 			}
-			PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = num3 - PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly;
-			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = num3 - PixelDice.PVP_GameManager.OponentVulnerableDice;
+			PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly = revengeTarget - PixelDice.PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly;
+			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = revengeTarget - PixelDice.PVP_GameManager.OponentVulnerableDice;
 			PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle;
-			// Insurance cannot go below zero here, since the vulnerable count is capped at num3,
+			// Insurance cannot go below zero here, since the vulnerable count is capped at revengeTarget,
 			// but the clamp keeps it that way if that changes.
 			PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = System.Math.Max(0, PixelDice.PVP_GameManager.InsuranceDogDiceCountForRevengeBattle);
 			PixelDice.PVP_GameManager.InsuranceDogBlockedDueToHigherDiceValue = 0;
 			if (PixelDice.Player.TrophyDiceCount > 500)
 			{
-				if (PixelDice.PVP_GameManager.OponentVulnerableDice < num)
+				if (PixelDice.PVP_GameManager.OponentVulnerableDice < stakeBeforeRevenge)
 				{
-					PixelDice.PVP_GameManager.OponentVulnerableDice = num;
+					PixelDice.PVP_GameManager.OponentVulnerableDice = stakeBeforeRevenge;
 				}
 			}
 			return;
@@ -181,19 +181,19 @@ namespace PixelDice.PVP_Mode.PVPReults
 		/// </summary>
 		private static void SetLocalLossLimites()
 		{
-			float num = 0.5f;
+			float stakeShare = 0.5f;
 			if (PixelDice.PVP_Mode.PVPBattleRecord_Manager.ThisIsARevengeBattle)
 			{
-				num = 0.75f;
+				stakeShare = 0.75f;
 				return;
 			}
 			else
 			{
-				if (PixelDice.PVP_GameManager.PlayerVulnerableDice > (int) ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * num))
+				if (PixelDice.PVP_GameManager.PlayerVulnerableDice > (int) ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * stakeShare))
 				{
-					bool flag = PixelDice.PVP_GameManager.PlayerVulnerableDice > 0;
-					PixelDice.PVP_GameManager.PlayerVulnerableDice = (int) ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * num);
-					if ((PixelDice.PVP_GameManager.PlayerVulnerableDice == 0) & flag)
+					bool hadStake = PixelDice.PVP_GameManager.PlayerVulnerableDice > 0;
+					PixelDice.PVP_GameManager.PlayerVulnerableDice = (int) ((PixelDice.PVP_GameManager.OponentVulnerableDice + PixelDice.PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow) * stakeShare);
+					if ((PixelDice.PVP_GameManager.PlayerVulnerableDice == 0) & hadStake)
 					{
 						PixelDice.PVP_GameManager.PlayerVulnerableDice = 1;
 					}
@@ -324,25 +324,25 @@ namespace PixelDice.PVP_Mode.PVPReults
 		private static int GatDiceStakeAtFromOriginalValues(int OriginalTotalDice, int UnfrozenDice, out int NumberOfDiceRemovedDueToFrozen)
 		{
 			NumberOfDiceRemovedDueToFrozen = 0;
-			int num = OriginalTotalDice - GameBalancing_PVPDiceVallidator.GetFrozenDiceBaseLineValue(OriginalTotalDice);
-			int num2 = num / 2;
-			if (num2 > UnfrozenDice)
+			int diceAboveBaseline = OriginalTotalDice - GameBalancing_PVPDiceVallidator.GetFrozenDiceBaseLineValue(OriginalTotalDice);
+			int stake = diceAboveBaseline / 2;
+			if (stake > UnfrozenDice)
 			{
-				NumberOfDiceRemovedDueToFrozen = num2 - UnfrozenDice;
-				num2 = UnfrozenDice;
+				NumberOfDiceRemovedDueToFrozen = stake - UnfrozenDice;
+				stake = UnfrozenDice;
 			}
-			if (num2 <= 1)
+			if (stake <= 1)
 			{
 				if (UnfrozenDice > 2)
 				{
-					num2 = 2;
+					stake = 2;
 				}
 				else
 				{
-					num2 = UnfrozenDice;
+					stake = UnfrozenDice;
 				}
 			}
-			return num2;
+			return stake;
 		}
 	}
 }
