@@ -36,18 +36,18 @@ namespace PixelDice.attack
 			// local scale, then moves to the world position, so model points land where the sprite
 			// is drawn.
 			var matrix = Matrix.CreateTranslation(-origin.X, -origin.Y * Game1.ScreenRatioUpwardsMultiplier.Y, 0f) * Matrix.CreateScale(localScale) * Matrix.CreateTranslation(worldPosition.X, worldPosition.Y, 0f);
-			var vector = ModelAttackOrigin;
-			var vector2 = ModelTargetStartPoint;
+			var attackOrigin = ModelAttackOrigin;
+			var targetStartPoint = ModelTargetStartPoint;
 			if (flip)
 			{
 				// Mirrors X about midptX: x' = 2*midptX - x, so with midptX 16 a point at 4 ends
 				// at 28.
-				vector.X += 2f * (midptX - vector.X);
-				vector2.X += 2f * (midptX - vector2.X);
+				attackOrigin.X += 2f * (midptX - attackOrigin.X);
+				targetStartPoint.X += 2f * (midptX - targetStartPoint.X);
 			}
 
-			mWorldAttackOrigin = Vector2.Transform(vector, matrix);
-			mWorldTargetStartPoint = Vector2.Transform(vector2, matrix);
+			mWorldAttackOrigin = Vector2.Transform(attackOrigin, matrix);
+			mWorldTargetStartPoint = Vector2.Transform(targetStartPoint, matrix);
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace PixelDice.attack
             {
                 case State.ATTACKING:
                 {
-                    var num = 0;
+                    var deadCount = 0;
                     foreach (var iAttackEffect in mAttackList)
                     {
                         if (!iAttackEffect.IsDead)
@@ -73,13 +73,13 @@ namespace PixelDice.attack
                             iAttackEffect.IsDead = iAttackEffect.Update(deltaTime, mOrigin, mTarget);
                         }
 
-                        num += iAttackEffect.IsDead ? 1 : 0;
+                        deadCount += iAttackEffect.IsDead ? 1 : 0;
                     }
 
                     // The switch to ATTACKING_END happens only after all effects are dead, and
                     // removal waits for the next Update, so one more frame passes with nothing
                     // drawn.
-                    if (num >= mAttackList.Count)
+                    if (deadCount >= mAttackList.Count)
                     {
                         mAttackState = State.ATTACKING_END;
                     }

@@ -20,9 +20,9 @@ namespace PixelDice.attack
 
         internal float Delay { get { return mDelay; } }
 
-        internal void SetObject(SimpleSprite obj)
+        internal void SetObject(SimpleSprite sprite)
         {
-            mSpriteObj = obj;
+            mSpriteObj = sprite;
         }
 
         /// <summary>

@@ -90,16 +90,16 @@ namespace PixelDice.attack.attackeffects
                 
 
 				for (int i = 0; i < 5; i++) {
-					GameObject obj = new GameObject();
+					GameObject shadow = new GameObject();
 
-					obj.DrawOrigin = origin.DrawOrigin;
+					shadow.DrawOrigin = origin.DrawOrigin;
 					// The shadow frame sits one row below the origin's frame on the sheet, with a
 					// 1 pixel gap between rows.
-					obj.DrawRect = new Rectangle(origin.DrawRect.Left,origin.DrawRect.Top + origin.DrawRect.Height + 1, origin.DrawRect.Width , origin.DrawRect.Height);
-					obj.scale = origin.scale;
-					obj.vLocation = origin.vLocation;
+					shadow.DrawRect = new Rectangle(origin.DrawRect.Left,origin.DrawRect.Top + origin.DrawRect.Height + 1, origin.DrawRect.Width , origin.DrawRect.Height);
+					shadow.scale = origin.scale;
+					shadow.vLocation = origin.vLocation;
 					mModifiedColor = origin.GetModfiedColour();
-					mShadows.Add(obj);
+					mShadows.Add(shadow);
 					mAlpha.Add (0.5f);
 
 				}
