@@ -456,7 +456,7 @@ namespace PixelDice
         /// </summary>
         internal static bool GetDiceTrophyDiceFromEnemy(Player localplayer, int SelectedLocalPlayerID)
         {
-            bool b=false;
+            bool levelWon=false;
             TrophyDIceEarnedRatherThanTaken=false;
             TrophyDiceStolenFromOpponentByLocalPlayerInThelastRound=0;
 
@@ -470,7 +470,7 @@ namespace PixelDice
                     PVP_Calculator.GetRevengeBattleValuesForWin();
                 }
 
-                b=true;
+                levelWon=true;
             }
             else
             {
@@ -529,7 +529,7 @@ namespace PixelDice
                 }
                 );
             Thread.Start();
-            return b;
+            return levelWon;
         }
 
         internal static void LocalPlayerRoundCompleted(bool LocalPlayerLostToRemotPVPOpponent, Hero heroWhoJustFinishedBattle, Player localplayer)

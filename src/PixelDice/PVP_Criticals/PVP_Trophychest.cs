@@ -55,7 +55,7 @@ namespace PixelDice.PVP_Criticals
 		{
 			// Pixel height of the lid strip; the body rectangle starts this far below the lid and
 			// is this much shorter, so both come from one sprite.
-			int b = 15;
+			int lidHeight = 15;
 			// loot
 			loot = new LootObject ();
 			loot.loottype = LootType.TrophyDice;
@@ -64,9 +64,9 @@ namespace PixelDice.PVP_Criticals
 
 			// the lid
 			ExplodingLid = false;
-			// For example, with b at 15 the body covers rows 907 to 934 and the lid covers rows
+			// For example, with lidHeight at 15 the body covers rows 907 to 934 and the lid covers rows
 			// 892 to 906.
-			DrawRect = new Rectangle (863, 892+b, 81, 42-b);
+			DrawRect = new Rectangle (863, 892+lidHeight, 81, 42-lidHeight);
 
 
 			vLocation = new Vector2 (100, 0);
@@ -88,7 +88,7 @@ namespace PixelDice.PVP_Criticals
 			// Lid
 
 			Lid = new GameObject ();
-			Lid.DrawRect = new Rectangle (863, 892, 81, b);
+			Lid.DrawRect = new Rectangle (863, 892, 81, lidHeight);
 			Lid.SetDrawOriginToCentre ();
 			Lid.DrawOrigin.Y = Lid.DrawRect.Height;
 

@@ -122,8 +122,8 @@ namespace PixelDice.Quests
                 // QuestObjecteType. Changing enum values or their order changes which quests can
                 // be drawn.
                 RndNumber = Game1.Rnd.Next( 1, 40);
-                QuestObjecteType reffy = (QuestObjecteType)RndNumber;
-                switch (reffy)
+                QuestObjecteType objectiveType = (QuestObjecteType)RndNumber;
+                switch (objectiveType)
                 {
                     case QuestObjecteType.KillMonster:
                         if (CheckForDuplicates(new QuestObjecteType[]{ QuestObjecteType.KillMonster }) == false)

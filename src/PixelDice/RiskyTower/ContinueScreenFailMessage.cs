@@ -15,14 +15,14 @@ namespace PixelDice.RiskyTower
         public ContinueScreenFailMessage(SpriteFont GameFont)
         {
             tutbox = new TutorialBox();
-            string yt = SEngine.Localization.Localization.GetText(1912);
+            string message = SEngine.Localization.Localization.GetText(1912);
             // This only sets the box width through its length. It is never shown.
             string maxtext = "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX";
             if (Game1.CurrentRoom >= Game1.MaximumRoomsOnThisLevel)
             {
-                yt = SEngine.Localization.Localization.GetText(1913);
+                message = SEngine.Localization.Localization.GetText(1913);
             }
-            tutbox.SetUpTutorial(yt, GameFont, ActiveTutorialMode.None, true, new Vector2(100, 100), maxtext, 3, false);
+            tutbox.SetUpTutorial(message, GameFont, ActiveTutorialMode.None, true, new Vector2(100, 100), maxtext, 3, false);
         }
 
         public void updaeContinueScreenFailMessage(float DeltaTime)

@@ -209,8 +209,8 @@ namespace PixelDice.PVP_Mode.TrophyDiceProgressReveal
 
                 if (textstatus == TextStaus.DisplayDesfrost)
                 {
-                    int au = (int)numlerper.CurrentTransitioningValue;
-                    line1 = new TextObject(au + TransitionalText.DiceReveal_FrozenRevealHeader
+                    int frozenDiceShown = (int)numlerper.CurrentTransitioningValue;
+                    line1 = new TextObject(frozenDiceShown + TransitionalText.DiceReveal_FrozenRevealHeader
                        + (_OriginalTrophyDice - (int)numlerper.CurrentTransitioningValue) + TransitionalText.DiceReveal_FrozenRevealHeader2, HEadingScale);
 
                     int other = (_OriginalFrozenDice - _NewFrozenDice);
@@ -225,8 +225,8 @@ namespace PixelDice.PVP_Mode.TrophyDiceProgressReveal
                 }
                 else if (textstatus == TextStaus.DisplayLostDce)
                 {
-                    int nm = (int)numlerper.CurrentTransitioningValue;
-                    line1 = new TextObject(nm + TransitionalText.DiceReveal_FrozenDice_OpenDice, HEadingScale);
+                    int lostDiceShown = (int)numlerper.CurrentTransitioningValue;
+                    line1 = new TextObject(lostDiceShown + TransitionalText.DiceReveal_FrozenDice_OpenDice, HEadingScale);
                     line2 = new TextObject(" ", BodyScale);
                 }
 
