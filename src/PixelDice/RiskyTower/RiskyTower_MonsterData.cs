@@ -114,8 +114,7 @@ namespace PixelDice.RiskyTower
                 }
             }
             //return base monster ID from monster data
-            int BaseMonsterID = GetBaseIDForThisMonster(CurrentIDFromRiskyTowerMonsterArray);
-            return BaseMonsterID;
+            return GetBaseIDForThisMonster(CurrentIDFromRiskyTowerMonsterArray);
         }
 
         //return id based upon boss name in array
