@@ -147,9 +147,9 @@ namespace PixelDice.attack.attackeffects
                     Vector2 pos = target.GameAttackBody.WorldTargetStartPoint - new Vector2(mOriginX, mOriginY);
                     pos.Normalize();
 
-                    Microsoft.Xna.Framework.Vector2 p2 = new Microsoft.Xna.Framework.Vector2(1f, 0f);
+                    Microsoft.Xna.Framework.Vector2 unitX = new Microsoft.Xna.Framework.Vector2(1f, 0f);
 
-                    double rotation = Math.Acos(Microsoft.Xna.Framework.Vector2.Dot(pos, p2));
+                    double rotation = Math.Acos(Microsoft.Xna.Framework.Vector2.Dot(pos, unitX));
 
                     mRotation = (float)rotation;
 
