@@ -49,10 +49,8 @@ namespace PixelDice
 
             TextBox.UpdateShopTextBox(DeltaTime, MultiTouchTapArray, localplayer);
 
-            Boolean ResultBool = cancelbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
-
             // The result is only the back button's press. Taps on the text box are not reported.
-            return ResultBool;
+            return cancelbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 
         }
 
