@@ -444,8 +444,8 @@ namespace PixelDice.PVP_Mode
             }
             else
             {
-                bool truncated = frozendiceupdaterevealmenager.UpdateforzenManager(DeltaTime, MultiTouchTapArray, localplayer, GameFont, multiTouchTouchLocations);
-                if (truncated)
+                bool revealFinished = frozendiceupdaterevealmenager.UpdateforzenManager(DeltaTime, MultiTouchTapArray, localplayer, GameFont, multiTouchTouchLocations);
+                if (revealFinished)
                 {
                     alphamanager.BeginExit();
                 }
