@@ -49,7 +49,7 @@ namespace PixelDice
 		/// </summary>
 		public void AddValueToAchievementEntry(AchievementType _type, int value ){
 			int max = mAchievementMax [(int)_type];
-			float percent = (float)value / (float)max;
+			float percent = value / (float)max;
 			mAchievementViewer.GetAchievementEntry(_type).AmountAddToProgressBar(percent);
 		}
 		public void LoadAchievementValueFromPlayer(){
@@ -188,17 +188,17 @@ namespace PixelDice
 							Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.heroreachlevelfifty", 100.0f, _localPlayer, 3);
 						} else {
 							// Here max holds the level 50 target, so a level 40 hero shows 0.8.
-							float percent = (float)maxLevelHero / (float)max;
+							float percent = maxLevelHero / (float)max;
 							entry.AmountAddToProgressBar (percent);
 							Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.heroreachlevelfifty", percent * 100.0f, _localPlayer, 3);
 						}
 					} else {
-						float percent = (float)maxLevelHero / (float)max;
+						float percent = maxLevelHero / (float)max;
 						entry.AmountAddToProgressBar (percent);
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.heroreachlevelthirty", percent * 100.0f, _localPlayer, 2);
 					}
 				} else {
-					float percent = (float)maxLevelHero / (float)max;
+					float percent = maxLevelHero / (float)max;
 					entry.AmountAddToProgressBar (percent);
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.heroreachlevelten", percent * 100.0f, _localPlayer, 1);
 				}
@@ -223,13 +223,13 @@ namespace PixelDice
 						entry.SetAchievementToUnlocked ();
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.captureonehundredmonsters", 100.0f, _localPlayer, 6);
 					} else {
-						float percent = (float)Player .MonstersCaught_AllTimeCount / (float)max;
+						float percent = Player .MonstersCaught_AllTimeCount / (float)max;
 						entry.AmountAddToProgressBar (percent);
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.captureonehundredmonsters", percent * 100.0f, _localPlayer, 6);
 					}
 
 				} else {
-					float percent = (float)Player.MonstersCaught_AllTimeCount / (float)max;
+					float percent = Player.MonstersCaught_AllTimeCount / (float)max;
 					entry.AmountAddToProgressBar (percent);
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.capturethirtymonsters", percent * 100.0f, _localPlayer, 5);
 				}
@@ -255,18 +255,18 @@ namespace PixelDice
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.captureonehundreduniquemonsters", 100.0f, _localPlayer, 9);
 
 					} else {
-						float percent = (float)Player .UniqueMonstersCaught / (float)max;
+						float percent = Player .UniqueMonstersCaught / (float)max;
 						entry.AmountAddToProgressBar (percent);
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.captureonehundreduniquemonsters", percent * 100.0f, _localPlayer, 9);
 					}
 				} else {
-					float percent = (float)Player .UniqueMonstersCaught / (float)max;
+					float percent = Player .UniqueMonstersCaught / (float)max;
 					entry.AmountAddToProgressBar (percent);
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.capturefortyuniquemonsters", percent * 100.0f, _localPlayer, 8);
 				}
 
 			} else {
-				float percent = (float)Player .UniqueMonstersCaught / (float)max;
+				float percent = Player .UniqueMonstersCaught / (float)max;
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.capturetwentyuniquemonsters", percent * 100.0f, _localPlayer, 7);
 			}
@@ -303,14 +303,14 @@ namespace PixelDice
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.buildtwentydice", 100.0f, _localPlayer, 13);
 
 					} else {
-						float percent = (float)Player .Stat_AllTimeDiceBuilt / (float)max;
+						float percent = Player .Stat_AllTimeDiceBuilt / (float)max;
 
 						entry.AmountAddToProgressBar (percent);
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.buildtwentydice", percent * 100.0f, _localPlayer, 13);
 
 					}
 				} else {
-					float percent = (float)Player .Stat_AllTimeDiceBuilt / (float)max;
+					float percent = Player .Stat_AllTimeDiceBuilt / (float)max;
 					entry.AmountAddToProgressBar (percent);
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.buildtendice", percent * 100.0f, _localPlayer, 12);
 				}
@@ -343,7 +343,7 @@ namespace PixelDice
 					entry.SetAchievementToUnlocked ();
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.smashtendice", 100.0f, _localPlayer, 19);
 				} else {
-					float percent = (float)Player .Stat_NumSmashDice / (float)max;
+					float percent = Player .Stat_NumSmashDice / (float)max;
 					entry.AmountAddToProgressBar (percent);
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.smashtendice", percent * 100.0f, _localPlayer, 19);
 				}
@@ -358,7 +358,7 @@ namespace PixelDice
 			} else {
 				float percent = 0;
 				if (_localPlayer.heroes [1].IsUnlocked) {
-					percent = (float)_localPlayer.heroes [1].battledata.CaptureDice / (float)max;
+					percent = _localPlayer.heroes [1].battledata.CaptureDice / (float)max;
 				}
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.buildfifteendiceonhero", percent * 100.0f, _localPlayer, 20);
@@ -374,7 +374,7 @@ namespace PixelDice
 			} else {
 				float percent = 0;
 				if (_localPlayer.heroes [1].IsUnlocked) {
-					percent =(float) _localPlayer.heroes [1].battledata.CaptureDice / (float)max;
+					percent = _localPlayer.heroes [1].battledata.CaptureDice / (float)max;
 				}
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.buildfifteencapturedice", percent * 100.0f, _localPlayer, 21);
@@ -386,7 +386,7 @@ namespace PixelDice
 				entry.SetAchievementToUnlocked ();
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.completealllevels", 100.0f, _localPlayer, 22);
 			} else {
-				float percent = (float)Player.LevelsPlayed / (float)max;
+				float percent = Player.LevelsPlayed / (float)max;
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.completealllevels", percent * 100.0f, _localPlayer, 22);
 			}
@@ -397,7 +397,7 @@ namespace PixelDice
 				entry.SetAchievementToUnlocked ();
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.killtwohundredmonsters", 100.0f, _localPlayer, 23);
 			} else {
-				float percent = (float)_localPlayer.Stat_TotalEnemiesKilled / (float)max;
+				float percent = _localPlayer.Stat_TotalEnemiesKilled / (float)max;
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.killtwohundredmonsters", percent * 100.0f, _localPlayer, 23);
 			}
@@ -415,7 +415,7 @@ namespace PixelDice
 				entry.SetAchievementToUnlocked ();
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.rolltwothousanddamage", 100.0f, _localPlayer, 25);
 			} else {
-				float percent = (float)Player.Stat_HighestAttackValue / (float)max;
+				float percent = Player.Stat_HighestAttackValue / (float)max;
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.rolltwothousanddamage", percent * 100.0f, _localPlayer, 25);
 			}
@@ -451,7 +451,7 @@ namespace PixelDice
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeontrainmonstertolevelthirty", 100.0f, _localPlayer, 26);
 			} else {
 				// Example: a best pet at level 12 gives 12/30 = 0.4.
-				float percent = (float)highestMonsterLevel / (float)max;
+				float percent = highestMonsterLevel / (float)max;
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeontrainmonstertolevelthirty", percent * 100.0f, _localPlayer, 26);
 			}
@@ -484,26 +484,26 @@ namespace PixelDice
 								entry.SetAchievementToUnlocked ();
 								Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.winfivehundredpvp", 100.0f, _localPlayer, 31);
 							} else {
-								float percent = (float)Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
+								float percent = Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
 								entry.AmountAddToProgressBar (percent);
 								Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.winfivehundredpvp", percent * 100.0f, _localPlayer, 31);
 
 							}
 						} else {
-							float percent = (float)Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
+							float percent = Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
 							entry.AmountAddToProgressBar (percent);
 							Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.winonehundredpvp", percent * 100.0f, _localPlayer, 30);
 
 						}
 					} else {
-						float percent = (float)Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
+						float percent = Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
 						entry.AmountAddToProgressBar (percent);
 						Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.winfiftypvp", percent * 100.0f, _localPlayer, 29);
 
 					}
 
 				} else {
-					float percent = (float)Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
+					float percent = Player .Stat_AllTime_MultiplayerGamesWon / (float)max;
 					entry.AmountAddToProgressBar (percent);
 					Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.wintenpvp", percent * 100.0f, _localPlayer, 28);
 				}
@@ -515,7 +515,7 @@ namespace PixelDice
 				entry.SetAchievementToUnlocked ();
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.takefivehundredtrophydice", 100.0f, _localPlayer, 32);
 			} else {
-				float percent = (float)Player .Stat_AllTime_TotalTrophieDiceStolenFromOpponentPlayers / (float)max;
+				float percent = Player .Stat_AllTime_TotalTrophieDiceStolenFromOpponentPlayers / (float)max;
 				entry.AmountAddToProgressBar (percent);
 				Game1.GameCenter.SubmitAchievement ("com.aldezo.tinydicedungeon.takefivehundredtrophydice", percent * 100.0f, _localPlayer, 32);
 			}

@@ -27,7 +27,7 @@ namespace PixelDice
 	              {
 	                  // The hit box is 6 units wider than the sprite, making the thin arrow easier
 	                  // to tap.
-	                  pressed = MathStuff.CheckPointCollision(true, vLocation + Offset , scale, (int)DrawRect.Width+6, (int)DrawRect.Height, MultiTouchTapArray[i]);
+	                  pressed = MathStuff.CheckPointCollision(true, vLocation + Offset , scale, DrawRect.Width+6, DrawRect.Height, MultiTouchTapArray[i]);
 	                  if (pressed)
 	                  {
 	                      MultiTouchTapArray[i] = new Vector2(-10000, -10000);

@@ -98,7 +98,7 @@ namespace PixelDice
             if (CharacterRollingDice.IsOpponnet)
             {
                 IsOpponent = true;
-                CharacterLevel_OrRarity = (int)MonsterData.monstersdataobjects[CharacterRollingDice.TemplateCharacterArrayIndexID].Rarity;
+                CharacterLevel_OrRarity = MonsterData.monstersdataobjects[CharacterRollingDice.TemplateCharacterArrayIndexID].Rarity;
             }
             else
             {
@@ -115,7 +115,7 @@ namespace PixelDice
                     NumberOfMultiplierAttackRolls = 0;
                 }else
                 {
-                    RawAttackOrRollValues += (int)RollValue;
+                    RawAttackOrRollValues += RollValue;
                     NumberOfRolls++;
                 }
             }
@@ -129,7 +129,7 @@ namespace PixelDice
                 }
                 else
                 {
-                    RawVampireRollValues += (int)RollValue;
+                    RawVampireRollValues += RollValue;
                     // Vampire rolls share NumberOfRolls with attack rolls.
                     NumberOfRolls++;
                 }
@@ -137,7 +137,7 @@ namespace PixelDice
 
             if (Dice.IsThisAPoisonDice(dicetype))
             {
-                RawPoisonDiceRollsValues += (int)RollValue;
+                RawPoisonDiceRollsValues += RollValue;
                 NumberOfPoisonAttackRolls++;
             }
             // Dice that can roll a one are counted as risky; only the player's turn adds a dice to
@@ -152,7 +152,7 @@ namespace PixelDice
                 else{
                     metrics_defender_totalriskydicerolled++;
                 }
-                RiskyDiceRolledRawValue += (int)RollValue;
+                RiskyDiceRolledRawValue += RollValue;
                 if(Game1.PlayerTakingTurn)
                 {
                     Game1.riskydicecontroller.AddNewDice();
@@ -165,7 +165,7 @@ namespace PixelDice
         }
         internal static void SetItemPoints(int pointsafteritems)
         {
-            FinalAttackValue = (int)(pointsafteritems);
+            FinalAttackValue = pointsafteritems;
         }
         /// <summary>
         /// Clears per-attack totals only; turn and battle metrics are left for ResetAtDungeonSetUp.

@@ -15,7 +15,7 @@ namespace PixelDice
         /// </summary>
         internal static Vector3 ConvertXNAColourToVector3(Color cl)
         {
-            Vector3 vec = new Vector3((float)cl.R / (float)255, (float)cl.G / (float)255, (float)cl.B / (float)255);
+            Vector3 vec = new Vector3(cl.R / (float)255, cl.G / (float)255, cl.B / (float)255);
 
             return vec;
         }

@@ -40,7 +40,7 @@ namespace PixelDice
             StartCameraShake(ref CameraShake.EarthQuakeYTime, ref CameraShake.EarthQuakeYSpeed, ref CameraShake.EarthQuakeYMultiplier, Rnd);
             // Strength, 0.5 to 0.99 times Scale, also acts as the remaining duration because
             // UpdateCameraShake drains it by DeltaTime.
-            CameraShake.Earthquakemultiplier = (float)(Rnd.Next(50, 100) / 100.0f);
+            CameraShake.Earthquakemultiplier = (Rnd.Next(50, 100) / 100.0f);
             CameraShake.Earthquakemultiplier *= Scale;
             CameraShake.OscillationSpeedMultiplier =SpeedMultiplier;
             CameraShake.EarthQuakeXTime *= LengthMultiplier;

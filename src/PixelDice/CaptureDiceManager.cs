@@ -195,7 +195,7 @@ namespace PixelDice
 		/// </summary>
 		private void SetTimer()
 		{
-			this.Timer += 1f / (float)this.ActiveFadeOut.Length;
+			this.Timer += 1f / this.ActiveFadeOut.Length;
 			this.Timer = Math.Min(0.1f, this.Timer);
 		}
 

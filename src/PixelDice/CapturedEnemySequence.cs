@@ -124,7 +124,7 @@ namespace PixelDice
             RotaryWhiteThing.UpdateColours(DeltaTime);
             return ZoomedOutThisFrame;
         }
-        static float Radiansin360Degrees = (float)(6.28318548f);
+        static float Radiansin360Degrees = 6.28318548f;
         public void DrawCapturedEnemySequence(SpriteBatch poinstspritebatch, SpriteBatch blendbatch, Texture2D SpriteSheet, SpriteFont GameFont)
         {
             if (CaptureDiceManager.PlayerLostCaptureGameGame)
@@ -145,7 +145,7 @@ namespace PixelDice
             // Sixteen copies spaced 2π/16 apart form the rays; scale is divided by world zoom so
             // the rays keep their on-screen size.
             var Amount = 16;
-            for (int i = 0; i < (int)Amount; ++i)
+            for (int i = 0; i < Amount; ++i)
             {
                 RotaryWhiteThing.WorldOffsetDraw( blendbatch, SpriteSheet, RotaryWhiteThing.vLocation, RotaryWhiteThing.scale* (1.0f / Game1.WorldOriginandScale.Z), RotaryWhiteThing.Rotation + i * (Radiansin360Degrees) / Amount, true);
             }

@@ -122,7 +122,7 @@ namespace PixelDice
 
                     // Below 100 the blue tint grows faster, 0.015 per point: 80% gives 0.3 and 34%
                     // or less gives 1.
-                    ColourLevel = ((float)100 - (float)percent) * 0.015f;
+                    ColourLevel = (100 - (float)percent) * 0.015f;
                     ColourLevel = MathHelper.Clamp(ColourLevel, 0, 1);
 
                     StringColour.SetAllColours(0, 0, ColourLevel);

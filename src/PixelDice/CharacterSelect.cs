@@ -990,7 +990,7 @@ namespace PixelDice
 
             // Two rows, unless that would leave fewer than 3 per row. Example: 5 icons gives 3 per
             // row in 2 rows, and 4 icons gives 2, so they go in 1 row of 4.
-            int ItemsPerRow = (int)Math.Ceiling((float)(CharacterSelectGridIcons.Length) / 2f);
+            int ItemsPerRow = (int)Math.Ceiling(CharacterSelectGridIcons.Length / 2f);
 
             int NumberOfRows = 2;
             if (ItemsPerRow < 3)
@@ -1004,7 +1004,7 @@ namespace PixelDice
             // Columns share the reference width minus a side buffer on each side, with ItemsPerRow
             // + 1 gaps. Example: 1280 width with 140 buffer and 4 items gives a gap of 1000/5 =
             // 200.
-            float X_Gap = (Game1.ReferenceScreenRes.X - bufferwidth * 2f) / ((float)ItemsPerRow + 1f);
+            float X_Gap = (Game1.ReferenceScreenRes.X - bufferwidth * 2f) / (ItemsPerRow + 1f);
 
             float ystartheight = 100f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier;
 
@@ -1107,7 +1107,7 @@ namespace PixelDice
 
         public void SetUpMonsterGrid(Player localplayer, int SelectedHeroID)
         {
-            int ItemsPerRow = (int)Math.Ceiling((float)(CharacterSelectGridIcons.Length) / 2f);
+            int ItemsPerRow = (int)Math.Ceiling(CharacterSelectGridIcons.Length / 2f);
 
             int NumberOfRows = 2;
             if (ItemsPerRow < 3)
@@ -1118,7 +1118,7 @@ namespace PixelDice
             }
 
             float bufferwidth = XBufferForBackUpMonsterSlots;
-            float X_Gap = (Game1.ReferenceScreenRes.X - bufferwidth * 2f) / ((float)ItemsPerRow + 1f);
+            float X_Gap = (Game1.ReferenceScreenRes.X - bufferwidth * 2f) / (ItemsPerRow + 1f);
             float YGap = 100f * SEngine.Sengine.UltraWideSreenUpwardsMultiplier;
 
             float ystartheight = 6f * Game1.ScreenRationReductionMultiplier.Y; 
@@ -1743,7 +1743,7 @@ namespace PixelDice
                 for (int i = 1; i < TotalMonsterSlotsExcludingHero + 1; i++)
                 {
                     // Slot numbers outside 1..N never match, so they return Vector3.Zero.
-                    j = (int)(Math.Floor((float)i / (float)RowLimit));
+                    j = (int)(Math.Floor(i / (float)RowLimit));
                     if (i == TheArrayIDToReturn)
                     {
                         returnvec = new Vector3(herox + (i - j * RowLimit) * monsterspacing, heroy + j * ysepperator, 7f);

@@ -117,7 +117,7 @@ internal class CharacterSelectIcon: GameObject
 		// ratio. For example, an 18x9 rect gives min(L*9/18, L*9/9) = L*0.5, so the wider side
 		// decides.
 		float boxSize = CharacterSelect.Largescale * 9f;
-		return Math.Min(boxSize / (float)DrawRect.Width, boxSize / (float)DrawRect.Height);
+		return Math.Min(boxSize / DrawRect.Width, boxSize / DrawRect.Height);
 	}
 
 	public void SetUpProgressBarForLockedHero(int HeroIndex)
@@ -343,7 +343,7 @@ internal class CharacterSelectIcon: GameObject
 	{
 		// Only the first touch slot is tested, and X must be strictly positive. A tap at X = 0 is
 		// therefore not counted here, unlike in UpdateIcon.
-		if (MultiTouchTapARray[0].X > 0f && MathStuff.CheckPointCollision(true, vLocation + Offset, scale, FrameRect.Width, (float)FrameRect.Height * Sengine.ScreenRatioUpwardsMultiplier.Y, MultiTouchTapARray[0]))
+		if (MultiTouchTapARray[0].X > 0f && MathStuff.CheckPointCollision(true, vLocation + Offset, scale, FrameRect.Width, FrameRect.Height * Sengine.ScreenRatioUpwardsMultiplier.Y, MultiTouchTapARray[0]))
 		{
 			return true;
 		}
@@ -398,8 +398,8 @@ internal class CharacterSelectIcon: GameObject
 		// An odd leftover goes left on X and downward on Y.
 		int faceWidth = Math.Min(DrawRect.Width, 10);
 		int faceHeight = Math.Min(DrawRect.Height, 10);
-		int faceInsetX = (int)Math.Floor((float)(10 - faceWidth) * 0.5f);
-		int faceInsetY = (int)Math.Ceiling((float)(10 - faceHeight) * 0.5f);
+		int faceInsetX = (int)Math.Floor((10 - faceWidth) * 0.5f);
+		int faceInsetY = (int)Math.Ceiling((10 - faceHeight) * 0.5f);
 		if (MonsterPortraitMode)
 		{
 			Draw(pointspritebatch, SpriteSheet, vLocation + Offset, CharacterSelect.Largescale * 0.5f, 0f, true, HighResFrameRect, fAlpha * 0.7f * CharacterSelect.AlphaOverrideForIcons.fAlpha, CharacterSelect.SlowerFlashingForSelect.GetColour(), new Vector2(12f, 12f));
@@ -409,10 +409,10 @@ internal class CharacterSelectIcon: GameObject
 			}
 			// The sprite is anchored at its bottom centre and pushed down by 5 * Largescale, so it
 			// stands inside the high-res frame.
-			Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
+			Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * scaleMultiplier, 0f, true, DrawRect, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2(DrawRect.Width * 0.5f, DrawRect.Height));
 			if (DrawWithOverLay)
 			{
-				Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * scaleMultiplier, 0f, true, HiResOverlayRectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2((float)DrawRect.Width * 0.5f, DrawRect.Height));
+				Draw(pointspritebatch, SpriteSheet, vLocation + Offset + new Vector2(0f, Game1.ScreenRatioUpwardsMultiplier.Y * CharacterSelect.Largescale * 5f), scale * scaleMultiplier, 0f, true, HiResOverlayRectangle, fAlpha * CharacterSelect.AlphaOverrideForIcons.fAlpha, new Color(SecondaryColour.X, SecondaryColour.Y, SecondaryColour.Z), new Vector2(DrawRect.Width * 0.5f, DrawRect.Height));
 			}
 		}
 		else if (ComingSoon)
@@ -601,7 +601,7 @@ internal class CharacterSelectIcon: GameObject
 		{
 			// Each life gets an equal slice of the bar. With a bar width of 248 and 5 lives, each
 			// slice is 49.6 wide and the first centre lies at -124 + 24.8 = -99.2.
-			float lifeSliceWidth = BarWidth / (float)GameBalanceStats.StaminaLives;
+			float lifeSliceWidth = BarWidth / GameBalanceStats.StaminaLives;
 			anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f - 13f), new Vector2(BarWidth, 12f), 0f, true, Game1.WhitePixelRect, 1f, new Color(10, 10, 80), new Vector2(0.5f, 0.5f));
 			Color lifeColour = new Color(10, 120, 10);
 			for (int i = 0; i < GameBalanceStats.StaminaLives; i++)
@@ -612,7 +612,7 @@ internal class CharacterSelectIcon: GameObject
 					lifeColour = Color.Black;
 				}
 				// Each slice is shrunk by spacer so that a gap shows between the segments.
-				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f) + new Vector2(lifeSliceWidth * (float)GameBalanceStats.StaminaLives * -0.5f + lifeSliceWidth * 0.5f, -13f) + new Vector2(lifeSliceWidth * (float)i, 0f), new Vector2(lifeSliceWidth - spacer, 8f), 0f, true, Game1.WhitePixelRect, 1f, lifeColour, new Vector2(0.5f, 0.5f));
+				anygameobject.Draw(pointspritebatch, SpriteSheet, Location + new Vector2(0f, StaminaOffset - 2f) + new Vector2(lifeSliceWidth * GameBalanceStats.StaminaLives * -0.5f + lifeSliceWidth * 0.5f, -13f) + new Vector2(lifeSliceWidth * i, 0f), new Vector2(lifeSliceWidth - spacer, 8f), 0f, true, Game1.WhitePixelRect, 1f, lifeColour, new Vector2(0.5f, 0.5f));
 			}
 			if (IncudeFatugueInString)
 			{
@@ -687,15 +687,15 @@ internal class CharacterSelectIcon: GameObject
 		{
 			// The exclaim is tinted with the frame colour, unlike the padlock and question mark,
 			// which use symbolColour.
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, true, ExclaimRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, new Vector2((float)ExclaimRect.Width * 0.5f, (float)ExclaimRect.Height * 0.5f));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale, 0f, true, ExclaimRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, color, new Vector2(ExclaimRect.Width * 0.5f, ExclaimRect.Height * 0.5f));
 		}
 		else if (Empty_Exclaim_Locked_QuestionMark == 2)
 		{
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.5f, 0f, true, Dice.PadlockRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, symbolColour, new Vector2((float)(Dice.PadlockRect.Width - 1) * 0.5f, (float)((float)Dice.PadlockRect.Height * 0.5f)));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.5f, 0f, true, Dice.PadlockRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, symbolColour, new Vector2((Dice.PadlockRect.Width - 1) * 0.5f, (float)(Dice.PadlockRect.Height * 0.5f)));
 		}
 		else if (Empty_Exclaim_Locked_QuestionMark == 3)
 		{
-			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.26f, 0f, true, MonsterPediaMonster.QuestionMarkRectangle, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, symbolColour, new Vector2((float)MonsterPediaMonster.QuestionMarkRectangle.Width * 0.5f, (float)MonsterPediaMonster.QuestionMarkRectangle.Height * 0.5f));
+			AnyOldGameObject.Draw(pointspritebatch, SpriteSheet, Location, ThisScale * 0.26f, 0f, true, MonsterPediaMonster.QuestionMarkRectangle, CharacterSelect.AlphaOverrideForIcons.fAlpha * 0.7f, symbolColour, new Vector2(MonsterPediaMonster.QuestionMarkRectangle.Width * 0.5f, MonsterPediaMonster.QuestionMarkRectangle.Height * 0.5f));
 		}
 	}
 }

@@ -196,7 +196,7 @@ namespace PixelDice
 				// At max level the percentage is not recalculated and keeps the value from the
 				// previous character.
 				if (hasReachedMaxLevel == false) {
-					PercentProgressInThisLevel = (float)NextCharacter.battledata.CurrentXPProgressInToThisLevel / (float)XPBar.GetXPTargetForNextLevel(NextCharacter.battledata.CurrentXPLevel);
+					PercentProgressInThisLevel = NextCharacter.battledata.CurrentXPProgressInToThisLevel / (float)XPBar.GetXPTargetForNextLevel(NextCharacter.battledata.CurrentXPLevel);
 				}
 
 

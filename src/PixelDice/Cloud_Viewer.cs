@@ -532,7 +532,7 @@ namespace PixelDice
                 }
                 else if (mNextAccountType == "Sollenex")
                 {
-                    long userID = (long)1;
+                    long userID = 1;
                     userID = SollenexApple.mInstance.GetUserID();
                     // A user ID of 0 means no Sollenex sign-in yet. Polling goes on until an ID
                     // appears or the window-closed flag is set.
@@ -555,7 +555,7 @@ namespace PixelDice
                     }
                     else if (SignInController.mInstance.mSolleviaCloseWindow == true)
                     {
-                        long temp1 = (long)1;
+                        long temp1 = 1;
                         temp1 = SollenexApple.mInstance.GetUserID();
                         // The ID is read again after the window closes. It can appear on this
                         // read, and then the next frame takes the branch above, because the close
@@ -812,7 +812,7 @@ namespace PixelDice
                     }
                     else if(SignInController.mInstance.GetSignInType() == "GameCentre")
                     {
-                        long userID = (long)1;
+                        long userID = 1;
                         userID = SollenexApple.mInstance.GetUserID();
                         if (userID != 0)
                         {

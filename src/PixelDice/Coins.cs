@@ -128,7 +128,7 @@ namespace PixelDice
                         Drop_item.scale = scale;
                         Drop_item.SetDrawOriginToCentre();
                         TargetHeight = 0;
-                        TargetHeight = (int)((float)Drop_item.DrawRect.Height * 0.5f * (float)scale);
+                        TargetHeight = (int)(Drop_item.DrawRect.Height * 0.5f * scale);
                         LifeTimer *= GameBalanceStats.ItemLifeTimeLultiplier;
 
                         // Every loot drop is listed as missed at spawn. AddCollectedItemsToPlayer
@@ -145,7 +145,7 @@ namespace PixelDice
                         Drop_diceshard.scale = scale;
                         // Negative, unlike the other loot types, so the shard comes to rest above
                         // the floor line.
-                        TargetHeight = -(int)((float)Drop_diceshard.DrawRect.Height * 0.5f * (float)scale);
+                        TargetHeight = -(int)(Drop_diceshard.DrawRect.Height * 0.5f * scale);
                         LifeTimer *= GameBalanceStats.ItemLifeTimeLultiplier;
                         LootDropList.MissedDiceShards.Add(Drop_diceshard);
                     }
@@ -157,7 +157,7 @@ namespace PixelDice
                         // PixelScale.
                         scale *= 0.5f;
                         Drop_uncutdice.scale = scale;
-                        TargetHeight = (int)((float)Drop_uncutdice.DrawRect.Height * 0.5f * (float)scale);
+                        TargetHeight = (int)(Drop_uncutdice.DrawRect.Height * 0.5f * scale);
                         LifeTimer *= GameBalanceStats.ItemLifeTimeLultiplier;
 
                         LootDropList.MissedUncutDice.Add(Drop_uncutdice);

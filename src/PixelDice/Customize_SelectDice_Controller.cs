@@ -184,7 +184,7 @@ namespace PixelDice
 				for (int i = 0; i < this.CustomDiceListForSelectedCharacter.Length; i++)
 				{
 					this.CustomDiceListForSelectedCharacter[i] = new Dice(Game1.Rnd, 1, 6, localplayer.heroes[SelectedLocalPlayerID].battledata.AvalableBackUpDiceTypesList[i], localplayer.heroes[SelectedLocalPlayerID].battledata.ElementType);
-					this.CustomDiceListForSelectedCharacter[i].vLocation = this.GetGridLocation((float)column, row);
+					this.CustomDiceListForSelectedCharacter[i].vLocation = this.GetGridLocation(column, row);
 					this.CustomDiceListForSelectedCharacter[i].scale = scale;
 					this.CustomDiceListForSelectedCharacter[i].rolling = false;
 					column++;
@@ -220,7 +220,7 @@ namespace PixelDice
 				for (int k = 0; k < backUpDiceCount; k++)
 				{
 					this.CustomDiceListForSelectedCharacter[k] = new Dice(Game1.Rnd, 1, 6, localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.AvalableBackUpDiceTypesList[k], localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster.battledata.ElementType);
-					this.CustomDiceListForSelectedCharacter[k].vLocation = this.GetGridLocation((float)column, row);
+					this.CustomDiceListForSelectedCharacter[k].vLocation = this.GetGridLocation(column, row);
 					this.CustomDiceListForSelectedCharacter[k].scale = scale;
 					this.CustomDiceListForSelectedCharacter[k].rolling = false;
 					column++;
@@ -312,7 +312,7 @@ namespace PixelDice
 			float columnSpacing = 110f;
 			float rowSpacing = 130f;
 			float firstRowY = 192f;
-			return new Vector2(Game1.ReferenceScreenRes.X * 0.5f + columnSpacing * Xpos, firstRowY + rowSpacing * (float)YRow);
+			return new Vector2(Game1.ReferenceScreenRes.X * 0.5f + columnSpacing * Xpos, firstRowY + rowSpacing * YRow);
 		}
 		/// <summary>
 		/// Marks which spare dice already sit in the active list. Slots below
@@ -406,12 +406,12 @@ namespace PixelDice
 						CharacterSelectIcon.DrawFrame(false, frameColumn, 1, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
 						// The badge origin is its centre, so it sits centred on the die's
 						// location.
-						this.CustomDiceListForSelectedCharacter[i].Draw(pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i].scale, 0f, true, Customize_SelectDice_Controller.PlansInShopRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 1f, Color.White, new Vector2((float)Customize_SelectDice_Controller.PlansInShopRect.Width * 0.5f, (float)(Customize_SelectDice_Controller.PlansInShopRect.Height * 0.5f)));
+						this.CustomDiceListForSelectedCharacter[i].Draw(pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i].scale, 0f, true, Customize_SelectDice_Controller.PlansInShopRect, CharacterSelect.AlphaOverrideForIcons.fAlpha * 1f, Color.White, new Vector2(Customize_SelectDice_Controller.PlansInShopRect.Width * 0.5f, (float)(Customize_SelectDice_Controller.PlansInShopRect.Height * 0.5f)));
 					}
 					else if (diceStatus == DiceStatus.Unlocked_PlansPurchased)
 					{
 						CharacterSelectIcon.DrawFrame(false, frameColumn, 1, pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i], this.CustomDiceListForSelectedCharacter[i].scale * 3f * Game1.ScreenRationReductionMultiplier.Y);
-						this.CustomDiceListForSelectedCharacter[i].Draw(pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i].scale, 0f, true, Customize_SelectDice_Controller.PlansPurchasedRect, CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((float)(Customize_SelectDice_Controller.PlansPurchasedRect.Width - 1) * 0.5f, (float)(Customize_SelectDice_Controller.PlansPurchasedRect.Height * 0.5f)));
+						this.CustomDiceListForSelectedCharacter[i].Draw(pointspritebatch, SpriteSheet, this.CustomDiceListForSelectedCharacter[i].vLocation + Customize_SelectDice_Controller.DiceSelectOffsetManager.Offset + DiceOPedia.DicopediaButton.VerticalDiceopediaOffset, this.CustomDiceListForSelectedCharacter[i].scale, 0f, true, Customize_SelectDice_Controller.PlansPurchasedRect, CharacterSelect.AlphaOverrideForIcons.fAlpha, Color.White, new Vector2((Customize_SelectDice_Controller.PlansPurchasedRect.Width - 1) * 0.5f, (float)(Customize_SelectDice_Controller.PlansPurchasedRect.Height * 0.5f)));
 					}
 					else
 					{

@@ -284,25 +284,25 @@ namespace PixelDice
                 out factorial);
             // Dividing the lerp value by 10 undoes the tenths scaling in updateNumberLerps, so 845
             // is shown as 84.5%.
-            diceShardPercentageNumber[0] = Math.Round(((float)(numberLerpers[0].CurrentTransitioningValue)) / 10f, 1) + "%";
+            diceShardPercentageNumber[0] = Math.Round(((numberLerpers[0].CurrentTransitioningValue)) / 10f, 1) + "%";
             // Both branches build the same string, so the rare text does not depend on this test.
             if (rarePercentage < 10 && isDecimal(rarePercentage) == false || rarePercentage == 0)
             {
-                diceShardPercentageNumber[1] = Math.Round(((float)(numberLerpers[1].CurrentTransitioningValue)) / 10f, 1) + "%";
+                diceShardPercentageNumber[1] = Math.Round(((numberLerpers[1].CurrentTransitioningValue)) / 10f, 1) + "%";
             }
             else
             {
-                diceShardPercentageNumber[1] = Math.Round(((float)(numberLerpers[1].CurrentTransitioningValue)) / 10f, 1) + "%";
+                diceShardPercentageNumber[1] = Math.Round(((numberLerpers[1].CurrentTransitioningValue)) / 10f, 1) + "%";
             }
             // As with rare, both branches build the same text, so the ultra value is always the
             // lerped tenths divided by 10.
             if (ultraRarePercentage < 10 && isDecimal(ultraRarePercentage) == false)
             {
-                diceShardPercentageNumber[2] = Math.Round(((float)(numberLerpers[2].CurrentTransitioningValue)) / 10f, 1) + "%";
+                diceShardPercentageNumber[2] = Math.Round(((numberLerpers[2].CurrentTransitioningValue)) / 10f, 1) + "%";
             }
             else
             {
-                diceShardPercentageNumber[2] = Math.Round((float)(numberLerpers[2].CurrentTransitioningValue)/10f, 1) + "%";
+                diceShardPercentageNumber[2] = Math.Round((numberLerpers[2].CurrentTransitioningValue)/10f, 1) + "%";
             }
             frameHeader = "Smash for " + numShardsReceived + " shards";
            
@@ -414,7 +414,7 @@ namespace PixelDice
                 }
                TextFunctions.DrawTextWithDropShadow(diceShardPercentageType[x],
                        3f,
-                       diceShardPercentage[x].vLocation + Offset - new Vector2(0, 390) + new Vector2(0f, frameLerper.Value) + new Vector2((float)(-(diceShardPercentageType[x].Length / 2 ) * 14), 34f),
+                       diceShardPercentage[x].vLocation + Offset - new Vector2(0, 390) + new Vector2(0f, frameLerper.Value) + new Vector2((-(diceShardPercentageType[x].Length / 2 ) * 14), 34f),
                        Color.White,
                        1.0f,
                        GameFont,

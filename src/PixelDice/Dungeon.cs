@@ -213,7 +213,7 @@ GameFlags.DrawGrassInfront=false;
                 // 3 is darkened by 1/7 and row 8 by 6/7.
                 if (h > HeightBeforeGradientBegins)
                 {
-                    float Dist = (float)(h - HeightBeforeGradientBegins) / (float)(DungeonHeight - HeightBeforeGradientBegins);
+                    float Dist = (h - HeightBeforeGradientBegins) / (float)(DungeonHeight - HeightBeforeGradientBegins);
                     // Dist cannot actually be negative here because h is already above the
                     // threshold. The clamp only matters if the threshold changes.
                     if (Dist < 0) Dist = 0;

@@ -75,8 +75,8 @@ namespace PixelDice
 					{
 						// Frames the enemy by its scaled size plus 4 units of padding; its flight
 						// height counts toward the height.
-						frameHeight = EnemyMonster.scale * ((float)EnemyMonster.DrawRect.Height + padding + EnemyMonster.FlightHeight);
-						widthOrZoom = EnemyMonster.scale * ((float)EnemyMonster.DrawRect.Width + padding);
+						frameHeight = EnemyMonster.scale * (EnemyMonster.DrawRect.Height + padding + EnemyMonster.FlightHeight);
+						widthOrZoom = EnemyMonster.scale * (EnemyMonster.DrawRect.Width + padding);
 					}
 					// Zoom so the target width fills a quarter of the screen, limited so the
 					// framed height stays at most 280. Example: a width of 100 on a 1920 wide

@@ -482,7 +482,7 @@ namespace PixelDice
             for (Int32 looper = 0; looper <= Gamedice.Length - 1; looper++)
             {
                 //find all the other dice rolls that just finished rolling and check whether a multiplier is among them
-                if (this.Gamedice[looper].rolling == false && (object)this.Gamedice[looper] != (object)this.Gamedice[X] && Dice.IsThisAMultiplierDice(this.Gamedice[looper].dicetype) == true)
+                if (this.Gamedice[looper].rolling == false && this.Gamedice[looper] != this.Gamedice[X] && Dice.IsThisAMultiplierDice(this.Gamedice[looper].dicetype) == true)
                 {
                     if (Dice.IsThisAnAttackDice(this.Gamedice[X].dicetype))
                     {

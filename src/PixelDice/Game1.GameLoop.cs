@@ -623,8 +623,8 @@ namespace PixelDice
                         int MonsterHealthVictim = GetSelectedVictimOrAutoSelect(true).battledata.Health;
                         if (localplayer.heroes[this.SelectedLocalPlayerID].battledata.IsTakingTurnNow)
                         {
-                            healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID], (int)Math.Min(MonsterHealthVictim, (int)CurrentVampireAttackValue));
-                            localplayer.heroes[this.SelectedLocalPlayerID].IncreaseHealth((int)Math.Min(MonsterHealthVictim, (int)CurrentVampireAttackValue));
+                            healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID], Math.Min(MonsterHealthVictim, CurrentVampireAttackValue));
+                            localplayer.heroes[this.SelectedLocalPlayerID].IncreaseHealth(Math.Min(MonsterHealthVictim, CurrentVampireAttackValue));
                             CurrentVampireAttackValue = 0;
                         }
                         else
@@ -635,8 +635,8 @@ namespace PixelDice
                                 if(!Healed && localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.battledata.IsTakingTurnNow)
                                 {
                                     Healed = true;
-                                    healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster, (int)Math.Min(MonsterHealthVictim, (int)CurrentVampireAttackValue));
-                                    localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.IncreaseHealth((int)Math.Min(MonsterHealthVictim, (int)CurrentVampireAttackValue));
+                                    healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster, Math.Min(MonsterHealthVictim, CurrentVampireAttackValue));
+                                    localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.IncreaseHealth(Math.Min(MonsterHealthVictim, CurrentVampireAttackValue));
                                     CurrentVampireAttackValue = 0;
                                 }
                             }
@@ -645,9 +645,9 @@ namespace PixelDice
                     }
                     if (MultiTargetDiceForHealth)
                     {
-                        SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].vLocation, 0, (int)CurrentHealthBonusValue);
-                        healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID], (int)CurrentHealthBonusValue);
-                        localplayer.heroes[this.SelectedLocalPlayerID].IncreaseHealth((int)CurrentHealthBonusValue);
+                        SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].vLocation, 0, CurrentHealthBonusValue);
+                        healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID], CurrentHealthBonusValue);
+                        localplayer.heroes[this.SelectedLocalPlayerID].IncreaseHealth(CurrentHealthBonusValue);
 
                         localplayer.heroes[this.SelectedLocalPlayerID].battledata.NewXPEarnedThisRound += GameBalanceStats.XPForAttack / 4;
 
@@ -655,9 +655,9 @@ namespace PixelDice
                         {
                             if(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster.battledata.Health > 0)
                             {
-                                SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster.vLocation, 0, (int)CurrentHealthBonusValue);
-                                healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster, (int)CurrentHealthBonusValue);
-                                localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster.IncreaseHealth((int)CurrentHealthBonusValue);
+                                SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster.vLocation, 0, CurrentHealthBonusValue);
+                                healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster, CurrentHealthBonusValue);
+                                localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[i].petmonster.IncreaseHealth(CurrentHealthBonusValue);
                             }
                         }
 
@@ -667,10 +667,10 @@ namespace PixelDice
                         if (localplayer.heroes[this.SelectedLocalPlayerID].battledata.IsTakingTurnNow)
                         {
 
-                            SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].vLocation, 0,(int)CurrentHealthBonusValue);
+                            SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].vLocation, 0,CurrentHealthBonusValue);
 
-                            healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID], (int) CurrentHealthBonusValue);
-                            localplayer.heroes[this.SelectedLocalPlayerID].IncreaseHealth((int) CurrentHealthBonusValue);
+                            healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID], CurrentHealthBonusValue);
+                            localplayer.heroes[this.SelectedLocalPlayerID].IncreaseHealth(CurrentHealthBonusValue);
 
                             localplayer.heroes[this.SelectedLocalPlayerID].battledata.NewXPEarnedThisRound += GameBalanceStats.XPForAttack;
                         }
@@ -683,9 +683,9 @@ namespace PixelDice
                                 {
                                     Healed = true;
 
-                                    SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.vLocation, 0, (int)CurrentHealthBonusValue);
-                                    healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster, (int)CurrentHealthBonusValue);
-                                    localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.IncreaseHealth((int)CurrentHealthBonusValue);
+                                    SpawnExplodingThings(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.vLocation, 0, CurrentHealthBonusValue);
+                                    healthupeffect.SpawnHealthEffect(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster, CurrentHealthBonusValue);
+                                    localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.IncreaseHealth(CurrentHealthBonusValue);
 
 
                                     localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.battledata.NewXPEarnedThisRound += GameBalanceStats.XPForAttack;
@@ -1007,19 +1007,19 @@ namespace PixelDice
                                             if (monsters[monindex].battledata.Health > 0)
                                             {
 
-                                                SpawnExplodingThings(monsters[monindex].vLocation, 0, (int)CurrentHealthBonusValue);
-                                                healthupeffect.SpawnHealthEffect(monsters[monindex], (int)CurrentHealthBonusValue);
-                                                monsters[monindex].IncreaseHealth((int)CurrentHealthBonusValue);
+                                                SpawnExplodingThings(monsters[monindex].vLocation, 0, CurrentHealthBonusValue);
+                                                healthupeffect.SpawnHealthEffect(monsters[monindex], CurrentHealthBonusValue);
+                                                monsters[monindex].IncreaseHealth(CurrentHealthBonusValue);
                                             }
                                         }
 
                                         CurrentHealthBonusValue = 0;
                                     }
 
-                                    SpawnExplodingThings(monsters[i].vLocation, 0, (int)CurrentHealthBonusValue);
+                                    SpawnExplodingThings(monsters[i].vLocation, 0, CurrentHealthBonusValue);
 
-                                    healthupeffect.SpawnHealthEffect(monsters[i], (int)CurrentHealthBonusValue);
-                                    monsters[i].IncreaseHealth((int)CurrentHealthBonusValue);
+                                    healthupeffect.SpawnHealthEffect(monsters[i], CurrentHealthBonusValue);
+                                    monsters[i].IncreaseHealth(CurrentHealthBonusValue);
                                 }
                             }
                         }

@@ -199,7 +199,7 @@ namespace PixelDice
 
                                     monstercustomizationControler[0].SpawnMonsterInToFocus(
                                         localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i], // set as -1 to be a ? mark monster
-                                        menumonsterslots[i].vLocation, (float)MiniDiceFrame.DrawRect.Height / (float)Hero_PetMonsterController.QuestionMark.DrawRect.Height * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale),
+                                        menumonsterslots[i].vLocation, MiniDiceFrame.DrawRect.Height / (float)Hero_PetMonsterController.QuestionMark.DrawRect.Height * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale),
                                         true, false);
 
                                     MonsterSwapButtons[0].buttonresult = ButtonResult.SelectMonster;
@@ -217,7 +217,7 @@ namespace PixelDice
                                     // that index must be valid (not -1) here.
                                     monstercustomizationControler[0].SpawnMonsterInToFocus(
                                         menumonsterslots[i].IndexFromPlayerHeroMonsterList, // set as -1 to be a ? mark monster
-                                        menumonsterslots[i].vLocation, (float)MiniDiceFrame.DrawRect.Height / (float)localplayer.heroes[SelectedLocalPlayerID].PetMonsters[menumonsterslots[i].IndexFromPlayerHeroMonsterList].petmonster.DrawRect.Height * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale),
+                                        menumonsterslots[i].vLocation, MiniDiceFrame.DrawRect.Height / (float)localplayer.heroes[SelectedLocalPlayerID].PetMonsters[menumonsterslots[i].IndexFromPlayerHeroMonsterList].petmonster.DrawRect.Height * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale),
                                         true, true);
 
                                     // make the master monster bar clear

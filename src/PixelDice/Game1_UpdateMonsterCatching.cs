@@ -419,16 +419,16 @@ namespace PixelDice
             // 10 gives (127,127,127).
             float Percent = Value / MaxValue;
 
-            float RedDifference = (float)(HundredPercentColor.R - ZeroPercentColour.R);
+            float RedDifference = (HundredPercentColor.R - ZeroPercentColour.R);
 
-            float GreenDiffernce = (float)(HundredPercentColor.G - ZeroPercentColour.G);
+            float GreenDiffernce = (HundredPercentColor.G - ZeroPercentColour.G);
 
-            float BlueDifferences = (float)(HundredPercentColor.B - ZeroPercentColour.B);
+            float BlueDifferences = (HundredPercentColor.B - ZeroPercentColour.B);
 
 
-            float NewRed = (RedDifference * Percent) + (float)ZeroPercentColour.R;
-            float NewGreen = (GreenDiffernce * Percent) + (float)ZeroPercentColour.G;
-            float NewBlue = (BlueDifferences * Percent) + (float)ZeroPercentColour.B;
+            float NewRed = (RedDifference * Percent) + ZeroPercentColour.R;
+            float NewGreen = (GreenDiffernce * Percent) + ZeroPercentColour.G;
+            float NewBlue = (BlueDifferences * Percent) + ZeroPercentColour.B;
 
 
             NewColour = new Color((int)NewRed, (int)NewGreen, (int)NewBlue);
@@ -514,9 +514,9 @@ namespace PixelDice
         // by random luck. Rnd.Next(0,100) tops out at 0.99.
         while (FindAnotherValue == false)
         {
-            if (RedCanGo == true) { Red = (float)Rnd.Next(0, 100) * .01F; }
-            if (GreenCanGo == true) { Green = (float)Rnd.Next(0, 100) * .01F; }
-            if (BlueCanGo == true) { Blue = (float)Rnd.Next(0, 100) * .01F; }
+            if (RedCanGo == true) { Red = Rnd.Next(0, 100) * .01F; }
+            if (GreenCanGo == true) { Green = Rnd.Next(0, 100) * .01F; }
+            if (BlueCanGo == true) { Blue = Rnd.Next(0, 100) * .01F; }
 
             if (Red > .7f || Green > .7f || Blue > .7f) FindAnotherValue = true;
 

@@ -51,7 +51,7 @@ namespace PixelDice
         {
             // About a third of chests get a rare roll; 6 chests give 1 and 9 give 2 (0.333
             // truncates).
-            int NumberOfitems = (int)((float)unasignedcontents.Length * 0.333f);
+            int NumberOfitems = (int)(unasignedcontents.Length * 0.333f);
 
             for (int i = 0; i < unasignedcontents.Length; i++)
             {

@@ -14,7 +14,7 @@ namespace PixelDice
 
             if (PurchaseTeir > monsterrarity)
             {
-                XP = (int)((float)XP * 1.3f);
+                XP = (int)(XP * 1.3f);
             }
 
             

@@ -34,7 +34,7 @@ namespace PixelDice
         {
             // Allows up to 90% of trophy dice, minus those already frozen. The result can be
             // negative.
-            int MaxDiceFrozenAllowed = (int)((float)Player.TrophyDiceCount * 0.9f - PixelDice.PVP_GameManager.PlayerNewFrozenDice);
+            int MaxDiceFrozenAllowed = (int)(Player.TrophyDiceCount * 0.9f - PixelDice.PVP_GameManager.PlayerNewFrozenDice);
 
             return MaxDiceFrozenAllowed; 
 

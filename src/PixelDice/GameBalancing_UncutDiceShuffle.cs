@@ -401,7 +401,7 @@ namespace PixelDice
 
                 // Slots fill in order: ultra first, then the typed rares, generic rare, and
                 // normal. The shuffle below mixes the order.
-                if ((int)UberRateRoll > 0)
+                if (UberRateRoll > 0)
                 {
                     shards[i] = DiceShardType.Ultra_Rare;
                     UberRateRoll--;

@@ -137,7 +137,7 @@ namespace PixelDice
 			scale = Game1.PixelScale;
 			DrawtoRectangle = true;
 			DrawRect = new Rectangle(189, 0, 18, 17);
-			vLocation = new Vector2((float)Game1.ReferenceScreenRes.X * 0.25f, 0f);
+			vLocation = new Vector2(Game1.ReferenceScreenRes.X * 0.25f, 0f);
 			battledata = new BattleData();
 			battledata.itemsheld = new ItemsHeldByCharacter();
 			battledata.SetStartingHealth(100);
@@ -187,7 +187,7 @@ namespace PixelDice
 				staminaModifier = GameBalanceStats.HeroNotRefreshedStaminaXPModifier;
 			battledata.NewXPEarnedThisRound += GameBalanceStats.XPPerRoomAddedAtEnd * Game1.MaximumRoomsOnThisLevel;
 			if (Game1.PVP_Active)
-				battledata.NewXPEarnedThisRound += (int)((float)GameBalanceStats.XPForFinishingALevel * GameBalanceStats.PVP_XPMultiplier);
+				battledata.NewXPEarnedThisRound += (int)(GameBalanceStats.XPForFinishingALevel * GameBalanceStats.PVP_XPMultiplier);
 			else
 				battledata.NewXPEarnedThisRound += GameBalanceStats.XPForFinishingALevel;
 			float riskyTowerMultiplier = 1f;
@@ -195,7 +195,7 @@ namespace PixelDice
 				riskyTowerMultiplier *= GameBalanceStats.RiskyTowerAdditionalXPMultiplierBonus;
 			// Hero XP is room XP plus finishing XP, times the stamina modifier and the Risky Tower
 			// bonus. The cast truncates toward zero.
-			battledata.NewXPEarnedThisRound = (int)(staminaModifier * (float)battledata.NewXPEarnedThisRound * riskyTowerMultiplier);
+			battledata.NewXPEarnedThisRound = (int)(staminaModifier * battledata.NewXPEarnedThisRound * riskyTowerMultiplier);
 			Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes = new List<int>();
 			for (int i = 0; i < PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
 			{
@@ -221,14 +221,14 @@ namespace PixelDice
 				{
 					if (PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.Health <= 0)
 						Shop_PurchasedItemsWaitingForTransfer.ShieldIndexes.Add(i + 1);
-					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)((float)GameBalanceStats.XPPerRoomAddedAtEnd * (float)(int)Game1.MaximumRoomsOnThisLevel);
+					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)(GameBalanceStats.XPPerRoomAddedAtEnd * (float)Game1.MaximumRoomsOnThisLevel);
 					if (Game1.PVP_Active)
-						PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)((float)GameBalanceStats.XPForFinishingALevel * GameBalanceStats.PVP_XPMultiplier);
+						PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)(GameBalanceStats.XPForFinishingALevel * GameBalanceStats.PVP_XPMultiplier);
 					else
 						PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += GameBalanceStats.XPForFinishingALevel;
 					// The level bonus is added on top of the pet's current XP, so the pet gets XP
 					// × (1 + bonus), or bonus × catch-up when catch-up is greater than 1.
-					float levelBonusXP = (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * GameBalanceStats.MonsterLevelXPMultiplierBonus;
+					float levelBonusXP = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * GameBalanceStats.MonsterLevelXPMultiplierBonus;
 					if (catchUpBonus > 1f)
 						levelBonusXP *= catchUpBonus;
 					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound += (int)levelBonusXP;
@@ -240,7 +240,7 @@ namespace PixelDice
 				// Applied last to every party pet, including dead unshielded ones, whose XP was
 				// zeroed so stays 0. petLevelMultiplier already carries the Risky Tower factor, so the level
 				// bonus is applied twice in total: once inside levelBonusXP and once through petLevelMultiplier.
-				PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound = (int)((float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * petLevelMultiplier * staminaModifier);
+				PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound = (int)(PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.NewXPEarnedThisRound * petLevelMultiplier * staminaModifier);
 			}
 			// On the first completed level of area 0, the hero's XP is forced to a fixed amount,
 			// overriding everything computed above. Pets keep their computed XP.
@@ -375,7 +375,7 @@ namespace PixelDice
 
 		public void CalculateStats()
 		{
-			Stat_AveragePower = (int)((float)Stat_TotalATtackPointsRolled / (float)Stat_RollingRoundsCompleted);
+			Stat_AveragePower = (int)(Stat_TotalATtackPointsRolled / (float)Stat_RollingRoundsCompleted);
 		}
 
 		/// <summary>
@@ -504,7 +504,7 @@ namespace PixelDice
 				battledata.SecondaryColour.X = 0.01f;
 			else if (battledata.SecondaryColour.X == 1f)
 				battledata.SecondaryColour.X = 0.99f;
-			battledata.SecondaryColour.X += (float)skin_Appearance;
+			battledata.SecondaryColour.X += skin_Appearance;
 			battledata.SaveStreamForServer(writer);
 			// Puts back the colour value from before the write, so the packing only affects the
 			// saved stream and not the live hero.
@@ -800,7 +800,7 @@ namespace PixelDice
 					PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DrawSmartObject(pointspritebatch, SpriteSheet, pointspritebatchtoplayer, GameFont, 1000, HUDSheet);
 					if (DrawSelectedCharacterTutorialArrowHighlight && DrawHudBarForHero && !TreasureRoomActiveNow && Game1.gameroundstate == GameRoundState.PlayerDiceRolling && PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.IsTakingTurnNow)
 					{
-						Game1.CharacterPointer.vLocation = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation - new Vector2((float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * ((float)arrowHeightOffset + PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * (float)PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.HeadHeight));
+						Game1.CharacterPointer.vLocation = PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation - new Vector2(PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * (arrowHeightOffset + PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.scale * PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.HeadHeight));
 						Game1.CharacterPointer.DrawTutorialArrowForAttackingCharacter(pointspritebatch, SpriteSheet, PetMonsters[PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster);
 					}
 				}
@@ -808,7 +808,7 @@ namespace PixelDice
 			{
 				if (!Dead && !battledata.Dead)
 				{
-					Vector2 location = Game1.TranslateLocationToWorldOffsetandCustomScale(new Vector2(vLocation.X, vLocation.Y - (float)HeadHeight * scale * Game1.ScreenRatioUpwardsMultiplier.Y), Game1.WorldOriginandScale.Z);
+					Vector2 location = Game1.TranslateLocationToWorldOffsetandCustomScale(new Vector2(vLocation.X, vLocation.Y - HeadHeight * scale * Game1.ScreenRatioUpwardsMultiplier.Y), Game1.WorldOriginandScale.Z);
 					// The default hero type's bar is shifted left by 6 scaled pixels.
 					if (herotype == HeroType.Adventurer)
 						location.X -= Game1.WorldOriginandScale.Z * (6f * scale);
@@ -816,7 +816,7 @@ namespace PixelDice
 					battledata.poisonstatus.DrawCharactertPoisonStatus(pointspritebatchtoplayer, location, HUDSheet, GameFont);
 					if (DrawSelectedCharacterTutorialArrowHighlight && battledata.IsTakingTurnNow && Game1.gameroundstate == GameRoundState.PlayerDiceRolling)
 					{
-						Game1.CharacterPointer.vLocation = vLocation - new Vector2((float)scale * (float)DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * ((float)arrowHeightOffset + (float)scale * (float)HeadHeight));
+						Game1.CharacterPointer.vLocation = vLocation - new Vector2(scale * DrawRect.Width * -0f, Game1.ScreenRatioUpwardsMultiplier.Y * (arrowHeightOffset + scale * HeadHeight));
 						Game1.CharacterPointer.DrawTutorialArrowForAttackingCharacter(pointspritebatch, SpriteSheet, this);
 					}
 					// The damage flash and the selection overlay use the sprite row just below
@@ -834,7 +834,7 @@ namespace PixelDice
 
 		public void DrawOnCustomizationScreen(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Vector2 Offset, SpriteFont GameFont, float ScaleMultiplier, bool AddHealthScreen, Texture2D HUDSheet)
 		{
-			Vector2 location = new Vector2((float)Game1.ReferenceScreenRes.X * -0.53f, 193f) + Offset;
+			Vector2 location = new Vector2(Game1.ReferenceScreenRes.X * -0.53f, 193f) + Offset;
 			battledata.characterhealthbar.DrawHealthBar(ref location, pointspritebatch, SpriteSheet, GameFont, false, true, ScaleMultiplier, AddHealthScreen, 120f, 150f, AlphaForHealthBar.fAlpha, battledata.ElementType, HUDSheet, battledata.capturemessage.bActive);
 		}
 
@@ -905,8 +905,8 @@ namespace PixelDice
 			// Uses the smaller of the height and width scales, so the sprite fits both limits
 			// without stretching. For example, a height of 64 over a head height of 16 gives 4,
 			// and a width of 54 over 18 gives 3, so the scale is 3.
-			float drawScale = Height / (float)HeadHeight;
-			float widthScale = Width / (float)DrawRect.Width;
+			float drawScale = Height / HeadHeight;
+			float widthScale = Width / DrawRect.Width;
 			drawScale = Math.Min(drawScale, widthScale);
 			Vector2 spriteOrigin = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height);
 			Draw(pointspritebatch, SpriteSheet, FeetCenter, drawScale * Game1.ScreenRationReductionMultiplier.Y, 0f, true, DrawRect, 1f, Color.White, spriteOrigin);

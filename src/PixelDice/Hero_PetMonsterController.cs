@@ -118,7 +118,7 @@ namespace PixelDice
                 if (Multiplier)
                     sub = 2;
             }
-            float tmp =(float) (Affinity.SmartGetValue(true, 0) - sub) /(float) MonsterData.monstersdataobjects[MonsterID].EvolutionReq;
+            float tmp = (Affinity.SmartGetValue(true, 0) - sub) /(float) MonsterData.monstersdataobjects[MonsterID].EvolutionReq;
             if (tmp > 1.0f)
                 tmp = 1.0f;
             else if (tmp < 0f)
@@ -323,13 +323,13 @@ namespace PixelDice
                 petmonster.SetDrawOriginToCentre();
                 // The scale fits the monster sprite's height to the mini dice frame. For example,
                 // a 20px frame and a 10px sprite at frame scale 1 give 2 times the multipliers.
-                petmonster.Draw(pointspritebatch, SpriteSheet, loc + ScrollerOffsetForTransitions, Game1.ScreenRationReductionMultiplier.Y * ScaleMultiplier * (((float)MiniDiceFrame.DrawRect.Height / (float)petmonster.DrawRect.Height) * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale)), 0f, true);
+                petmonster.Draw(pointspritebatch, SpriteSheet, loc + ScrollerOffsetForTransitions, Game1.ScreenRationReductionMultiplier.Y * ScaleMultiplier * ((MiniDiceFrame.DrawRect.Height / (float)petmonster.DrawRect.Height) * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale)), 0f, true);
                 if (DrawWithHealthBar)
                     DrawPetMonsterHealthBarOnMenu(Offset, pointspritebatch, SpriteSheet, GameFont, false, HUDSheet);
             }
             else
             {
-                QuestionMark.Draw(pointspritebatch, SpriteSheet, loc + ScrollerOffsetForTransitions, ScaleMultiplier * (((float)MiniDiceFrame.DrawRect.Height / (float)QuestionMark.DrawRect.Height) * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale)), 0f, true, QuestionMark.DrawRect, 0.6f, Microsoft.Xna.Framework.Color.White);
+                QuestionMark.Draw(pointspritebatch, SpriteSheet, loc + ScrollerOffsetForTransitions, ScaleMultiplier * ((MiniDiceFrame.DrawRect.Height / (float)QuestionMark.DrawRect.Height) * (MiniDiceFrame_ScaleModifierForMonsters * MiniDiceFrame.scale)), 0f, true, QuestionMark.DrawRect, 0.6f, Microsoft.Xna.Framework.Color.White);
             }
         }
 

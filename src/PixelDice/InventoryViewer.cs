@@ -28,7 +28,7 @@ namespace PixelDice
             InventoryClosing = false;
             // Starts one full reference screen height above and slides down to zero; every panel
             // is drawn relative to this offset.
-            shardoffset.LerpOnScreenToTargetPointZero(new Vector2(0, -(float)Game1.ReferenceScreenRes.Y));
+            shardoffset.LerpOnScreenToTargetPointZero(new Vector2(0, -Game1.ReferenceScreenRes.Y));
             shardoffset.SetLerpSpeed(1.5f);
             coinViewer.SetUpCoinViewer(localplayer);
             shardinventory = new DiceShardInventory();

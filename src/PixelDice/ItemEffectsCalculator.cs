@@ -272,7 +272,7 @@ namespace PixelDice
 
                 if (ItemsArrayIDsForAttacker[ItemLoop] > 0)
                 {
-                    float ammounttotakeoff = (float)0;
+                    float ammounttotakeoff = 0;
 
                     if (ElementOfAttacker == Element_Or_AttackType.Neutral)
                     {

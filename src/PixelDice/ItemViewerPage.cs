@@ -15,7 +15,7 @@ namespace PixelDice
 
 		private int YHieght = 5;
 
-		private Vector2 StaticOffscreenTarget = new Vector2((float)Game1.ReferenceScreenRes.X, 0f);
+		private Vector2 StaticOffscreenTarget = new Vector2(Game1.ReferenceScreenRes.X, 0f);
 
 		private ItemFilter CurentItemFilter;
 
@@ -100,9 +100,9 @@ namespace PixelDice
 			// kinds give one row and 8 kinds give two rows. The last row may be left entirely
 			// empty.
 			this.YHieght = 1 + heldKindCount / this.Xwidth;
-			float cellWidth = (float)Game1.ReferenceScreenRes.X * 0.06f;
+			float cellWidth = Game1.ReferenceScreenRes.X * 0.06f;
 			float cellHeight = cellWidth;
-			Vector2 gridOrigin = new Vector2((float)Game1.ReferenceScreenRes.X * 0.35f - cellWidth * (float)this.Xwidth * 0.5f + cellWidth * 0.5f, (float)Game1.ReferenceScreenRes.Y * 0.44f);
+			Vector2 gridOrigin = new Vector2(Game1.ReferenceScreenRes.X * 0.35f - cellWidth * this.Xwidth * 0.5f + cellWidth * 0.5f, Game1.ReferenceScreenRes.Y * 0.44f);
 			// Rebuilding the grid resets the slide-in, so the page starts off screen to the right
 			// and eases in towards zero.
 			this.itemsforItemScreen = new Item[this.Xwidth, this.YHieght];
@@ -133,12 +133,12 @@ namespace PixelDice
 							if (localplayer.ItemsCollected_Unassigned[itemIndex] > 0)
 							{
 								this.itemsforItemScreen[k, j] = new Item(itemIndex, true);
-								this.itemsforItemScreen[k, j].vLocation = gridOrigin + new Vector2(cellWidth * (float)k, cellHeight * (float)j);
+								this.itemsforItemScreen[k, j].vLocation = gridOrigin + new Vector2(cellWidth * k, cellHeight * j);
 								this.itemsforItemScreen[k, j].scale = 3f;
 								k++;
 								// y tracks the bottom of the last filled row. The scroll bar uses
 								// it as the content height.
-								y = cellHeight * (float)j + (float)(ItemArray.BaseItemRectangle.Width * 3);
+								y = cellHeight * j + (ItemArray.BaseItemRectangle.Width * 3);
 							}
 							itemIndex++;
 						}
@@ -170,7 +170,7 @@ namespace PixelDice
 		public void CancelItemsScreen()
 		{
 			this.ItemsOffsetTimer = 0f;
-			this.ItemsTargetOffset = new Vector2((float)Game1.ReferenceScreenRes.X, 0f);
+			this.ItemsTargetOffset = new Vector2(Game1.ReferenceScreenRes.X, 0f);
 		}
 
 		public void UpdateItemviewerpage(float DeltaTime, Vector2[] MultitouchTapArray, SpriteFont GameFont, Player localplayer, int SelectedPlayerID, bool HeroSelectedForCustomizationRatherThanMonster, int selectedPetMonsterID, int SelectedPetMonsterID)

@@ -177,7 +177,7 @@ namespace PixelDice
                         float newScale = 1;
                         float newDamageModifier = 1;
                         // make damage and scale of monster bigger here
-                        float healthConverted = (float)AverageHP / (float)monsterToSet.battledata.MaxHealth;
+                        float healthConverted = AverageHP / (float)monsterToSet.battledata.MaxHealth;
                         healthConverted *= 100;
                         float boostRange = healthConverted * 0.2f;
                         newDamageModifier = Game1.Rnd.Next((int)(healthConverted - boostRange),
@@ -396,7 +396,7 @@ namespace PixelDice
 
 
 
-            ItemsHeldByPlayerParty = (int)Math.Ceiling((double)ItemsHeldByPlayerParty / (double)NumberOfUnitsInParty);
+            ItemsHeldByPlayerParty = (int)Math.Ceiling(ItemsHeldByPlayerParty / (double)NumberOfUnitsInParty);
             AverageItemRarity /= NumberOfUnitsInParty;
             TotalDice /= NumberOfUnitsInParty;
             AverageHighestDiceUnlocked /= NumberOfUnitsInParty;
@@ -488,7 +488,7 @@ namespace PixelDice
                     {
                         percentage = bossRandom.Next(100, 130);
                     }
-                    newBossHP = (int)((float)newBossHP * (float)percentage * 0.01f);
+                    newBossHP = (int)(newBossHP * (float)percentage * 0.01f);
 
                     // Only raises health and never weakens a boss that already has more.
                     if (monsters[0].battledata.Health < newBossHP)

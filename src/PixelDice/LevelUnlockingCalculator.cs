@@ -542,7 +542,7 @@ namespace PixelDice
 			// With no required count, such as levels up to 7, the percentage stays 0 and the level
 			// reports locked. For example, 30 of 40 dice gives 0.75, and 50 of 40 is clamped to 1.
 			if (NumReq > 0)
-				PercentageZero_to_one = ((float)StatForThisLevel / (float)NumReq);
+				PercentageZero_to_one = ((float)StatForThisLevel / NumReq);
 			PercentageZero_to_one = MathHelper.Clamp (PercentageZero_to_one, 0f, 1f);
 			_GoaltTypeForThisUnlock = GoaltTypeForThisUnlock;
 			

@@ -65,7 +65,7 @@ namespace PixelDice
             {
                 // The smaller of the two ratios keeps the sprite's aspect ratio while fitting its
                 // longer side into YGap.
-                du.scale = (float)Math.Min(YGap / du.DrawRect.Width, YGap / du.DrawRect.Height);
+                du.scale = Math.Min(YGap / du.DrawRect.Width, YGap / du.DrawRect.Height);
                 du.SetAlpha(false, 0, 1, 1);
                 du.vLocation = pos;
                 pos.X += YGap;
@@ -73,7 +73,7 @@ namespace PixelDice
 
             foreach (DiceShard ds in LootDropList.CollectedDiceShards)
             {
-                ds.scale = (float)Math.Min(YGap / ds.DrawRect.Width, YGap / ds.DrawRect.Height);
+                ds.scale = Math.Min(YGap / ds.DrawRect.Width, YGap / ds.DrawRect.Height);
                 ds.SetAlpha(false, 0, 1, 1);
                 ds.vLocation = pos;
                 pos.X += YGap;
@@ -81,7 +81,7 @@ namespace PixelDice
 
             foreach (Item it in LootDropList.CollectedItems)
             {
-                it.scale =(float) Math.Min(YGap / it.DrawRect.Width, YGap / it.DrawRect.Height);
+                it.scale = Math.Min(YGap / it.DrawRect.Width, YGap / it.DrawRect.Height);
                 it.SetAlpha(false,0,1,1);
                 it.vLocation = pos;
                 pos.X += YGap;
@@ -89,7 +89,7 @@ namespace PixelDice
 
             foreach (BuildingMaterial bm in LootDropList.CollectedBuildingMaterials)
             {
-                bm.scale = (float)Math.Min(YGap / bm.DrawRect.Width, YGap / bm.DrawRect.Height);
+                bm.scale = Math.Min(YGap / bm.DrawRect.Width, YGap / bm.DrawRect.Height);
                 bm.SetAlpha(false, 0, 1, 1);
                 bm.vLocation = pos;
                 pos.X += YGap;
@@ -97,7 +97,7 @@ namespace PixelDice
 
             foreach (SmartObject so in LootDropList.CollectedCreatures)
             {
-                so.scale = (float)Math.Min(YGap / so.DrawRect.Width, YGap / so.DrawRect.Height);
+                so.scale = Math.Min(YGap / so.DrawRect.Width, YGap / so.DrawRect.Height);
                 so.SetAlpha(false, 0,1,1);
                 so.vLocation = pos;
                 pos.X += YGap;
@@ -105,7 +105,7 @@ namespace PixelDice
 
             foreach (UncutDice du in LootDropList.MissedUncutDice)
             {
-                du.scale = (float)Math.Min(YGap / du.DrawRect.Width, YGap / du.DrawRect.Height);
+                du.scale = Math.Min(YGap / du.DrawRect.Width, YGap / du.DrawRect.Height);
                 du.SetAlpha(false, 0, 1, 1);
                 // Black colour marks a missed thing, and collected things keep their own colours.
                 du.SetAllColours(0,0,0);
@@ -115,7 +115,7 @@ namespace PixelDice
 
             foreach (DiceShard ds in LootDropList.MissedDiceShards)
             {
-                ds.scale = (float)Math.Min(YGap / ds.DrawRect.Width, YGap / ds.DrawRect.Height);
+                ds.scale = Math.Min(YGap / ds.DrawRect.Width, YGap / ds.DrawRect.Height);
                 ds.SetAlpha(false, 0, 1, 1);
                 ds.SetAllColours(0, 0, 0);
                 ds.vLocation = pos;
@@ -124,7 +124,7 @@ namespace PixelDice
 
             foreach (Item it in LootDropList.MissedItems)
             {
-                it.scale = (float)Math.Min(YGap / it.DrawRect.Width, YGap / it.DrawRect.Height);
+                it.scale = Math.Min(YGap / it.DrawRect.Width, YGap / it.DrawRect.Height);
                 it.SetAlpha(false, 0, 1, 1);
                 it.SetAllColours(0, 0, 0);
                 it.vLocation = pos;
@@ -133,7 +133,7 @@ namespace PixelDice
 
             foreach (SmartObject so in LootDropList.MissedCreatures)
             {
-                so.scale = (float)Math.Min(YGap / so.DrawRect.Width, YGap / so.DrawRect.Height);
+                so.scale = Math.Min(YGap / so.DrawRect.Width, YGap / so.DrawRect.Height);
                 so.SetAlpha(false, 0, 1, 1);
                 so.SetAllColours(0, 0, 0);
                 so.vLocation = pos;
@@ -142,7 +142,7 @@ namespace PixelDice
 
             foreach (BuildingMaterial bm in LootDropList.MissedBuildingMaterials)
             {
-                bm.scale = (float)Math.Min(YGap / bm.DrawRect.Width, YGap / bm.DrawRect.Height);
+                bm.scale = Math.Min(YGap / bm.DrawRect.Width, YGap / bm.DrawRect.Height);
                 bm.SetAlpha(false, 0, 1, 1);
                 bm.SetAllColours(0, 0, 0);
                 bm.vLocation = pos;

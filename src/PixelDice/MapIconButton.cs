@@ -26,7 +26,7 @@ namespace PixelDice
 			this.Name_GameObject.vLocation = this.vLocation;
 			// Puts the label just below the icon: half the scaled icon height plus 10, scaled by
 			// the screen ratio.
-			this.Name_GameObject.vLocation.Y = this.Name_GameObject.vLocation.Y + ((float)DrawRect.Height * this.scale * 0.5f + 10f) * Game1.ScreenRationReductionMultiplier.Y;
+			this.Name_GameObject.vLocation.Y = this.Name_GameObject.vLocation.Y + (DrawRect.Height * this.scale * 0.5f + 10f) * Game1.ScreenRationReductionMultiplier.Y;
 			this.Exclaim = new GameObject();
 			this.Exclaim.DrawRect = new Rectangle(470, 250, 4, 13);
 			this.Exclaim.DrawtoRectangle = true;
@@ -34,7 +34,7 @@ namespace PixelDice
 			this.Exclaim.scale = 3f;
 			this.DrawExclaim = true;
 			this.Exclaim.SetAllColours(1f, 1f, 0.4f);
-			this.Exclaim.vLocation = new Vector2(0f, (float)DrawRect.Height * this.scale * 0.5f + 5f);
+			this.Exclaim.vLocation = new Vector2(0f, DrawRect.Height * this.scale * 0.5f + 5f);
 			// The icon starts at scale 5 but targets 5 times the reduction multiplier, so it eases
 			// toward that on the first updates.
 			this.SetZoomIn(true);
@@ -126,7 +126,7 @@ namespace PixelDice
 			{
 				if (!fTapped && MultiTouchTapArray[i].X > 0f)
 				{
-					fTapped = MathStuff.CheckPointCollision(true, this.vLocation, this.scale, (float)this.DrawRect.Width, (float)this.DrawRect.Height, MultiTouchTapArray[i]);
+					fTapped = MathStuff.CheckPointCollision(true, this.vLocation, this.scale, this.DrawRect.Width, this.DrawRect.Height, MultiTouchTapArray[i]);
 					if (fTapped && WorldMap.ViewingMapNotQuests)
 					{
 						MultiTouchTapArray[i] = new Vector2(-1000f, -1000f);

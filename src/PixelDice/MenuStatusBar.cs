@@ -250,7 +250,7 @@ namespace PixelDice
 
                 // Scales 256-pixel sheet coordinates to the reference width. For example, a width
                 // of 1024 gives XMult 4.
-                float XMult = ((Game1.ReferenceScreenRes.X) / (float)DrawRect.Width);
+                float XMult = ((Game1.ReferenceScreenRes.X) / DrawRect.Width);
                 float TopLerp = Offset;
                 // In base-only mode the top is pinned on screen, and only the bottom strip and
                 // sign-in button follow Offset.
@@ -265,7 +265,7 @@ namespace PixelDice
                 }
 
 
-                DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, Vector2.Zero + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / (float)DrawRect.Width, 4), GetColour(), fAlpha, 0, true);
+                DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, Vector2.Zero + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / DrawRect.Width, 4), GetColour(), fAlpha, 0, true);
 
                 localplayer.heroes[SelectedPlayerID].DrawHeroToSpecificHeight(new Vector2(18 * XMult, 80) + new Vector2(0, -TopLerp * 2), 64, 64, pointspritebatchtoplayer, SpriteSheet);
                 TextFunctions.DrawTextWithDropShadow(localplayer.heroes[SelectedPlayerID].CharacterName, 3 * SEngine.Sengine.UltraWideSreenDownardsMultiplier, new Vector2(30 * XMult,15* SEngine.Sengine.ScreenRationReductionMultiplier.Y) + new Vector2(0, -TopLerp * 2), Microsoft.Xna.Framework.Color.Goldenrod, 0.7f, GameFont, pointspritebatchtoplayer, Game1.ScreenResolution, true);
@@ -285,13 +285,13 @@ namespace PixelDice
                 {
                     // Covers the phoenix, coins, dice and stamina area with plain bar, starting at
                     // sheet column 71.
-                    DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, new Vector2(71 * XMult, 0) + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / (float)DrawRect.Width, 4), GetColour(), fAlpha, 0, true, new Rectangle(71, 976, 185, 22));
+                    DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, new Vector2(71 * XMult, 0) + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / DrawRect.Width, 4), GetColour(), fAlpha, 0, true, new Rectangle(71, 976, 185, 22));
                 }
                 else
                 {
                     if (Game1.Feature_MenuStatusBarFullyDisabled_ShowingPhoenixAndCoins == true)
                     {
-                        DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, new Vector2(120 * XMult, 0) + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / (float)DrawRect.Width, 4), GetColour(), fAlpha, 0, true, new Rectangle(120, 976, 136, 22));
+                        DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, new Vector2(120 * XMult, 0) + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / DrawRect.Width, 4), GetColour(), fAlpha, 0, true, new Rectangle(120, 976, 136, 22));
 
                     }
                     else
@@ -307,7 +307,7 @@ namespace PixelDice
 
                     if (Game1.Feature_PVP_Stamina_Dasabled == true)
                     {
-                        DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, new Vector2(162 * XMult, 0) + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / (float)DrawRect.Width, 4), GetColour(), fAlpha, 0, true, new Rectangle(150, 976, 90, 22));
+                        DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, new Vector2(162 * XMult, 0) + new Vector2(0, -TopLerp * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / DrawRect.Width, 4), GetColour(), fAlpha, 0, true, new Rectangle(150, 976, 90, 22));
                     }
                     else
                     {
@@ -318,7 +318,7 @@ namespace PixelDice
                 }
 
                 // The bottom strip moves down as Offset grows, while the top moves up.
-                BaseOverlay.DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, BaseOverlay.vLocation + new Vector2(0, Offset * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / (float)DrawRect.Width, 4), GetColour(), fAlpha, 0, true);
+                BaseOverlay.DrawCustomColourNonUniform(pointspritebatchtoplayer, HUDSheet, BaseOverlay.vLocation + new Vector2(0, Offset * 2), new Vector2((((Game1.ReferenceScreenRes.X))) / DrawRect.Width, 4), GetColour(), fAlpha, 0, true);
 
 
 

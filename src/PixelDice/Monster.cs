@@ -362,7 +362,7 @@ namespace PixelDice
                 {
                     RandomMonsterToPickFromList = Rnd.Next(0, DailyDungeonStringConverter.MonstersAndRarityForThisLevel.Length);
                     int Xrare = (int)DailyDungeonStringConverter.MonstersAndRarityForThisLevel[RandomMonsterToPickFromList].Y;
-                    int MonsterRandomRare = (int)Rnd.Next(0, Xrare);
+                    int MonsterRandomRare = Rnd.Next(0, Xrare);
 
 
                     if (MonsterRandomRare == 0)

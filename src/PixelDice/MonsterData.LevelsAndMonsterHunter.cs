@@ -602,12 +602,12 @@ namespace PixelDice
             for (int i = 0; i < buttons.Length; i++)
             {
                 buttons[i].scale = BackToListScale;
-                buttons[i].DrawRect.Width = (int)(30);
+                buttons[i].DrawRect.Width = 30;
             }
             
             // The confirm button is made twice as wide as the others (60 against 30) after the
             // shared loop, so this must stay after it.
-            buttons[2].DrawRect.Width = (int)(60);
+            buttons[2].DrawRect.Width = 60;
             
 
                     buttons[1].SetButtonText

@@ -69,7 +69,7 @@ namespace PixelDice
 			float XBuffer = CharacterSelect.XBufferForBackUpMonsterSlots;
 			// Example: width 1000, buffer 100, 4 per row gives spacing 800/5 = 160, so columns
 			// fall at 260, 420, 580, 740.
-			float XSpacing = (Game1.ReferenceScreenRes.X - (XBuffer * 2)) / (float)(Iterations + 1);
+			float XSpacing = (Game1.ReferenceScreenRes.X - (XBuffer * 2)) / (Iterations + 1);
 			float Scale = 6f;
 			float YSpacing = 1f * 100f;
 
@@ -552,7 +552,7 @@ namespace PixelDice
 			// at scale 7.
 			for (int i = 0; i < LocationObjects.Length; i++)
 			{
-				row = (int)Math.Floor((float)i / (float)MaxInRow);
+				row = (int)Math.Floor(i / (float)MaxInRow);
 				if (i == 0)
 				{
 					i++;

@@ -58,7 +58,7 @@ namespace PixelDice
             RadialObjects = new RadialObject[NumberOfThings];
             // Even spacing: with 4 objects each one is 2π/4 ≈ 1.571 radians after the previous
             // one.
-            float AmtToRotateEachTime = ((float)Math.PI * 2.0f) / ((float)(NumberOfThings));
+            float AmtToRotateEachTime = ((float)Math.PI * 2.0f) / NumberOfThings;
             float CurrentRotation = 0;
             // Speed in radians per second is 2π times the given value, so 0.5 gives π per second
             // and one turn takes 2 seconds; the value acts as turns per second.

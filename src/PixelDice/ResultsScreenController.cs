@@ -753,12 +753,12 @@ namespace PixelDice
                 // The row is centred: total width is frame width times count plus 10-unit gaps.
                 // Example: frames 100 wide at scale 2 in a row of 3 give 600 + 20 = 620, so xstart
                 // is half of what remains of the screen width.
-                float xstart = Game1.ReferenceScreenRes.X - ((FrameArray[0].DrawRect.Width * FrameArray[0].scale) * (float)CharactersInThisRow + (sep) * ((float)CharactersInThisRow - 1f));
+                float xstart = Game1.ReferenceScreenRes.X - ((FrameArray[0].DrawRect.Width * FrameArray[0].scale) * CharactersInThisRow + (sep) * (CharactersInThisRow - 1f));
 
                 xstart *= .5f;
                 for (int i = 0; i < CharactersInThisRow; i++)
                 {
-                    FrameArray[RowStartIndex + i].vLocation = new Vector2(xstart + ((FrameArray[0].DrawRect.Width * FrameArray[0].scale) * .5f) + ((FrameArray[0].DrawRect.Width * FrameArray[0].scale) * (float)i + (sep * i)), ystart);
+                    FrameArray[RowStartIndex + i].vLocation = new Vector2(xstart + ((FrameArray[0].DrawRect.Width * FrameArray[0].scale) * .5f) + ((FrameArray[0].DrawRect.Width * FrameArray[0].scale) * i + (sep * i)), ystart);
                 }
             }
 

@@ -49,7 +49,7 @@ namespace PixelDice
             // Uses TopMiddle.X, not Y, as the top. With zero items vertically, the division gives
             // infinity.
             SegmentHeight = Bottom - TopMiddle.X;
-            SegmentHeight /= (float)NumberOfObjectsVertically;
+            SegmentHeight /= NumberOfObjectsVertically;
 
             
             //Create the Slider handle

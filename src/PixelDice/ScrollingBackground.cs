@@ -107,24 +107,24 @@ namespace PixelDice
                 // The offset is kept within one tile width of zero on the left side, so tiling
                 // from it always covers the left edge. With the 112-wide tile at scale 3, the
                 // range is -336 to 0.
-                if (vLocation.X < -((float)DrawRect.Width * scale))
+                if (vLocation.X < -(DrawRect.Width * scale))
                 {
-                    vLocation.X += ((float)DrawRect.Width * scale);
+                    vLocation.X += (DrawRect.Width * scale);
                 }
                 else if (vLocation.X > 0)
                 {
-                    vLocation.X -= ((float)DrawRect.Width * scale);
+                    vLocation.X -= (DrawRect.Width * scale);
                 }
 
                 // The vertical period is stretched by the screen ratio multiplier, and the draw
                 // loop must step by the same amount or the wrap will show seams.
-                if (vLocation.Y < -((float)DrawRect.Height * scale) * Game1.ScreenRatioUpwardsMultiplier.Y)
+                if (vLocation.Y < -(DrawRect.Height * scale) * Game1.ScreenRatioUpwardsMultiplier.Y)
                 {
-                    vLocation.Y += ((float)DrawRect.Height * scale) * Game1.ScreenRatioUpwardsMultiplier.Y;
+                    vLocation.Y += (DrawRect.Height * scale) * Game1.ScreenRatioUpwardsMultiplier.Y;
                 }
                 else if (vLocation.Y > 0)
                 {
-                    vLocation.Y -= ((float)DrawRect.Height * scale) * Game1.ScreenRatioUpwardsMultiplier.Y;
+                    vLocation.Y -= (DrawRect.Height * scale) * Game1.ScreenRatioUpwardsMultiplier.Y;
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace PixelDice
             StartMax = startMax;
             // The delay is in tenths of a second, so startMin 10 to startMax 30 gives 1.0 to 2.9
             // seconds.
-            StartTimer = (float)Game1.Rnd.Next(startMin, startMax);
+            StartTimer = Game1.Rnd.Next(startMin, startMax);
 
             StartTimer *= 0.1f;
 
@@ -88,7 +88,7 @@ namespace PixelDice
             ScaleMin = scaleMin;
             ScaleMax = scaleMax;
 
-            RanScale = (float)Game1.Rnd.Next(scaleMin, scaleMax);
+            RanScale = Game1.Rnd.Next(scaleMin, scaleMax);
             RanScale *= 0.1f;
 
         }
@@ -126,7 +126,7 @@ namespace PixelDice
                 }
                 else
                 {
-                    StartTimer = (float)Game1.Rnd.Next(StartMin, StartMax);
+                    StartTimer = Game1.Rnd.Next(StartMin, StartMax);
                     StartTimer *= 0.1f;
                     Counter = Game1.Rnd.Next(CounterMin, CounterMax);
 

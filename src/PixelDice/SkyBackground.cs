@@ -181,7 +181,7 @@ namespace PixelDice
             // X is spread over a band up to ten screen widths wide, so the sprites enter at
             // staggered times. A respawn starts from one screen width to the right instead of one
             // to the left. Y of -600 to -300 is above the world origin.
-            Clouds[X].vLocation = new Vector2((float)Rnd.Next((int)StartX, (int)(Game1.ReferenceScreenRes.X * 10f)), (float)Rnd.Next(-600, -300));
+            Clouds[X].vLocation = new Vector2(Rnd.Next((int)StartX, (int)(Game1.ReferenceScreenRes.X * 10f)), Rnd.Next(-600, -300));
 
 
 

@@ -734,11 +734,11 @@ namespace PixelDice
                 // poison.
                 if(battledata.ElementType == Element_Or_AttackType.Neutral)
                 {
-                    battledata.CurrentPoisonValue = (int)(((float)battledata.CurrentPoisonValue * 0.5f));
+                    battledata.CurrentPoisonValue = (int)((battledata.CurrentPoisonValue * 0.5f));
                 }
                 else
                 {
-                    battledata.CurrentPoisonValue = (int)(((float)battledata.CurrentPoisonValue * 0.4f));
+                    battledata.CurrentPoisonValue = (int)((battledata.CurrentPoisonValue * 0.4f));
                 }
                 
             }

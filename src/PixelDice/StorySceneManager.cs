@@ -348,7 +348,7 @@ namespace PixelDice
             {
                 lerperforNPC.UpdateLerpHandler(DeltaTime);
 
-                if ((int)EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap == EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
+                if (EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap == EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
                 {
                     tutbox.UpdateTutorialBox(DeltaTime);
 
@@ -521,7 +521,7 @@ namespace PixelDice
         {
             if (LastEvent == true)
             {
-                if ((int)EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap == EventType)
+                if (EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap == EventType)
                 {
                     if (tutbox.paragraph.ParagraphIsComplete)
                     {
@@ -564,7 +564,7 @@ namespace PixelDice
             }
 
 
-            if ((int)EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap== EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
+            if (EventType == (int)StoryEventType.TextBoxWaitForTap || StoryEventType.TextBoxWithCoinsForTap== EventType || StoryEventType.CaptureDiceMiniGameWithTextBox == EventType)
             {
 
                 // The capture demo draws its box in the batch that is on top of the player, so it

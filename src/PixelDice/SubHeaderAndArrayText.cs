@@ -34,7 +34,7 @@ namespace PixelDice
             {
                 // Line i is placed below the sub-header at i text heights plus (i + 1) gaps,
                 // matching GetScale.
-                TextFunctions.DrawJustifiedText(mListOfText[i], mTextscale, _offset + new Vector2(0, (mSubHeaderScale * 2f) + ((float)i) * mTextscale * 2f + (i + 1) * GAP_SPACE_BETWEEN_TEXT), Color.White, 1.0f, _gameFont, _pointSprite, true, true);
+                TextFunctions.DrawJustifiedText(mListOfText[i], mTextscale, _offset + new Vector2(0, (mSubHeaderScale * 2f) + i * mTextscale * 2f + (i + 1) * GAP_SPACE_BETWEEN_TEXT), Color.White, 1.0f, _gameFont, _pointSprite, true, true);
             }
         }
     }

@@ -277,7 +277,7 @@ namespace PixelDice
                         // The name is scaled to about 250 wide and capped at 3, so short names
                         // don't grow too large. An empty name would divide by zero, giving
                         // infinity, which the cap turns into 3.
-                        float Scale = 250.0f / (float)StringMeasure.X;
+                        float Scale = 250.0f / StringMeasure.X;
 
                         if (Scale > 3.0f)
                         {

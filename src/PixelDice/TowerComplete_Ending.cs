@@ -71,7 +71,7 @@ namespace PixelDice
 					}
 					// One burst per frame, spread over a width wider than the 1024 screen, all
 					// above its top.
-					Game1.poisoneffect.SpawnPosionDeathEffect(new Vector2((float)Game1.Rnd.Next(-500, 1450), -100f), 
+					Game1.poisoneffect.SpawnPosionDeathEffect(new Vector2(Game1.Rnd.Next(-500, 1450), -100f), 
 						new Vector3(1f, 1f, 1f), 2f, this.EffectsPower, Game1.Rnd.Next(0, 15), 
 						new Vector3(red, green, blue), 0.5f);
 				}

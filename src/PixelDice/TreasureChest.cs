@@ -461,7 +461,7 @@ namespace PixelDice
                                     // because the origin sits at the bottom, and it is widened so
                                     // a tap near the chest still counts.
                                     NewSelected = MathStuff.CheckPointCollision(true, vLocation - scale * new Vector2(0, DrawRect.Height * 0.5f),
-                                    scale, (float)DrawRect.Width * 1.2f, (float)DrawRect.Height * 1.5f, Game1.TranslateInputToWorldOffsetandScale(MultiTouchTapArray[i]));
+                                    scale, DrawRect.Width * 1.2f, DrawRect.Height * 1.5f, Game1.TranslateInputToWorldOffsetandScale(MultiTouchTapArray[i]));
                                     if (NewSelected == true)
                                     {
                                         Opening = true; //Opening
@@ -472,7 +472,7 @@ namespace PixelDice
                                         // Walks the selected hero to stand just left of the chest,
                                         // half a hero width plus half a chest width from the chest
                                         // centre.
-                                        localplayer.heroes[SelectedLocalPlayerID].SetTargetWorldPositionX(vLocation.X - (localplayer.heroes[SelectedLocalPlayerID].DrawRect.Width * localplayer.heroes[SelectedLocalPlayerID].scale) / 2 - ((((float)DrawRect.Width) * scale) / 2));
+                                        localplayer.heroes[SelectedLocalPlayerID].SetTargetWorldPositionX(vLocation.X - (localplayer.heroes[SelectedLocalPlayerID].DrawRect.Width * localplayer.heroes[SelectedLocalPlayerID].scale) / 2 - ((DrawRect.Width * scale) / 2));
                                     }                                   }
                             }
                         }

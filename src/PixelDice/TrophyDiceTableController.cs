@@ -97,7 +97,7 @@ namespace PixelDice
 
                 // Bounce tables set up every row needed for all dice, never fewer than the 2
                 // visible ones.
-                overallRowCount = (int)Math.Ceiling((double)trophyCount / (double)maxColCount);
+                overallRowCount = (int)Math.Ceiling(trophyCount / (double)maxColCount);
 
                 if (overallRowCount < maxRowCount)
                 {
@@ -130,7 +130,7 @@ namespace PixelDice
 
                         // Added dice may need more rows than exist; a row is appended only when
                         // the total rounds up past the current count.
-                        int complete = (int)Math.Ceiling((double)(currTrophyCount + additionalTrophyCount) / (double)maxColCount);
+                        int complete = (int)Math.Ceiling((currTrophyCount + additionalTrophyCount) / (double)maxColCount);
                         if (overallRowCount < complete)
                         {                            
                             overallRowCount = complete;

@@ -77,7 +77,7 @@ namespace PixelDice
                     hero.CharacterName = currOpponent.name;
                     hero.battledata.SecondaryColour = currOpponent.colour;
 
-                    character = (SmartObject)hero;
+                    character = hero;
                 }
                 else
                 {
@@ -101,7 +101,7 @@ namespace PixelDice
                     monster.CharacterName = currOpponent.name;
                     monster.battledata.SecondaryColour = currOpponent.colour;
 
-                    character = (SmartObject)monster;
+                    character = monster;
                 }
 
                 int spawn = 0;

@@ -28,7 +28,7 @@ namespace PixelDice
             diceObjToDraw.scale = 1.5f * Sengine.UltraWideSreenDownardsMultiplier;
             // Half the width minus half the height moves the icon from the button centre to its
             // right end; for example, width 100, height 20 and scale 1 gives an offset of 40.
-            diceObjOffset = new Vector2(((float)DrawRect.Width * this.scale / 2f) - ((float)DrawRect.Height * this.scale / 2f), 0);
+            diceObjOffset = new Vector2((DrawRect.Width * this.scale / 2f) - (DrawRect.Height * this.scale / 2f), 0);
         }
 
         public override bool UpdateButton(Vector2[] MultiTouchTapArray, float DeltaTime)

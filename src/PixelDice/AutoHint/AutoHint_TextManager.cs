@@ -664,7 +664,7 @@ namespace PixelDice.AutoHint
             if (localplayer.Coins >= GameBalancing_ItemCosts.ItemCosts_PheonixUp)
             {
                 // Whole purchases the coins cover: 250 coins at cost 100 gives 2.
-                PhoenixUpReadyForpurchase = (int)Math.Floor((float)localplayer.Coins / (float)GameBalancing_ItemCosts.ItemCosts_PheonixUp);
+                PhoenixUpReadyForpurchase = (int)Math.Floor(localplayer.Coins / (float)GameBalancing_ItemCosts.ItemCosts_PheonixUp);
 
             }
 

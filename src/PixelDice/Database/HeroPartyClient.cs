@@ -81,7 +81,7 @@ namespace PixelDice.Database
 			}
 			catch(AmazonDynamoDBException dEx){
 				Console.WriteLine("DynamoDB Message(PutAllIntoXTable): " + dEx.Message);
-                mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+                mErrorCode = dEx.ErrorCode;
 				return 1;
 			}
 			catch(AmazonServiceException sEx){
@@ -148,7 +148,7 @@ namespace PixelDice.Database
 			}
 			catch(AmazonDynamoDBException dEx){
 				Console.WriteLine("DynamoDB Message(PutIntoHeroPartyTable): " + dEx.Message);
-                mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+                mErrorCode = dEx.ErrorCode;
 				return 1;
 			}
 			catch(AmazonServiceException sEx){
@@ -245,7 +245,7 @@ namespace PixelDice.Database
             catch (AmazonDynamoDBException dEx)
             {
                 Console.WriteLine("DynamoDB Message(UpdateHeroPartyTable): " + dEx.Message);
-                mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+                mErrorCode = dEx.ErrorCode;
                 return 1;
             }
             catch (AmazonServiceException sEx)
@@ -310,7 +310,7 @@ namespace PixelDice.Database
             catch (AmazonDynamoDBException dEx)
             {
                 Console.WriteLine("DynamoDB Message(UpdateHeroRandomValueWithTime): " + dEx.Message);
-                mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+                mErrorCode = dEx.ErrorCode;
                 return 1;
             }
             catch (AmazonServiceException sEx)
@@ -391,7 +391,7 @@ namespace PixelDice.Database
 			}
 			catch(AmazonDynamoDBException dEx){
 				Console.WriteLine("DynamoDB Message(GetRandomValueAttributeFromHeroPartyTable): " + dEx.Message);
-				mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+				mErrorCode = dEx.ErrorCode;
 				code = 1;
 			}
 			catch(AmazonServiceException sEx){
@@ -485,7 +485,7 @@ namespace PixelDice.Database
 			}
 			catch(AmazonDynamoDBException dEx){
 				Console.WriteLine("DynamoDB Message(GetFromHeroPartyTableX): " + dEx.Message);
-				mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+				mErrorCode = dEx.ErrorCode;
 				code = 1;
 			}
 			catch(AmazonServiceException sEx){
@@ -596,7 +596,7 @@ namespace PixelDice.Database
 			}
 			catch(AmazonDynamoDBException dEx){
 				Console.WriteLine("DynamoDB Message(GetFromHeroPartyTableByIDAndHeroIndex): " + dEx.Message);
-				mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+				mErrorCode = dEx.ErrorCode;
 				code = 1;
 			}
 			catch(AmazonServiceException sEx){
@@ -847,7 +847,7 @@ namespace PixelDice.Database
 			}
 			catch(AmazonDynamoDBException dEx){
 				Console.WriteLine("DynamoDB Message(GetFromHeroPartyTable): " + dEx.Message);
-				mErrorCode = ((AmazonServiceException)dEx).ErrorCode;
+				mErrorCode = dEx.ErrorCode;
 				code = 1;
 			}
 			catch(AmazonServiceException sEx){

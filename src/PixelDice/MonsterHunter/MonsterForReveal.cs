@@ -22,7 +22,7 @@ namespace PixelDice.MonsterHunter
 			this.DrawRect = MonsterData.monstersdataobjects[MonsterID].DrawRectangle;
 			// Fits the sprite's longer side to 250 units, e.g. a 50x25 rect gives scale 5 before
 			// the ultra-wide multiplier.
-			this.scale = (float)Math.Max(this.DrawRect.Width, this.DrawRect.Height);
+			this.scale = Math.Max(this.DrawRect.Width, this.DrawRect.Height);
 			this.scale = 250f / this.scale * Sengine.UltraWideSreenDownardsMultiplier;
 			// Starts black so colour fades in as the reveal plays.
 			this.SetAllColours(0f, 0f, 0f);
@@ -42,7 +42,7 @@ namespace PixelDice.MonsterHunter
 					b = true;
 					localplayer.heroes[SelectedLocalPlayer].PetMonsters[i].SetUpNewBondedPetMonster(MonsterID);
 					// The bar starts at 0 and has the earned XP to add, which the update drains.
-					localplayer.heroes[SelectedLocalPlayer].PetMonsters[i].petmonster.battledata.xpbar.CreateNewXPBar(0f, (float)MonsterXPEarned, new Vector2(0f, 0f), 0, 2f);
+					localplayer.heroes[SelectedLocalPlayer].PetMonsters[i].petmonster.battledata.xpbar.CreateNewXPBar(0f, MonsterXPEarned, new Vector2(0f, 0f), 0, 2f);
 					this.IDFromPetMonsters = i;
 				}
 			}

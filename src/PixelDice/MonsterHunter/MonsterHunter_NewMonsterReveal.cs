@@ -38,11 +38,11 @@ namespace PixelDice.MonsterHunter
 				// is always rerolled again after use.
 				if (Player.LeaderboardShiftProgress > 4f)
 				{
-					Player.LeaderboardShiftProgress = (float)Game1.Rnd.Next(0, 5);
+					Player.LeaderboardShiftProgress = Game1.Rnd.Next(0, 5);
 					weeklyMonsterIndex = (int)Player.LeaderboardShiftProgress;
 				}
 				this.MonsterToBeEarned = WeeklyMonsters.MonstersAvailableByID.MonstersAvailable[Math.Min(weeklyMonsterIndex, 4)];
-				Player.LeaderboardShiftProgress = (float)Game1.Rnd.Next(0, 5);
+				Player.LeaderboardShiftProgress = Game1.Rnd.Next(0, 5);
 				isWeeklyMonster = true;
 			}
 			else

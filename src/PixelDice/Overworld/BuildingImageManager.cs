@@ -95,8 +95,8 @@ namespace PixelDice.Overworld
             // Scale is capped at 4 and fitted to 300 pixels of height, then to 65 pixels of source
             // width at the same factor of 4. For example, a height of 150 gives 2 and a width of
             // 65 gives 4, so the result is 2.
-            Scale = (float)Math.Min(4f, (300.0f / totalHeight));
-            Scale = (float)Math.Min((65.0f/ mappiece.DrawRect.Width) * 4f ,Scale) ;
+            Scale = Math.Min(4f, (300.0f / totalHeight));
+            Scale = Math.Min((65.0f/ mappiece.DrawRect.Width) * 4f ,Scale) ;
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace PixelDice.Overworld
                 for (int x = 0; x < CharacterSelect.autohintmanager.hintchecker.characters_with_hints.Count; x++)
                 {
                     // Matches by reference, not by value, so only the exact hero instance counts.
-                    if (SelectedLocalPlayerID != -1 && (object)CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x].Character == (object)localplayer.heroes[SelectedLocalPlayerID])
+                    if (SelectedLocalPlayerID != -1 && CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x].Character == localplayer.heroes[SelectedLocalPlayerID])
                     {
                         AutoHintForTheCurrentlySelectedCharacter = CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x];
                         Found = true;
@@ -63,7 +63,7 @@ namespace PixelDice.Overworld
             {
                 for (int x = 0; x < CharacterSelect.autohintmanager.hintchecker.characters_with_hints.Count; x++)
                 {
-                    if (SelectedLocalPlayerID != -1 && (object)CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x].Character == (object)localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster)
+                    if (SelectedLocalPlayerID != -1 && CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x].Character == localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].petmonster)
                     {
                         AutoHintForTheCurrentlySelectedCharacter = CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x];
                         Found = true;
@@ -101,7 +101,7 @@ namespace PixelDice.Overworld
 
                 for (int x = 0; x < CharacterSelect.autohintmanager.hintchecker.characters_with_hints.Count; x++)
                 {
-                    if ((object)CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x].Character == (object)localplayer.heroes[SelectedLocalPlayerID])
+                    if (CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x].Character == localplayer.heroes[SelectedLocalPlayerID])
                     {
                         AutoHintForTheCurrentlySelectedCharacter = CharacterSelect.autohintmanager.hintchecker.characters_with_hints[x];
                         Found = true;

@@ -155,7 +155,7 @@ namespace PixelDice.PVP_Mode
         {
             if (localbattlerecords == null)
             {
-                writer.Write((int)0);
+                writer.Write(0);
                 return;
             }
             else

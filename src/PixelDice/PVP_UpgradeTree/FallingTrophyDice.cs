@@ -49,7 +49,7 @@ namespace PixelDice.PVP_UpgradeTree
             BlackDice.SetTrophyDiceType(true);
             BlackDice.scale = PieceSize;
             // The scale is chosen so that five stacked dice span one tree piece plus its spacer.
-            BlackDice.scale = (BlackDice.scale/5) / ((float)BlackDice.DrawRect.Height );
+            BlackDice.scale = (BlackDice.scale/5) / (BlackDice.DrawRect.Height );
             Vector2 height = new Vector2(XPosition, Ybase -(BlackDice.scale*BlackDice.DrawRect.Height)*YIndex* Game1.ScreenRatioUpwardsMultiplier.Y);
             BlackDice.SetDrawOriginToCentre();
             // The origin is moved to the bottom centre, so vLocation marks the base of the die and
@@ -63,7 +63,7 @@ namespace PixelDice.PVP_UpgradeTree
             FallingObjectDice.DrawOrigin= BlackDice.DrawOrigin;
             // Each slot starts 0.01 s after the one below it, so the stack fills from the bottom
             // up.
-            ACtivateDelay = (float)YIndex * 0.01f;
+            ACtivateDelay = YIndex * 0.01f;
             bouncer = new VerticalBounceController();
             if(HasBounce)
             bouncer.SetUp_DropItem(1, 7, 0.2f, new Vector2(0, -768), new Vector2(0, 4), 0, 0, -500);

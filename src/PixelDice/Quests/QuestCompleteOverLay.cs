@@ -41,7 +41,7 @@ namespace PixelDice.Quests
             int diff = 100 - Player.NumberOfQuestsCompleted % 100;
             diff--;
             // Whole hundreds completed, e.g. 237 gives 2.
-            int NumberOfNewRanksPlayerHasEarned = (int)Math.Floor((float)( (float)Player.NumberOfQuestsCompleted / 100f));
+            int NumberOfNewRanksPlayerHasEarned = (int)Math.Floor((float)( Player.NumberOfQuestsCompleted / 100f));
             diff = Math.Max(0, diff);
             if (NumberOfNewRanksPlayerHasEarned > Player.RankedUpThisManyTimesInQuests)
             {

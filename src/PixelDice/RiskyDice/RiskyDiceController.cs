@@ -59,7 +59,7 @@ namespace PixelDice.RiskyDice
             RiskyDice d = new RiskyDice();
             // Dice form columns of 15; each new column shifts 8 right and restarts at the base.
             // Die 17 goes to column 1, 2 positions up (each position is 22 high at scale 2).
-            int div = (int)(NumberOFRiskyDice / DiceForEachRow);
+            int div = (NumberOFRiskyDice / DiceForEachRow);
             d.CreateDrop(StartingPosition +new Vector2(8*div,-( (NumberOFRiskyDice -  (div* DiceForEachRow))*d.scale*d.DrawRect.Height)));
 
             riskydice.Add(d);

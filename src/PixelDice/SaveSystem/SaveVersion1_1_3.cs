@@ -11,7 +11,7 @@ namespace PixelDice.SaveSystem
 
         public static void LoadVersion_1_13(Player localplayer, BinaryReader reader,bool calledFromCloudSave = false, int FileToRead=0)
         {
-            localplayer.UncutDiceCount = (int)reader.ReadInt32();
+            localplayer.UncutDiceCount = reader.ReadInt32();
 
             var ticks = reader.ReadInt64();
             Game1.SaveTimeStamp = DateTime.FromBinary(ticks);
@@ -85,12 +85,12 @@ namespace PixelDice.SaveSystem
             localplayer.DiceShardInventory.ForestShardCount = reader.ReadInt32();
             localplayer.DiceShardInventory.WaterShardCount = reader.ReadInt32();
             localplayer.DiceShardInventory.VeryRareShardCount = reader.ReadInt32();
-            Player.PlayerTutorialsComplete = (int)reader.ReadInt32();
-            Player.AchievementReached_TrainMonsterToLevel30 = (bool)reader.ReadBoolean();
+            Player.PlayerTutorialsComplete = reader.ReadInt32();
+            Player.AchievementReached_TrainMonsterToLevel30 = reader.ReadBoolean();
 
-            Player.ShopItems_PheonixUp_UpgradeLevelLevel = (int)reader.ReadInt32();
-            Player.ShopItems_PhoenixUpItemsStored = (int)reader.ReadInt32();
-            Player.ShopItems_MonsterCatcher_UpgradeLevelLevel = (int)reader.ReadInt32();
+            Player.ShopItems_PheonixUp_UpgradeLevelLevel = reader.ReadInt32();
+            Player.ShopItems_PhoenixUpItemsStored = reader.ReadInt32();
+            Player.ShopItems_MonsterCatcher_UpgradeLevelLevel = reader.ReadInt32();
 
             Player.TrophyDiceCount = reader.ReadInt32();
             Player.ConsecutivePVPWins = reader.ReadInt32();
@@ -134,7 +134,7 @@ namespace PixelDice.SaveSystem
 
             for (int i = 0; i < localplayer.ItemsCollected_Unassigned.Length; i++)
             {
-                localplayer.ItemsCollected_Unassigned[i] = (sbyte)reader.ReadSByte();
+                localplayer.ItemsCollected_Unassigned[i] = reader.ReadSByte();
             }
 
             localplayer.Stat_TotalEnemiesKilled = reader.ReadInt32();
@@ -164,9 +164,9 @@ namespace PixelDice.SaveSystem
                 localplayer.heroes[i].AdventureProgress = reader.ReadInt32();
                 localplayer.heroes[i].AdventureRewards = reader.ReadInt32();
                 localplayer.heroes[i].AdventureRewardCurrency = reader.ReadInt32();
-                localplayer.heroes[i].skin_Appearance = (byte)reader.ReadByte();
+                localplayer.heroes[i].skin_Appearance = reader.ReadByte();
 
-                localplayer.heroes[i].battledata.CaptureDice = (int)reader.ReadInt32();
+                localplayer.heroes[i].battledata.CaptureDice = reader.ReadInt32();
                 localplayer.heroes[i].PremiumMonsterSlotsPurchased = reader.ReadInt32();
 
                 localplayer.heroes[i].battledata.SecondaryColour = new Vector3(0, 0, 0);
@@ -188,14 +188,14 @@ namespace PixelDice.SaveSystem
                 for (int s = 0; s < localplayer.heroes[i].battledata.sDiceStatus.Length; s++)
                 {
                     localplayer.heroes[i].battledata.sDiceStatus[s].dicestatus = (DiceStatus)reader.ReadInt32();
-                    localplayer.heroes[i].battledata.sDiceStatus[s].SlotAssignedTo = (int)reader.ReadInt32();
+                    localplayer.heroes[i].battledata.sDiceStatus[s].SlotAssignedTo = reader.ReadInt32();
 
                 }
 
                 for (int t = 0; t < 4; t++)
                 {
                     localplayer.heroes[i].battledata.itemsheld.items[t].ItemID =
-                        (int)reader.ReadInt32();
+                        reader.ReadInt32();
                     localplayer.heroes[i].battledata.itemsheld.items[t].SetUpItem();
                 }
 
@@ -231,7 +231,7 @@ namespace PixelDice.SaveSystem
 
                 for (int t = 0; t < localplayer.heroes[i].PetMonstersAssignToParty_IndexFromPetMonsters.Length; t++)
                 {
-                    localplayer.heroes[i].PetMonstersAssignToParty_IndexFromPetMonsters[t] = (int)reader.ReadInt32();
+                    localplayer.heroes[i].PetMonstersAssignToParty_IndexFromPetMonsters[t] = reader.ReadInt32();
                 }
 
                 //LOAD PET MONSTERS
@@ -241,7 +241,7 @@ namespace PixelDice.SaveSystem
                         (float)reader.ReadDouble();
 
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.CaptureDice =
-                        (int)reader.ReadInt32();
+                        reader.ReadInt32();
 
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.SecondaryColour = new Vector3(0, 0, 0);
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.SecondaryColour.X = (float)reader.ReadDouble();
@@ -249,20 +249,20 @@ namespace PixelDice.SaveSystem
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.SecondaryColour.Z = (float)reader.ReadDouble();
 
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.CurrentXPLevel =
-                        (int)reader.ReadInt32();
+                        reader.ReadInt32();
 
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.CurrentXPProgressInToThisLevel =
-                        (int)reader.ReadInt32();
+                        reader.ReadInt32();
 
                     //Which monster is it using
                     localplayer.heroes[i].PetMonsters[pmonst].MonsterID =
-                         (int)reader.ReadInt32();
+                         reader.ReadInt32();
 
                     localplayer.heroes[i].PetMonsters[pmonst].MaxHealth =
-                        (int)reader.ReadInt32();
+                        reader.ReadInt32();
 
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.NumberOfUnlockedDice =
-                        (int)reader.ReadInt32();
+                        reader.ReadInt32();
 
                     localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.ActiveDiceList = new DiceType[4];
 
@@ -274,7 +274,7 @@ namespace PixelDice.SaveSystem
                     for (int s = 0; s < localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.sDiceStatus.Length; s++)
                     {
                         localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.sDiceStatus[s].dicestatus = (DiceStatus)reader.ReadInt32();
-                        localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.sDiceStatus[s].SlotAssignedTo = (int)reader.ReadInt32();
+                        localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.sDiceStatus[s].SlotAssignedTo = reader.ReadInt32();
 
                         localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.sDiceStatus[s].DiceLevel =
                             reader.ReadInt32();
@@ -285,7 +285,7 @@ namespace PixelDice.SaveSystem
                     for (int t = 0; t < 4; t++)
                     {
                         localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.itemsheld.items[t].ItemID =
-                            (int)reader.ReadInt32();
+                            reader.ReadInt32();
 
                         localplayer.heroes[i].PetMonsters[pmonst].petmonster.battledata.itemsheld.items[t].SetUpItem();
                     }
@@ -302,30 +302,30 @@ namespace PixelDice.SaveSystem
                 localplayer.heroes[i].SetUpUnlocksAfterLoad();
             }
 
-            Player.LevelsPlayed = (int)reader.ReadInt32();
+            Player.LevelsPlayed = reader.ReadInt32();
             for (int i = 0; i < Player.CompletedLevelsPerArea.Length; i++)
             {
-                Player.CompletedLevelsPerArea[i] = (byte)reader.ReadByte();
+                Player.CompletedLevelsPerArea[i] = reader.ReadByte();
             }
             for (int i = 0; i < Player.UnlockedLevelsPerArea.Length; i++)
             {
-                Player.UnlockedLevelsPerArea[i] = (byte)reader.ReadByte();
+                Player.UnlockedLevelsPerArea[i] = reader.ReadByte();
             }
 
-            localplayer.HighestLevelReachedInRiskyTower = (int)reader.ReadInt32();
+            localplayer.HighestLevelReachedInRiskyTower = reader.ReadInt32();
             for (int i = 0; i < 15; i++)
             {
-                localplayer.CurentlyAvailableLevels[i] = (int)reader.ReadInt32();
+                localplayer.CurentlyAvailableLevels[i] = reader.ReadInt32();
             }
 
-            localplayer.Coins = (int)reader.ReadInt32();
+            localplayer.Coins = reader.ReadInt32();
 
             Game1.MusicVolume = reader.ReadInt32() * 0.1f;
             Game1.SFXVolume = reader.ReadInt32() * 0.1f;
 
 
             SaveRevengeBattles.LoadRevengeBattles(reader);
-            Player.PlayerHasPurchasedFirstTimeBuyerPack = (int)reader.ReadInt32();
+            Player.PlayerHasPurchasedFirstTimeBuyerPack = reader.ReadInt32();
 
             if (Game1.g_isStaminaEnabled)
             {

@@ -317,8 +317,8 @@ namespace PixelDice.SaveSystem
 			localplayer.Coins = reader.ReadInt32();
 			// Volumes are stored as whole steps and scaled by 0.1; for example a stored 7 gives
 			// about 0.7 and a stored 10 gives 1.0.
-			Game1.MusicVolume = 0.1f * (int)reader.ReadInt32();
-			Game1.SFXVolume = 0.1f * (int)reader.ReadInt32();
+			Game1.MusicVolume = 0.1f * reader.ReadInt32();
+			Game1.SFXVolume = 0.1f * reader.ReadInt32();
 
 			///Secondary loading classes - in the same save check as the main stuffs
 			SaveRevengeBattles.LoadRevengeBattles(reader);

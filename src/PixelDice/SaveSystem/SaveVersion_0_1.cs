@@ -231,10 +231,10 @@ namespace PixelDice.SaveSystem
                             Storethis = reader.ReadLine();
 
                             // Volume is stored in tenths, so a stored 5 becomes 0.5.
-                            Game1.MusicVolume = (float)System.Convert.ToInt32(Storethis) * 0.1f;
+                            Game1.MusicVolume = System.Convert.ToInt32(Storethis) * 0.1f;
                             Storethis = reader.ReadLine();
 
-                            Game1.SFXVolume = (float)System.Convert.ToInt32(Storethis) * 0.1f;
+                            Game1.SFXVolume = System.Convert.ToInt32(Storethis) * 0.1f;
 
 
 

@@ -246,10 +246,10 @@ namespace PixelDice.SaveSystem
 
                 Dst = reader.ReadLine();
                 // Volume is stored as an integer in tenths. For example, 7 becomes 0.7f.
-                Game1.MusicVolume = (float)(Convert.ToInt32(Dst)) * 0.1f;
+                Game1.MusicVolume = (Convert.ToInt32(Dst)) * 0.1f;
 
                 Dst = reader.ReadLine();
-                Game1.SFXVolume = (float)(Convert.ToInt32(Dst)) * 0.1f;
+                Game1.SFXVolume = (Convert.ToInt32(Dst)) * 0.1f;
 
                 // SP stamina is re-enabled only when stamina is on. PVP stamina is always
                 // re-enabled, whatever the flag says.

@@ -282,8 +282,8 @@ namespace PixelDice.SaveSystem
             localplayer.Coins = reader.ReadInt32();
 
             // Volumes are stored in tenths. For example, 10 becomes 1.0f.
-            Game1.MusicVolume = (float)reader.ReadInt32() * 0.1f;
-            Game1.SFXVolume = (float)reader.ReadInt32() * 0.1f;
+            Game1.MusicVolume = reader.ReadInt32() * 0.1f;
+            Game1.SFXVolume = reader.ReadInt32() * 0.1f;
 
             // Revenge battles are read last from the same reader, so they must follow the volume
             // fields in the stream.

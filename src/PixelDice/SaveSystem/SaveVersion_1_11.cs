@@ -286,8 +286,8 @@ namespace PixelDice.SaveSystem
             }
             localplayer.Coins = reader.ReadInt32();
             // Volume is stored as an integer step and scaled by 0.1, so a stored 7 becomes 0.7.
-            Game1.MusicVolume = (float)reader.ReadInt32() * 0.1f;
-            Game1.SFXVolume = (float)reader.ReadInt32() * 0.1f;
+            Game1.MusicVolume = reader.ReadInt32() * 0.1f;
+            Game1.SFXVolume = reader.ReadInt32() * 0.1f;
 
 
             // The revenge battles read their own section from the same stream, so the following

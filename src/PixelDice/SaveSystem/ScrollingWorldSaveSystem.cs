@@ -34,7 +34,7 @@ namespace PixelDice.SaveSystem
                         {
                             // A count of 0 reads nothing; a line that isn't a number throws a
                             // FormatException.
-                            int countOfItems = (int)Convert.ToInt32(line);
+                            int countOfItems = Convert.ToInt32(line);
                             for (int i = 0; i < countOfItems; i++)
                             {
 

@@ -124,7 +124,7 @@ namespace PixelDice.ShopInterirors
             {
                 // The room is drawn 1024 to the right of the shop offset: at -1024 it sits at 0
                 // (on screen), at 0 it sits at 1024 (off screen).
-                bool QuitChangingRoom = ChangingRoom.UpdateChangingRoom(MultiTouchTapArray, DeltaTime, new Vector2((float)LerperForCostumeRoom.Value + 1024f, 0f), portraits, localplayer.heroes[SelectedLocalPlayerID],out currentlyPerformingSwitchAnimation);
+                bool QuitChangingRoom = ChangingRoom.UpdateChangingRoom(MultiTouchTapArray, DeltaTime, new Vector2(LerperForCostumeRoom.Value + 1024f, 0f), portraits, localplayer.heroes[SelectedLocalPlayerID],out currentlyPerformingSwitchAnimation);
 
                 if (localplayer.playerinput.BackbuttonPressed)
                 {
@@ -156,7 +156,7 @@ namespace PixelDice.ShopInterirors
         {
             // Every shop element shares the changing-room offset, so the whole shop slides left
             // while the room comes in.
-            Vector2 DrawOffsetForChangingRoom = new Vector2((float)LerperForCostumeRoom.Value, 0);
+            Vector2 DrawOffsetForChangingRoom = new Vector2(LerperForCostumeRoom.Value, 0);
 
             shopinfobox.DrawShopTextBox(pointspritebatchtoplayer, GameFont, DrawOffsetForChangingRoom+new Vector2(0, VerticalOffset + costumepurchasemanager.FullWindowVerticalLerper.Value), HUDSheet);
 
@@ -173,7 +173,7 @@ namespace PixelDice.ShopInterirors
 
             if (ViewingChangingRoom)
             {
-                ChangingRoom.DrawChangingRoom(pointspritebatchtoplayer, SpriteSheet, new Vector2((float)LerperForCostumeRoom.Value + 1024f, 0f), GameFont);
+                ChangingRoom.DrawChangingRoom(pointspritebatchtoplayer, SpriteSheet, new Vector2(LerperForCostumeRoom.Value + 1024f, 0f), GameFont);
             }
         }
     }

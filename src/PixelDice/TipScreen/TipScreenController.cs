@@ -79,7 +79,7 @@ namespace PixelDice.TipScreen
             {
                 // Number of Phoenix Up purchases the coins cover, e.g. 250 coins at a cost of 100
                 // gives 2; stays 0 below the cost.
-                SpareRares = (int)Math.Floor((float)((float)localplayer.Coins / (float)GameBalancing_ItemCosts.ItemCosts_PheonixUp));
+                SpareRares = (int)Math.Floor((float)(localplayer.Coins / (float)GameBalancing_ItemCosts.ItemCosts_PheonixUp));
             }
             if (localplayer.Coins >= GameBalancing_ItemCosts.GetCostOfNextMonsterCatcherLevel())
             {

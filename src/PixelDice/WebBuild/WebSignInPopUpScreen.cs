@@ -51,7 +51,7 @@ namespace PixelDice.WebBuild
 			this.SolleviaAnt.scale = 8f;
 			this.SolleviaAnt.vLocation = new Vector2(512f, 500f);
 			this.SolleviaAnt.SetDrawOriginToCentre();
-			this.SolleviaAnt.DrawOrigin.Y = (float)this.SolleviaAnt.DrawRect.Height;
+			this.SolleviaAnt.DrawOrigin.Y = this.SolleviaAnt.DrawRect.Height;
 			this.scrolllingBG.SetAlpha(false, 0f, 0.3f, 0.3f);
 		}
 		public void UpdateWebSignInPopUpScreen(float DeltaTime, Vector2[] MultiTouchTapArray, Player localplayer, Game1 Game1Instance)

@@ -27,7 +27,7 @@ namespace PixelDice.WebBuild
 			this.SolleviaAnt = new GameObject();
 			this.SolleviaAnt.DrawRect = CharacterRectangles.SolleviaAnts;
 			this.SolleviaAnt.SetDrawOriginToCentre();
-			this.SolleviaAnt.DrawOrigin.Y = (float)this.SolleviaAnt.DrawRect.Height;
+			this.SolleviaAnt.DrawOrigin.Y = this.SolleviaAnt.DrawRect.Height;
 			this.SolleviaAnt.vLocation = new Vector2(800f, 700f);
 			this.SolleviaAnt.scale = 8f;
             this.lerper = new LerpHandler_Float();

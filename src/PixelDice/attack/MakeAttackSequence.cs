@@ -864,7 +864,7 @@ namespace PixelDice.attack
 
 			// The lower bound of 1 keeps Total at 1 or more, which GetAttackIncrement needs as a
 			// divisor.
-			numberOfAttackProjectiles = (int)MathHelper.Clamp(numberOfAttackProjectiles,1,30);
+			numberOfAttackProjectiles = MathHelper.Clamp(numberOfAttackProjectiles,1,30);
 
 
 			float speedAmt = numberOfAttackProjectiles - 10;

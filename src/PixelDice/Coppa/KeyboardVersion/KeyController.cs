@@ -39,7 +39,7 @@ namespace PixelDice.Coppa.KeyboardVersion
 				}
 
 				// Row comes from i / 3. Rows are 80 apart, scaled by the upward screen ratio.
-				yBit = (float)((float)(i / 3) * (float)80 * Game1.ScreenRatioUpwardsMultiplier.Y);
+				yBit = (float)((i / 3) * (float)80 * Game1.ScreenRatioUpwardsMultiplier.Y);
 
 				float yoff = 270.0f + (90.0f * Game1.ScreenRationReductionMultiplier.Y);
 

@@ -11,7 +11,7 @@ namespace PixelDice.MonsterHunter.MonsterHunterMainScreen
 			this.DrawRect = new Rectangle(161, 594, 9, 10);
 			this.lerper = new LerpHandler_Float();
 			this.scale = 8f;
-			this.DrawOrigin.Y = (float)this.DrawRect.Height;
+			this.DrawOrigin.Y = this.DrawRect.Height;
 			// Starting at 700 with target 700 keeps the can off screen until spawned.
 			this.lerper.SetLerp(true, 700f, 700f, 1f);
 		}

@@ -78,7 +78,7 @@ namespace PixelDice.Overworld.MapPieceTypes
 			}
 			// Half the sprite size, raised by half the tallest origin; an origin height of 16
 			// counts as 7, so a 32-high sprite gives a Y of 16 - 3.5 = 12.5.
-			OffsetToCenter = new Vector2((float)DrawRect.Width, (float)DrawRect.Height);
+			OffsetToCenter = new Vector2(DrawRect.Width, DrawRect.Height);
 			Vector2 tOriginText = Vector2.Zero;
 			for (int D = 0; D < Math.Min(PieceRectangles.Length, tOrigins.Length); D++)
 			{

@@ -142,7 +142,7 @@ namespace PixelDice.PVP_Mode.BuyMoreFrozenDice
                         {
                             // Integer division rounds down: 7 uncut dice at a cost of 3 each
                             // allows 2.
-                            DiceToBuy = (int)(localplayer.UncutDiceCount / GameBalancing_PVPDiceVallidator.CostForFreezningADice);
+                            DiceToBuy = (localplayer.UncutDiceCount / GameBalancing_PVPDiceVallidator.CostForFreezningADice);
                             NotEnough = true;
                             FreezCycleButton.SetTitle("Max Affordable" + " " + DiceToBuy);
                             ActivateNewBuyButton(localplayer);

@@ -113,7 +113,7 @@ namespace PixelDice.ShopInterirors.CryoBuilding
             SelectedMonsterHunterMonster = _SelectedMonsterHunterMonster;
             NewHeroName = localplayer.heroes[SelectedLocalPlayerID].CharacterName;
             // The capturing hero type is used directly as an index into localplayer.heroes.
-            OriginalHeroName = localplayer.heroes[(int)Player.MonsterCatcherMonstersStored[SelectedMonsterHunterMonster].HeroTypeThatCaptyredIt].CharacterName;
+            OriginalHeroName = localplayer.heroes[Player.MonsterCatcherMonstersStored[SelectedMonsterHunterMonster].HeroTypeThatCaptyredIt].CharacterName;
 
             bool ReturnValue = false;
 

@@ -21,9 +21,9 @@ namespace PixelDice.ShopInterirors.CryoBuilding{
 			LerperForScreen.SetLerp(true,0f,-768f,3f);
 			SetAlpha(false,0.2f,0,0.8f);
 			framedbuttons = new FramedButton[2];
-			framedbuttons[0] = new FramedButton(ButtonResult.PurchaseScreen_Cancel,new Vector2((float)Game1.ReferenceScreenRes.X * 0.3f,510),false,0,1f,false,
+			framedbuttons[0] = new FramedButton(ButtonResult.PurchaseScreen_Cancel,new Vector2(Game1.ReferenceScreenRes.X * 0.3f,510),false,0,1f,false,
 				0,false,false,false,false,localplayer);
-			framedbuttons[1] = new FramedButton(ButtonResult.OK,new Vector2((float)Game1.ReferenceScreenRes.X * 0.7f,510),false,0,1f,false,
+			framedbuttons[1] = new FramedButton(ButtonResult.OK,new Vector2(Game1.ReferenceScreenRes.X * 0.7f,510),false,0,1f,false,
 				0,false,false,false,false,localplayer);
 			DidChooseGoToPurchase = false;
 			ScreenFade.ForceColorToBlack = true;

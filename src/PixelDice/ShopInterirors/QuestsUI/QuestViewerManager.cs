@@ -38,7 +38,7 @@ namespace PixelDice.ShopInterirors.QuestsUI
             // (0 at start) is kept.
             if (QuestsUI.QuestFirstPage.RankUpLerper != null)
             {
-                RankUpOffset = (float)QuestsUI.QuestFirstPage.RankUpLerper.Value;
+                RankUpOffset = QuestsUI.QuestFirstPage.RankUpLerper.Value;
             }
             shopinfobox.UpdateShopTextBox(DeltaTime, MultiTouchTapArray, localplayer);
             questpage.UpdateQuestPage(DeltaTime, MultiTouchTapArray, GameFont, localplayer,out RankUpOverLayComplete);

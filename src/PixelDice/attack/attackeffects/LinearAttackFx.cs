@@ -191,7 +191,7 @@ namespace PixelDice.attack.attackeffects
             bool hasArrived = (mElapsed > 1.0);
 
             //Update movement
-            mElapsed = (float)Math.Min(1f, Math.Max(0f, mElapsed));
+            mElapsed = Math.Min(1f, Math.Max(0f, mElapsed));
             mSpritePos.X = Microsoft.Xna.Framework.MathHelper.Lerp(origin.GameAttackBody.WorldAttackOrigin.X, target.GameAttackBody.WorldTargetStartPoint.X, mElapsed);
             mSpritePos.Y = Microsoft.Xna.Framework.MathHelper.Lerp(origin.GameAttackBody.WorldAttackOrigin.Y, target.GameAttackBody.WorldTargetStartPoint.Y, mElapsed);
 

@@ -162,7 +162,7 @@ namespace PixelDice.attack.attackeffects
             if(mQuit == 0)
             {
                 mAlpha += deltaTime * 8;
-                mAlpha = (float)Math.Min(mAlpha, 1);
+                mAlpha = Math.Min(mAlpha, 1);
             }
             else if (mQuit == 1)
             {
@@ -171,7 +171,7 @@ namespace PixelDice.attack.attackeffects
                 mAlpha -= 10f * deltaTime;
             }
 
-            mElapsed = (float)Math.Min(1f, Math.Max(0f, mElapsed));
+            mElapsed = Math.Min(1f, Math.Max(0f, mElapsed));
             mSpritePos.X = Microsoft.Xna.Framework.MathHelper.Lerp(mOriginX, target.GameAttackBody.WorldTargetStartPoint.X, mElapsed);
             // The meteor aims 5 units below the target's start point, so its Y can reach that
             // point and trigger the hit.

@@ -107,7 +107,7 @@ namespace PixelDice.attack.attackeffects
             if (mQuit == 0)
             {
                 mAlpha += deltaTime * 5;
-                mAlpha = (float)Math.Min(mAlpha, 1);
+                mAlpha = Math.Min(mAlpha, 1);
             }
             else if (mQuit == 1)
             {

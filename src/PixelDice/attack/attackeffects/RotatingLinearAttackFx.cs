@@ -176,7 +176,7 @@ namespace PixelDice.attack.attackeffects
             bool hasArrived = (mElapsed > 1.0);
 
             //Update the positions
-            mElapsed = (float)Math.Min(1f, Math.Max(0f, mElapsed));
+            mElapsed = Math.Min(1f, Math.Max(0f, mElapsed));
             mSpritePos.X = Microsoft.Xna.Framework.MathHelper.Lerp(origin.GameAttackBody.WorldAttackOrigin.X, target.GameAttackBody.WorldTargetStartPoint.X, mElapsed);
             // The sine arc is 0 at both ends and peaks at mArcHeight midway, raised upward. For
             // example, an mArcHeight of 80 puts the sprite 80 units higher at mElapsed 0.5.

@@ -12,7 +12,7 @@ namespace PixelDice.ShopInterirors.CinemaUI.CineamView
             
             DrawRect = new Rectangle(789, 868, 12, 12);
             // The 12 by 12 sprite is drawn 14 times larger, reduced by the screen ratio.
-            scale = 14 * (float)Game1.ScreenRationReductionMultiplier.Y;
+            scale = 14 * Game1.ScreenRationReductionMultiplier.Y;
             SetDrawOriginToCentre();
             // Fixed position; the caller's Offset is added at draw time.
             vLocation = new Vector2(724, 300);

@@ -11,7 +11,7 @@ namespace PixelDice.ShopInterirors.CinemaUI.CineamView
         public Ticket(bool CanWatchMove)
         {
             DrawRect = new Rectangle(783, 858, 17, 9);
-            scale = 16 * (float)Game1.ScreenRationReductionMultiplier.Y;
+            scale = 16 * Game1.ScreenRationReductionMultiplier.Y;
             SetDrawOriginToCentre();
             vLocation = new Vector2(300, 300);
 

@@ -43,7 +43,7 @@ namespace PixelDice.ShopInterirors.CinemaUI.StampSheet
             scale = 10 * ScaleMult;
             // One cell is 9 pixels times scale, so with ScaleMult 1, column 3 sits at 3 * 10 * 9 =
             // 270. Rows are also stretched by the upward screen ratio.
-            vLocation = new Vector2((float)XPos * scale * (float)DrawRect.Width, (float)Ypos * (float)DrawRect.Height * scale * Game1.ScreenRatioUpwardsMultiplier.Y);
+            vLocation = new Vector2(XPos * scale * DrawRect.Width, Ypos * (float)DrawRect.Height * scale * Game1.ScreenRatioUpwardsMultiplier.Y);
 
             if (_index == -1)
             {
