@@ -43,14 +43,14 @@ public class Initialization
         Sengine.BaseUpwardsDifferentialBetweenRotations = (0.75f / 0.421875f);
         Sengine.BaseDownwardsDifferentialBetweenRotations = (0.421875f / 0.75f);
         // X is 768/576 = 1.333... and Y is 768/1024 = 0.75.
-        Sengine.X_YMultiplier_ForcreatingSomething768X1024_AndExpectingItToBeTheFullScreenInPortrait = new Vector2((float)768 / (float)576, (float)768 / (float)1024);
+        Sengine.X_YMultiplier_ForcreatingSomething768X1024_AndExpectingItToBeTheFullScreenInPortrait = new Vector2(768 / (float)576, 768 / (float)1024);
     }
 
     public static void GetScreenResolution(GraphicsDevice GraphicsDevice)
     {
         // Reads the back buffer size, which swaps width and height after a rotation; Orientation
         // calls this again when it detects one.
-        Game1.ScreenResolution = new Microsoft.Xna.Framework.Vector2((float)GraphicsDevice.PresentationParameters.BackBufferWidth, (float)GraphicsDevice.PresentationParameters.BackBufferHeight);
+        Game1.ScreenResolution = new Microsoft.Xna.Framework.Vector2(GraphicsDevice.PresentationParameters.BackBufferWidth, GraphicsDevice.PresentationParameters.BackBufferHeight);
 
         RenderMath.SetUpScreenRatio();
     }

@@ -403,7 +403,7 @@ namespace SEngine
         public static int GetCollisionPointBetweenTwoApproachingTrains_int(int PositionOfObjectOnLeft, int PositionOfObjectOnRight, int LeftSpeed, int RightSpeed)
         {
             int TotalDistanceBetween = PositionOfObjectOnRight - PositionOfObjectOnLeft;
-            float PercentageOfDistanceUntilIntercection = (float)TotalDistanceBetween / (float)(LeftSpeed + RightSpeed); //percentage closer to left origin.
+            float PercentageOfDistanceUntilIntercection = TotalDistanceBetween / (float)(LeftSpeed + RightSpeed); //percentage closer to left origin.
             PercentageOfDistanceUntilIntercection *= LeftSpeed;
 
             // Rounded to the nearest integer before adding the left position, so the result can be

@@ -287,7 +287,7 @@ namespace SEngine
                             {
                                 if (!HasDotAlready)
                                 {
-                                    Number = (float)Convert.ToInt32(SpecialString);
+                                    Number = Convert.ToInt32(SpecialString);
                                 }
                                 else
                                 {
@@ -309,7 +309,7 @@ namespace SEngine
                 {
                     if (!HasDotAlready)
                     {
-                        Number = (float)Convert.ToInt32(SpecialString);
+                        Number = Convert.ToInt32(SpecialString);
                     }
                     else
                     {

@@ -267,7 +267,7 @@ namespace SEngine.Buttons
 
 				if (Page < 0)
 				{
-					float Decimal = ((float)IconsGhostCopy.Length / (float)(IconsPerPage * RowCount));
+					float Decimal = (IconsGhostCopy.Length / (float)(IconsPerPage * RowCount));
 					Page = (IconsGhostCopy.Length / (IconsPerPage * RowCount));
 					if (Decimal % 1f == 0)
 					{
@@ -387,9 +387,9 @@ namespace SEngine.Buttons
 
                         float IconDistanceFromLeft = (FrameMultiplier).Length();
 
-                        if (IconDistanceFromLeft > (float)(IconsPerPage - 1 - i) * (float)IconSizeScaler && CycleLerper.Value > 0)
+                        if (IconDistanceFromLeft > (IconsPerPage - 1 - i) * (float)IconSizeScaler && CycleLerper.Value > 0)
                         {
-                            float AlphaDifference = IconDistanceFromLeft - ((float)(IconsPerPage - 1 - i) * IconSizeScaler);
+                            float AlphaDifference = IconDistanceFromLeft - ((IconsPerPage - 1 - i) * IconSizeScaler);
                             if (AlphaDifference > IconSizeScaler)
                                 AlphaMultiplier = 0f;
                             else

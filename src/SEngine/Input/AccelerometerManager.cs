@@ -50,9 +50,9 @@ namespace SEngine.Input
 
         public void AccelerometerReadingChanged(object sender, SensorReadingEventArgs<AccelerometerReading> e)
         {
-            this.m_lastAccelReading.X = (float)e.SensorReading.Acceleration.X;
-            this.m_lastAccelReading.Y = (float)e.SensorReading.Acceleration.Y;
-            this.m_lastAccelReading.Z = (float)e.SensorReading.Acceleration.Z;
+            this.m_lastAccelReading.X = e.SensorReading.Acceleration.X;
+            this.m_lastAccelReading.Y = e.SensorReading.Acceleration.Y;
+            this.m_lastAccelReading.Z = e.SensorReading.Acceleration.Z;
 
             // For this device model only, the Y axis is flipped.
             if(Build.Model.Equals("A0001", StringComparison.OrdinalIgnoreCase))

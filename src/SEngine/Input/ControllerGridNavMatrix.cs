@@ -42,7 +42,7 @@ namespace SEngine.Input
 
             // Rounds up so a part-filled last row still counts, e.g. 7 items at 3 per row gives 3
             // rows.
-            TotalRows = (int)Math.Ceiling(((float)Total / (float)TotalPerRow));
+            TotalRows = (int)Math.Ceiling((Total / (float)TotalPerRow));
         }
         bool ExitUp;
         bool ExitDown;

@@ -373,7 +373,7 @@ namespace SEngine.Lerp
             // transition still takes TimeForTransition seconds from here. Example: showing 10, new
             // target 40, time 2 gives +15 per second. A TimeForTransition of zero gives an
             // infinite speed, which the clamps in UpdateNumberLerp cut back to the target.
-            float ValueDifference = CurrentTransitioningValue - (float)CurrentTargetValue_DoNotDraw;
+            float ValueDifference = CurrentTransitioningValue - CurrentTargetValue_DoNotDraw;
             ValueAtLastSet = CurrentTransitioningValue;
             CountDownSpeedForValue = -(ValueDifference / TimeForTransition);
         }

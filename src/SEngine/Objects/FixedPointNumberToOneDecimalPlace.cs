@@ -118,7 +118,7 @@ namespace SEngine.Objects
 
         public float GetFixedPointAsAFloat()
         {
-            return (float)FixedPointValue / (float)MultiplierForPrecision;
+            return FixedPointValue / (float)MultiplierForPrecision;
         }
     }
 }

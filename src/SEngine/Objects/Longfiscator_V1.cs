@@ -98,7 +98,7 @@ namespace SEngine.Objects
         public void SaveObfiscator(Writer writer)//Save Info With Obfiscation From The Variables
         {
             long SaveValue = GetValue();
-            writer.WriteLong("", (long)SaveValue);
+            writer.WriteLong("", SaveValue);
             writer.WriteLong("", ValueCheckSum);
             writer.WriteLong("", Modulus);
         }//Save Info With Obfiscation From The Variables

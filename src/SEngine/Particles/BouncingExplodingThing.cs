@@ -80,7 +80,7 @@ namespace SEngine.Particles
                 HasStartedFade = false;
                 bActive = true;
                 vLocation = StartPosition;
-                scale = (float)Rnd.Next((int)(MinScale * 100), (int)(MaxScale * 100)) * 0.01f;
+                scale = Rnd.Next((int)(MinScale * 100), (int)(MaxScale * 100)) * 0.01f;
                 // A new controller is built on every spawn, so settings forced on the previous one
                 // are lost.
                 bouncer = new BounceController(StartPosition, Rnd.Next(MinHorizontal, MaxHorizontalDirection), GroundPos, 0.3f, 0.5f, Rnd.Next(StartVerticalMin, StartVerticalMax), Gravity);

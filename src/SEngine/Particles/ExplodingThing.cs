@@ -52,7 +52,7 @@ namespace SEngine.Particles
                 // Scale 0.5 to 1.5 picks from 50..149 and divides by 100.
                 scale = (float)Rnd.Next((int)(ScaleMin * 100),(int)(ScaleMax * 100)) / 100;
                 Speed = (float)Rnd.Next((int)(MinSpeed * 100), (int)(MaxSpeed * 100)) / 100;
-                Direction = new Vector2((float)Rnd.Next(LeftDirectionMin, LeftDirectionMax)/100f, (float)Rnd.Next(DownDirectionMax,UpDirectionMax)/ 100f);
+                Direction = new Vector2(Rnd.Next(LeftDirectionMin, LeftDirectionMax)/100f, Rnd.Next(DownDirectionMax,UpDirectionMax)/ 100f);
                 vLocation = SpawnLocation;
             }
             return ret;

@@ -64,7 +64,7 @@ namespace SEngine.Text
 				{
 					UpdateToThisLine = TotalLinesInThisParagraph;
 				}
-				Lerper.SetLerp(false, 0f, (float)nextFirstLine, 3f, true);
+				Lerper.SetLerp(false, 0f, nextFirstLine, 3f, true);
 				ActiveLine = BaseFirstLine;
 			}
 			else
@@ -138,7 +138,7 @@ namespace SEngine.Text
 		public float GetThisLineAlpha(int LineIndex)
 		{
 			// Lines scrolled above the top fade out completely.
-			if ((float)LineIndex < Lerper.Value)
+			if (LineIndex < Lerper.Value)
 			{
 				return 0f;
 			}

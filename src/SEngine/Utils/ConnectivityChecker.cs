@@ -23,7 +23,7 @@ public class ConnectivityChecker
 
         // API level 21 is where GetAllNetworks became available; older levels fall back to
         // GetAllNetworkInfo.
-        if ((int)Build.VERSION.SdkInt >= 21)
+        if (Build.VERSION.SdkInt >= 21)
         {
             var parNetworks = refContext.GetAllNetworks();
             foreach (var refNetwork in parNetworks)

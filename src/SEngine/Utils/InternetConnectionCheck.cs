@@ -25,7 +25,7 @@ namespace SEngine.Utils
 		{
 			ConnectivityManager cm = (ConnectivityManager)refMainContext.GetSystemService(Context.ConnectivityService);
 
-			if ((int)Build.VERSION.SdkInt >= 21)
+			if (Build.VERSION.SdkInt >= 21)
 			{
 				var networks = cm.GetAllNetworks();
 				foreach (var nw in networks)
