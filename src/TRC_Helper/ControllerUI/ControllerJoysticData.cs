@@ -46,7 +46,7 @@ namespace TRC_Helper.ControllerUI
                             break;
 
                         case ButtonStyle.SuperSmall:
-                            if (All_Animators[(int)0, (int)controllertype, 0] == null)
+                            if (All_Animators[0, (int)controllertype, 0] == null)
                             {
                                 CreateSmallJoystick();
                             }
@@ -55,10 +55,10 @@ namespace TRC_Helper.ControllerUI
 
                     // Style value 0 is SuperSmall; small sticks are shared by every pad type and
                     // stored under pad slot 1.
-                    if ((int)buttonnStyle == (int)ButtonStyle.SuperSmall)
+                    if (buttonnStyle == (int)ButtonStyle.SuperSmall)
                     {
                         // Large styles fall through here and end at the exception below.
-                        return All_Animators[(int)0, 1, (int)movement];
+                        return All_Animators[0, 1, (int)movement];
                     }
 
                     break;
@@ -85,15 +85,15 @@ namespace TRC_Helper.ControllerUI
                                 }
                                 return All_Animators[2, 0, (int)movement];
                             case ButtonStyle.SuperSmall:
-                                if (All_Animators[(int)0, 1, 0] == null)
+                                if (All_Animators[0, 1, 0] == null)
                                 {
                                     CreateSmallJoystick();
                                 }
                                 break;
                         }
-                        if ((int)buttonnStyle == (int)ButtonStyle.SuperSmall)
+                        if (buttonnStyle == (int)ButtonStyle.SuperSmall)
                         {
-                            return All_Animators[(int)0, 1, (int)movement];
+                            return All_Animators[0, 1, (int)movement];
                         }
                     }
                     break;
@@ -116,7 +116,7 @@ namespace TRC_Helper.ControllerUI
                                 break;
 
                             case ButtonStyle.SuperSmall:
-                                if (All_Animators[(int)0, 1, 0] == null)
+                                if (All_Animators[0, 1, 0] == null)
                                 {
                                     CreateSmallJoystick();
                                 }
@@ -125,9 +125,9 @@ namespace TRC_Helper.ControllerUI
                     }
                     // As with Xbox, only the small style returns; large styles reach the
                     // exception.
-                    if ((int)buttonnStyle == (int)ButtonStyle.SuperSmall)
+                    if (buttonnStyle == (int)ButtonStyle.SuperSmall)
                     {
-                        return All_Animators[(int)0, 1, (int)movement];
+                        return All_Animators[0, 1, (int)movement];
                     }
                     break;
             }
@@ -142,17 +142,17 @@ namespace TRC_Helper.ControllerUI
         private static void CreateSmallJoystick()
         {
             Rectangle centrepoint = new Rectangle(0, 142, 19, 20);
-            All_Animators[(int)0, 1, 0] = new ControllerAnimationInfo(JoystickMovementPos.Centre, centrepoint, centrepoint, 1);
-            All_Animators[(int)0, 1, 1] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Up, new Rectangle(20, 142, 19, 20), centrepoint, 3);
-            All_Animators[(int)0, 1, 3] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Left, new Rectangle(140, 142, 19, 20), centrepoint, 3);
-            All_Animators[(int)0, 1, 4] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Right, new Rectangle(200, 142, 19, 20), centrepoint, 3);
-            All_Animators[(int)0, 1, 2] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Up, new Rectangle(80, 142, 19, 20), centrepoint, 3);
+            All_Animators[0, 1, 0] = new ControllerAnimationInfo(JoystickMovementPos.Centre, centrepoint, centrepoint, 1);
+            All_Animators[0, 1, 1] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Up, new Rectangle(20, 142, 19, 20), centrepoint, 3);
+            All_Animators[0, 1, 3] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Left, new Rectangle(140, 142, 19, 20), centrepoint, 3);
+            All_Animators[0, 1, 4] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Right, new Rectangle(200, 142, 19, 20), centrepoint, 3);
+            All_Animators[0, 1, 2] = new ControllerAnimationInfo(JoystickMovementPos.Centre_Up, new Rectangle(80, 142, 19, 20), centrepoint, 3);
             // Movements back to centre set lastframeisfirst, so the centre image is shown as their
             // final frame.
-            All_Animators[(int)0, 1, 6] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(60, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[(int)0, 1, 7] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(180, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[(int)0, 1, 8] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(240, 142, 19, 20), centrepoint, 3, true);
-            All_Animators[(int)0, 1, 9] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(120, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[0, 1, 6] = new ControllerAnimationInfo(JoystickMovementPos.Up_Centre, new Rectangle(60, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[0, 1, 7] = new ControllerAnimationInfo(JoystickMovementPos.Left_Centre, new Rectangle(180, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[0, 1, 8] = new ControllerAnimationInfo(JoystickMovementPos.Right_Centre, new Rectangle(240, 142, 19, 20), centrepoint, 3, true);
+            All_Animators[0, 1, 9] = new ControllerAnimationInfo(JoystickMovementPos.Down_Centre, new Rectangle(120, 142, 19, 20), centrepoint, 3, true);
         }
 
         private static void CreateXboxSuperLarge()

@@ -127,7 +127,7 @@ namespace TRC_Helper.ControllerUI
                 //Testigng if the button face is the colour, or the frame
                 if (SwitchControllerConfig.ShouldThisControllerButtonBeColoured(controllerbutton))
                 {
-                    SetAllColoursfromBytes((int)switchcontrollerstatus.firstMainR, (int)switchcontrollerstatus.firstMainG, (int)switchcontrollerstatus.firstMainB);
+                    SetAllColoursfromBytes(switchcontrollerstatus.firstMainR, switchcontrollerstatus.firstMainG, switchcontrollerstatus.firstMainB);
                 }
                 else
                 {
@@ -216,14 +216,14 @@ namespace TRC_Helper.ControllerUI
                     int stickframes;
                     thisrect = ControllerJoysticData.GetAnimationForStick(animations[q].buttonstyle, animations[q].controllertype, animations[q].joystickmovement, out stickframes).GetRect(0, animations[q].IncludeCentrePoint, animations[q].SkipFirstFrame);
                 }
-                if (((float)thisrect.Width * thisscale) > Biggest.X)
+                if ((thisrect.Width * thisscale) > Biggest.X)
                 {
-                    Biggest.X = (float)thisrect.Width;
+                    Biggest.X = thisrect.Width;
                 }
 
-                if (((float)thisrect.Height * thisscale) > Biggest.Y)
+                if ((thisrect.Height * thisscale) > Biggest.Y)
                 {
-                    Biggest.Y = (float)thisrect.Height;
+                    Biggest.Y = thisrect.Height;
                 }
             }
 
@@ -283,7 +283,7 @@ namespace TRC_Helper.ControllerUI
         /// </summary>
         public bool CheckCollision(Vector2 TouchPoint, Vector2 Offset)
         {
-            return MathStuff.CheckPointCollision(true, vLocation + Offset + Position, scale, (float)DrawRect.Width, (float)DrawRect.Height, TouchPoint);
+            return MathStuff.CheckPointCollision(true, vLocation + Offset + Position, scale, DrawRect.Width, DrawRect.Height, TouchPoint);
         }
 
         public void SetScale(float _Scale)
