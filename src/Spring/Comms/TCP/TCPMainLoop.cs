@@ -378,7 +378,7 @@ namespace Spring.Comms.TCP
         {
             if (DataBuffer.Length >= required)
                 return;
-            long newSize = Math.Min((long)PacketLength, Math.Max((long)required, DataBuffer.Length * 2L));
+            long newSize = Math.Min(PacketLength, Math.Max(required, DataBuffer.Length * 2L));
             Array.Resize(ref DataBuffer, (int)newSize);
         }
 

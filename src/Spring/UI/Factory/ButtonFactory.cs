@@ -62,17 +62,17 @@ namespace Spring.UI.Factory
 			{
 				case UIButtonStyle.SIMPLE:
 					{
-						btn = (ButtonInterface)new SimpleButton(text, length);
+						btn = new SimpleButton(text, length);
 						break;
 					}
 				case UIButtonStyle.NINE_SLICE:
 					{
-						btn = (ButtonInterface)new ButtonBase(text, buttonLength, length);
+						btn = new ButtonBase(text, buttonLength, length);
 						break;
 					}
 				default:
 					{
-						btn = (ButtonInterface)new SimpleButton(text, length);
+						btn = new SimpleButton(text, length);
 						break;
 					}
 			}

@@ -34,22 +34,22 @@ namespace Spring.UI.Factory
 			{
 				case UIButtonStyle.SIMPLE:
 					{
-						frame = (FrameInterface)new SimpleFrame(width, height, drawFromTopLeft);
+						frame = new SimpleFrame(width, height, drawFromTopLeft);
 						break;
 					}
 				case UIButtonStyle.SIMPLEOUTLINE:
 					{
-						frame = (FrameInterface)new SimpleFrame(width, height, drawFromTopLeft);
+						frame = new SimpleFrame(width, height, drawFromTopLeft);
 						break;
 					}
 				case UIButtonStyle.NINE_SLICE:
 					{
-						frame = (FrameInterface)new FrameBase(new Vector2(width, height), drawFromTopLeft:drawFromTopLeft);
+						frame = new FrameBase(new Vector2(width, height), drawFromTopLeft:drawFromTopLeft);
 						break;
 					}
 				default:
 					{
-						frame = (FrameInterface)new SimpleFrame(width, height, drawFromTopLeft);
+						frame = new SimpleFrame(width, height, drawFromTopLeft);
 						break;
 					}
 			}

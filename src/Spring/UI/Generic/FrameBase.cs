@@ -51,10 +51,10 @@ namespace Spring.UI.Generic
 			// Bars start one source pixel short of the corner's full width, so they overlap the
 			// corner's last pixel. For example, a 5-px-wide corner at scale 4 gives 16, so a
 			// 200-wide frame has a 168-long top bar starting at x = 16.
-			float reduceXBy = scale * (float)(TopLeft.DrawRect.Width - 1);
+			float reduceXBy = scale * (TopLeft.DrawRect.Width - 1);
 			// The vertical inset also carries the screen-ratio multiplier, so side bars shorten by
 			// a different amount than the top and bottom bars when that multiplier is not 1.
-			float reduceYBy = scale * Sengine.ScreenRationReductionMultiplier.Y * (float)(TopLeft.DrawRect.Height - 1);
+			float reduceYBy = scale * Sengine.ScreenRationReductionMultiplier.Y * (TopLeft.DrawRect.Height - 1);
 
 			SideScale = new Vector2(scale, size.Y - reduceYBy * 2f);
 			TopScale = new Vector2(size.X - reduceXBy * 2f, scale);
@@ -336,8 +336,8 @@ namespace Spring.UI.Generic
 			TopLeft.scale = TopRight.scale = BottomLeft.scale = BottomRight.scale = scale;
 			BarTop.scale = BarBottom.scale = FullSize.X;
 			BarLeft.scale = BarRight.scale = FullSize.Y;
-			float reduceXBy = scale * (float)(TopLeft.DrawRect.Width - 1);
-			float reduceYBy = scale * Sengine.ScreenRationReductionMultiplier.Y * (float)(TopLeft.DrawRect.Height - 1);
+			float reduceXBy = scale * (TopLeft.DrawRect.Width - 1);
+			float reduceYBy = scale * Sengine.ScreenRationReductionMultiplier.Y * (TopLeft.DrawRect.Height - 1);
 			// repos accordingly
 			TopRight.vLocation = new Vector2(FullSize.X, 0f);
 			BottomLeft.vLocation = new Vector2(0f, FullSize.Y);
