@@ -165,7 +165,7 @@ namespace BrasaVel.PlayServices
                 {
                     // Status is set to succeeded as soon as the call is made, without waiting for
                     // a result.
-                    gpgsm.SubmitLeaderboardScore(id, (long)value);
+                    gpgsm.SubmitLeaderboardScore(id, value);
 
                     lastKnownSubmittingScoreStatus = SubmittingScoreStatusKind.SUBMITTING_SCORE_SUCCEEDED;
                 }

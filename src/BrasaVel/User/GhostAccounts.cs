@@ -76,8 +76,8 @@ namespace BrasaVel.User
             for (int i = 0; i < NumberOfPairsToSave; i++)
             {
                 writer.Write("g", (int)SocialsToUpdate[i]);
-                writer.Write("g", (string)SocialsUIDToUpdate[i]);
-                writer.Write("g", (string)SocialsAccessTokens[i]);
+                writer.Write("g", SocialsUIDToUpdate[i]);
+                writer.Write("g", SocialsAccessTokens[i]);
             }
         }
 

@@ -177,7 +177,7 @@ namespace BrasaVel.User
             Progress = 0;
             if (achievementsbyplatform[(int)socialtype].achievements != null)
             {
-                Progress = (float)achievementsbyplatform[(int)socialtype].achievements[Index].ProgressAsPercent;
+                Progress = achievementsbyplatform[(int)socialtype].achievements[Index].ProgressAsPercent;
                 return achievementsbyplatform[(int)socialtype].achievements[Index].Earned;
 
 

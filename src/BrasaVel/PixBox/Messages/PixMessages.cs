@@ -198,7 +198,7 @@ namespace BrasaVel.PixBox.Messages
 			if (hasPixID == true) 
 			{
 				UsersSelvanexUID = socialpair.UID;
-				SendToThisUser = (string)othermessage.SenderUID;
+				SendToThisUser = othermessage.SenderUID;
 				MessageHeading = "GP_OK";
 				// The display name and UID are joined with no separator, e.g. "Sam" and "42" give
 				// "Sam42".
@@ -215,7 +215,7 @@ namespace BrasaVel.PixBox.Messages
 			if (hasPixID == true) 
 			{
 				UsersSelvanexUID = socialpair.UID;
-				SendToThisUser = (string)othermessage.SenderUID;
+				SendToThisUser = othermessage.SenderUID;
 				MessageHeading = "GP_Error";
 				MessagePayLoad = "GIFT DELIVERY FAILED TO " + user.socialpaircontainer.PrimaryDisplayName + socialpair.UID + ", CSERROR";
 			}
