@@ -46,6 +46,33 @@ namespace PixelDice.Tests
       }
     }
 
+    // A new bottom padding laid out again (as a rotation does) ends both panels at the padding's top,
+    // each centred on its new height rather than the one it had before.
+    [Fact]
+    public void PanelsLaidOutAgainEndAtTheNewBottomPadding()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        GameHarness.ToTheWorldMap(game);
+        Game1.nextgamestate = GameState.SpringUISetUp;
+        Game1.screenfade.BeginFade(true);
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.SpringUI && !Game1.screenfade.FadeActive);
+        SpringUI_Main.Instance.SetPadding(Padding.BOTTOM, 100);
+        SpringUI_Main.Instance.SetPositionsOnRotate();
+        var mainPanel = GameHarness.Field<Spring.UI.Panel.PanelBase>(GameHarness.Field<object>(SpringUI_Main.Instance, "MainPanelManager"), "mainPanelManager");
+        var subPanel = GameHarness.Field<Spring.UI.Panel.PanelBase>(SpringUI_Main.Instance, "SubPanelManager");
+        Assert.Equal(SEngine.Sengine.ReferenceScreenRes.Y - 100, mainPanel.GetPanelEndY());
+        Assert.Equal(SEngine.Sengine.ReferenceScreenRes.Y - 100, subPanel.GetPanelEndY());
+      }
+      finally
+      {
+        SpringUI_Main.Instance.SetPadding(Padding.BOTTOM, 0);
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // Signed in, the friend code page's Add button slides in the add screen, and the heading drawn shows
     // the add screen's title.
     [Fact]

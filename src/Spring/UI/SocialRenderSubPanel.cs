@@ -357,19 +357,20 @@ namespace Spring.UI
 
         public void SetPositionsOnRotate()
         {
+            float newHeight = Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[0] - SpringUI_Main.Paddings[1];
             Vector2 Centre = Vector2.Zero;
             if(Orientation.IsLandscape)
             { 
                 Centre.X = SpringUI_Main.MainPanelWidth + SpringUI_Main.SubPanelWidth * 0.5f + SpringUI_Main.Paddings[2];
-                Centre.Y = SpringUI_Main.Paddings[0] + GetPanelBorderTopBottomWidth() * 0.5f;
+                Centre.Y = SpringUI_Main.Paddings[0] + newHeight * 0.5f;
             }
             else
             {
                 Centre.X = SpringUI_Main.Paddings[2] + SpringUI_Main.SubPanelWidth * 0.5f;
-                Centre.Y = SpringUI_Main.Paddings[0] + GetPanelBorderTopBottomWidth() * 0.5f;
+                Centre.Y = SpringUI_Main.Paddings[0] + newHeight * 0.5f;
             }
 
-            base.SetPositionsOnRotate(Centre, SpringUI_Main.SubPanelWidth, Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[0] - SpringUI_Main.Paddings[1]);
+            base.SetPositionsOnRotate(Centre, SpringUI_Main.SubPanelWidth, newHeight);
 
             // Only the manager for the current state is re-laid out; the others keep stale
             // positions until RefreshPanel rebuilds them.

@@ -248,12 +248,13 @@ namespace Spring.UI.Panel.MainPanel
 
         public void SetPositionsOnRotate()
         {
-            // The vertical position here uses the header border width, not half the panel height
-            // as the constructor does.
+            // The vertical centre is half the new panel height below the top padding, as the
+            // constructor does.
+            float newHeight = Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[(int)Padding.TOP] - SpringUI_Main.Paddings[(int)Padding.BOTTOM];
             Vector2 targetLocation = new Vector2(SpringUI_Main.Paddings[(int)Padding.LEFT] + SpringUI_Main.MainPanelWidth * 0.5f,
-                    SpringUI_Main.Paddings[(int)Padding.TOP] + GetPanelBorderTopBottomWidth() * 0.5f);
+                    SpringUI_Main.Paddings[(int)Padding.TOP] + newHeight * 0.5f);
 
-            base.SetPositionsOnRotate(targetLocation, SpringUI_Main.MainPanelWidth, Sengine.ReferenceScreenRes.Y - SpringUI_Main.Paddings[(int)Padding.TOP] - SpringUI_Main.Paddings[(int)Padding.BOTTOM]);
+            base.SetPositionsOnRotate(targetLocation, SpringUI_Main.MainPanelWidth, newHeight);
             buttonContainer.SetPositionsOnRotate(this);
         }
 	}
