@@ -102,6 +102,15 @@ namespace PixelDice.Tests
       Assert.NotEqual(string.Empty, unanswered.error);
     }
 
+    // Up and left held together where diagonals are allowed step the menu north-west.
+    [Fact]
+    public void UpAndLeftHeldWithDiagonalsAllowedStepNorthWest()
+    {
+      SEngine.Buttons.DirectionPressed direction;
+      Assert.True(new SEngine.Buttons.ButtonRepeater().UpdateMenuRepeats(0.016f, out direction, false, true, true, false, true));
+      Assert.Equal(SEngine.Buttons.DirectionPressed.NorthWest, direction);
+    }
+
     // The phone's back button held down for two frames and let go: it taps once, is held on both frames
     // and releases once, in SEngine's mobile buttons and in the game's own, which the player's back
     // input reads.

@@ -99,10 +99,11 @@ namespace SEngine.Buttons
 
         /// <summary>
         /// Returns true on frames where one menu step should happen; Direction reports the last
-        /// held direction, or none.
+        /// held direction, the diagonal of two adjacent ones when diagonals are allowed, or none.
         /// </summary>
         public    bool UpdateMenuRepeats(float DeltaTime, out DirectionPressed Direction, bool DownHeld, bool UpHeld, bool LeftHeld, bool RightHeld, bool AllowDiagonals = false)
         {
+            Direction = DirectionPressed.None;
             bool TriggerLogicBeat = false;
             bool NeedToCheckForReset = false;
             bool NeedToAddTime = false;
@@ -175,7 +176,8 @@ namespace SEngine.Buttons
             if (AmountOfUIButtonsHeld <= 0)
             { LastDirectionHeld_ZeroUp_ClockWise = 4; }
 
-            Direction = (DirectionPressed)LastDirectionHeld_ZeroUp_ClockWise;
+            if (DiagonalsMode == false)
+            { Direction = (DirectionPressed)LastDirectionHeld_ZeroUp_ClockWise; }
             return TriggerLogicBeat;
         }
         #region < Direction to String >
