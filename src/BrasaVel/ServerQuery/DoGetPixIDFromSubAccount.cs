@@ -44,7 +44,7 @@ namespace BrasaVel.ServerQuery
                 ErrorDataPacket errorResponse = inResponse as ErrorDataPacket;
                 // A null packet or a not-connected-to-internet error both map to NoInternet, and
                 // "NOT FOUND" maps to PixID_NotFound.
-                if (errorResponse == null || errorResponse.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (errorResponse == null || errorResponse.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     response.error = ServerRequestErrorType.NoInternet;
                 }

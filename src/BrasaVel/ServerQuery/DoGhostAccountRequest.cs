@@ -31,9 +31,9 @@ namespace BrasaVel.ServerQuery
             if (typedResponse == null) //Error
             {
                 ErrorDataPacket errorPacket = inResponse as ErrorDataPacket;
-                // Only a "NOT CONNECTED TO SERVER" packet or an unknown response maps to
+                // Only a CommsError.NO_CONNECTION packet or an unknown response maps to
                 // NoInternet. Other errors become Unassigned_None.
-                if (errorPacket == null || errorPacket.MsgHeadStacks[0] == "NOT CONNECTED TO SERVER")
+                if (errorPacket == null || errorPacket.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     response.error = ServerRequestErrorType.NoInternet;
                 }

@@ -58,7 +58,7 @@ namespace BrasaVel.ServerQuery
 
                 // Timeouts are not told apart here, so any error other than a missing connection
                 // becomes Unassigned_None.
-                if (error == null || error.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (error == null || error.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     delegateCallback(ServerRequestErrorType.NoInternet);
                 }

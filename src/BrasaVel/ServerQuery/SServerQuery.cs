@@ -353,7 +353,7 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket packet = inResponse as ErrorDataPacket;
 
-                if (packet == null || packet.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (packet == null || packet.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     serverRequestResponse.error = ServerRequestErrorType.NoInternet;
                 }
@@ -422,7 +422,7 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket packet = resp as ErrorDataPacket;
 
-                if (packet == null || packet.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (packet == null || packet.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     serverRequestResponse.error = ServerRequestErrorType.NoInternet;
                 }
@@ -482,7 +482,7 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket packet = resp as ErrorDataPacket;
 
-                if (packet == null || packet.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (packet == null || packet.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     serverRequestResponse.error = ServerRequestErrorType.NoInternet;
                 }
@@ -610,7 +610,7 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket packet = resp as ErrorDataPacket;
 
-                if (packet == null || packet.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (packet == null || packet.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     r.error = ServerRequestErrorType.NoInternet;
                 }
@@ -674,7 +674,7 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket packet = resp as ErrorDataPacket;
 
-                if (packet == null || packet.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                if (packet == null || packet.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     r.error = ServerRequestErrorType.NoInternet;
                 }
