@@ -146,6 +146,45 @@ namespace PixelDice.Tests
       finally { CommsTests.Stop(server); }
     }
 
+    // Two scores wait; the submission sends the first, and the server takes it: the second still waits.
+    [Fact]
+    public void ASubmissionThatSendsOneOfTwoScoresKeepsTheOtherWaiting()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = CommsTests.Listen();
+      try
+      {
+        using Socket client = CommsTests.Connect(server);
+        CommsTests.Handshake(client, rsa);
+        SpringCommManager.Singleton.Login();
+        int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
+        CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
+        for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          SpringCommManager.Singleton.PumpAndDump();
+        }
+
+        SocialManagerMain manager = NewSocialManager();
+        ServerQueryManager.SubmitEventScores(new List<EventScoreInfo> { new EventScoreInfo("E1", 10, "1", ""), new EventScoreInfo("E2", 20, "1", "") }, manager.GetUser());
+        id = CommsTests.Read(client, "Set_GameEventSubmitEventRequest", CommsTests.Cspk, out Set_GameEventSubmitEventRequest sent);
+        Assert.Equal("E1", sent.EID);
+        CommsTests.Reply(client, id, new Set_GameEventSubmitEventRequest_Response { Updated = true });
+        for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        Assert.False(ServerQueryManager.IsRunningServerRequest);
+        Assert.Equal(new[] { "E2" }, EventScoreHandler.ScoresToSubmit.ConvertAll(s => s.EventUID));
+      }
+      finally
+      {
+        EventScoreHandler.ScoresToSubmit.Clear();
+        CommsTests.Stop(server);
+      }
+    }
+
     [Fact]
     public void ASavedSocialManagerLoadsBackTheSameUser()
     {

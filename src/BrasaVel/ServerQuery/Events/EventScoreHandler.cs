@@ -66,7 +66,11 @@ namespace BrasaVel.ServerQuery.Events
 
             for (int i = 0; i < ScoresToSubmit.Count;i++ )
             {
-                TheseScoresAreSubmitting.Add(new EventScoreInfo(ScoresToSubmit[i].EventUID, ScoresToSubmit[i].Score, ScoresToSubmit[i].PixIDOfOwner, ScoresToSubmit[i].ClanID));
+                // Only the first score is sent (below), so only it is taken as submitting.
+                if (i == 0)
+                {
+                    TheseScoresAreSubmitting.Add(new EventScoreInfo(ScoresToSubmit[i].EventUID, ScoresToSubmit[i].Score, ScoresToSubmit[i].PixIDOfOwner, ScoresToSubmit[i].ClanID));
+                }
                 SubmitScoreRequest thisscore = new SubmitScoreRequest();
                 thisscore.EventUID =ScoresToSubmit[i].EventUID;
                 thisscore.Score = ScoresToSubmit[i].Score;
