@@ -47,7 +47,7 @@ namespace BrasaVel.ServerQuery
                 ErrorDataPacket error = inResponse as ErrorDataPacket;
                 // A missing error packet and a not-connected-to-internet error are both reported
                 // as ErrorNotSignedIn.
-                if (error != null && error.MsgHeadStacks[0] != "NOT CONNECTED TO INTERNET")
+                if (error != null && error.MsgHeadStacks[0] != CommsError.NO_CONNECTION)
                 {
                     if (error.MsgHeadStacks[0] == CommsError.TIMEOUT)
                     {
