@@ -66,9 +66,8 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket errorResp = inResponse as ErrorDataPacket;
 
-                // Compares against a literal text rather than the CommsError constant; a null
-                // packet also counts as no connection.
-                if (errorResp == null || errorResp.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                // A null packet also counts as no connection.
+                if (errorResp == null || errorResp.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     delegateCallback(null, ServerRequestErrorType.NoInternet, messages_to_remove);
                 }

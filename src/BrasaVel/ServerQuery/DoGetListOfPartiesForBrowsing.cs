@@ -60,10 +60,8 @@ namespace BrasaVel.ServerQuery
             {
                 ErrorDataPacket error = response as ErrorDataPacket;
 
-                // This compares against a literal message text, whereas the other requests compare
-                // against CommsError.NO_CONNECTION; both lead to NoInternet only if the texts
-                // match.
-                if (error == null || error.MsgHeadStacks[0] == "NOT CONNECTED TO INTERNET")
+                // A null packet and CommsError.NO_CONNECTION both lead to NoInternet.
+                if (error == null || error.MsgHeadStacks[0] == CommsError.NO_CONNECTION)
                 {
                     delegateCallback(new ServerRespondedToGetListOfPartyRequest(ServerRequestErrorType.NoInternet, null, null, null, null));
                 }
