@@ -78,10 +78,10 @@ internal class CharacterSelectIcon: GameObject
 
 	public CharacterSelectIcon(Vector3 TheLocationAndScale)
 	{
-		LocationAndScale = TheLocationAndScale;
-		// LocationAndScale and TargetLocationAndScale were copied above and keep the unscaled Z.
-		// Only scale and vLocation come from this multiplied copy.
+		// Z is scaled before the copies, so LocationAndScale, TargetLocationAndScale and scale all
+		// hold the scaled size, as LerpToSpecificPoint's targets do.
 		TheLocationAndScale.Z *= Sengine.UltraWideSreenDownardsMultiplier;
+		LocationAndScale = TheLocationAndScale;
 		TargetLocationAndScale = LocationAndScale;
 		vLocation = new Vector2(TheLocationAndScale.X, TheLocationAndScale.Y);
 		scale = TheLocationAndScale.Z;
