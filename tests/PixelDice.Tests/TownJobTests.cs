@@ -445,6 +445,34 @@ namespace PixelDice.Tests
       }
     }
 
+    // A tap where the store's back button sits, while its changing room is shown, leaves the player
+    // in the store.
+    [Fact]
+    public void TheCostumeStoresBackButtonTakesNoTapInTheChangingRoom()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server);
+      try
+      {
+        TapBuilding(game, MapPieceType.Structure_HomeVillage_CostumeStore);
+        GameHarness.FramesUntil(game, () => Game1.overlaymode == OverlayMode.BuildingInterior);
+        object store = Field<object>(Field<object>(game, "shopinteriormanager"), "costumeUIManager");
+        FramedButton back = Field<BackOKButton>(store, "okbutton").Back_OKButton;
+        FramedButton room = Field<BackOKButton>(store, "GoToCostume").Back_OKButton;
+        GameHarness.FramesUntil(game, () => back.CanClick && room.CanClick && (back.vLocation - back.TargetLocation).Length() < 8 && (room.vLocation - room.TargetLocation).Length() < 8);
+        GameHarness.Tap(game, room.TargetLocation);
+        GameHarness.FramesUntil(game, () => Field<LerpHandler_Float>(store, "LerperForCostumeRoom").Value < -1020);
+        GameHarness.Tap(game, back.TargetLocation);
+        GameHarness.Frames(game, 120);
+        Assert.Equal(OverlayMode.BuildingInterior, Game1.overlaymode);
+        Assert.True(Field<bool>(store, "ViewingChangingRoom"));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // The buildings that only tell the player about themselves (the quest house its quest board) open
     // their interior, and its back button closes it to the town again.
     [Fact]

@@ -61,9 +61,9 @@ namespace PixelDice.ShopInterirors
             // it slides away, this screen's exit is disabled.
             if (costumepurchasemanager.FullWindowVerticalLerper.Value > -2)
             {
-                ReturnValue = okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
                 if (!ViewingChangingRoom)
                 {
+                    ReturnValue = okbutton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
                     if (localplayer.playerinput.BackbuttonPressed)
                     {
                         ReturnValue = true;
