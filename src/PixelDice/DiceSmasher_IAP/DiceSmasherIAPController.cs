@@ -33,12 +33,15 @@ namespace PixelDice.DiceSmasher_IAP
             portraits.SetUpMonsterHunterPortraits(localplayer.heroes[selectedHeroID], false, 620f);
             portraits.SetUpMiner();
         }
-        public void UpdateCharactersIAPScreen(float DeltaTime, Vector2[] MultiTouchTapArray)
+        /// <summary>
+        /// Returns true when the cancel button is pressed.
+        /// </summary>
+        public bool UpdateCharactersIAPScreen(float DeltaTime, Vector2[] MultiTouchTapArray)
         {
             portraits.UpdateMonsterHunterPortraits(DeltaTime);
             dicesmashinfo.UpdateMinerInfo(DeltaTime, MultiTouchTapArray);
-            // The result of the cancel button is not used here.
             bool Hit = cancelbutton.UpdateBackButton(MultiTouchTapArray, DeltaTime);
+            return Hit;
         }
         public void DrawIAPSCreen(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Texture2D HUDSheet, SpriteFont GameFont)
         {
@@ -46,6 +49,7 @@ namespace PixelDice.DiceSmasher_IAP
             // Only the info panel follows the lerper offset; the portraits are drawn at a fixed
             // position.
             dicesmashinfo.DrawMinerInfo(GameFont, pointspritebatch, HUDSheet, new Vector2(lerper.lerpoffsetmanager.Offset.X, lerper.lerpoffsetmanager.Offset.Y));
+            cancelbutton.DrawBackButton(pointspritebatch, SpriteSheet, GameFont);
         }
     }
 }
