@@ -91,8 +91,8 @@ namespace PixelDice
             lerper.UpdateLerpHandler(DeltaTime);
 
             bool ReturnCancelButton = CancelButton.UpdateButton(MultiTouchTapArray, DeltaTime);
-            // Only the cancel result is read below. A sign-in press has no effect in this method;
-            // leaving after sign-in depends on the SignInController flag.
+            // A sign-in press opens the Sollenex window once it is ready; leaving after sign-in
+            // depends on the SignInController flag.
             bool ReturnCancelShiftsButton = SignOnButton.UpdateButton(MultiTouchTapArray, DeltaTime);
 
 
@@ -111,6 +111,10 @@ namespace PixelDice
                         Exiting = true;
                         Game1.nextgamestate = GameState.MenuSetUp;
 
+                    }
+                    if (ReturnCancelShiftsButton && SollenexApple.mInstance.GetReadyFlag())
+                    {
+                        SollenexApple.mInstance.OpenSollenexWindow();
                     }
                 }
             }
