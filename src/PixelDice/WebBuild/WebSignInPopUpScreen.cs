@@ -62,9 +62,9 @@ namespace PixelDice.WebBuild
 			this.shopinfobox.UpdateShopTextBox(DeltaTime, MultiTouchTapArray, localplayer);
 			this.lerper.UpdateLerpHandler(DeltaTime);
 			bool cancelTapped = this.CancelButton.UpdateButton(MultiTouchTapArray, DeltaTime);
-			// The result of the sign-on button is never checked in the code shown.
 			bool signOnTapped = this.SignOnButton.UpdateButton(MultiTouchTapArray, DeltaTime);
-			// Cancel is ignored during the first second and while the buttons are still sliding.
+			// Cancel and sign-in are ignored during the first second and while the buttons are still
+			// sliding; sign-in opens the Sollenex window once it is ready.
 			if (this.lerper.Value == 0f && !this.Exiting && this.ScreenTimer > 1f)
 			{
 				if (cancelTapped)
@@ -72,6 +72,10 @@ namespace PixelDice.WebBuild
 					Game1.screenfade.BeginFade(true);
 					this.Exiting = true;
 					Game1.nextgamestate = GameState.MenuSetUp;
+				}
+				if (signOnTapped && SollenexApple.mInstance.GetReadyFlag())
+				{
+					SollenexApple.mInstance.OpenSollenexWindow();
 				}
 			}
 			// When sign-in completes, the screen leaves the same way as Cancel; Exiting stops the
