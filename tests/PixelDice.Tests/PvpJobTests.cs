@@ -192,6 +192,35 @@ namespace PixelDice.Tests
       }
     }
 
+    // A battle that another player lost to the player's party is stored for the player as the
+    // records keep dice the player won (dice taken below zero). The lobby's trophy dice reveal
+    // downloads it, and the battle records table counts the 2 dice won.
+    [Fact]
+    public void TheBattleRecordsTableCountsTheDiceWonInRemoteBattles()
+    {
+      GameServer server;
+      ServeTime();
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        var record = new PixelDice.PVP_Mode.PVPBattleRecord { opponentID = "rival", opponentDisplayName = "Rival", opponentHeroIndex = (byte)game.localplayer.heroes[1].TemplateCharacterArrayIndexID, trophyDiceStolen = -2 };
+        Assert.Equal(0, PlayerDataClient.WriteBattleEntryToTable(Environment.UserName, record.ToMemoryStream()));
+        Player.Stat_AllTime_MultiplayerGamesPlayed = 1;
+        Player.TrophyDiceCount = 5;
+        ToTheLobby(game);
+        RevealToTheLobby(game);
+        ToTheRecordsTable(game);
+        GameHarness.Frames(game, 2);
+        object display = Field<object>(Field<BattleRecord_ViewManager>(Field<HuntingGroundsManager>(game, "huntinggroundsmanager"), "battleresults"), "PlayerTrophyProgress");
+        Assert.Equal(2, Field<int>(display, "DiceGained"));
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // With a trophy die and 500 coins (as a save holds them), the lobby's trophy rewards button
     // slides in the upgrade tree; the attack ladder's first rung, tapped, shows its buy button, which
     // buys the rung for the coins.

@@ -42,12 +42,10 @@ namespace PixelDice.PVP_Mode
                 PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer = 0;
                 WaitingToShowDiceDown = true;
             }
-            // This reads the same field that was just zeroed above, so DiceGained never increases
-            // here.
-            if (PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer > 0)
+            if (PVPBattleRecord_Manager.TrophyDiceEarnedByPLayer_InThisDownloadDuringRemotBattles > 0)
             {
-                DiceGained += PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer;
-                PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer = 0;
+                DiceGained += PVPBattleRecord_Manager.TrophyDiceEarnedByPLayer_InThisDownloadDuringRemotBattles;
+                PVPBattleRecord_Manager.TrophyDiceEarnedByPLayer_InThisDownloadDuringRemotBattles = 0;
                 WaitingToShowDiceUp = true;
             }
            
