@@ -176,8 +176,10 @@ namespace PixelDice
                         {
                       
                             // The old row is removed before all parties are written again, so the
-                            // previous hero's level entry does not linger.
-                            HeroPartyClient.DeleteFromHeroPartyTable(playerid, previousHeroLevel.ToString());
+                            // previous hero's level entry does not linger; at the new hero's level
+                            // the row just written has replaced it.
+                            if (previousHeroLevel != MainHeroLevel)
+                                HeroPartyClient.DeleteFromHeroPartyTable(playerid, previousHeroLevel.ToString());
                             SendToServerAllParties(playerid, displayname, partyMainStream, levelPartyRation, heroindex_levelIndex);
 
                         }
@@ -192,7 +194,8 @@ namespace PixelDice
                     if (changedHero)
                     {
 
-                        HeroPartyClient.DeleteFromHeroPartyTable(playerid, previousHeroLevel.ToString());
+                        if (previousHeroLevel != MainHeroLevel)
+                            HeroPartyClient.DeleteFromHeroPartyTable(playerid, previousHeroLevel.ToString());
                         SendToServerAllParties(playerid, displayname, partyMainStream, levelPartyRation, heroindex_levelIndex);
 
                     }

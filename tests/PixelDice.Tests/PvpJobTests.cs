@@ -221,6 +221,32 @@ namespace PixelDice.Tests
       }
     }
 
+    // The player's party, uploaded with his first hero as the one he fights with, is uploaded again
+    // with his second hero, of the same level: the party table keeps the player's row at that level.
+    [Fact]
+    public void ChangingToAHeroOfTheSameLevelKeepsThePlayerInThePartyTable()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        Hero[] heroes = game.localplayer.heroes;
+        heroes[1].IsUnlocked = true;
+        heroes[1].battledata.CurrentXPLevel = heroes[0].battledata.CurrentXPLevel;
+        PixelDice.PVP_Mode.PVP_NetworkEvents.AutoUploadParty(null, false, "me", "Me", game.localplayer, heroes[0].TemplateCharacterArrayIndexID);
+        PixelDice.PVP_Mode.PVP_NetworkEvents.AutoUploadParty(null, false, "me", "Me", game.localplayer, heroes[1].TemplateCharacterArrayIndexID);
+        int found = 1;
+        HeroPartyClient.GetRandomValueAttributeFromHeroPartyTable(heroes[0].battledata.CurrentXPLevel, "me", ref found);
+        Assert.Equal(0, found);
+      }
+      finally
+      {
+        PVP_GameManager.CurrentHeroIndex = 0;
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // With a trophy die and 500 coins (as a save holds them), the lobby's trophy rewards button
     // slides in the upgrade tree; the attack ladder's first rung, tapped, shows its buy button, which
     // buys the rung for the coins.
