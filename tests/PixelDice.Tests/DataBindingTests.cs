@@ -36,6 +36,20 @@ namespace PixelDice.Tests
       Assert.Equal(("", ""), (login.SubAccID, login.REG));
     }
 
+    // The worker registered for a package the game sends (the PixBox package), taken by its data type,
+    // writes the package and reads it back.
+    [Fact]
+    public void TheWorkerTakenByItsDataTypeRoundTripsAPackage()
+    {
+      InternalSpringDataSerializer.InitializeManagers();
+
+      PixPackage_SerializerWork worker = Assert.IsType<PixPackage_SerializerWork>(InternalSpringDataSerializer.GetWorker<PixPackage>());
+      byte[] bytes = worker.Serialize_WithMemory(new PixPackage { SID = "s", PPID = "p", PT = "t", PLOH = "h", PLO = "o" });
+      PixPackage back = worker.DeSerialize_WithMemory(ref bytes);
+      InternalSpringDataSerializer.RecycleWorker<PixPackage>(worker);
+      Assert.Equal(("s", "p", "t", "h", "o"), (back.SID, back.PPID, back.PT, back.PLOH, back.PLO));
+    }
+
     [Fact]
     public void ATypeWithNoRegisteredWorkerIsRefused()
     {

@@ -306,15 +306,15 @@ namespace Spring.DataBinding.Workers
     }
 
     /// <summary>
-    /// The type argument T here is the data type used as the dictionary key, but the return value
-    /// is cast to T. The cast only works if the worker is itself of type T.
+    /// The type argument T here is the data type used as the dictionary key; the worker returned
+    /// is the one registered for it.
     /// </summary>
-    public static T GetWorker<T>()
+    public static BaseSerializerWorker<T> GetWorker<T>()
     {
       Type M_Type = typeof(T);
       BaseSerializer_ManagerWrapper M_WorkerManager = AllBaseSerializerManagers[M_Type];
 
-      return (T)M_WorkerManager.GetFreeWorker();
+      return (BaseSerializerWorker<T>)M_WorkerManager.GetFreeWorker();
 
     }
     public static void RecycleWorker<T>(RecycleableUnit inUnit)
