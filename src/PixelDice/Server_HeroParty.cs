@@ -179,7 +179,9 @@ namespace PixelDice
                             // previous hero's level entry does not linger; at the new hero's level
                             // the row just written has replaced it.
                             if (previousHeroLevel != MainHeroLevel)
+                            {
                                 HeroPartyClient.DeleteFromHeroPartyTable(playerid, previousHeroLevel.ToString());
+                            }
                             SendToServerAllParties(playerid, displayname, partyMainStream, levelPartyRation, heroindex_levelIndex);
 
                         }
@@ -195,7 +197,9 @@ namespace PixelDice
                     {
 
                         if (previousHeroLevel != MainHeroLevel)
+                        {
                             HeroPartyClient.DeleteFromHeroPartyTable(playerid, previousHeroLevel.ToString());
+                        }
                         SendToServerAllParties(playerid, displayname, partyMainStream, levelPartyRation, heroindex_levelIndex);
 
                     }
