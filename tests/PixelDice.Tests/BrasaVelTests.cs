@@ -29,6 +29,22 @@ namespace PixelDice.Tests
       SpringCommManager.Singleton.PumpAndDump();
     }
 
+    // Connects to the test's server and logs in, as the comms do at the start.
+    static Socket LogIn(TcpListener server, RSA rsa)
+    {
+      Socket client = CommsTests.Connect(server);
+      CommsTests.Handshake(client, rsa);
+      SpringCommManager.Singleton.Login();
+      int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
+      CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
+      for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
+      {
+        System.Threading.Thread.Sleep(50);
+        SpringCommManager.Singleton.PumpAndDump();
+      }
+      return client;
+    }
+
     [Fact]
     public void SigningInToGooglePlayWithoutAServerKeepsThePlayerSignedInAndTheRegistrationWaiting()
     {
@@ -57,16 +73,7 @@ namespace PixelDice.Tests
       TcpListener server = CommsTests.Listen();
       try
       {
-        using Socket client = CommsTests.Connect(server);
-        CommsTests.Handshake(client, rsa);
-        SpringCommManager.Singleton.Login();
-        int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
-        CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
-        for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
-        {
-          System.Threading.Thread.Sleep(50);
-          SpringCommManager.Singleton.PumpAndDump();
-        }
+        using Socket client = LogIn(server, rsa);
 
         SocialManagerMain manager = NewSocialManager();
         manager.SignInTo(SocialType.GooglePlay);
@@ -74,7 +81,7 @@ namespace PixelDice.Tests
         bool hasPair;
         SocialPair google = manager.getThisSocialPair(SocialType.GooglePlay, out hasPair);
 
-        id = CommsTests.Read(client, "Sub_Login", CommsTests.Cspk, out Sub_Login register);
+        int id = CommsTests.Read(client, "Sub_Login", CommsTests.Cspk, out Sub_Login register);
         Assert.Equal("GOG|" + google.UID, register.SubAccID);
         ErrorDataPacket refusal = new ErrorDataPacket();
         refusal.MsgHeadStacks.Add(LoginError.GOOGLE_NO_SUB_ACCOUNT);
@@ -111,20 +118,11 @@ namespace PixelDice.Tests
       TcpListener server = CommsTests.Listen();
       try
       {
-        using Socket client = CommsTests.Connect(server);
-        CommsTests.Handshake(client, rsa);
-        SpringCommManager.Singleton.Login();
-        int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
-        CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
-        for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
-        {
-          System.Threading.Thread.Sleep(50);
-          SpringCommManager.Singleton.PumpAndDump();
-        }
+        using Socket client = LogIn(server, rsa);
 
         SocialManagerMain manager = NewSocialManager();
         manager.GetEventsFromServer();
-        id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
+        int id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
         CommsTests.Reply(client, id, new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = 5, IDS = new[] { "E1" } });
         for (int i = 0; i < 100 && client.Available == 0; i++)
         {
@@ -154,20 +152,11 @@ namespace PixelDice.Tests
       TcpListener server = CommsTests.Listen();
       try
       {
-        using Socket client = CommsTests.Connect(server);
-        CommsTests.Handshake(client, rsa);
-        SpringCommManager.Singleton.Login();
-        int id = CommsTests.Read(client, "Login", CommsTests.Cspk, out Login login);
-        CommsTests.Reply(client, id, new LoginResponse { ATOK = "token" });
-        for (int i = 0; i < 100 && !SpringCommManager.Singleton.ConnectedToServer; i++)
-        {
-          System.Threading.Thread.Sleep(50);
-          SpringCommManager.Singleton.PumpAndDump();
-        }
+        using Socket client = LogIn(server, rsa);
 
         SocialManagerMain manager = NewSocialManager();
         ServerQueryManager.SubmitEventScores(new List<EventScoreInfo> { new EventScoreInfo("E1", 10, "1", ""), new EventScoreInfo("E2", 20, "1", "") }, manager.GetUser());
-        id = CommsTests.Read(client, "Set_GameEventSubmitEventRequest", CommsTests.Cspk, out Set_GameEventSubmitEventRequest sent);
+        int id = CommsTests.Read(client, "Set_GameEventSubmitEventRequest", CommsTests.Cspk, out Set_GameEventSubmitEventRequest sent);
         Assert.Equal("E1", sent.EID);
         CommsTests.Reply(client, id, new Set_GameEventSubmitEventRequest_Response { Updated = true });
         for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
