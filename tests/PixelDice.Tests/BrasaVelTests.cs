@@ -7,7 +7,9 @@ using BrasaVel;
 using BrasaVel.ServerQuery;
 using BrasaVel.ServerQuery.Events;
 using BrasaVel.User.LStats;
+using BrasaVel.User.U_Events;
 using Spring.Comms;
+using Spring.Comms.Core.GameEvents;
 using Spring.Comms.Errors;
 using Spring.DataBinding.Data;
 using Xunit;
@@ -140,6 +142,42 @@ namespace PixelDice.Tests
         }
         Assert.False(ServerQueryManager.IsRunningServerRequest);
         Assert.Equal(5, manager.GetUser().userEvents.LastEventIndexGet);
+      }
+      finally { CommsTests.Stop(server); }
+    }
+
+    // The server refuses an event's details: the fetch ends without asking again, and the event the
+    // player already holds stays.
+    [Fact]
+    public void AnEventWhoseDetailsTheServerRefusesStillEndsTheEventsFetch()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = CommsTests.Listen();
+      try
+      {
+        using Socket client = LogIn(server, rsa);
+
+        SocialManagerMain manager = NewSocialManager();
+        manager.GetUser().userEvents.GetAllEvents().Add(new UserEvent(new EventBase { EventUID = "E0" }));
+        manager.GetEventsFromServer();
+        int id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
+        CommsTests.Reply(client, id, new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = 5, IDS = new[] { "E1" } });
+        for (int i = 0; i < 100 && client.Available == 0; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        id = CommsTests.Read(client, "Get_GameEventGetEventMetaFromEventID", CommsTests.Cspk, out Get_GameEventGetEventMetaFromEventID meta);
+        CommsTests.Reply(client, -id, new ErrorDataPacket());
+        for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          Frame(manager);
+        }
+        Assert.False(ServerQueryManager.IsRunningServerRequest);
+        Assert.Equal(0, client.Available);
+        Assert.Equal(5, manager.GetUser().userEvents.LastEventIndexGet);
+        Assert.Equal(new[] { "E0" }, manager.GetUser().userEvents.GetAllEvents().ConvertAll(e => e.eventbase.EventUID));
       }
       finally { CommsTests.Stop(server); }
     }

@@ -65,9 +65,9 @@ namespace BrasaVel.ServerQuery.Events
                           DoGetGameEventMetaDesc(eventID,
                               new DEL_GetOneByOneEvent(inEventBase =>
                               {
-                                  // Null results are added too, so NewEventsReturned can contain
-                                  // null entries.
-                                  geresponse.NewEventsReturned.Add(inEventBase);
+                                  // A failed fetch (null) is counted but not added.
+                                  if (inEventBase != null)
+                                      geresponse.NewEventsReturned.Add(inEventBase);
                                   countDownLeft--;
                                   if (countDownLeft <= 0)
                                   {
@@ -107,9 +107,7 @@ namespace BrasaVel.ServerQuery.Events
                       if (packet != null)
                       {
                           Console.WriteLine("Get_gameeventmeta FAILED ERROR DATA PACKET");
-                          // Retries on every error packet with no limit or delay, so a persistent
-                          // error loops forever.
-                          DoGetGameEventMetaDesc(inEventID, inCallback);
+                          inCallback(null);
                           return;
                       }
 
