@@ -212,6 +212,15 @@ namespace PixelDice.Tests
       }
     }
 
+    // Nothing waits to be sent: no reply is awaited.
+    [Fact]
+    public void ASubmissionWithNoScoresWaitingDoesNotWaitForAReply()
+    {
+      SocialManagerMain manager = NewSocialManager();
+      EventScoreHandler.SubmitScoresNow(manager.GetUser());
+      Assert.True(EventScoreHandler.UpdateEventScoreHandler(manager.GetUser()));
+    }
+
     [Fact]
     public void ASavedSocialManagerLoadsBackTheSameUser()
     {

@@ -79,10 +79,10 @@ namespace BrasaVel.ServerQuery.Events
                 requests.Add(thisscore);
 
             }
-            IsWaiting = true;
-            // With nothing to send, IsWaiting stays true and no callback will clear it.
+            // With nothing to send, no reply is awaited.
             if (requests.Count() > 0)
             {
+                IsWaiting = true;
                 // Only the first request is sent; the others stay pending in ScoresToSubmit for a
                 // later call.
                 DoSendScoreRequests d = new DoSendScoreRequests(requests[0], new Del_SentScoreReply(ServerRespondedToSubmitScores));
