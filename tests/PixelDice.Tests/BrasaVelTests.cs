@@ -221,6 +221,15 @@ namespace PixelDice.Tests
       Assert.True(EventScoreHandler.UpdateEventScoreHandler(manager.GetUser()));
     }
 
+    // A clan's moderator is one of its members, as the roles name them.
+    [Fact]
+    public void AClansModeratorHasTheMembersRole()
+    {
+      BrasaVel.User.ClanDescriptor clan = new BrasaVel.User.ClanDescriptor();
+      clan.PixUIDS_OfModerators.Add("7");
+      Assert.Equal(PartyUserRole.Member, clan.GetPlayerRole("7"));
+    }
+
     [Fact]
     public void ASavedSocialManagerLoadsBackTheSameUser()
     {

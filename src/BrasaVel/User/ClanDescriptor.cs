@@ -39,8 +39,7 @@ namespace BrasaVel.User
 
         }
         /// <summary>
-        /// Moderators are not checked, so a UID held only as moderator throws here even though
-        /// IsUserInAnyOfTheList returns true for it.
+        /// A moderator has no role of its own: it is a member (Normal).
         /// </summary>
         public Spring.Comms.PartyUserRole GetPlayerRole(String UID)
         {
@@ -48,6 +47,12 @@ namespace BrasaVel.User
             {
                 if (PixUIDS_OfLeaders[i] == UID)
                     return Spring.Comms.PartyUserRole.Leader;
+
+            }
+            for (int i = 0; i < PixUIDS_OfModerators.Count; i++)
+            {
+                if (PixUIDS_OfModerators[i] == UID)
+                    return Spring.Comms.PartyUserRole.Normal;
 
             }
             for (int i = 0; i < PixUIDS_OfMembers.Count; i++)
