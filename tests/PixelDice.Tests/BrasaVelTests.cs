@@ -230,6 +230,30 @@ namespace PixelDice.Tests
       Assert.Equal(PartyUserRole.Member, clan.GetPlayerRole("7"));
     }
 
+    // A friend found by code while the player has no pix id of their own: no request can be built,
+    // and the friend is taken in once.
+    [Fact]
+    public void AFriendFoundByCodeIsTakenInOnceWhenNoFriendRequestCanBeBuilt()
+    {
+      SocialManagerMain manager = NewSocialManager();
+      SocialManagerMain.UsingPixBox = true;
+      int results = ServerRequestPublicStatue.serversresults.Count;
+      try
+      {
+        BrasaVel.ServerQuery.Friend.ServerFriends.FriendsReturnedFromServer_WithFriendCode("Friend", "CODE7", "77", ServerCommunicationErrorType.SUCCESS);
+        Assert.True(BrasaVel.ServerQuery.Friend.ServerFriends.UpdateGettingFriendFromCode(manager.GetUser()));
+        Assert.Empty(BrasaVel.ServerQuery.Friend.ServerFriends.socialsForFriendCodes);
+        Assert.Equal(results + 1, ServerRequestPublicStatue.serversresults.Count);
+      }
+      finally
+      {
+        SocialManagerMain.UsingPixBox = false;
+        BrasaVel.ServerQuery.Friend.ServerFriends.socialsForFriendCodes.Clear();
+        BrasaVel.ServerQuery.Friend.ServerFriends.FriendCodeError = ServerCommunicationErrorType.None;
+        ServerRequestPublicStatue.serversresults.RemoveRange(results, ServerRequestPublicStatue.serversresults.Count - results);
+      }
+    }
+
     [Fact]
     public void ASavedSocialManagerLoadsBackTheSameUser()
     {

@@ -281,9 +281,6 @@ namespace BrasaVel.ServerQuery.Friend
                                 {
                                     user.pendingsandablemessages.AddSendableMessage(friendRequest);
                                 }
-                                else {
-                                    throw new Exception("HOW IS THIS POSSIBLE!?");
-                                }
                             }
                             else {
                                 throw new Exception("HOW IS THIS POSSIBLE!?");
