@@ -103,6 +103,18 @@ namespace PixelDice.Tests
       }
     }
 
+    // A cell of the plain image type holds its image as a toggling one does: it takes a frame and a
+    // rotation.
+    [Fact]
+    public void AnImageCellTakesAFrameAndARotation()
+    {
+      var info = new Spring.UI.Cell.CellInfo(new System.Collections.Generic.List<Rectangle> { new Rectangle(0, 0, 8, 8) }, null,
+        Spring.UI.Cell.TextJustification.Centre, 1, Spring.UI.Cell.CellType.Image);
+      var cell = new Spring.UI.Cell.CellEntity(info, false, 0, 0, new Spring.UI.Colour.TableColourData(Vector3.One, Vector3.One, Vector3.One, Vector3.One), new Rectangle(0, 0, 1, 1));
+      cell.ToggleImage(0);
+      cell.SetPositionsOnRotate(new Vector2(100, 40), Vector2.Zero);
+    }
+
     // The panels read every label through TextDB in the language last handed to SpringUI_Main: each
     // key has a text in each language's table, whichever of its names the table fills it under, and
     // a language with no table of its own reads English.

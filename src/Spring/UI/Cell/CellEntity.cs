@@ -67,6 +67,7 @@ namespace Spring.UI.Cell
             else if (celltype == CellType.Image)
             {
                 HasImage = true;
+                impagecomponent = new ImageComponent(cellInfo.rectangles, cellInfo.Texture, cellInfo.ImageBaseScale);
             }
             else if(celltype == CellType.ToggleStateImage)
             {
