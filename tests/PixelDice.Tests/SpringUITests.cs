@@ -115,6 +115,34 @@ namespace PixelDice.Tests
       cell.SetPositionsOnRotate(new Vector2(100, 40), Vector2.Zero);
     }
 
+    // A right-justified text cell draws its text: the batch that draws the cell (as a table's draw
+    // does, with the game's font) takes its background and a sprite for each letter.
+    [Fact]
+    public void ARightJustifiedCellDrawsItsText()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        GameHarness.FramesUntil(game, () => Game1.gamestate == GameState.Preview);
+        var cell = new Spring.UI.Cell.CellEntity(new Spring.UI.Cell.CellInfo("Name", Spring.UI.Cell.TextJustification.Right), false, 0, 0,
+          new Spring.UI.Colour.TableColourData(Vector3.One, Vector3.One, Vector3.One, Vector3.One), new Rectangle(0, 0, 1, 1));
+        cell.SetPositionsOnRotate(new Vector2(400, 40), new Vector2(512, 384));
+        var device = game.GraphicsDevice;
+        using var sheet = new Microsoft.Xna.Framework.Graphics.Texture2D(device, 1, 1);
+        using var batch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(device);
+        batch.Begin();
+        cell.DrawCell(Vector2.Zero, sheet, AssetContainer.springFont, batch);
+        long before = device.Metrics.SpriteCount;
+        batch.End();
+        Assert.Equal(1 + "Name".Length, device.Metrics.SpriteCount - before);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // The panels read every label through TextDB in the language last handed to SpringUI_Main: each
     // key has a text in each language's table, whichever of its names the table fills it under, and
     // a language with no table of its own reads English.

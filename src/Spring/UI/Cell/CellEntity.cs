@@ -226,6 +226,10 @@ namespace Spring.UI.Cell
                 {
                     TextFunctions.DrawTextWithDropShadow(CellText, Text.scale, vLocation + Text.vLocation + Offset, Text.GetColour(), Text.fAlpha * Alpha, pixelfont, pointspritebatch, CurrentTheme.RenderTextInCaps);
                 }
+                else if (Text_Justification == TextJustification.Right)
+                {
+                    TextFunctions.DrawTextWithDropShadow(CellText, Text.scale, vLocation + Text.vLocation + Offset, Text.GetColour(), Text.fAlpha * Alpha, pixelfont, pointspritebatch, false, true, CurrentTheme.RenderTextInCaps, 1, 0);
+                }
             }
         }
 
@@ -281,6 +285,14 @@ namespace Spring.UI.Cell
                 // text scale, and is raised towards the top.
                 Text.vLocation.X = _vScale.X * -0.5f;
                 Text.vLocation.X += Text.scale * 2;
+                Text.vLocation.Y -= vScale.Y * 0.35f;
+            }
+            else if (Text_Justification == TextJustification.Right)
+            {
+                // Right-aligned text ends at the cell's right edge, less the same margin, and is
+                // raised as left-aligned text is.
+                Text.vLocation.X = _vScale.X * 0.5f;
+                Text.vLocation.X -= Text.scale * 2;
                 Text.vLocation.Y -= vScale.Y * 0.35f;
             }
 
