@@ -32,7 +32,7 @@ namespace PixelDice.Tests
     }
 
     // Connects to the test's server and logs in, as the comms do at the start.
-    static Socket LogIn(TcpListener server, RSA rsa)
+    internal static Socket LogIn(TcpListener server, RSA rsa)
     {
       Socket client = CommsTests.Connect(server);
       CommsTests.Handshake(client, rsa);

@@ -124,6 +124,45 @@ namespace PixelDice.Tests
       finally { Stop(server); }
     }
 
+    // Of the two packages the inbox holds, the listener could not handle one: only the other is
+    // confirmed, and the unhandled one stays on the server for a later check.
+    [Fact]
+    public void AnInboxPackageTheListenerCouldNotHandleIsNotConfirmed()
+    {
+      using RSA rsa = RSA.Create(1024);
+      TcpListener server = Listen();
+      InboxListener listener = new InboxListener();
+      Spring.Comms.Interface.SpringPixBoxIntefaceManager.Singleton.AddInterface(listener);
+      try
+      {
+        using Socket client = BrasaVelTests.LogIn(server, rsa);
+        SpringCommManager.Singleton.CheckInbox();
+        int id = Read(client, "GetPixBoxInbox", Cspk, out GetPixBoxInbox check);
+        Reply(client, id, new GetPixBoxInboxResponse { PMSG = new System.Collections.Generic.List<PixPackage> { new PixPackage { PPID = "unhandled" }, new PixPackage { PPID = "handled" } } });
+        for (int i = 0; i < 100 && client.Available == 0; i++)
+        {
+          System.Threading.Thread.Sleep(50);
+          SpringCommManager.Singleton.PumpAndDump();
+        }
+        Read(client, "ConfirmPixBoxInbox", Cspk, out ConfirmPixBoxInbox confirm);
+        Assert.Equal(new[] { "handled" }, confirm.MSGRec.ConvertAll(p => p.PPID));
+      }
+      finally
+      {
+        Spring.Comms.Interface.SpringPixBoxIntefaceManager.Singleton.PixBoxList.Remove(listener);
+        Stop(server);
+      }
+    }
+
+    class InboxListener : Spring.Comms.Interface.SpringPixBoxInteface
+    {
+      public bool MsgRecieved(PixPackage inPixMsg) => inPixMsg.PPID == "handled";
+      public bool MsgSent(string inMID, string inCOID) => true;
+      public bool RequestRecieved(PixPackage inPixMsg) => true;
+      public bool RequestFullfiled(PixPackage inPixMsg) => true;
+      public void MsgSentFailed() { }
+    }
+
     internal static TcpListener Listen()
     {
       TcpListener server = new TcpListener(IPAddress.Loopback, 0);

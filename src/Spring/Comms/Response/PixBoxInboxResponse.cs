@@ -21,24 +21,28 @@ namespace Spring.Comms.Response
             }
             else
             {
-                List<string> CheckedIDS = new List<string>();
+                List<PixPackage> CheckedPackages = new List<PixPackage>();
 
                 for (int i = 0; i < inResponse.PMSG.Count; i++)
                 {
                     PixPackage pixPack = inResponse.PMSG[i];
 
-                    // handled is worked out across all listeners but never read. The whole batch
-                    // is confirmed whatever the listeners return.
+                    // A package is confirmed only when every listener handled it. The others stay
+                    // on the server and come back with a later inbox check.
                     bool handled = true;
 
                     foreach (SpringPixBoxInteface s in SpringPixBoxIntefaceManager.Singleton.PixBoxList)
                     {
                         handled &= s.MsgRecieved(pixPack);
                     }
+                    if (handled)
+                    {
+                        CheckedPackages.Add(pixPack);
+                    }
                 }
-                // Confirming sends the batch back to the server. Its response handler then
-                // restarts the inbox poll.
-                SpringCommManager.Singleton.ConfirmPackage(inResponse.PMSG);
+                // Confirming sends the handled packages back to the server. Its response handler
+                // then restarts the inbox poll.
+                SpringCommManager.Singleton.ConfirmPackage(CheckedPackages);
             }
         }
 
