@@ -471,11 +471,11 @@ namespace TRC_Helper
                             {
                                 if (IsPressed)
                                 {
-                                    return new Rectangle(209, 0, 10, 10);
+                                    return new Rectangle(253, 0, 10, 10);
                                 }
                                 else
                                 {
-                                    return new Rectangle(253, 0, 10, 10);
+                                    return new Rectangle(209, 0, 10, 10);
                                 }
 
                             }
@@ -487,11 +487,11 @@ namespace TRC_Helper
                             {
                                 if (IsPressed)
                                 {
-                                    return new Rectangle(209, 0, 10, 10);
+                                    return new Rectangle(253, 0, 10, 10);
                                 }
                                 else
                                 {
-                                    return new Rectangle(253, 0, 10, 10);
+                                    return new Rectangle(209, 0, 10, 10);
                                 }
                             }
                         case ControllerButton.A:
