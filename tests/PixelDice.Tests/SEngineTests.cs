@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
 using SEngine;
+using SEngine.Camera;
 using SEngine.Objects;
 using Xunit;
 
@@ -75,6 +77,33 @@ namespace PixelDice.Tests
     {
       Assert.Equal(-100f, SEngine.SpringDrag.UpdateSpringyDrag(true, -150f, 100f, -500f, 0f, -500f));
       Assert.Equal(-100f, PixelDice.SpringDrag.UpdateSpringyDrag(true, -150f, 100f, -500f, 0f, -500f));
+    }
+
+    // A snapshot taken while the camera eases toward its target and restored after the camera went
+    // elsewhere puts the camera back there, and it eases on from there toward the saved target.
+    [Fact]
+    public void ARestoredCameraSnapShotEasesOnFromItsSavedPosition()
+    {
+      var saved = (Sengine.WorldOriginandScale, Sengine.TargetWorldOriginandScale, Sengine.WorldOriginMovementThisFrame, Sengine.CameraLerper, CameraManager.isCameraUpdateEnabled);
+      try
+      {
+        CameraManager.isCameraUpdateEnabled = true;
+        Sengine.WorldOriginandScale = new Vector3(0, 0, 1);
+        CameraManager.SetCameraPositionWithLerp(new Vector3(1000, 0, 1), 1f);
+        CameraManager.UpdateCamera(0.01f);
+        var snapshot = new CameraSnapShot();
+        snapshot.TakeSnapShot();
+        float easedTo = Sengine.WorldOriginandScale.X;
+        CameraManager.SetCameraPositionWithLerp(new Vector3(-1000, 0, 1), 1f);
+        CameraManager.UpdateCamera(0.01f);
+        snapshot.SetToSavedSnapShot();
+        CameraManager.UpdateCamera(0.01f);
+        Assert.InRange(Sengine.WorldOriginandScale.X, easedTo, 1000f);
+      }
+      finally
+      {
+        (Sengine.WorldOriginandScale, Sengine.TargetWorldOriginandScale, Sengine.WorldOriginMovementThisFrame, Sengine.CameraLerper, CameraManager.isCameraUpdateEnabled) = saved;
+      }
     }
 
     static (string error, DateTime date) QueryDate()

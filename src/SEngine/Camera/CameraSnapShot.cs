@@ -39,6 +39,9 @@ namespace SEngine.Camera
 
             Sengine.ZoomOrigin = ZoomOrigin;
             Sengine.ZoomOriginDrawOffset = ZoomOriginDrawOffset;
+
+            // The lerper eases on from the restored position toward the restored target.
+            Sengine.CameraLerper.SetLerp(true, LocationAndScale, TargetLocationAndScale, Sengine.CameraLerper.MultiplySpeed, false);
         }
 
 
