@@ -75,7 +75,9 @@ namespace SEngine
         public static void Init(ref ContentManager ref_ContentManager)
         {
             FontTexture = new Dictionary<string, Texture2D>();
-            LineSpacing = 0f;
+            // One line of every glyph set is 9 pixels tall once scaled, as the paragraphs' own
+            // line height (the height of "X") is.
+            LineSpacing = 9f;
             refContentManager = ref_ContentManager;
         }
 

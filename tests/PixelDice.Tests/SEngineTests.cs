@@ -106,6 +106,25 @@ namespace PixelDice.Tests
       }
     }
 
+    // Text with a newline measures a line taller than the same line alone.
+    [Fact]
+    public void SpringFontTextOnTwoLinesMeasuresTwoLinesTall()
+    {
+      var font = new SpringFont();
+      font.SpringFontDictionary.Add('A', new SpringFontCharacter('A', new Rectangle(0, 0, 5, 9), 1f));
+      var saved = (SpringFontUtil.FontTexture, SpringFontUtil.refContentManager);
+      try
+      {
+        var content = new Microsoft.Xna.Framework.Content.ContentManager(new GameServiceContainer());
+        SpringFontUtil.Init(ref content);
+        Assert.Equal(SpringFontUtil.MeasureString("A", font).Y * 2, SpringFontUtil.MeasureString("A\nA", font).Y);
+      }
+      finally
+      {
+        (SpringFontUtil.FontTexture, SpringFontUtil.refContentManager) = saved;
+      }
+    }
+
     static (string error, DateTime date) QueryDate()
     {
       var done = new TaskCompletionSource<(string, DateTime)>();
