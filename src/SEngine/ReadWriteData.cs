@@ -58,5 +58,26 @@ queueOfDecimals		= new List< decimal>	(_reserveDecimal);
 queueOfDoubles		= new List< double>		(_reserveDouble);
 queueOfULongs		= new List< ulong>		(_reserveULong);
 }
+
+/// <summary>
+/// Copies every list of _rhs, so changing the copy leaves _rhs as it was.
+/// </summary>
+public ReadWriteData(ReadWriteData _rhs)
+{
+queueOfBools		= new List< bool>		(_rhs.queueOfBools);
+queueOfInts			= new List< int >		(_rhs.queueOfInts);
+queueOfLongs		= new List< long>		(_rhs.queueOfLongs);
+queueOfSBytes		= new List<sbyte>		(_rhs.queueOfSBytes);
+queueOfFloats		= new List< float>		(_rhs.queueOfFloats);
+queueOfStrings		= new List<string>		(_rhs.queueOfStrings);
+queueOfUShorts		= new List<ushort>		(_rhs.queueOfUShorts);
+queueOfUInts		= new List< uint>		(_rhs.queueOfUInts);
+queueOfShorts		= new List< short>		(_rhs.queueOfShorts);
+queueOfBytes		= new List< byte>		(_rhs.queueOfBytes);
+queueOfChars		= new List< char>		(_rhs.queueOfChars);
+queueOfDecimals		= new List< decimal>	(_rhs.queueOfDecimals);
+queueOfDoubles		= new List< double>		(_rhs.queueOfDoubles);
+queueOfULongs		= new List< ulong>		(_rhs.queueOfULongs);
+}
 }
 }

@@ -80,8 +80,6 @@ ReadFromFile(_fileName, _isEncryptionDecryptionEnabled);
 
 public		Reader					(Reader _rhs)
 {
-// The dictionary is new, but its ReadWriteData values are shared with _rhs, so reading from either
-// Reader consumes values in both.
 m_data								= _rhs.GetCopyOfAllData();
 m_originalFileName					= _rhs.m_originalFileName;
 m_isEncryptionDecryptionEnabled		= _rhs.m_isEncryptionDecryptionEnabled;
@@ -466,11 +464,14 @@ return ERROR_CODE.SUCCESS;
 }
 
 /// <summary>
-/// A shallow copy: the keys are new, the ReadWriteData values are the same objects.
+/// A deep copy: each key gets a copy of its ReadWriteData, so changing either side leaves the other.
 /// </summary>
 public SortedDictionary<string, ReadWriteData> GetCopyOfAllData()
 {
-return new SortedDictionary<string, ReadWriteData>(m_data);
+SortedDictionary<string, ReadWriteData> copy = new SortedDictionary<string, ReadWriteData>();
+foreach (KeyValuePair<string, ReadWriteData> pair in m_data)
+	copy.Add(pair.Key, new ReadWriteData(pair.Value));
+return copy;
 }
 
 #region Reads

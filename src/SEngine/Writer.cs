@@ -59,7 +59,9 @@ namespace SEngine
 
         public Writer(Writer _rhs)
         {
-            m_data = new SortedDictionary<string, ReadWriteData>(_rhs.m_data);
+            m_data = new SortedDictionary<string, ReadWriteData>();
+            foreach (KeyValuePair<string, ReadWriteData> pair in _rhs.m_data)
+                m_data.Add(pair.Key, new ReadWriteData(pair.Value));
             m_originalFileName = _rhs.m_originalFileName;
             m_isEncryptionDecryptionEnabled = _rhs.m_isEncryptionDecryptionEnabled;
         }

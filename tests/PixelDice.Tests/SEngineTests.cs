@@ -61,6 +61,27 @@ namespace PixelDice.Tests
       Assert.Equal(Reader.ERROR_CODE.NO_KEY_FOUND, reader.ReadInt("missing", ref gold));
     }
 
+    // Values written or replaced in a copy of a writer, or in a writer made from a reader, leave the
+    // original's record as it was.
+    [Fact]
+    public void ChangesInACopiedWriterLeaveTheOriginal()
+    {
+      var writer = new Writer("", false);
+      writer.WriteInt("gold", 250);
+      string record = writer.PrepareAndGetDataToWrite();
+      var copy = new Writer(writer);
+      copy.ReplaceInt("gold", 0, 1);
+      copy.WriteInt("gold", 2);
+      Assert.Equal(record, writer.PrepareAndGetDataToWrite());
+
+      var reader = new Reader();
+      reader.FromString(record);
+      new Writer(reader).ReplaceInt("gold", 0, 3);
+      int gold = 0;
+      Assert.Equal(Reader.ERROR_CODE.SUCCESS, reader.ReadInt("gold", ref gold));
+      Assert.Equal(250, gold);
+    }
+
     [Fact]
     public void ACellEndingInAQuoteWrittenForCsvReadsBackThroughTheCsvReader()
     {
