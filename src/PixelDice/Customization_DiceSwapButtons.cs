@@ -136,12 +136,15 @@ namespace PixelDice
 
                         int MonsterControllerIndex = CharacterSelect.SelectedPetMonsterControllerID;
 
-                        // For a primary slot, LevelUnlocckedAt is refreshed only when a pet
-                        // controller is selected. Otherwise it keeps the value from the previous
-                        // build.
-                        if (MonsterControllerIndex > -1)
+                        // A primary slot takes the primary-slot unlock rule of the selected hero,
+                        // or of the selected pet, as CheckDiceSlotsUnlocked does.
+                        if (Game1.HeroSelectedForCustomizationRatherThanMonster)
                         {
-                            DicopediaButton.LevelUnlocckedAt = DiceUnlockingCalculator.GetDefaultBackUpDiceSlotUnlockLevel(SelectedDiceIndex, Game1.HeroSelectedForCustomizationRatherThanMonster, localplayer.heroes[SelectedHeroID], MonsterControllerIndex);
+                            DicopediaButton.LevelUnlocckedAt = DiceUnlockingCalculator.GetDiceSlotUnlockLevel(SelectedDiceIndex, true, localplayer.heroes[SelectedHeroID], -1);
+                        }
+                        else if (MonsterControllerIndex > -1)
+                        {
+                            DicopediaButton.LevelUnlocckedAt = DiceUnlockingCalculator.GetDiceSlotUnlockLevel(SelectedDiceIndex, false, localplayer.heroes[SelectedHeroID].PetMonsters[MonsterControllerIndex].petmonster, MonsterControllerIndex);
                         }
 
                         if (DicopediaButton.LevelUnlocckedAt == -1)

@@ -216,6 +216,28 @@ namespace PixelDice.Tests
       }
     }
 
+    // The wizard's second primary slot opens at level 5 (GameBalancing_HeroUpgradeUnlocks); its info
+    // button shows that level, not the backup slots' 4 nor the first slot's.
+    [Fact]
+    public void APrimarySlotsInfoButtonShowsThatSlotsUnlockLevel()
+    {
+      GameServer server;
+      Game1 game = Boot(out server, player => { Played(2); player.heroes[1].IsUnlocked = true; });
+      try
+      {
+        game.SelectedLocalPlayerID = 1;
+        OpenHero(game);
+        OpenDiceSelect(game);
+        Customization_DiceOverlayController hud = CharacterSelect.customizationController.diceHUDcontroller;
+        Tap(game, hud.HudDiceSetForCustomization.DiceList[1].vLocation + hud.diceoffsetmanager.Offset);
+        Assert.Equal(5, CharacterSelect.customizationController.DiceSwapButtons.DicopediaButton.LevelUnlocckedAt);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     [Fact]
     public void TheDiceBuilderBuildsABoughtPlanFromShards()
     {
