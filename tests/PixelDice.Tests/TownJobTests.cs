@@ -18,10 +18,10 @@ namespace PixelDice.Tests
   // buildings where the game draws them.
   public class TownJobTests
   {
-    static Game1 StartInTown(out GameServer server, MapPieceType unbuilt = MapPieceType.Empty)
+    static Game1 StartInTown(out GameServer server, MapPieceType unbuilt = MapPieceType.Empty, Action<Player> progress = null)
     {
       Game1 game = GameHarness.Start(out server);
-      GameHarness.ToTheWorldMap(game);
+      GameHarness.ToTheWorldMap(game, progress);
       // The areas these levels open are open already: no new area waits to be shown on the map.
       for (int i = 0; i < 3; i++)
       {
@@ -330,6 +330,26 @@ namespace PixelDice.Tests
         GameHarness.Tap(game, new Vector2(Game1.ReferenceScreenRes.X * 0.5f + 88, 500));
         Assert.Equal(stored + 1, Player.ShopItems_PhoenixUpItemsStored);
         Assert.Equal(coins - GameBalancing_ItemCosts.ItemCosts_PheonixUp, player.Coins);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
+    // Coins for the next phoenix upgrade level (500) but not the next catcher level (1000): the
+    // phoenix shop's keeper offers the phoenix upgrade, not the catcher's.
+    [Fact]
+    public void ThePhoenixShopKeeperOffersTheUpgradeTheCoinsBuy()
+    {
+      GameServer server;
+      Game1 game = StartInTown(out server, progress: player => player.Coins = GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp());
+      try
+      {
+        CharacterForBuilding keeper = OverWorldCharacterManager.charactersforbuilding.First(c => Field<NPCCharacterType>(c, "charactertype") == NPCCharacterType.ShopKeeperWife);
+        string[] said = Field<CharacterSpeechBubbleContents[]>(Field<object>(keeper, "speechbubble"), "speechbubblecontents").Select(c => Field<string>(c, "Name") + " " + Field<string>(c, "Name2")).ToArray();
+        Assert.Contains("PHOENIX UPGRADE", said);
+        Assert.DoesNotContain("CATCHER UPGRADE", said);
       }
       finally
       {

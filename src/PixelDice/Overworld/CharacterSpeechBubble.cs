@@ -312,10 +312,7 @@ namespace PixelDice.Overworld
                             }
 
 
-                            // This block is guarded by the catcher flag but its text reads phoenix
-                            // upgrade, and the next block is the reverse; keep the icons and flags
-                            // paired as they are unless that pairing is meant to change.
-                            if (CharacterHintData.CanAffordNextMonsterCatcherLevel)
+                            if (CharacterHintData.CanBuyNextPhoenixLevel)
                             {
 
 
@@ -341,7 +338,7 @@ namespace PixelDice.Overworld
 
                             }
 
-                            if (CharacterHintData.CanBuyNextPhoenixLevel)
+                            if (CharacterHintData.CanAffordNextMonsterCatcherLevel)
                             {
 
                                 Rectangle IconRectangle = new Rectangle(804, 382, 11, 13);
