@@ -34,7 +34,7 @@ namespace PixelDice.Tests
 
     // As the start does it: what other tests leave set taken back, the host activity, the random source and
     // metrics ID, the player's static tables reset, then the player that the sign-in controller holds.
-    static Player NewPlayer()
+    internal static Player NewPlayer()
     {
       GameHarness.ResetGameState();
       Game.Activity = new Activity1();

@@ -276,6 +276,28 @@ namespace PixelDice.Tests
       }
     }
 
+    // A wizard who has bought no rung of the upgrade tree's attack ladder, rolling a one in his own
+    // turn, gets no upgrade's chance to roll it again.
+    [Fact]
+    public void AWizardWithoutTheAttackLadderGetsNoRerollOfAOne()
+    {
+      Player player = GameTests.NewPlayer();
+      Game1 game = Keep(new Game1());
+      game.localplayer = player;
+      game.SelectedLocalPlayerID = Array.FindIndex(player.heroes, h => h.herotype == HeroType.Wizard);
+      player.heroes[game.SelectedLocalPlayerID].battledata.IsTakingTurnNow = true;
+      Game1.PlayerTakingTurn = true;
+      AttackPowerCalculator.RiskyDiceRolled = 0;
+      try
+      {
+        Assert.DoesNotContain(true, Enumerable.Range(0, 50).Select(i => PixelDice.PVP_UpgradeTree.PVP_UpgradeTree_EventChecker.ExtraReRollAOneCheck(game)));
+      }
+      finally
+      {
+        Game1.PlayerTakingTurn = false;
+      }
+    }
+
     // The lobby's leaderboards button slides in the rankings panel, and its back button slides the
     // lobby in again.
     [Fact]

@@ -258,13 +258,13 @@ namespace PixelDice.PVP_UpgradeTree
                 //HERO SPECIFIC BIT
                 if (Game1Instance.localplayer.heroes[Game1Instance.SelectedLocalPlayerID].herotype == HeroType.Wizard)
                 {
-                   
-                        // This Wizard chance has no ladder progress check, so it applies whenever
-                        // the Wizard is taking its turn.
+                    if (Player.Progress_PVP_Tree_Ladder0 >= 17)
+                    {
                         if (Game1Instance.localplayer.heroes[Game1Instance.SelectedLocalPlayerID].battledata.IsTakingTurnNow)
                         {
                             ChanceOnNonHero = Math.Max(ChanceOnNonHero, 40);
                         }
+                    }
                 }
 
                 //HERO SPECIFIC BIT
