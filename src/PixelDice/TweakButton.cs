@@ -277,9 +277,9 @@ namespace PixelDice
 		{
 			bool leftArrowClicked = false;
 			bool rightArrowClicked = false;
-			Vector2[] touchLocations = _multiTouchTouchLocations;
-			// The caller's touch array is shifted in place, not copied, so its first three entries
-			// stay offset after this call returns, and an array shorter than three throws.
+			Vector2[] touchLocations = (Vector2[])_multiTouchTouchLocations.Clone();
+			// Only a copy is shifted, so the caller's touch array is left as it was; an array
+			// shorter than three throws.
 			touchLocations[0] = _multiTouchTouchLocations[0] + _offset;
 			touchLocations[1] = _multiTouchTouchLocations[1] + _offset;
 			touchLocations[2] = _multiTouchTouchLocations[2] + _offset;

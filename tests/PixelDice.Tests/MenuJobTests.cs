@@ -145,6 +145,19 @@ namespace PixelDice.Tests
       }
     }
 
+    // The filter arrows of a sliding screen (the items screen's) take its offset: the frame's touch
+    // array they are handed keeps its positions for the checks after them.
+    [Fact]
+    public void AFilterArrowWithAnOffsetLeavesTheFramesTouchesWhereTheyWere()
+    {
+      TweakButton filter = new TweakButton(new Vector2(512f, 50f), new Vector2(420f, 4f));
+      Vector2[] touches = { new Vector2(100, 300), new Vector2(-1000, -1000), new Vector2(-1000, -1000) };
+      Vector2[] before = (Vector2[])touches.Clone();
+      filter.UpdateOption(0.016f, touches, new Vector2(24, 0));
+      filter.UpdateOption(0.016f, touches, new Vector2(24, 0));
+      Assert.Equal(before, touches);
+    }
+
     [Fact]
     public void ACaughtMonsterIsPutIntoTheHerosPartyAndOKLeavesTheCustomisation()
     {
