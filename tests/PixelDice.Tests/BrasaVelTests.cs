@@ -31,6 +31,23 @@ namespace PixelDice.Tests
       SpringCommManager.Singleton.PumpAndDump();
     }
 
+    // The events fetch: the server lists one event, E1, at version 5, and the client asks for its
+    // details. Returns the id of that request.
+    static int AskForTheDetailsOfE1(Socket client, SocialManagerMain manager)
+    {
+      manager.GetEventsFromServer();
+      int id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
+      CommsTests.Reply(client, id, new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = 5, IDS = new[] { "E1" } });
+      for (int i = 0; i < 100 && client.Available == 0; i++)
+      {
+        System.Threading.Thread.Sleep(50);
+        Frame(manager);
+      }
+      id = CommsTests.Read(client, "Get_GameEventGetEventMetaFromEventID", CommsTests.Cspk, out Get_GameEventGetEventMetaFromEventID meta);
+      Assert.Equal("E1", meta.ID);
+      return id;
+    }
+
     // Connects to the test's server and logs in, as the comms do at the start.
     internal static Socket LogIn(TcpListener server, RSA rsa)
     {
@@ -123,17 +140,8 @@ namespace PixelDice.Tests
         using Socket client = LogIn(server, rsa);
 
         SocialManagerMain manager = NewSocialManager();
-        manager.GetEventsFromServer();
-        int id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
-        CommsTests.Reply(client, id, new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = 5, IDS = new[] { "E1" } });
-        for (int i = 0; i < 100 && client.Available == 0; i++)
-        {
-          System.Threading.Thread.Sleep(50);
-          Frame(manager);
-        }
+        int id = AskForTheDetailsOfE1(client, manager);
         // Four strings of details: fewer than the parse needs.
-        id = CommsTests.Read(client, "Get_GameEventGetEventMetaFromEventID", CommsTests.Cspk, out Get_GameEventGetEventMetaFromEventID meta);
-        Assert.Equal("E1", meta.ID);
         CommsTests.Reply(client, id, new Get_GameEventGetEventMetaFromEventID_Response { SEME = new[] { "EventUID", "E1", "EventName", "Spring" } });
         for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
         {
@@ -159,15 +167,7 @@ namespace PixelDice.Tests
 
         SocialManagerMain manager = NewSocialManager();
         manager.GetUser().userEvents.GetAllEvents().Add(new UserEvent(new EventBase { EventUID = "E0" }));
-        manager.GetEventsFromServer();
-        int id = CommsTests.Read(client, "Get_GameEventGetAllEventsIDsFromVersion", CommsTests.Cspk, out Get_GameEventGetAllEventsIDsFromVersion ask);
-        CommsTests.Reply(client, id, new GameEvents_GetGameEventIDsFromCurrentVersion_Response { LATESTVER = 5, IDS = new[] { "E1" } });
-        for (int i = 0; i < 100 && client.Available == 0; i++)
-        {
-          System.Threading.Thread.Sleep(50);
-          Frame(manager);
-        }
-        id = CommsTests.Read(client, "Get_GameEventGetEventMetaFromEventID", CommsTests.Cspk, out Get_GameEventGetEventMetaFromEventID meta);
+        int id = AskForTheDetailsOfE1(client, manager);
         CommsTests.Reply(client, -id, new ErrorDataPacket());
         for (int i = 0; i < 100 && ServerQueryManager.IsRunningServerRequest; i++)
         {
