@@ -223,8 +223,8 @@ namespace PixelDice
 
         /// <summary>
         /// forceIndex above -1 picks the hero whose stored template index matches it, from the
-        /// all-heroes streams. Otherwise a random ration slot is chosen and read from the main
-        /// stream.
+        /// all-heroes streams, and the ration slot of that stream. Otherwise a random ration slot
+        /// is chosen and read from the main stream.
         /// </summary>
         public void OnReceiveSucceed(HeroPartyPackage pack, int forceIndex = -1)
         {
@@ -255,8 +255,7 @@ namespace PixelDice
             }
             if (forceIndex > -1)
             {
-                GetCorretHeroType(pack.version, forceIndex, allStreams, h);
-                SelectedIndex = forceIndex;
+                SelectedIndex = GetCorretHeroType(pack.version, forceIndex, allStreams, h);
                 SelectedRationIndex = SelectedIndex;
             }
             else
@@ -438,12 +437,14 @@ namespace PixelDice
 
         /// <summary>
         /// Each stream's first int is the hero template index written by WriteHeroPartyToServer;
-        /// only the matching stream is loaded into h. Every stream is read and closed, so
-        /// allStreams cannot be read again afterwards.
+        /// only the matching stream is loaded into h, and its position, the hero's ration slot, is
+        /// returned (-1 when none matches). Every stream is read and closed, so allStreams cannot be
+        /// read again afterwards.
         /// </summary>
-        void GetCorretHeroType(string version, int inCharacterIndex, List<MemoryStream> allStreams, Hero h)
+        int GetCorretHeroType(string version, int inCharacterIndex, List<MemoryStream> allStreams, Hero h)
         {
             int ind2 = 0;
+            int slot = -1;
             foreach (MemoryStream ms in allStreams)
             {
                 var gzip = new GZipStream(ms, CompressionMode.Decompress);
@@ -455,6 +456,7 @@ namespace PixelDice
                     if (charaindex == inCharacterIndex)
                     {
                         HandleDownloadedAllHeroPartyDataByVersion(version, reader, h);
+                        slot = ind2;
                     }
 
 
@@ -464,6 +466,7 @@ namespace PixelDice
                 }
                 ind2++;
             }
+            return slot;
         }
 
 

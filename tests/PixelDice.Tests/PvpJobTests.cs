@@ -247,6 +247,48 @@ namespace PixelDice.Tests
       }
     }
 
+    // A revenge battle's opponent whose party is only in the table of all heroes (the other
+    // player's second hero there, as an upload with his first one locked gives it: each hero's
+    // stream starts with its template index, the rations and the template-to-slot list go by
+    // slot): that hero is read, and the battle uses up a ration of its slot, 3 leaving 2.
+    [Fact]
+    public void ARevengeOpponentIsReadByItsPartysVersionAndUsesUpARationOfItsSlot()
+    {
+      GameServer server;
+      Game1 game = GameHarness.Start(out server);
+      try
+      {
+        ToTheMap(game, 7, 6);
+        Hero[] heroes = game.localplayer.heroes;
+        Hero[] party = { heroes[0], heroes[2] };
+        var streams = new List<MemoryStream>();
+        foreach (Hero hero in party)
+        {
+          var stream = new MemoryStream();
+          using (var writer = new BinaryWriter(new GZipStream(stream, CompressionMode.Compress)))
+          {
+            writer.Write(hero.TemplateCharacterArrayIndexID);
+            hero.SaveServer(writer);
+          }
+          streams.Add(stream);
+        }
+        int template = party[1].TemplateCharacterArrayIndexID;
+        string key = "";
+        Assert.Equal(0, HeroPartyClient.PutAllHeroesIntoXTable("rival", "Rival", streams, ref key, "0,1_1,3_", party[0].TemplateCharacterArrayIndexID + ",0_" + template + ",1_"));
+        Assert.Equal(0, PlayerDataClient.SaveLevelStatusToTable("rival", party));
+        int found = 1, forceIndex = -1;
+        HeroPartyPackage pack = HeroPartyClient.GetFromHeroPartyTableByIDAndHeroIndex("rival", template, ref found, ref forceIndex);
+        Assert.Equal(0, found);
+        PVP_GameManager.serverheroparty.OnReceiveSucceed(pack, forceIndex);
+        Assert.Equal(template, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+        FramesUntil(game, () => PVP_GameManager.serverheroparty.GetSelectedOpponentRationCount() == 2);
+      }
+      finally
+      {
+        GameHarness.Stop(game, server);
+      }
+    }
+
     // With a trophy die and 500 coins (as a save holds them), the lobby's trophy rewards button
     // slides in the upgrade tree; the attack ladder's first rung, tapped, shows its buy button, which
     // buys the rung for the coins.
