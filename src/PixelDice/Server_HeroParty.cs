@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -473,14 +474,14 @@ namespace PixelDice
         void HandleDownloadedAllHeroPartyDataByVersion(string version, BinaryReader br, Hero h)
         {
             // The version string must parse as a float; a non-numeric value throws here.
-            float version_num = Convert.ToSingle(version);
-            Console.WriteLine("VERSION CHECK: " + Convert.ToSingle(version));
+            float version_num = Convert.ToSingle(version, CultureInfo.InvariantCulture);
+            Console.WriteLine("VERSION CHECK: " + Convert.ToSingle(version, CultureInfo.InvariantCulture));
             // A newer remote version triggers the update check instead of loading, leaving h as
             // constructed.
             if (version_num > Game1.MultiPlayerVersionNumber)
             {
                 //tell user to updatevarsion number.
-                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
+                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version, CultureInfo.InvariantCulture));
             }
             else
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -250,12 +251,14 @@ namespace PixelDice.Tests
     // A revenge battle's opponent whose party is only in the table of all heroes (the other
     // player's second hero there, as an upload with his first one locked gives it: each hero's
     // stream starts with its template index, the rations and the template-to-slot list go by
-    // slot): that hero is read, and the battle uses up a ration of its slot, 3 leaving 2.
+    // slot), read on a device whose decimal separator is a comma: that hero is read, and the
+    // battle uses up a ration of its slot, 3 leaving 2.
     [Fact]
     public void ARevengeOpponentIsReadByItsPartysVersionAndUsesUpARationOfItsSlot()
     {
       GameServer server;
       Game1 game = GameHarness.Start(out server);
+      CultureInfo culture = CultureInfo.CurrentCulture;
       try
       {
         ToTheMap(game, 7, 6);
@@ -279,12 +282,15 @@ namespace PixelDice.Tests
         int found = 1, forceIndex = -1;
         HeroPartyPackage pack = HeroPartyClient.GetFromHeroPartyTableByIDAndHeroIndex("rival", template, ref found, ref forceIndex);
         Assert.Equal(0, found);
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         PVP_GameManager.serverheroparty.OnReceiveSucceed(pack, forceIndex);
+        CultureInfo.CurrentCulture = culture;
         Assert.Equal(template, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
         FramesUntil(game, () => PVP_GameManager.serverheroparty.GetSelectedOpponentRationCount() == 2);
       }
       finally
       {
+        CultureInfo.CurrentCulture = culture;
         GameHarness.Stop(game, server);
       }
     }

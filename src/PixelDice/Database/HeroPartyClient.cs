@@ -72,7 +72,7 @@ namespace PixelDice.Database
 						{ "herotoindex", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(heroToIndex,PASSPHASE) }},
 						{ "ration", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(ration,PASSPHASE) }},
 						
-						{ "version", new AttributeValue { N = Game1.MultiPlayerVersionNumber.ToString() } },
+						{ "version", new AttributeValue { N = Game1.MultiPlayerVersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture) } },
 					},
 					ReturnConsumedCapacity = "TOTAL"
 				};
@@ -139,7 +139,7 @@ namespace PixelDice.Database
 						{ "battledata", new AttributeValue { BS = battledata } },
 						{ "ration", new AttributeValue { S = SEngine.Utils.StringCipher.Encrypt(ration,PASSPHASE) }},
 						
-						{ "version", new AttributeValue { N = Game1.MultiPlayerVersionNumber.ToString() } },
+						{ "version", new AttributeValue { N = Game1.MultiPlayerVersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture) } },
 					},
 					ReturnConsumedCapacity = "TOTAL"
 				};

@@ -114,7 +114,7 @@ namespace PixelDice.Database
                     {"leveltoheroindex", 
                         new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithS(idxList) }},
                      {"version", 
-                        new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithN(Game1.MultiPlayerVersionNumber.ToString()) }}
+                        new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithN(Game1.MultiPlayerVersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture)) }}
 
                 },
                     ReturnConsumedCapacity = "TOTAL"
@@ -415,7 +415,7 @@ namespace PixelDice.Database
                         {"battlerecords", 
                             new AttributeValueUpdate {Action = AttributeAction.ADD, Value = new AttributeValue().WithBS(stream)}},
                         {"version", 
-                            new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithN(Game1.MultiPlayerVersionNumber.ToString()) }}
+                            new AttributeValueUpdate {Action = AttributeAction.PUT, Value = new AttributeValue().WithN(Game1.MultiPlayerVersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture)) }}
 
                     },
 

@@ -46,13 +46,13 @@ namespace PixelDice.PVP_Mode
 
         public void ReadBattleRecordFromFile(BinaryReader reader, string version)
         {
-            float fVersionNumber = Convert.ToSingle(version);
+            float fVersionNumber = Convert.ToSingle(version, System.Globalization.CultureInfo.InvariantCulture);
 
-            Console.WriteLine("VERSION CHECK: " + Convert.ToSingle(version));
+            Console.WriteLine("VERSION CHECK: " + Convert.ToSingle(version, System.Globalization.CultureInfo.InvariantCulture));
 
             if (fVersionNumber > (Game1.MultiPlayerVersionNumber + 0.05f))
             {
-                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
+                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version, System.Globalization.CultureInfo.InvariantCulture));
                 return;
             }
 

@@ -100,7 +100,7 @@ namespace PixelDice.PVP_Mode
         {
             DateTimeFirstSeen = DateTime.FromBinary(reader.ReadInt64());
             BasicFunctions.Read(reader, ref TrophyDiceRemovedFromLocalPlayer);
-            ReadBattleRecordFromFile(reader, Game1.MultiPlayerVersionNumber.ToString());
+            ReadBattleRecordFromFile(reader, Game1.MultiPlayerVersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }
