@@ -491,9 +491,9 @@ namespace PixelDice
 
         void HandleDownloadedHeroPartyDataByVersion(string version, MemoryStream ms, Hero h)
         {
-            // The comparison uses the local version on both sides, so this path always loads the
-            // data.
-            float set_version = Game1.MultiPlayerVersionNumber;
+            // A newer remote version triggers the update check instead of loading, leaving h as
+            // constructed.
+            float set_version = Convert.ToSingle(version, CultureInfo.InvariantCulture);
             if (set_version > Game1.MultiPlayerVersionNumber)
             {
                 //tell user to updatevarsion number.

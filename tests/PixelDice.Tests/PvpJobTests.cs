@@ -252,13 +252,15 @@ namespace PixelDice.Tests
     // player's second hero there, as an upload with his first one locked gives it: each hero's
     // stream starts with its template index, the rations and the template-to-slot list go by
     // slot), read on a device whose decimal separator is a comma: that hero is read, and the
-    // battle uses up a ration of its slot, 3 leaving 2.
+    // battle uses up a ration of its slot, 3 leaving 2. A party uploaded by a client of a newer
+    // multiplayer version is not read with this version's format: the opponent is not its hero.
     [Fact]
     public void ARevengeOpponentIsReadByItsPartysVersionAndUsesUpARationOfItsSlot()
     {
       GameServer server;
       Game1 game = GameHarness.Start(out server);
       CultureInfo culture = CultureInfo.CurrentCulture;
+      float version = Game1.MultiPlayerVersionNumber;
       try
       {
         ToTheMap(game, 7, 6);
@@ -287,10 +289,22 @@ namespace PixelDice.Tests
         CultureInfo.CurrentCulture = culture;
         Assert.Equal(template, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
         FramesUntil(game, () => PVP_GameManager.serverheroparty.GetSelectedOpponentRationCount() == 2);
+
+        // At level 1, apart from the party of all heroes, which reads as level 0.
+        heroes[1].battledata.CurrentXPLevel = 1;
+        Assert.Equal(0, PlayerDataClient.SaveLevelStatusToTable("rival", new[] { heroes[1] }));
+        Game1.MultiPlayerVersionNumber = version + 0.1f;
+        OpponentParty(heroes[1]);
+        Game1.MultiPlayerVersionNumber = version;
+        pack = HeroPartyClient.GetFromHeroPartyTableByIDAndHeroIndex("rival", heroes[1].TemplateCharacterArrayIndexID, ref found, ref forceIndex);
+        Assert.Equal(0, found);
+        PVP_GameManager.serverheroparty.OnReceiveSucceed(pack, forceIndex);
+        Assert.NotEqual(heroes[1].TemplateCharacterArrayIndexID, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
       }
       finally
       {
         CultureInfo.CurrentCulture = culture;
+        Game1.MultiPlayerVersionNumber = version;
         GameHarness.Stop(game, server);
       }
     }
